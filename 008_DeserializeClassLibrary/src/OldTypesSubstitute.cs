@@ -1,0 +1,12 @@
+using System;
+
+namespace DeserializeClassLibrary
+{
+	[Serializable]
+	public class OldTypesSubstitute
+	{
+		public OldTypesSubstitute()
+		{
+		}
+	}
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Data;
+using FactoriesCommon;
+using System.Windows.Forms;
+
+namespace CaltaVio
+{
+    /// <summary>
+    /// Being serializable, every field this artifact holds, including the aggregated one, must be
+    /// serializable too.
+    /// </summary>
+    [Serializable()]
+    public class Setting : FactoryArtifact
+    {
+        // constructor
+        public Setting()
+        {
+            imageFileName = Application.StartupPath + @"\Factories\CML\Images\" + Type + ".emf";
+            // Grid aggregation means each setting owns a grid of entity fields, which
+            // GetAggregatedArtifact supplies.
+            aggregationType = AggregationType.Grid;
+            scalingType = ScalingType.None;
+
+            DataRow newRow;
+
+            newRow = artifactProps.NewRow();
+            newRow["NAME"] = "Name";
+            newRow["DISPLAYTYPE"] = "String";
+            newRow["PROPCATEGORY"] = "Ordinary";
+            newRow["LENGTH"] = "20";
+            newRow["VALUE"] = "Setting";
+            artifactProps.Rows.Add(newRow);
+
+            // Unlike a diagram, a setting has an extra ArtifactImage row before ImageName.
+            newRow = artifactProps.NewRow();
+            newRow["NAME"] = "ArtifactImage";
+            newRow["DISPLAYTYPE"] = "Image";
+            newRow["PROPCATEGORY"] = "EMF";
+            newRow["LENGTH"] = "20";
+            newRow["VALUE"] = Application.StartupPath + @"\Factories\CML\Images\Artifact.emf";
+            artifactProps.Rows.Add(newRow);
+
+            newRow = artifactProps.NewRow();
+            newRow["NAME"] = "ImageName";
+            newRow["DISPLAYTYPE"] = "Image";
+            newRow["PROPCATEGORY"] = "GIF";
+            newRow["LENGTH"] = "20";
+            newRow["VALUE"] = Application.StartupPath + @"\Factories\CML\Images\Artifact.gif";
+            artifactProps.Rows.Add(newRow);
+
+            newRow = artifactProps.NewRow();
+            newRow["NAME"] = "TreeImageName";
+            newRow["DISPLAYTYPE"] = "Image";
+            newRow["PROPCATEGORY"] = "GIF";
+            newRow["LENGTH"] = "20";
+            newRow["VALUE"] = Application.StartupPath + @"\Factories\CML\Images\Artifact_Tree.gif";
+            artifactProps.Rows.Add(newRow);
+
+            newRow = artifactProps.NewRow();
+            newRow["NAME"] = "ScalingType";
+            newRow["DISPLAYTYPE"] = "Enum";
+            newRow["PROPCATEGORY"] = "Ordinary";
+            // For Enum properties LENGTH holds the allowed values separated by semicolons. VALUE
+            // "None" is the first of them.
+            newRow["LENGTH"] = "None;BothDimentions;Width;Height";
+            newRow["VALUE"] = "None";
+            artifactProps.Rows.Add(newRow);
+        }
+
+        public override string Type
+        {
+            get { return "Setting"; }
+        }
+
+        /// <summary>
+        /// An empty string means creation is allowed.
+        /// </summary>
+        public override string IsCreationLegal()
+        {
+            return "";
+        }
+
+        public override FactoryArtifact GetAggregatedArtifact()
+        {
+            // Each call creates a new EntityField and stores it in aggregatedArtifact, replacing
+            // the one from any earlier call.
+            if (aggregationType == AggregationType.Grid)
+            {
+                aggregatedArtifact = new EntityField();
+                return aggregatedArtifact;
+            }
+            else
+                return null;
+        }
+
+        public override ScalingType GetScalingType()
+        {
+            return scalingType;
+        }
+    }
+}

@@ -1,0 +1,161 @@
+namespace CaltaVio
+{
+using System;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices; 
+using System.Drawing;
+using SpritesLibrary;
+using FactoriesCommon;
+using ProgressForms;
+
+/// <summary>
+/// Summary description for Flow.
+/// </summary>
+[Serializable]
+public class Flow : FactoryRelation
+	{
+		public override string Type { get { return "Flow"; } }
+		/// <summary>
+		/// Flow links run forward only and carry no ordinal.
+		/// </summary>
+		public Flow()
+		{
+			hasOrdinal = false;
+			typedOrdinal = false;
+			allowedDirections = AllowedDirections.forward;
+			// FromArgb takes alpha, red, green and blue, so this is opaque green.
+			Color temp = Color.FromArgb(Convert.ToInt32("255"), Convert.ToInt32("0"), Convert.ToInt32("255"), Convert.ToInt32("0"));
+			artifactRelationBackColor = temp;
+		}
+		/// <summary>
+		/// Returns the relation type name when the link is allowed, and null when it is refused.
+		/// </summary>
+		public override string IsCreationLegal(IArtifactData relationData, IArtifactData sourceData, IArtifactData destData)
+		{	
+			string sourceName = "";
+			string destName = "";
+			string condition = "";
+			int sourceCardinal = 0;
+			int destCardinal = 0;
+			
+			if(sourceData == destData) {
+				return null;
+			}			
+
+			// Only Usecase to Actor is accepted. Both artifact type names are recorded on this
+			// instance before the existing links are counted.
+			switch(((ArtifactSpriteData)sourceData).artifact.Type)
+			{
+				case "Usecase":
+					sourceArtifactType = "CaltaVio.Usecase";
+					sourceName = "Many";
+					break;
+				default:
+					
+					return null;
+			}
+
+			switch(((ArtifactSpriteData)destData).artifact.Type)
+			{
+				case "Actor":
+					destArtifactType = "CaltaVio.Actor";
+					destName = "Many";
+					break;
+				default:	
+					return null;
+			}
+			
+			// An already confirmed identical link refuses the duplicate. Other confirmed Flow
+			// links leaving the source are counted. Unconfirmed links are ignored.
+			foreach(ArtifactRelationSprite als in ((ArtifactSpriteData)sourceData).relations)
+			{
+				if(als.relationData.relation.Type==Type && als.relationData.isConfirmed)
+				{
+					if(sourceData==((ArtifactSpriteData)als.relationData.sourceArtifactData))
+					{
+						if(destData==((ArtifactSpriteData)als.relationData.destinationArtifactData))
+						{
+							return null;
+						}
+						else
+						{
+							if(typedOrdinal)
+							{
+								if(((ArtifactSpriteData)destData).artifact.Type==((ArtifactSpriteData)als.relationData.destinationArtifactData).artifact.Type)
+								{
+									sourceCardinal = sourceCardinal+1;
+								}
+							}
+							else
+							{
+								sourceCardinal = sourceCardinal+1;
+							}
+						}
+					}
+				}
+			}
+
+			foreach(ArtifactRelationSprite als in ((ArtifactSpriteData)destData).relations)
+			{
+				if(als.relationData.relation.Type==Type && als.relationData.isConfirmed)
+				{
+					if(destData==((ArtifactSpriteData)als.relationData.destinationArtifactData))
+					{
+						if(sourceData==((ArtifactSpriteData)als.relationData.sourceArtifactData))
+						{
+							return null;
+						}
+						else
+						{
+							if(typedOrdinal)
+							{
+								if(((ArtifactSpriteData)sourceData).artifact.Type==((ArtifactSpriteData)als.relationData.sourceArtifactData).artifact.Type)
+								{
+									destCardinal = destCardinal+1;
+								}
+							}
+							else
+							{
+								destCardinal = destCardinal+1;
+							}
+						}
+					}
+				}
+			}
+
+			// Both ends are "Many", so the condition is always "ManyToMany" and the counts never
+			// refuse a Flow.
+			condition+=sourceName+"To"+destName;
+			
+			switch(condition)
+			{
+				case("ManyToMany"):break;
+				case("OneToOne"):
+					if(sourceCardinal>=1 || destCardinal>=1) {
+						return null;
+					}
+					break;
+				case("OneToMany"):
+					if(sourceCardinal>=1) {
+						return null;
+					}
+					break;
+				case("ManyToOne"):
+					if(destCardinal>=1) {
+						return null;
+					}
+					break;
+			}
+			
+			// Extra rules run last, on a wrapper that has no endpoint artifact bound.
+			if(rules != null) {			
+				FlowInterface relationInterface = new FlowInterface(((ArtifactRelationSpriteData)relationData), null);
+				if(rules.IsCreationLegal(relationInterface) == false) {
+					return null;
+				}
+			}
+						
+			return Type;
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System.Collections;
+
+namespace SpritesLibrary.CML
+{
+	public class Entity
+	{
+		public Entity()
+		{
+		}
+
+		public virtual int getOrdinalOfRelation(Relation rel, string side)
+		{
+			return 0;
+		}
+
+		public static ArrayList getAllEntities()
+		{
+			ArrayList entities = new ArrayList();
+			return entities;
+		}
+	}
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using FactoriesCommon;
+
+namespace CaltaVio
+{
+	/// <summary>
+	/// Page block holding a description and a background colour; listed under "Rules".
+	/// </summary>
+	[Serializable] public class Page:FactoriesCommon.FactoryArtifact
+	{
+		public override string Type { get { return "Page";}}
+
+		public Page () {
+			// The image path is built from Type, so a Page.emf file must exist.
+			imageFileName = Application.StartupPath + "\\Factories\\WebFactory1_1\\Images\\" + this.Type + ".emf";
+
+			aggregationType = AggregationType.NONE;
+			scalingType = ScalingType.NONE;
+
+			// Rows are read by position, so keep Name, Description, Backcolor in this order.
+			DataRow propRow;
+			//PropDescription Name
+			propRow = artifactProps.NewRow();
+			propRow[0] = (object) "Name";
+			propRow[1] = (object) "String";
+			propRow[2] = (object) "Ordinary";
+			propRow[3] = (object) "20";
+			propRow[4] = (object) "Page";
+			artifactProps.Rows.Add(propRow);
+
+			propRow = artifactProps.NewRow();
+			propRow[0] = (object) "Description";
+			propRow[1] = (object) "String";
+			propRow[2] = (object) "cause";
+			propRow[3] = (object) "50";
+			propRow[4] = (object) "My Page";
+			artifactProps.Rows.Add(propRow);
+
+			propRow = artifactProps.NewRow();
+			propRow[0] = (object) "Backcolor";
+			propRow[1] = (object) "Color";
+			propRow[2] = (object) "cause";
+			propRow[3] = (object) "50";
+			// The default colour is stored as a hex string, matching the "Color" kind in column 1.
+			propRow[4] = (object) "#F7A93C";
+			artifactProps.Rows.Add(propRow);
+		}
+
+		public override string IsCreationLegal()
+		{
+			// An empty string means creation is always allowed.
+			return "";
+		}
+		public override FactoryArtifact GetAggregatedArtifact()
+		{
+			return null;
+		}
+ 
+		public override ScalingType GetScalingType()
+		{
+			return scalingType;
+		}
+
+	}
+}
