@@ -35,7 +35,16 @@ namespace FactoriesCommon
 		{
 			None,
 			Aggregator,
-			Aggregated
+			Aggregated,
+			NONE,
+			NoAggregation,
+			Intrinsic,
+			AllowContainAndAreContained,
+			FACTORYARTIFACT,
+			Database,
+			Grid,
+			Concept,
+			Ordinary
 		}
 
 	public enum ScalingType
@@ -43,7 +52,12 @@ namespace FactoriesCommon
 			None,
 			BothDimentions,
 			Width,
-			Height
+			Height,
+			NONE,
+			Scalable,
+			aspectRatioScaling,
+			AUTOMATIC,
+			DIPOSITION
 		}
 
 }

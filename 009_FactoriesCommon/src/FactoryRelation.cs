@@ -38,7 +38,12 @@ namespace FactoriesCommon
 			None_Both_Destination = 11,
 			None_Source_Destination = 12,
 			Source_Both_Destination = 13,
-			None_Both_Source_Destination = 14
+			None_Both_Source_Destination = 14,
+			SourceDest = 15,
+			DestSource = 16,
+			biDirectional = 17,
+			ToArtifactOnly = 18,
+			ToRelationOnly = 19
 		};
 
 		public virtual string Type
