@@ -1,5 +1,6 @@
 using System;
 using WorkFlowDefinition;
+using Process = WorkFlowDefinition.Process;
 using WorkFlowEngine.ActivityInstances;
 using CodeModifierLib;
 

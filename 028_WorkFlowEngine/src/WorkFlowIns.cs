@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Collections;
 using WorkFlowDefinition;
+using Process = WorkFlowDefinition.Process;
 using CodeModifierLib;
 
 namespace WorkFlowEngine

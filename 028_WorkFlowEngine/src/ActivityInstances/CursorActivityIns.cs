@@ -5,8 +5,6 @@ using System.Linq;
 using WorkFlowDefinition;
 using WorkFlowDefinition.Process;
 using WorkFlowDefinition.Process.Activities;
-using WorkFlowDefinition.Process.DataTypes;
-using WorkFlowDefinition.Process.StartConditions;
 
 namespace WorkFlowEngine.ActivityInstances
 {

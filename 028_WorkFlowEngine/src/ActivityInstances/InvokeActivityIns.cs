@@ -5,7 +5,6 @@ using System.Linq;
 using WorkFlowDefinition;
 using WorkFlowDefinition.Process;
 using WorkFlowDefinition.Process.Activities;
-using WorkFlowDefinition.Process.Structures;
 
 
 namespace WorkFlowEngine.ActivityInstances

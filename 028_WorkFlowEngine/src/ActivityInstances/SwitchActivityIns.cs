@@ -1,5 +1,6 @@
 using System;
 using WorkFlowDefinition;
+using Process = WorkFlowDefinition.Process;
 
 
 namespace WorkFlowEngine.ActivityInstances
