@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
+using DeserializeClassLibrary;
+using Xunit;
+
+namespace Tests.Deserialize
+{
+    [Serializable]
+    public class SavedDocV1
+    {
+        public string title = "plan";
+        public int pages = 3;
+    }
+
+    // The same class in a later version: one field more.
+    [Serializable]
+    public class SavedDocV2
+    {
+        public string title;
+        public int pages;
+        public string author = "nobody";
+    }
+
+    [Serializable]
+    public class DocHolder
+    {
+        public object content;
+    }
+
+    public class VersionSupportingBinaryFormatterTests
+    {
+        // Saves graph with BinaryFormatter, renaming the class in the stream as a later build would see it.
+        static MemoryStream SaveAs(object graph, string oldName, string newName)
+        {
+            MemoryStream saved = new MemoryStream();
+            new BinaryFormatter().Serialize(saved, graph);
+            byte[] bytes = saved.ToArray();
+            byte[] from = Encoding.UTF8.GetBytes(oldName), to = Encoding.UTF8.GetBytes(newName);
+            for (int i = 0; i + from.Length <= bytes.Length; i++)
+            {
+                int j = 0;
+                while (j < from.Length && bytes[i + j] == from[j]) j++;
+                if (j == from.Length) Array.Copy(to, 0, bytes, i, to.Length);
+            }
+            return new MemoryStream(bytes);
+        }
+
+        [Fact]
+        public void ObjectLoadsAfterAFieldWasAdded()
+        {
+            object loaded = new VersionSupportingBinaryFormatter().Deserialize(
+                SaveAs(new SavedDocV1 { title = "orders", pages = 7 }, "SavedDocV1", "SavedDocV2"));
+            SavedDocV2 doc = Assert.IsType<SavedDocV2>(loaded);
+            Assert.Equal("orders", doc.title);
+            Assert.Equal(7, doc.pages);
+        }
+
+        [Fact]
+        public void UnknownTypeLoadsAsOldTypesSubstitute()
+        {
+            object loaded = new VersionSupportingBinaryFormatter().Deserialize(
+                SaveAs(new DocHolder { content = new SavedDocV1() }, "SavedDocV1", "SavedDocXX"));
+            DocHolder holder = Assert.IsType<DocHolder>(loaded);
+            Assert.IsType<OldTypesSubstitute>(holder.content);
+        }
+    }
+}
