@@ -1,0 +1,323 @@
+// Stand-in for Word through COM (Microsoft.Office.Interop.Word): no Word here, so documents are kept in memory and, while the application is Visible, written as plain text to <temp>/WordStandIn/DocumentN.txt.
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+
+namespace Microsoft.Office.Interop.Word
+{
+	public enum WdColor
+	{
+		wdColorBlack = 0
+	}
+
+	/// <summary>The Word application. The last one started is Active, as Word's running object would be.</summary>
+	public class ApplicationClass
+	{
+		private static ApplicationClass active;
+		private bool visible;
+		private Documents documents;
+		private Selection selection = new Selection();
+
+		public ApplicationClass()
+		{
+			documents = new Documents(this);
+			active = this;
+		}
+
+		public static ApplicationClass Active
+		{
+			get { return active; }
+		}
+
+		public bool Visible
+		{
+			get { return visible; }
+			set { visible = value; foreach (Document d in documents) d.changed(); }
+		}
+
+		public Documents Documents
+		{
+			get { return documents; }
+		}
+
+		public Selection Selection
+		{
+			get { return selection; }
+		}
+	}
+
+	public class Documents : IEnumerable
+	{
+		private static int count;
+		private ApplicationClass application;
+		private ArrayList list = new ArrayList();
+
+		internal Documents(ApplicationClass application)
+		{
+			this.application = application;
+		}
+
+		/// <summary>A new empty document, which gets the selection.</summary>
+		public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
+		{
+			Document doc = new Document(application, "Document" + (++count));
+			list.Add(doc);
+			doc.Activate();
+			return doc;
+		}
+
+		public int Count
+		{
+			get { return list.Count; }
+		}
+
+		/// <summary>Documents are numbered from 1, as in Word.</summary>
+		public Document this[int index]
+		{
+			get { return (Document)list[index - 1]; }
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return list.GetEnumerator();
+		}
+	}
+
+	/// <summary>
+	/// A document's story as Word counts it: typed text, and per table its cell and row end marks
+	/// ("\r\a"); the final paragraph mark is counted in End but not kept in the text.
+	/// </summary>
+	public class Document
+	{
+		private ApplicationClass application;
+		private string name;
+		internal StringBuilder text = new StringBuilder();
+		private Tables tables;
+
+		internal Document(ApplicationClass application, string name)
+		{
+			this.application = application;
+			this.name = name;
+			tables = new Tables(this);
+		}
+
+		public string Name
+		{
+			get { return name; }
+		}
+
+		public void Activate()
+		{
+			application.Selection.document = this;
+		}
+
+		public Range Content
+		{
+			get { return new Range(this, 0, text.Length + 1); }
+		}
+
+		public Range Range(ref object Start, ref object End)
+		{
+			return new Range(this, Convert.ToInt32(Start), Convert.ToInt32(End));
+		}
+
+		public Tables Tables
+		{
+			get { return tables; }
+		}
+
+		internal void changed()
+		{
+			if (!application.Visible)
+				return;
+			string dir = Path.Combine(Path.GetTempPath(), "WordStandIn");
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, name + ".txt"), text.ToString());
+		}
+	}
+
+	public class Range
+	{
+		private Document document;
+		private int start;
+		private int end;
+
+		internal Range(Document document, int start, int end)
+		{
+			this.document = document;
+			this.start = start;
+			this.end = end;
+		}
+
+		public int Start
+		{
+			get { return start; }
+		}
+
+		public int End
+		{
+			get { return end; }
+		}
+
+		internal Document Document
+		{
+			get { return document; }
+		}
+
+		public string Text
+		{
+			get
+			{
+				string all = document.text.ToString() + "\r";
+				int s = Math.Min(start, all.Length);
+				return all.Substring(s, Math.Min(end, all.Length) - s);
+			}
+		}
+	}
+
+	public class Font
+	{
+		private string name = "Times New Roman";
+		private float size = 12;
+		private WdColor color = WdColor.wdColorBlack;
+
+		public string Name
+		{
+			get { return name; }
+			set { name = value; }
+		}
+
+		public float Size
+		{
+			get { return size; }
+			set { size = value; }
+		}
+
+		public WdColor Color
+		{
+			get { return color; }
+			set { color = value; }
+		}
+	}
+
+	/// <summary>The insertion point: at the end of the active document.</summary>
+	public class Selection
+	{
+		internal Document document;
+		private Font font = new Font();
+
+		public Font Font
+		{
+			get { return font; }
+		}
+
+		public Tables Tables
+		{
+			get { return document.Tables; }
+		}
+
+		public void TypeText(string Text)
+		{
+			document.text.Append(Text);
+			document.changed();
+		}
+	}
+
+	public class Table
+	{
+		private Rows rows;
+		private Columns columns;
+
+		internal Table(int rows, int columns)
+		{
+			this.rows = new Rows(rows);
+			this.columns = new Columns(columns);
+		}
+
+		public Rows Rows
+		{
+			get { return rows; }
+		}
+
+		public Columns Columns
+		{
+			get { return columns; }
+		}
+	}
+
+	public class Rows
+	{
+		private int count;
+
+		internal Rows(int count)
+		{
+			this.count = count;
+		}
+
+		public int Count
+		{
+			get { return count; }
+		}
+	}
+
+	public class Columns
+	{
+		private int count;
+
+		internal Columns(int count)
+		{
+			this.count = count;
+		}
+
+		public int Count
+		{
+			get { return count; }
+		}
+	}
+
+	public class Tables : IEnumerable
+	{
+		private Document document;
+		private ArrayList list = new ArrayList();
+
+		internal Tables(Document document)
+		{
+			this.document = document;
+		}
+
+		/// <summary>An empty table of NumRows × NumColumns put in place of the range.</summary>
+		public Table Add(Range Range, int NumRows, int NumColumns, ref object DefaultTableBehavior, ref object AutoFitBehavior)
+		{
+			if (NumRows < 1 || NumColumns < 1)
+				throw new ArgumentOutOfRangeException("NumRows", "The number must be between 1 and 32767 (rows) or 63 (columns).");
+			StringBuilder marks = new StringBuilder();
+			for (int r = 0; r < NumRows; r++)
+				for (int c = 0; c <= NumColumns; c++)
+					marks.Append("\r\a");
+			StringBuilder text = Range.Document.text;
+			int start = Math.Min(Range.Start, text.Length);
+			int end = Math.Min(Range.End, text.Length);
+			text.Remove(start, end - start).Insert(start, marks.ToString());
+			Table table = new Table(NumRows, NumColumns);
+			list.Add(table);
+			Range.Document.changed();
+			return table;
+		}
+
+		public int Count
+		{
+			get { return list.Count; }
+		}
+
+		public Table this[int index]
+		{
+			get { return (Table)list[index - 1]; }
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return list.GetEnumerator();
+		}
+	}
+}
