@@ -444,10 +444,6 @@ namespace TemplateExecutor
 				}
 				#endregion
 				
-				XmlNode xn2 = csProj.CreateNode(XmlNodeType.Element, "ItemGroup", null);
-				
-				csProj.DocumentElement.AppendChild(xn2);
-
 				#region Adding new files
 
 				foreach (object fn in outputFiles)
@@ -460,8 +456,8 @@ namespace TemplateExecutor
 					if (lastExtention == "cs")
 					{
 						// New Compile entries are cloned from the first child of the second
-						// ItemGroup, and are added to the fourth ItemGroup, not to xn2. Names
-						// shorter than two characters make Substring throw.
+						// ItemGroup and added to the fourth ItemGroup. Names shorter than two
+						// characters make Substring throw.
 						xn = nl[1].FirstChild.Clone();
 						xn.Attributes[0].Value = fn.ToString();
 

@@ -1,0 +1,69 @@
+using System.Collections;
+using System.IO;
+using System.Text.RegularExpressions;
+using Tests.Executors;
+using Xunit;
+
+namespace Tests.Vs2005SolutionGeneration
+{
+    public class Vs2005SolutionGenerationTests
+    {
+        private static readonly string Templates = Path.Combine(ExecutorHost.Root, "010_TemplateExecutor", "TemplateData");
+        private const string Form1 = "using System;\r\nnamespace Shop\r\n{\r\n    public class Form1\r\n    {\r\n    }\r\n}\r\n";
+
+        private static ArrayList Code()
+        {
+            return ExecutorHost.Code("Form1.cs", Form1,
+                "BLOrders.cs", "namespace Shop { public class BLOrders {} }\r\n",
+                "Resources.resx", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<root />\r\n",
+                "Resources.Designer.cs", "namespace Shop.Properties { class Resources {} }\r\n");
+        }
+
+        private static ExecutorHost Host(string dir)
+        {
+            ExecutorHost host = new ExecutorHost("Vs2005SolutionGeneration");
+            host.Settings[0] = "Shop";
+            host.Settings[2] = dir;
+            return host;
+        }
+
+        [Fact]
+        public void ExecuteGeneratesTheSolutionFromTheTemplate()
+        {
+            string dir = ExecutorHost.NewFolder();
+
+            Assert.Empty(Host(dir).Execute(Code(), Templates));
+
+            string project = Path.Combine(dir, "Shop", "Shop");
+            byte[] sln = File.ReadAllBytes(Path.Combine(dir, "Shop", "Shop.sln"));
+            Assert.Equal(new byte[] { 239, 187, 191 }, new[] { sln[0], sln[1], sln[2] });
+            Assert.Contains("\"Shop\", \"Shop\\Shop.csproj\"", File.ReadAllText(Path.Combine(dir, "Shop", "Shop.sln")));
+            Assert.Equal("/*#Form1.cs#*/" + Form1, File.ReadAllText(Path.Combine(project, "Form1.cs")));
+            Assert.Equal("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<root />\r\n", File.ReadAllText(Path.Combine(project, "Properties", "Resources.resx")));
+            Assert.False(File.Exists(Path.Combine(project, "Resources.resx")));
+            string csproj = File.ReadAllText(Path.Combine(project, "Shop.csproj"));
+            Assert.Matches("<Compile Include=\"Form1.cs\">\\s*<SubType>Form</SubType>", csproj);
+            Assert.Contains("<Compile Include=\"BLOrders.cs\" />", csproj);
+        }
+
+        [Fact]
+        public void SecondRunKeepsALineTheUserAdded()
+        {
+            string dir = ExecutorHost.NewFolder();
+            Assert.Empty(Host(dir).Execute(Code(), Templates));
+            string form1 = Path.Combine(dir, "Shop", "Shop", "Form1.cs");
+            string edited = File.ReadAllText(form1).Replace("    {\r\n    }", "    {\r\n        int userField;\r\n    }");
+            File.WriteAllText(form1, edited);
+
+            ExecutorHost host = Host(dir);
+            host.Settings[1] = "true";
+            Assert.Empty(host.Execute(Code(), Templates));
+
+            Assert.Equal(edited, File.ReadAllText(form1));
+            // The merged text is also the merge copy the next run compares with.
+            Assert.Equal(edited, File.ReadAllText(Path.Combine(dir, "Shop", "Shop", "merge", "Form1.cs")));
+            string csproj = File.ReadAllText(Path.Combine(dir, "Shop", "Shop", "Shop.csproj"));
+            Assert.Single(Regex.Matches(csproj, "Include=\"Form1.cs\""));
+        }
+    }
+}

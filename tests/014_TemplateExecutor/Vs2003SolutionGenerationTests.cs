@@ -1,0 +1,63 @@
+using System.Collections;
+using System.IO;
+using System.Text.RegularExpressions;
+using Tests.Executors;
+using Xunit;
+
+namespace Tests.Vs2003SolutionGeneration
+{
+    public class Vs2003SolutionGenerationTests
+    {
+        private static readonly string Templates = Path.Combine(ExecutorHost.Root, "014_TemplateExecutor", "TemplateData");
+        private const string Form1 = "using System;\r\nnamespace Shop\r\n{\r\n    public class Form1\r\n    {\r\n    }\r\n}\r\n";
+
+        private static ArrayList Code()
+        {
+            return ExecutorHost.Code("Form1.cs", Form1, "DataBase.sql", "create table Orders (ID int)\r\n");
+        }
+
+        private static ExecutorHost Host(string dir)
+        {
+            ExecutorHost host = new ExecutorHost("Vs2003SolutionGeneration");
+            host.Settings[0] = "Shop";
+            host.Settings[2] = dir;
+            return host;
+        }
+
+        [Fact]
+        public void ExecuteGeneratesTheSolutionFromTheTemplate()
+        {
+            string dir = ExecutorHost.NewFolder();
+
+            Assert.Empty(Host(dir).Execute(Code(), Templates));
+
+            string project = Path.Combine(dir, "Shop", "Shop");
+            Assert.Contains("\"Shop\", \"Shop\\Shop.csproj\"", File.ReadAllText(Path.Combine(dir, "Shop", "Shop.sln")));
+            Assert.Equal("/*#Form1.cs#*/" + Form1, File.ReadAllText(Path.Combine(project, "Form1.cs")));
+            Assert.Equal("/*#DataBase.sql#*/create table Orders (ID int)\r\n", File.ReadAllText(Path.Combine(project, "DataBase.sql")));
+            string csproj = File.ReadAllText(Path.Combine(project, "Shop.csproj"));
+            Assert.Contains("<File RelPath=\"Form1.cs\" SubType=\"Code\" BuildAction=\"Compile\" />", csproj);
+            Assert.DoesNotContain("DataBase.sql", csproj);
+        }
+
+        [Fact]
+        public void SecondRunKeepsALineTheUserAdded()
+        {
+            string dir = ExecutorHost.NewFolder();
+            Assert.Empty(Host(dir).Execute(Code(), Templates));
+            string form1 = Path.Combine(dir, "Shop", "Shop", "Form1.cs");
+            string edited = File.ReadAllText(form1).Replace("    {\r\n    }", "    {\r\n        int userField;\r\n    }");
+            File.WriteAllText(form1, edited);
+
+            ExecutorHost host = Host(dir);
+            host.Settings[1] = "true";
+            Assert.Empty(host.Execute(Code(), Templates));
+
+            Assert.Equal(edited, File.ReadAllText(form1));
+            // The merged text is also the merge copy the next run compares with.
+            Assert.Equal(edited, File.ReadAllText(Path.Combine(dir, "Shop", "Shop", "merge", "Form1.cs")));
+            string csproj = File.ReadAllText(Path.Combine(dir, "Shop", "Shop", "Shop.csproj"));
+            Assert.Single(Regex.Matches(csproj, "RelPath=\"Form1.cs\""));
+        }
+    }
+}
