@@ -369,6 +369,7 @@ namespace AutoUpdator
 			}
 
 			results = new String[MAX_NO_LINES];
+			for (int i = 0; i < MAX_NO_LINES; i++) results[i] = ""; // Mono's TextBox.Lines takes no null line
 			txtResult.Lines =results ;
 
 
@@ -416,6 +417,7 @@ namespace AutoUpdator
             progressBar2.Style = ProgressBarStyle.Marquee;
               
 			results = new String[MAX_NO_LINES];
+			for (int i = 0; i < MAX_NO_LINES; i++) results[i] = ""; // Mono's TextBox.Lines takes no null line
 			contLines=0;
 			 txtResult.Lines =results ;
 			 lblStatus.Text="Checking For Latest Updates ...";
