@@ -1,6 +1,5 @@
 using System;
 using SpritesLibrary.DrawingSurfaceControl;
-using SpritesLibrary.ToolBar;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,10 +1,7 @@
 using System;
 
-using SpritesLibrary.Sprites;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
-using SpritesLibrary.Forms.Controls;
-using SpritesLibrary.Forms.Controls.DataBank;
 
 namespace SpritesLibrary {
     [Serializable]

@@ -3,13 +3,8 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Xml;
-using SpritesLibrary.Sprites;
 using System.Collections;
-using SpritesLibrary.Forms.Controls;
-using Activator.Global;
 using SpritesLibrary.FormulaEditor;
-using SpritesLibrary.Core;
-using Activator.SpriteProperties;
 
 namespace SpritesLibrary {
     [Serializable]

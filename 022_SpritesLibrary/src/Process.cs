@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 using System.Xml;
-using ProjectDesignerLibrary;
-using GuidUtility;
 using SpritesLibrary.FormulaEditor;
 namespace SpritesLibrary
 {

@@ -8,12 +8,6 @@ using SpritesLibrary.DrawingSurfaceControl;
 
 namespace SpritesLibrary
 {
-	using FactoriesLibrary.CommonComponents.Components;
-	using FactoriesLibrary.CommonComponents.Data;
-	using FactoriesLibrary.CommonComponents.Events;
-	using FactoriesLibrary.CommonComponents.Forms;
-	using SpritesLibrary.SpritesFilters;
-	using SpritesLibrary.SpritesFinders;
 	
 	/// <summary>
 	/// A relation line between two sprites, either lookup or master-detail, with the slave fields

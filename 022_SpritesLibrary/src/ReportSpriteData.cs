@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using FactoriesCommon;
-using Factories;
-using ManagersClasses;
 using SpritesLibrary.DrawingSurfaceControl;
-using Tools;
 
 namespace SpritesLibrary
 {

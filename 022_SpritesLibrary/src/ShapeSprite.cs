@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 
 namespace SpritesLibrary
 {
-	using FactoriesLibrary.CommonComponents.Forms;
 	
 	//
 	// Summary:

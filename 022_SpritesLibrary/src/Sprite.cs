@@ -7,9 +7,7 @@ using System.Xml;
 using System.Collections;
 using FactoriesCommon;
 using SpritesLibrary.DrawingSurfaceControl;
-using SpritesLibrary.Errors;
 using SpritesLibrary.SpriteCreators;
-using SpritesLibrary.ExceptionalCases;
 
 namespace SpritesLibrary
 {

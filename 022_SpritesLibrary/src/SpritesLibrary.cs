@@ -10,7 +10,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using FactoriesCommon;
 using SpritesLibrary.FormulaEditor;
-using DocumentManager;
 
 
 namespace SpritesLibrary

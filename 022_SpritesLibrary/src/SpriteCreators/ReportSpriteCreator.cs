@@ -1,15 +1,8 @@
 using System.Windows.Forms;
 using SpritesLibrary.DrawingSurfaceControl;
-using FactoriesLibrary;
 
 namespace SpritesLibrary.SpriteCreators
 {
-	using FactoriesLibrary.CommonComponents.Components;
-	using FactoriesLibrary.CommonComponents.Data;
-	using FactoriesLibrary.CommonComponents.Events;
-	using FactoriesLibrary.CommonComponents.Forms;
-	using SpritesLibrary.SpritesFilters;
-	using SpritesLibrary.SpritesFinders;
 	
 	
 	/// <summary>

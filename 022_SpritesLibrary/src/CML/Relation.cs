@@ -1,0 +1,9 @@
+namespace SpritesLibrary.CML
+{
+	public class Relation
+	{
+		public Relation()
+		{
+		}
+	}
+}
