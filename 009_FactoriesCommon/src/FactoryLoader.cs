@@ -268,6 +268,8 @@ namespace FactoriesCommon
 				
 				Type t = factoryAssembly.GetType(type);
 				object o = Activator.CreateInstance(t);			
+				// The relation's rule (from the rules module, if any) goes with the check.
+				((FactoryRelation)o).rules = GetFactoryRelation(type).rules;
 				MethodInfo method = t.GetMethod("IsCreationLegal");
 				// The argument order must match the factory method: the relation, then the source,
 				// then the destination.
