@@ -68,10 +68,7 @@ namespace WorkFlowEngine.ActivityInstances
                     string sp_InputWF = "";
                     string sp_OutputWF = "";
                     string general_declare = "";
-                    
-                    // general_declare is still empty when this header is written, so the
-                    // declarations gathered in the loop below never reach the output.
-                    myWFIns.sr.Write(myWFIns.interpreter(myWFIns.codeSyntax["workFlow"].ToString().Replace("$$paramDeclare$$", general_declare).Replace("$$ActivityName$$", myActivity.Name)));
+
 
                     foreach (ParamPart param in ((InvokeActivity)myActivity).inputParams)
                     {
@@ -94,6 +91,9 @@ namespace WorkFlowEngine.ActivityInstances
                             general_declare = general_declare + "declare " + param.Name + " " + param.Type + "\r\n";
                         }
                     }
+                    // The header is written once the loop above has gathered the declarations
+                    // of new output variables, which go before the call.
+                    myWFIns.sr.Write(myWFIns.interpreter(myWFIns.codeSyntax["workFlow"].ToString().Replace("$$paramDeclare$$", general_declare).Replace("$$ActivityName$$", myActivity.Name)));
                     sp_WFDeclare = sp_InputWF + sp_OutputWF;
                     if (sp_WFDeclare.Length != 0)
                     {
