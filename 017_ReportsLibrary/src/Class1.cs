@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms ;
 using System.Xml.Serialization;
+using Word = Microsoft.Office.Interop.Word;
 
 
 namespace ReportsLibrary
@@ -237,6 +238,14 @@ namespace ReportsLibrary
 		protected SolidBrush brush ;
 		protected Point currentPos ;
 
+		public Data()
+			{
+			f = new Font( "Arial" , 13 , FontStyle.Regular ) ;
+			fontHeight = f.GetHeight() ;
+			format = new StringFormat() ;
+			format.Alignment = StringAlignment.Near ;
+			brush = new SolidBrush( Color.Black ) ;
+			}
 
 		public virtual StringAlignment alignment
 			{
@@ -360,6 +369,11 @@ namespace ReportsLibrary
 		private float fontHeight ;
 		private StringFormat format ;
 		public SolidBrush brush ;
+
+		public MyColumn()
+			{
+			init() ;
+			}
 
 		private void init()
 			{

@@ -41,6 +41,24 @@ namespace ReportsLibrary
         }
 
         
+        /// <summary>
+        /// Prints the MDS page by page as text: every table's name, headers and rows, the cells
+        /// padded to columnWidth (getOutputString). Returns true while more pages are needed.
+        /// </summary>
+        public override bool write(MyDataSet mds, Graphics graphics, int pageWidth, int pageHeight)
+        {
+            if (firstTime)
+            {
+                text = new Text(getOutputString(mds), mds.font, mds.alignment, mds.color);
+                text.position = mds.position;
+                firstTime = false;
+            }
+            if (text.Draw(graphics, this, pageWidth, pageHeight))
+                return true;
+            firstTime = true;
+            return false;
+        }
+
         private void performWritingWithRelation(MyDataSet mds, Graphics graphics, int pageWidth)
         {
             // The collection ends up holding the tables that take no part in the relation, but it

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Xml;
+using Word = Microsoft.Office.Interop.Word;
 
 
 namespace ReportsLibrary
