@@ -1,6 +1,5 @@
 using System;
 using CaltaVio;
-using BizForge;
 using System.Collections;
 using CodeModifierLib;
 

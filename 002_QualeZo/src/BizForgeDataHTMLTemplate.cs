@@ -5,7 +5,7 @@ using SystemDictionary;
 namespace QualeZo
 { 
 	
-public partial class BizForgeDataHTMLTemplate
+public partial class ZalroRixDataHTMLTemplate
    {
       private const string CalendarIcon = "                                                                src=\"images/Calendar-icon.gif\" border =0 style=\"height: 12px; width: 19px;\"/></a></td>\r\n";
       private const string TimerIcon = "                                                                src=\"images/timer-icons.gif\" border =0 style=\"height: 11px; width: 19px;\"/></a></td>\r\n";

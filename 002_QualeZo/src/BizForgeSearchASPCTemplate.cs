@@ -8,7 +8,6 @@ using ProgressForms;
 using SpritesLibrary.DrawingSurfaceControl;
 using SpritesLibrary;
 using SystemDictionary;
-using SpritesLibrary.Shapes;
 
 using System.Data;
 

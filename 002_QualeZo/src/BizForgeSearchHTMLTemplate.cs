@@ -3,8 +3,6 @@ using System.Data.SqlClient;
 using SpritesLibrary.DrawingSurfaceControl;
 using CaltaVio;
 using SystemDictionary;
-using Shared;
-using BizForge;
 using ProgressForms;
 
 namespace QualeZo
@@ -15,7 +13,7 @@ namespace QualeZo
         /// Shared system dictionary for this template, built once in whichever constructor runs and
         /// not rebuilt if the tree or settings change later.
         /// </summary>
-        SystemDic SysDic;
+        CaltaVio.SystemDic SysDic;
         private SpriteTreeView treeView;
         private ArrayList[] factorySettingsData;
 

@@ -5,7 +5,7 @@ using SystemDictionary;
 
 namespace QualeZo
 {
-	public partial class ZalroRixDataASPCTemplate
+	public partial class BizForgeDataASPCTemplate
 	{
 		#region Template Methods
 		/// <summary>

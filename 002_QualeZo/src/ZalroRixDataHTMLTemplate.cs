@@ -1,7 +1,6 @@
 using System.Collections;
 using CaltaVio;
 using SpritesLibrary.DrawingSurfaceControl;
-using _CodeModifierLib;
 using ProgressForms;
 using System.Windows.Forms;
 

@@ -5,7 +5,7 @@ using SystemDictionary;
 
 namespace QualeZo
 {
-	public partial class ZalroRixSearchHTMLTemplate
+	public partial class BizForgeSearchHTMLTemplate
 	{
 		public void Run(string generation_path_to_go)
 		{

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using System.Collections;
 using CodeModifierLib;
 //Start import definition
-using  WorkFlowEngine.CommonObjects;
 //End import definition
 
 namespace QualeZo

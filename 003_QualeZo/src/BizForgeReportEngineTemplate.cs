@@ -4,7 +4,7 @@ using SpritesLibrary.DrawingSurfaceControl;
 
 namespace QualeZo
 {
-    public partial class BizForgeReportEngineTemplate
+    public partial class ZalroRixReportEngineTemplate
     {
         /// <summary>
         /// Built once in whichever constructor runs and never reassigned in this file; each
@@ -19,7 +19,7 @@ namespace QualeZo
         /// Template settings, progress window, project info and executor settings are only passed
         /// to GetSysDic and never kept as fields.
         /// </summary>
-        public BizForgeReportEngineTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData)
+        public ZalroRixReportEngineTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData)
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
@@ -27,7 +27,7 @@ namespace QualeZo
             this.SysDic = factory.GetSysDic(treeView, factorySettingsData);
         }
 
-        public BizForgeReportEngineTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm)
+        public ZalroRixReportEngineTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm)
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
@@ -38,7 +38,7 @@ namespace QualeZo
         /// <summary>
         /// The only overload that forwards project info and executor settings to GetSysDic.
         /// </summary>
-        public BizForgeReportEngineTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
+        public ZalroRixReportEngineTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;

@@ -1,6 +1,5 @@
 using System;
 using SpritesLibrary;
-using SpritesLibrary.Configurations;
 using CodeModifierLib;
 using CaltaVio;
 using System.Windows.Forms;

@@ -18,7 +18,6 @@ using Stimulsoft.Base;
 using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Print;
 using CaltaVio;
 
@@ -27,7 +26,7 @@ namespace QualeZo
 {
     public class ZalroRixDataReportTemplate
     {
-        SystemDic SysDic;
+        CaltaVio.SystemDic SysDic;
         SpriteTreeView treeView;
         ArrayList[] factorySettingsData;
 

@@ -1,12 +1,10 @@
 using System;
 using System.Collections;
-using WorkFlow_Engine.NewGen_WorkFlow_Modules;
 using System.Data.OleDb;
 using Stimulsoft.Report;
 using SpritesLibrary;
 using SpritesLibrary.DrawingSurfaceControl;
 using CaltaVio;
-using TreeViewHelpers;
 using SystemDictionary;
 using ProgressForms;
 
@@ -18,7 +16,7 @@ namespace QualeZo
     /// </summary>
     public class ZalroRixIChangeCheckerValidationTempTemplate
     {
-        private SystemDic SysDic;
+        private CaltaVio.SystemDic SysDic;
         private SpriteTreeView treeView;
         private ArrayList[] factorySettingsData;
 
@@ -31,7 +29,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary fstmDic = new FactorySystemDictionary();
-            SysDic = (SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData);
+            SysDic = (CaltaVio.SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData);
         }
 
         public ZalroRixIChangeCheckerValidationTempTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm)
@@ -39,7 +37,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary fstmDic = new FactorySystemDictionary();
-            SysDic = (SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
+            SysDic = (CaltaVio.SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
         }
 
         public ZalroRixIChangeCheckerValidationTempTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
@@ -47,7 +45,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary fstmDic = new FactorySystemDictionary();
-            SysDic = (SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            SysDic = (CaltaVio.SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
         }
 
         /// <summary>

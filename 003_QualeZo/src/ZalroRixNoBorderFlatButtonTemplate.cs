@@ -2,7 +2,6 @@
 namespace QualeZo
 {
 	using System;
-	using ZalroRix;
 	using System.Windows.Forms;
 	using SpritesLibrary.DrawingSurfaceControl;
 	using System.Collections;

@@ -9,7 +9,7 @@ namespace QualeZo
 	/// tabular layout when IsTabular is set, a record card when IsCard is set, and both files when
 	/// both flags are set.
 	/// </summary>
-	public class ZalroRixReportEngineTemplate
+	public partial class ZalroRixReportEngineTemplate
 	{
 		/// <summary>
 		/// Returns ews.OutputCode on success. On any exception it returns a list instead: a marker

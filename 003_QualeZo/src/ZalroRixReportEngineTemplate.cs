@@ -1,5 +1,4 @@
 using System;
-using SysDic=SystemDictionary.SystemDictionary;
 using Stimulsoft.Report.Components;
 using System.IO;
 using System.Drawing;
@@ -15,7 +14,7 @@ namespace QualeZo
 		/// A report marked tabular produces a table layout with filters, groups and totals, and a
 		/// report marked card produces a card layout. A report can produce both.
 		/// </summary>
-		public class ZalroRixReportEngineTemplate
+		public partial class ZalroRixReportEngineTemplate
 		{
 			/// <summary>
 			/// Positions are in centimetres on an A4 page (21 × 29.7) with 1 cm margins, which

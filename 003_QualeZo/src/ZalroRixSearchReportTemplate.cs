@@ -21,7 +21,7 @@ namespace QualeZo
 	{
 		#region Fields
 
-		private SystemDic SysDic ;
+		private CaltaVio.SystemDic SysDic ;
 		private SpriteTreeView treeView ;
 		private ArrayList[] factorySettingsData ;
 

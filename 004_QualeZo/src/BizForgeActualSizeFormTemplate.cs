@@ -3,7 +3,6 @@ using CodeModifierLib;
 using SpritesLibrary;
 using SpritesLibrary.DrawingSurfaceControl;
 using System.Collections;
-using BizForge;
 using CaltaVio;
 using ProgressForms;
 

@@ -1,5 +1,4 @@
 using CaltaVio;
-using CaltaVio.FilterInterfaces;
 using SpritesLibrary.DrawingSurfaceControl;
 using System.Collections;
 

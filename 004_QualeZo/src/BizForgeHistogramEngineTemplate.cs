@@ -14,7 +14,6 @@ using CodeModifierLib;
 using ProgressForms;
 using SystemDictionary;
 using System.Drawing.Text;
-using Stimulsoft.Report.Styles;
 using Stimulsoft.Report.Components.TextFormats;
 using Stimulsoft.Report.Print;
 using Stimulsoft.Report.Units;
@@ -29,7 +28,7 @@ namespace QualeZo
     public class BizForgeHistogramEngineTemplate
     {
         #region Properties
-        SystemDic SysDic  = null;
+        CaltaVio.SystemDic SysDic  = null;
         SpriteTreeView treeView      = null;
         ArrayList[] factorySettingsData = null;
         #endregion

@@ -2,7 +2,6 @@ using System.Collections;
 using CaltaVio;
 using SpritesLibrary.DrawingSurfaceControl;
 using ProgressForms;
-using LevelEditor.CodeModifier;
 
 namespace QualeZo
 {

@@ -8,7 +8,6 @@ using System.CodeDom.Compiler;
 using CodeModifierLib;
 using SpritesLibrary;
 using SpritesLibrary.DrawingSurfaceControl;
-using SyntaxNode;
 using SystemDictionary;
 using CaltaVio;
 
@@ -22,7 +21,7 @@ namespace QualeZo
 	/// </summary>
 	public class BizForgePermissionsDataBaseTemplate
 	{
-		SystemDic SysDic;
+		CaltaVio.SystemDic SysDic;
 		SpriteTreeView treeView;
 		ArrayList[] factorySettingsData;
 

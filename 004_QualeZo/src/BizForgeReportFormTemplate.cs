@@ -10,13 +10,13 @@ namespace QualeZo
 	/// Wraps the system dictionary built once at construction; each overload differs only in which
 	/// optional inputs it forwards to the factory.
 	/// </summary>
-	public class BizForgeReportFormTemplate
+	public partial class ZalroRixReportFormTemplate
 	{
 		private SystemDic SysDic;
 		private SpriteTreeView treeView;
 		private ArrayList[] factorySettingsData;
 
-		public BizForgeReportFormTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData)
+		public ZalroRixReportFormTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData)
 		{
 			this.treeView = treeView;
 			this.factorySettingsData = factorySettingsData;
@@ -26,7 +26,7 @@ namespace QualeZo
 			SysDic = factory.GetSysDic(treeView, factorySettingsData);		
 		}
 
-		public BizForgeReportFormTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm)
+		public ZalroRixReportFormTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm)
 		{
 			this.treeView = treeView;
 			this.factorySettingsData = factorySettingsData;
@@ -36,7 +36,7 @@ namespace QualeZo
 			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
 		}
 
-		public BizForgeReportFormTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
+		public ZalroRixReportFormTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
 		{
 			this.treeView = treeView;
 			this.factorySettingsData = factorySettingsData;

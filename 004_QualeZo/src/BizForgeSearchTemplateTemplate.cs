@@ -1,7 +1,6 @@
 using System;
 
 using SystemDictionary;
-using CommonFunctions;
 using CodeModifierLib;
 using System.CodeDom.Compiler;
 using ProgressForms;
@@ -54,7 +53,7 @@ namespace QualeZo
         /// <param name="sysDic"></param>
         /// <param name="frm"></param>
         /// <returns></returns>
-        private bool FormExsist(SystemDic sysDic, Form frm)
+        private bool FormExsist(CaltaVio.SystemDic sysDic, Form frm)
         {
             for (int i=0;i<sysDic.Forms.Count;i++)
             {
@@ -111,7 +110,7 @@ namespace QualeZo
         /// <param name="sysDic"></param>
         /// <param name="frm"></param>
         /// <returns></returns>
-        private Form GetRelatedForm(SystemDic sysDic, Form frm)
+        private Form GetRelatedForm(CaltaVio.SystemDic sysDic, Form frm)
         {
             // Follows the same search as FormExsist, returning the match instead of true.
             for (int i = 0; i < sysDic.Forms.Count; i++)
@@ -138,7 +137,7 @@ namespace QualeZo
         /// <param name="sysDic"></param>
         /// <param name="form"></param>
         /// <returns></returns>
-        private string GetRelatedFormType(SystemDic sysDic, Form form)
+        private string GetRelatedFormType(CaltaVio.SystemDic sysDic, Form form)
         {
             // Returns "" when no related form exists or its views fit neither valid layout.
             Form frm = GetRelatedForm(sysDic, form);

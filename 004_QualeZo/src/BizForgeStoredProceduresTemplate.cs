@@ -1,13 +1,12 @@
 using System;
 using System.Windows.Forms;
-using MultiTierLibrary;
 using ProgressForms;
 using CodeModifierLib;
 using SystemDictionary;
 
 namespace QualeZo
 {
-	public partial class BizForgeStoredProceduresTemplate
+	public partial class ZalroRixStoredProceduresTemplate
 	{
 		public void Run(string generation_path_to_go)
 		{

@@ -1,12 +1,8 @@
 using SpritesLibrary.DrawingSurfaceControl;
 using System.Collections;
 using SpritesLibrary;
-using BizForge;
-using SomeDbObjects.GenericObjects;
 
 using CaltaVio;
-using SomeSystemDictionaryFactory;
-using SomeDbObjects.SysDictionaryObjects;
 
 
 

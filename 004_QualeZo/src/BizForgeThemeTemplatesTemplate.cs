@@ -1,5 +1,4 @@
 using System.Collections;
-using CodeModifier;
 using CaltaVio;
 
 namespace QualeZo

@@ -1,5 +1,5 @@
 using System;
-using static SysDic;
+
 using CodeModifierLib;
 using WorkFlowEngine;
 
@@ -18,16 +18,16 @@ namespace QualeZo
 			    // name. If the caller already ends the path with one, the result contains a
 			    // doubled separator.
 			    generation_path_to_go = generation_path_to_go + @"\";
-				for(int iii = 0;iii < Forms.Count ; iii++)
+				for(int iii = 0;iii < SysDic.Forms.Count ; iii++)
 				{
 					// Only forms whose first view has the type "Structure" get a tree screen. The
 					// form named ATTACHED_VIEWS_FORM and forms with no views are skipped. Views[0]
 					// is indexed freely below because the count check comes first.
-					if(Forms[iii].Name != "ATTACHED_VIEWS_FORM"  && Forms[iii].Views.Count!=0 && (Forms[iii].Views[0].Type == "Structure" ) )
+					if(SysDic.Forms[iii].Name != "ATTACHED_VIEWS_FORM"  && SysDic.Forms[iii].Views.Count!=0 && (SysDic.Forms[iii].Views[0].Type == "Structure" ) )
 					{
 						// Each form gets its own workspace file named after the form. It stays
 						// open until the Close call at the end of this iteration.
-						WorkSpace ws= new WorkSpace(generation_path_to_go + Forms[iii].Name + ".cs");
+						WorkSpace ws= new WorkSpace(generation_path_to_go + SysDic.Forms[iii].Name + ".cs");
                         // shift1 moves field labels left and shift2 moves input controls right in
                         // the dialog grid. Both are zero in right-to-left mode.
                         int shift1,shift2;
@@ -67,7 +67,7 @@ namespace WinUI
 	public class " );
 					// The form name becomes the generated class name, so it must be a valid C#
 					// identifier that is unique in the WinUI namespace.
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@" : System.Windows.Forms.Form
 	{
 		public const int WM_NCLBUTTONDOWN = 0xA1;
@@ -91,13 +91,13 @@ namespace WinUI
 // Each custom command (Type "Others") gets its own button field named "cmd" plus the command name.
 // The same filter is repeated for construction, layout, Controls.Add and the click handler, so all
 // five loops must stay in step.
-for(int ii=0;ii< Forms[iii].Views[0].Commands.Count ;ii++)
+for(int ii=0;ii< SysDic.Forms[iii].Views[0].Commands.Count ;ii++)
 {
- if(  Forms[iii].Views[0].Commands[ii].Type=="Others" )
+ if(  SysDic.Forms[iii].Views[0].Commands[ii].Type=="Others" )
 {
 					ws.Write(@"
 		private System.Windows.Forms.Button cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@";
 ");
 }
@@ -128,7 +128,7 @@ for(int ii=0;ii< Forms[iii].Views[0].Commands.Count ;ii++)
 		public " );
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"()
 		{
 			//
@@ -175,13 +175,13 @@ for(int ii=0;ii< Forms[iii].Views[0].Commands.Count ;ii++)
 ");
 // Creates one Button for every custom command declared above. The names must match the field
 // declarations exactly.
-for(int ii=0;ii< Forms[iii].Views[0].Commands.Count ;ii++)
+for(int ii=0;ii< SysDic.Forms[iii].Views[0].Commands.Count ;ii++)
 {
- if(  Forms[iii].Views[0].Commands[ii].Type=="Others" )
+ if(  SysDic.Forms[iii].Views[0].Commands[ii].Type=="Others" )
 {
 					ws.Write(@"
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@" = new System.Windows.Forms.Button();
 ");
 }
@@ -356,31 +356,31 @@ int otherBtnIndex = 1;
 ");		
 // This runs after the default captions above. An Add, Edit or Delete command in the model
 // therefore replaces the default caption with its DisplayName in both language modes.
-for (int ii=0 ; ii< Forms[iii].Views[0].Commands.Count;ii++)
+for (int ii=0 ; ii< SysDic.Forms[iii].Views[0].Commands.Count;ii++)
 {
-	 if( Forms[iii].Views[0].Commands[ii].Type=="Add" )
+	 if( SysDic.Forms[iii].Views[0].Commands[ii].Type=="Add" )
 		{
 
 					ws.Write(@"
          this.cmdAdd.ButtonText = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].DisplayName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].DisplayName);
 					ws.Write(@""";
 ");
 		}
 
-		if(Forms[iii].Views[0].Commands[ii].Type=="Edit")
+		if(SysDic.Forms[iii].Views[0].Commands[ii].Type=="Edit")
 		{
 					ws.Write(@"
          this.cmdEdit.ButtonText = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].DisplayName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].DisplayName);
 					ws.Write(@""";
 ");
 		}
-		 if( Forms[iii].Views[0].Commands[ii].Type=="Delete" )
+		 if( SysDic.Forms[iii].Views[0].Commands[ii].Type=="Delete" )
 		{
 					ws.Write(@"
          this.cmdDelete.ButtonText = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].DisplayName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].DisplayName);
 					ws.Write(@""";
 ");
 	   }
@@ -391,26 +391,26 @@ for (int ii=0 ; ii< Forms[iii].Views[0].Commands.Count;ii++)
 
 ");
 // Lays out the custom command buttons as one column of 96x32 buttons at x 576.
-for (int ii=0 ; ii< Forms[iii].Views[0].Commands.Count;ii++)
+for (int ii=0 ; ii< SysDic.Forms[iii].Views[0].Commands.Count;ii++)
 {	
-if(  Forms[iii].Views[0].Commands[ii].Type=="Others"){
+if(  SysDic.Forms[iii].Views[0].Commands[ii].Type=="Others"){
 					ws.Write(@"
 			//
 			// cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@"
 			//
 	        this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@".BackColor = Theme.DataBtnBack;
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@".Font = new System.Drawing.Font(""Microsoft Sans Serif"", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(178)));
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@".ForeColor = Theme.FrmForeD;
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					// The y position is 208+40*index. The first custom button lands at 248, the
 					// second at 288, and so on. The x value is fixed at 576 even in right-to-left
 					// mode.
@@ -419,15 +419,15 @@ if(  Forms[iii].Views[0].Commands[ii].Type=="Others"){
 					
 					ws.Write(@");
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@".Name = ""cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@""";
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@".Size = new System.Drawing.Size(96, 32);
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@".TabIndex = ");
 					// TabIndex uses the command's position among all commands, not among custom
 					// ones only. Example: a custom command at index 3 gets TabIndex 8, so gaps and
@@ -435,14 +435,14 @@ if(  Forms[iii].Views[0].Commands[ii].Type=="Others"){
 					ws.EvaluateWrite(5+ii);
 					ws.Write(@";
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@".Text = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].DisplayName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].DisplayName);
 					ws.Write(@""";
 			this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@".Click += new System.EventHandler(this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@"_Click);
 ");
 // Only custom commands advance the index, so other command types leave no gaps in the button
@@ -518,7 +518,7 @@ otherBtnIndex= otherBtnIndex+1;
 
 					// The form name is written here inside a designer-style comment and is also
 					// used as Name and Text further down.
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"
 			//
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
@@ -533,13 +533,13 @@ otherBtnIndex= otherBtnIndex+1;
 ");
 // Custom buttons are added directly to the form, not to panel1. This matches the fixed Add, Edit
 // and Delete buttons.
-for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
-{	if(Forms[iii].Views[0].Commands[ii].Type=="Others")
+for ( int ii=0 ; ii<SysDic.Forms[iii].Views[0].Commands.Count ; ii++)
+{	if(SysDic.Forms[iii].Views[0].Commands[ii].Type=="Others")
 	{
 
 					ws.Write(@"
 			this.Controls.Add(this.cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@");
 ");
 	}
@@ -550,12 +550,12 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					ws.Write(@"
 			this.Name = """);
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@""";
 			this.Text = """);
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@""";
 ");
 
@@ -579,12 +579,12 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 			this.Load += new System.EventHandler(this.");
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"_Load);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.");
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"_Paint);
 			
 			this.panel1.ResumeLayout(false);
@@ -595,7 +595,7 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 		private void " );
 					// The tree is filled on Load, not in the constructor, so the data calls happen
 					// only when the form is shown.
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"_Load(object sender, System.EventArgs e)
 		{
 			FillTree();
@@ -608,14 +608,14 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					// The BL class name is "BL" plus the entity name. The generated code expects a
 					// matching business-layer class with GetTree, Delete, ValidateDelete and the
 					// other methods called here.
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 			ds = bl.GetTree");
 					// GetTree with -1 is called for the top level. Every other level is fetched by
 					// passing the parent node's ID, as in FillTreeViewNodes.
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"(-1);
 			
 			for (int i = 0 ; i < ds.Tables[0].Rows.Count ; i++)
@@ -626,28 +626,28 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 		// Only a lookup field that points back to the form's own entity gives the parent link
 		// (PID). Other lookups are ignored when building the tree. This loop has no break, so
 		// several self-referencing fields would each emit a PID assignment and the last one wins.
-		for (int i =0; i < Forms[iii].Views[0].ViewBizEntity.Fields.Count; i++)
+		for (int i =0; i < SysDic.Forms[iii].Views[0].ViewBizEntity.Fields.Count; i++)
 
 		{
 			// The loop variable i here belongs to the generator. The i inside the emitted text is
 			// the generated loop's row index, so the two only share a name.
-			if(Forms[iii].Views[0].ViewBizEntity.Fields[i].IsRelational  && Forms[iii].Views[0].ViewBizEntity.Fields[i].RelationType=="LookUp")
-				if(Forms[iii].Views[0].ViewBizEntity.Fields[i].RelatedBizEntity.ID == Forms[iii].Views[0].ViewBizEntity.ID)
+			if(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[i].IsRelational  && SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[i].RelationType=="LookUp")
+				if(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[i].RelatedBizEntity.ID == SysDic.Forms[iii].Views[0].ViewBizEntity.ID)
 				{
 					ws.Write(@"
 				trv.PID =(long) ds.Tables[0].Rows[i][""");
-				ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Fields[i].Name);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[i].Name);
 				ws.Write(@"""];
 ");
 }
 }
 		// The node text comes from the entity's main field when one is set, and from the ID column
 		// otherwise.
-		if(Forms[iii].Views[0].ViewBizEntity.MainField != null)
+		if(SysDic.Forms[iii].Views[0].ViewBizEntity.MainField != null)
 				{
 					ws.Write(@"
 					trv.Value = ds.Tables[0].Rows[i][""");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.MainField.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.MainField.Name);
 					ws.Write(@"""].ToString();
 ");
 				}
@@ -671,12 +671,12 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 		{
 			DataSet ds = new DataSet();
 				BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 			ds = bl.GetTree");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"(trData.ID);
 			for (int i = 0 ; i < ds.Tables[0].Rows.Count ; i++)
 			{
@@ -685,26 +685,26 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 ");
 		// Same PID detection as in FillTree, except this loop stops at the first self-referencing
 		// lookup.
-		for (int i =0; i < Forms[iii].Views[0].ViewBizEntity.Fields.Count; i++)
+		for (int i =0; i < SysDic.Forms[iii].Views[0].ViewBizEntity.Fields.Count; i++)
 
 		{
-			if(Forms[iii].Views[0].ViewBizEntity.Fields[i].IsRelational  && Forms[iii].Views[0].ViewBizEntity.Fields[i].RelationType=="LookUp")
+			if(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[i].IsRelational  && SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[i].RelationType=="LookUp")
 
-				if(Forms[iii].Views[0].ViewBizEntity.Fields[i].RelatedBizEntity.ID == Forms[iii].Views[0].ViewBizEntity.ID)
+				if(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[i].RelatedBizEntity.ID == SysDic.Forms[iii].Views[0].ViewBizEntity.ID)
 				{
 					ws.Write(@"
 				trv.PID = (long) ds.Tables[0].Rows[i][""");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[i].Name);
 					ws.Write(@"""];
 ");
 					break;
 				}
 			}
-			if(Forms[iii].Views[0].ViewBizEntity.MainField != null)
+			if(SysDic.Forms[iii].Views[0].ViewBizEntity.MainField != null)
 				{
 					ws.Write(@"
 			        trv.Value = ds.Tables[0].Rows[i][""");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.MainField.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.MainField.Name);
 					ws.Write(@"""].ToString();
 ");
 				}
@@ -731,9 +731,9 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 			if (trvData.Nodes.Count == 0)
 			{
 				" );
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input ib = new ");
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					// The input dialog is stored in Tag and opened modeless. frm_FormClosed reads
 					// it back from Tag to find out what was saved. Only one dialog is tracked at a
 					// time.
@@ -762,9 +762,9 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 			else
 			{
 				" );
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input ib = new ");
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input();
 				ib.Closed += new EventHandler(frm_FormClosed);
 				ParentTreeNode = (TreeData)trvData.SelectedNode;
@@ -800,9 +800,9 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 			{
 
 				" );
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input ib = new ");
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input();
 				ib.Closed += new EventHandler(frm_FormClosed);
 				ib.Flag = ""Edit"";
@@ -852,12 +852,12 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					ws.Write(@"
 						SelectedTreeNode = (TreeData) trvData.SelectedNode;
 							BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 						ds = bl.Delete");
-					ws.EvaluateWrite(Forms[iii].Views[0].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Name);
 					ws.Write(@"(SelectedTreeNode.ID);
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -904,14 +904,14 @@ else
 ");
 // Each custom command opens the input dialog modally with Flag set to the command name. On OK it
 // calls the BL method of the same name with the collected values, then rebuilds the whole tree.
-for(int ii=0;ii< Forms[iii].Views[0].Commands.Count ;ii++)
+for(int ii=0;ii< SysDic.Forms[iii].Views[0].Commands.Count ;ii++)
 {
- if(  Forms[iii].Views[0].Commands[ii].Type=="Others" )
+ if(  SysDic.Forms[iii].Views[0].Commands[ii].Type=="Others" )
 {
 
 					ws.Write(@"
 		private void cmd");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@"_Click(object sender,System.EventArgs e)
 		{
 			DataSet ds = new DataSet();
@@ -933,12 +933,12 @@ else
 			else
 			{
 				" );
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input ib = new ");
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input();
 				ib.Flag = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@""";
 				ib.ID = SelectedTreeNode.ID;
 				ib.ParentID = SelectedTreeNode.PID;
@@ -946,12 +946,12 @@ else
 				if (ib.OK)
 				{
 						BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 					ds = bl.");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@"(ib.InputResponse.ToArray());
 					FillTree();
 				}
@@ -968,12 +968,12 @@ else
 		private bool ValidateDelete()
 		{
 			BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 			if (!(bl.ValidateDelete");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"(((TreeData)trvData.SelectedNode).ID)))
 			return false ;
 			return true;
@@ -995,9 +995,9 @@ else
 
 					// Reads the dialog back from Tag and unhooks the handler, so a later dialog
 					// stored in Tag does not trigger this twice.
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input ib = (");
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input)this.Tag;
 			ib.Closed -= new EventHandler(frm_FormClosed);
 
@@ -1006,12 +1006,12 @@ else
 				if(ib.Flag == ""Add"")
 				{
 					//BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 					//ds = bl.Add");
-					ws.EvaluateWrite(Forms[iii].Views[0].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Name);
 					ws.Write(@"(ib.InputResponse.ToArray());
 					TreeData trv = new TreeData();
 					trv.ID = ib.ID;
@@ -1035,18 +1035,18 @@ else
 				else
 				{
 					BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 					ds = bl.Edit");
-					ws.EvaluateWrite(Forms[iii].Views[0].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Name);
 					ws.Write(@"(ib.InputResponse.ToArray());
 					trvData.SelectedNode.Text = ib.NodeName;
 					this.Refresh();
 				}
                                 Updator.FormName = """);
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@""";
                                 this.Invoke(new MethodInvoker(delegate() { Updator.UpdateData(); }));
 			}
@@ -1055,7 +1055,7 @@ else
 		 private void ");
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 ");
@@ -1086,7 +1086,7 @@ else
 
 					// The input dialog class. It carries ID, ParentID, Flag, OK, NodeName and
 					// InputResponse back to the tree screen.
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input : System.Windows.Forms.Form
 	{
 		public string NodeName="""";
@@ -1107,21 +1107,21 @@ else
 				// label and an ErrorProvider. Text and number fields get a textbox, a label and an
 				// ErrorProvider. A bit field gets only a checkbox, and a date field gets a picker
 				// and a label. Other relation types and data types get nothing.
-				for(int i=0; i< Forms[iii].Views[0].Fields.Count;i++)
+				for(int i=0; i< SysDic.Forms[iii].Views[0].Fields.Count;i++)
 				{
-					if(Forms[iii].Views[0].Fields[i].IsRelational)
+					if(SysDic.Forms[iii].Views[0].Fields[i].IsRelational)
 					{
-					if(Forms[iii].Views[0].Fields[i].RelationType=="LookUp")
+					if(SysDic.Forms[iii].Views[0].Fields[i].RelationType=="LookUp")
 					{
 					ws.Write(@"
 		private System.Windows.Forms.ComboBox  cmb");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 		private System.Windows.Forms.Label   lbl");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 		private System.Windows.Forms.ErrorProvider err");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 ");
 					varcnt1++;
@@ -1130,7 +1130,7 @@ else
 						// declaring any control, so they are never counted.
 						continue;
 					}
-					switch(Forms[iii].Views[0].Fields[i].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[i].DataType)
 					{
 					case "String":
 					case "Integer":
@@ -1139,13 +1139,13 @@ else
 					case "BigInteger":
 					ws.Write(@"
 		private System.Windows.Forms.TextBox  txt");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 		private System.Windows.Forms.Label   lbl");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 		private System.Windows.Forms.ErrorProvider err");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 ");
 					varcnt1++;
@@ -1154,7 +1154,7 @@ else
 					case "bit":
 					ws.Write(@"
 		private System.Windows.Forms.CheckBox  chk");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 ");
 					varcnt1++;
@@ -1165,10 +1165,10 @@ else
 					case "Time":
 					ws.Write(@"
 		private System.Windows.Forms.DateTimePicker  dt");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 		private System.Windows.Forms.Label   lbl");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@";
 ");
 					varcnt1++;
@@ -1202,7 +1202,7 @@ else
 		public " );
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input()
 		{
 			//
@@ -1301,22 +1301,22 @@ else
 ");
 		// The control creation must produce exactly the fields declared above: same prefixes, same
 		// filters.
-		for(int i=0; i< Forms[iii].Views[0].Fields.Count;i++)
+		for(int i=0; i< SysDic.Forms[iii].Views[0].Fields.Count;i++)
 				{
-					if(Forms[iii].Views[0].Fields[i].IsRelational)
+					if(SysDic.Forms[iii].Views[0].Fields[i].IsRelational)
 					{
-					switch(Forms[iii].Views[0].Fields[i].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[i].RelationType)
 					{
 					    case "LookUp":
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@" = new System.Windows.Forms.ComboBox();
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@" = new System.Windows.Forms.Label();
   		this.");
-					ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@" = new System.Windows.Forms.ErrorProvider();
 ");
 					break;
@@ -1325,7 +1325,7 @@ else
 					}
 					else
 	{
-					switch(Forms[iii].Views[0].Fields[i].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[i].DataType)
 					{
 					case "String":
 					case "Integer":
@@ -1334,13 +1334,13 @@ else
 					case "BigInteger":
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"=new System.Windows.Forms.TextBox();
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@" = new System.Windows.Forms.Label();
   		this.");
-					ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@" = new System.Windows.Forms.ErrorProvider();
 ");
 					break;
@@ -1348,7 +1348,7 @@ else
 					case "bit":
 						ws.Write(@"
 	     	this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"=new System.Windows.Forms.CheckBox();
 ");
 					break;
@@ -1358,10 +1358,10 @@ else
 					case "Time":
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"= new System.Windows.Forms.DateTimePicker();
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@" = new System.Windows.Forms.Label();
 ");
 					break;
@@ -1428,11 +1428,11 @@ else
 								// 40+(col)*224+shift2 and its label at x = 168+(col)*224-shift1,
 								// both at y = 48+row*32. Example in left-to-right mode, column 1,
 								// row 2: control (352, 112), label (264, 112).
-								for(int i=0; i< Forms[iii].Views[0].Fields.Count;i++)
+								for(int i=0; i< SysDic.Forms[iii].Views[0].Fields.Count;i++)
 				{
-							if(Forms[iii].Views[0].Fields[i].IsRelational)
+							if(SysDic.Forms[iii].Views[0].Fields[i].IsRelational)
 							{
-					switch(Forms[iii].Views[0].Fields[i].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[i].RelationType)
 					{
 					case "LookUp":
 
@@ -1440,79 +1440,79 @@ else
 		//
 		// ");
 
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Location = new System.Drawing.Point(");
 					ws.EvaluateWrite(40+((varcnt3-1)*224+shift2));
 					ws.Write(@",");
 					ws.EvaluateWrite(48+varcnt2*32);
 					ws.Write(@");
 		this.");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 		this.");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Name = """);
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@""";
 		this.");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Size = new System.Drawing.Size(128, 20);
 		this.");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TabIndex = 0;
 		this.");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Text = """";
 		//
 		// ");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".BackColor = System.Drawing.Color.Transparent;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Font = new System.Drawing.Font(""Microsoft Sans Serif"", 9F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(178)));
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".ForeColor = Theme.FrmForeD;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Location = new System.Drawing.Point(");
 					ws.EvaluateWrite(168+((varcnt3-1)*224-shift1));
 					ws.Write(@",");
 					ws.EvaluateWrite(48+varcnt2*32);
 					ws.Write(@");
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Name = """);
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@""";
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".RightToLeft = System.Windows.Forms.RightToLeft.No;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Size = new System.Drawing.Size(88, 20);
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TabIndex = 0;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Text = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].DisplayName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].DisplayName);
 					ws.Write(@""";
 ");
 					if(SystemDictionary.Internationalization.RightToLeft==1)
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 ");
 					}
@@ -1520,30 +1520,30 @@ else
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 ");
 					}
 					// Clicking a lookup label opens a picker only when the related entity has a
 					// Search or Structure view. The matching handler is generated further down,
 					// and the break keeps it to one subscription.
-					for(int j=0;j < Forms[iii].Views[0].Fields[i].RelatedBizEntity.Views.Count ; j++)
+					for(int j=0;j < SysDic.Forms[iii].Views[0].Fields[i].RelatedBizEntity.Views.Count ; j++)
 					{
-						if(Forms[iii].Views[0].Fields[i].RelatedBizEntity.Views[j].Type == "Search" ||Forms[iii].Views[0].Fields[i].RelatedBizEntity.Views[j].Type == "Structure")
+						if(SysDic.Forms[iii].Views[0].Fields[i].RelatedBizEntity.Views[j].Type == "Search" ||SysDic.Forms[iii].Views[0].Fields[i].RelatedBizEntity.Views[j].Type == "Structure")
 						{
 							ws.Write(@"
-		this." + "lbl" + Forms[iii].Views[0].Fields[i].Name + ".Click += new System.EventHandler(this.lbl" + Forms[iii].Views[0].Fields[i].Name+@"_Click);");
+		this." + "lbl" + SysDic.Forms[iii].Views[0].Fields[i].Name + ".Click += new System.EventHandler(this.lbl" + SysDic.Forms[iii].Views[0].Fields[i].Name+@"_Click);");
 							break;
 						}
 					}
 					ws.Write(@"
   		//
 		//this.");
-					ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".ContainerControl = this;
 ");
 					
@@ -1560,7 +1560,7 @@ varcnt2++;
 					}
 					else
 	{
-					switch(Forms[iii].Views[0].Fields[i].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[i].DataType)
 					{
 					case "String":
 					case "Integer":
@@ -1571,83 +1571,83 @@ varcnt2++;
 		//
 		// ");
 
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Location = new System.Drawing.Point(");
 					ws.EvaluateWrite(40+((varcnt3-1)*224+shift2));
 					ws.Write(@",");
 					ws.EvaluateWrite(48+varcnt2*32);
 					ws.Write(@");
 		this.");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Name = """);
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@""";
 		this.");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Size = new System.Drawing.Size(128, 20);
 		this.");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TabIndex = 0;
 		this.");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Text = """";
 		this.");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TextChanged += new System.EventHandler(this.");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[i].Name+"_TextChanged");
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[i].Name+"_TextChanged");
 					ws.Write(@");
 
 ");
 					ws.Write(@"		//
 		// ");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".BackColor = System.Drawing.Color.Transparent;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".ForeColor = Theme.FrmForeD;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Font = new System.Drawing.Font(""Microsoft Sans Serif"", 8.25F);
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Location = new System.Drawing.Point(");
 					ws.EvaluateWrite(168+((varcnt3-1)*224-shift1));
 					ws.Write(@",");
 					ws.EvaluateWrite(48+varcnt2*32);
 					ws.Write(@");
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Name = """);
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@""";
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".RightToLeft = System.Windows.Forms.RightToLeft.No;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Size = new System.Drawing.Size(88, 20);
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TabIndex = 0;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Text = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].DisplayName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].DisplayName);
 					ws.Write(@""";
 ");
 					if(SystemDictionary.Internationalization.RightToLeft==1)
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 ");
 					}
@@ -1655,18 +1655,18 @@ varcnt2++;
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 ");
 					}
   					ws.Write(@"
         //
 		//this.");
-					ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".ContainerControl = this;
 ");
 // Same row and column advance as for lookups. Every visible field type must do this so the cells
@@ -1684,47 +1684,47 @@ varcnt2++;
 	     	//
 		// ");
 
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".BackColor = System.Drawing.Color.Transparent;
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".ForeColor = Theme.FrmForeD;
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Font = new System.Drawing.Font(""Microsoft Sans Serif"", 8.25F);
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Location = new System.Drawing.Point(");
 					ws.EvaluateWrite(40+((varcnt3-1)*224+shift2));
 					ws.Write(@",");
 					ws.EvaluateWrite(48+varcnt2*32);
 				ws.Write(@");
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Name = """);
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@""";
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Size = new System.Drawing.Size(128, 20);
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TabIndex = 0;
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Text = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].DisplayName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].DisplayName);
 					ws.Write(@""";
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
 {
 					ws.Write(@"
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".RightToLeft = System.Windows.Forms.RightToLeft.Yes;
 ");
 }
@@ -1732,7 +1732,7 @@ else
 {
 					ws.Write(@"
 		this.");
-					ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".RightToLeft = System.Windows.Forms.RightToLeft.No;
 ");
 }
@@ -1753,11 +1753,11 @@ varcnt2++;
 		//
 		// ");
 
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Location = new System.Drawing.Point(");
 					ws.EvaluateWrite(40+((varcnt3-1)*224+shift2));
 					ws.Write(@",");
@@ -1767,99 +1767,99 @@ varcnt2++;
 
 					// Each picker format follows the field's data type: date and time, date only,
 					// or time only.
-					if(Forms[iii].Views[0].Fields[i].DataType=="DateTime")
+					if(SysDic.Forms[iii].Views[0].Fields[i].DataType=="DateTime")
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".CustomFormat = ""dd/MM/yyyy HH:mm:ss tt"";
 ");
 					}
-					else if (Forms[iii].Views[0].Fields[i].DataType=="Date")
+					else if (SysDic.Forms[iii].Views[0].Fields[i].DataType=="Date")
 
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".CustomFormat = ""dd/MM/yyyy"";
 ");
 					}
-					else if (Forms[iii].Views[0].Fields[i].DataType=="Time")
+					else if (SysDic.Forms[iii].Views[0].Fields[i].DataType=="Time")
 
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".CustomFormat = ""HH:mm:ss tt"";
 ");
 					}
 					ws.Write(@"
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Name = """);
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@""";
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Size = new System.Drawing.Size(128, 20);
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TabIndex = 0;
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Text = """";
 		this.");
-					ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Value = System.DateTime.Now;
 		//
 		// ");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@"
 		//
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".BackColor = System.Drawing.Color.Transparent;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".ForeColor = Theme.FrmForeD;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Font = new System.Drawing.Font(""Microsoft Sans Serif"", 8.25F);
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Location = new System.Drawing.Point(");
 					ws.EvaluateWrite(168+((varcnt3-1)*224-shift1));
 					ws.Write(@",");
 					ws.EvaluateWrite(48+varcnt2*32);
 					ws.Write(@");
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Name = """);
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@""";
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".RightToLeft = System.Windows.Forms.RightToLeft.No;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Size = new System.Drawing.Size(88, 20);
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TabIndex = 0;
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".Text = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[i].DisplayName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[i].DisplayName);
 					ws.Write(@""";
 ");
 					if(SystemDictionary.Internationalization.RightToLeft==1)
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 ");
 					}
@@ -1867,7 +1867,7 @@ varcnt2++;
 					{
 						ws.Write(@"
 		this.");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[0].Fields[i].Name);
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[0].Fields[i].Name);
 					ws.Write(@".TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 ");
 					}
@@ -2028,26 +2028,26 @@ varcnt2++;
 ");
 // Adds each field's controls to panel1. ErrorProviders are not controls and are only tied to the
 // form through ContainerControl.
-for(int i=0; i< Forms[iii].Views[0].Fields.Count;i++)
+for(int i=0; i< SysDic.Forms[iii].Views[0].Fields.Count;i++)
 {
-if(Forms[iii].Views[0].Fields[i].IsRelational)
+if(SysDic.Forms[iii].Views[0].Fields[i].IsRelational)
 {
 
-switch(Forms[iii].Views[0].Fields[i].RelationType)
+switch(SysDic.Forms[iii].Views[0].Fields[i].RelationType)
 {
 
 case "LookUp":
 ws.Write(@"
-		this.panel1.Controls.Add(this."+"cmb"+ Forms[iii].Views[0].Fields[i].Name+@");
+		this.panel1.Controls.Add(this."+"cmb"+ SysDic.Forms[iii].Views[0].Fields[i].Name+@");
 ");
-ws.Write(@"		this.panel1.Controls.Add(this."+"lbl"+ Forms[iii].Views[0].Fields[i].Name+@");
+ws.Write(@"		this.panel1.Controls.Add(this."+"lbl"+ SysDic.Forms[iii].Views[0].Fields[i].Name+@");
 ");
 break;
 }
 }
 else
 {
-					switch(Forms[iii].Views[0].Fields[i].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[i].DataType)
 					{
 					case "String":
 					case "Integer":
@@ -2055,15 +2055,15 @@ else
 					case "SmallInteger":
 					case "BigInteger":
 						ws.Write(@"
-		this.panel1.Controls.Add(this."+"txt"+ Forms[iii].Views[0].Fields[i].Name+@");
+		this.panel1.Controls.Add(this."+"txt"+ SysDic.Forms[iii].Views[0].Fields[i].Name+@");
 ");
-						ws.Write(@"		this.panel1.Controls.Add(this."+"lbl"+ Forms[iii].Views[0].Fields[i].Name+@");
+						ws.Write(@"		this.panel1.Controls.Add(this."+"lbl"+ SysDic.Forms[iii].Views[0].Fields[i].Name+@");
 ");
 						break;
 
 					case "bit":
 						ws.Write(@"
-		this.panel1.Controls.Add(this."+"chk"+ Forms[iii].Views[0].Fields[i].Name+@");
+		this.panel1.Controls.Add(this."+"chk"+ SysDic.Forms[iii].Views[0].Fields[i].Name+@");
 ");
 						break;
 
@@ -2071,9 +2071,9 @@ else
 					case "Date":
 					case "Time":
 						ws.Write(@"
-		this.panel1.Controls.Add(this."+"dt"+ Forms[iii].Views[0].Fields[i].Name+@");
+		this.panel1.Controls.Add(this."+"dt"+ SysDic.Forms[iii].Views[0].Fields[i].Name+@");
 ");
-						ws.Write(@"		this.panel1.Controls.Add(this."+"lbl"+ Forms[iii].Views[0].Fields[i].Name+@");
+						ws.Write(@"		this.panel1.Controls.Add(this."+"lbl"+ SysDic.Forms[iii].Views[0].Fields[i].Name+@");
 ");
 						break;
 					}
@@ -2096,7 +2096,7 @@ else
 		// ");
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"
 		//
 		this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
@@ -2112,12 +2112,12 @@ else
 		this.Name = """);
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input"";
 		this.Text = """);
 
 
-					ws.EvaluateWrite(Forms[iii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Name);
 					ws.Write(@"Input"";
 		this.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
 		this.ShowInTaskbar = false;
@@ -2126,12 +2126,12 @@ else
 		this.Load += new System.EventHandler(this.");
 
 
-					ws.EvaluateWrite(Forms[iii].Name + "Input");
+					ws.EvaluateWrite(SysDic.Forms[iii].Name + "Input");
 					ws.Write(@"_Load);
 		this.Paint += new System.Windows.Forms.PaintEventHandler(this.");
 
 
-					ws.EvaluateWrite(Forms[iii].Name + "Input_Paint");
+					ws.EvaluateWrite(SysDic.Forms[iii].Name + "Input_Paint");
 					ws.Write(@");
 		this.panel1.ResumeLayout(false);
 		this.ResumeLayout(false);
@@ -2144,44 +2144,44 @@ else
 		private void " );
 
 
-					ws.EvaluateWrite(Forms[iii].Name + "Input_Load");
+					ws.EvaluateWrite(SysDic.Forms[iii].Name + "Input_Load");
 					ws.Write(@"(object sender, System.EventArgs e)
 		{
 			DataSet ds = new DataSet();
 			BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new 	BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 ");
 // Each lookup combo is filled from GetAll plus the field name. The generated code reads the table
 // named after the related entity, so that method must return a table with that name.
-for(int j=0; j< Forms[iii].Views[0].Fields.Count;j++)
+for(int j=0; j< SysDic.Forms[iii].Views[0].Fields.Count;j++)
 	{
-		if(Forms[iii].Views[0].Fields[j].IsRelational)
+		if(SysDic.Forms[iii].Views[0].Fields[j].IsRelational)
 		{
-					switch(Forms[iii].Views[0].Fields[j].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].RelationType)
 					{
 					case "LookUp":
 					ws.Write(@"
 			ds = bl.GetAll");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 					ws.Write(@"();
 			");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 					ws.Write(@".DataSource = ds.Tables[""");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].RelatedBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].RelatedBizEntity.Name);
 					ws.Write(@"""];
 ");
 				// Combos show the related entity's main field, or the ID when there is none. The
 				// value is always the ID column.
-				if(Forms[iii].Views[0].Fields[j].RelatedBizEntity.MainField != null)
+				if(SysDic.Forms[iii].Views[0].Fields[j].RelatedBizEntity.MainField != null)
 				{
 					ws.Write(@"
 			");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 					ws.Write(@".DisplayMember = """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].RelatedBizEntity.MainField.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].RelatedBizEntity.MainField.Name);
 					ws.Write(@""";
 ");
 				}
@@ -2189,17 +2189,17 @@ for(int j=0; j< Forms[iii].Views[0].Fields.Count;j++)
 				{
 					ws.Write(@"
 			");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 					ws.Write(@".DisplayMember = ""ID"";
 ");
 				}
 
 					ws.Write(@"
 			");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 					ws.Write(@".ValueMember = ""ID"";
 			");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 					ws.Write(@".Refresh();
 ");
 				break;
@@ -2214,16 +2214,16 @@ for(int j=0; j< Forms[iii].Views[0].Fields.Count;j++)
 			{
 				if(this.ParentID != -1)
 ");
-			for(int j=0; j< Forms[iii].Views[0].ViewBizEntity.Fields.Count;j++)
+			for(int j=0; j< SysDic.Forms[iii].Views[0].ViewBizEntity.Fields.Count;j++)
 				{
-				if(Forms[iii].Views[0].ViewBizEntity.Fields[j].IsRelational && Forms[iii].Views[0].ViewBizEntity.Fields[j].RelationType=="LookUp")
-					if(Forms[iii].Views[0].ViewBizEntity.Fields[j].RelatedBizEntity.ID == Forms[iii].Views[0].ViewBizEntity.ID)
+				if(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[j].IsRelational && SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[j].RelationType=="LookUp")
+					if(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[j].RelatedBizEntity.ID == SysDic.Forms[iii].Views[0].ViewBizEntity.ID)
 					{					
 					// The line that would preselect the parent in a self-referencing combo is
 					// emitted commented out. The parent is passed through ParentID instead.
 					ws.Write(@"
 				/*cmb");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Fields[j].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[j].Name);
 					ws.Write(@".SelectedValue = this.ParentID;*/
 ");
 					}
@@ -2238,15 +2238,15 @@ for(int j=0; j< Forms[iii].Views[0].Fields.Count;j++)
 				ChangeForm();
 			}
 ");
-for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
+for ( int ii=0 ; ii<SysDic.Forms[iii].Views[0].Commands.Count ; ii++)
 {
 
-	if(Forms[iii].Views[0].Commands[ii].Type=="Others")
+	if(SysDic.Forms[iii].Views[0].Commands[ii].Type=="Others")
 	{
 
 					ws.Write(@"
 			else if (this.Flag == """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@""")
 			{
 				PopulateForm();
@@ -2268,18 +2268,18 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 
 						// Clear walks every view of the form, not just the first. Controls of a
 						// related view are named with the view name placed before the field name.
-						for(int i=0; i < Forms[iii].Views.Count ;i++)
+						for(int i=0; i < SysDic.Forms[iii].Views.Count ;i++)
 					{
-					for(int j=0; j < Forms[iii].Views[i].Fields.Count;j++)
+					for(int j=0; j < SysDic.Forms[iii].Views[i].Fields.Count;j++)
 					{
-						if(Forms[iii].Views[i].Fields[j].IsRelational)
+						if(SysDic.Forms[iii].Views[i].Fields[j].IsRelational)
 							{
-					switch(Forms[iii].Views[i].Fields[j].RelationType)
+					switch(SysDic.Forms[iii].Views[i].Fields[j].RelationType)
 					{
 						case "LookUp":
 						ws.Write(@"
 	");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[i].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[i].Fields[j].Name);
 						ws.Write(@".SelectedIndex = -1;
 ");
 						break;
@@ -2287,21 +2287,21 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 						// Relational fields with a RelatedView also clear that view's controls.
 						// Those names must match controls declared elsewhere, since this dialog
 						// only declares Views[0] fields.
-						if(Forms[iii].Views[i].Fields[j].RelatedView != null)
+						if(SysDic.Forms[iii].Views[i].Fields[j].RelatedView != null)
 							{		
-								for(int k=0;k<Forms[iii].Views[i].Fields[j].RelatedView.Fields.Count;k++)
+								for(int k=0;k<SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Fields.Count;k++)
 							{
-								if(Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].IsRelational)
+								if(SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].IsRelational)
 								{
 						ws.Write(@"
 	");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[i].Fields[j].RelatedView.Name+Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Name+SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].Name);
 						ws.Write(@".SelectedIndex = -1;
 ");
 								}
 								else
 								{
-					switch(Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].DataType)
+					switch(SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].DataType)
 					{
 
 					case "String":
@@ -2309,13 +2309,13 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					case "SmallInteger":
 					case "BigInteger":
 					case "Float":
-						ws.EvaluateWrite("txt"+Forms[iii].Views[i].Fields[j].RelatedView.Name+Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Name+SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].Name);
 						ws.Write(@".Text = """";
 ");
 					break;
 
 					case "bit":
-						ws.EvaluateWrite("chk"+Forms[iii].Views[i].Fields[j].RelatedView.Name+Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Name+SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].Name);
 						ws.Write(@".Checked = false;
 ");
 					break;
@@ -2323,7 +2323,7 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					case "DateTime":
 					case "Date":
 					case "Time":
-						ws.EvaluateWrite("dt"+Forms[iii].Views[i].Fields[j].RelatedView.Name+Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Name+SysDic.Forms[iii].Views[i].Fields[j].RelatedView.Fields[k].Name);
 						ws.Write(@".Value = DateTime.Now;
 ");
 				break;
@@ -2335,7 +2335,7 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					}
 					else
 								{
-					switch(Forms[iii].Views[i].Fields[j].DataType)
+					switch(SysDic.Forms[iii].Views[i].Fields[j].DataType)
 					{
 
 					case "String":
@@ -2345,7 +2345,7 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					case "BigInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[i].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[i].Fields[j].Name);
 						ws.Write(@".Text = """";
 ");
 					break;
@@ -2353,7 +2353,7 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					case "bit":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[i].Fields[j].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[i].Fields[j].Name);
 						ws.Write(@".Checked = false;
 ");
 					break;
@@ -2363,7 +2363,7 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					case "Time":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[i].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[i].Fields[j].Name);
 						ws.Write(@".Value = DateTime.Now;
 ");
 					break;
@@ -2373,7 +2373,7 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 					case "Image":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("img"+Forms[iii].Views[i].Fields[j].Name);
+						ws.EvaluateWrite("img"+SysDic.Forms[iii].Views[i].Fields[j].Name);
 						ws.Write(@".Image = null;
 		
 ");
@@ -2396,27 +2396,27 @@ for ( int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 		{
 			DataSet ds = new DataSet();
 			BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new 	BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 			ds = bl.GetPopulate(this.ID);
 			txtID.Text = ds.Tables[0].Rows[0][""ID""].ToString();
 ");
-for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
+for(int j=0; j < SysDic.Forms[iii].Views[0].Fields.Count; j++)
 {	
-						if(Forms[iii].Views[0].Fields[j].IsRelational)
+						if(SysDic.Forms[iii].Views[0].Fields[j].IsRelational)
 							{
-					switch(Forms[iii].Views[0].Fields[j].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].RelationType)
 					{
 						case "LookUp":
 				ws.Write(@"
 				");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SelectedValue= ds.Tables[""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].FieldBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].FieldBizEntity.Name);
 						ws.Write(@"""].Rows[0][""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@"""];
 ");
 break;
@@ -2424,7 +2424,7 @@ break;
 				}
 					else
 					{
-					switch(Forms[iii].Views[0].Fields[j].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -2433,11 +2433,11 @@ break;
 						case "BigInteger":
 				ws.Write(@"
 				");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Text = ds.Tables[""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].FieldBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].FieldBizEntity.Name);
 						ws.Write(@"""].Rows[0][""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@"""].ToString();
 ");
 						break;
@@ -2447,11 +2447,11 @@ break;
 						case "bit":
 				ws.Write(@"
 				");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Checked = (bool) ds.Tables[""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].FieldBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].FieldBizEntity.Name);
 						ws.Write(@"""].Rows[0][""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@"""];
 ");
 						break;
@@ -2461,11 +2461,11 @@ break;
 						case "Time":
 				ws.Write(@"
 				");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value = (DateTime) ds.Tables[""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].FieldBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].FieldBizEntity.Name);
 						ws.Write(@"""].Rows[0][""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@"""];
 ");
 						break;
@@ -2484,23 +2484,23 @@ break;
 		{
 ");
 // Fields with an empty DefaultValue are skipped.
-for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
+for(int j=0; j < SysDic.Forms[iii].Views[0].Fields.Count; j++)
 {	
-			if(Forms[iii].Views[0].Fields[j].DefaultValue != "")
+			if(SysDic.Forms[iii].Views[0].Fields[j].DefaultValue != "")
 			{
-				if(Forms[iii].Views[0].Fields[j].IsRelational)
+				if(SysDic.Forms[iii].Views[0].Fields[j].IsRelational)
 				{
-					switch(Forms[iii].Views[0].Fields[j].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].RelationType)
 					{
 						case "LookUp":
 				ws.Write(@"
 	");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SelectedValue = ");
 						// Lookup and bit defaults are written into the code as-is, so the model
 						// must store them as valid C# expressions. String defaults are quoted, and
 						// date defaults are parsed at run time with Convert.ToDateTime.
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].DefaultValue);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].DefaultValue);
 						ws.Write(@";
 ");
 						break;
@@ -2508,7 +2508,7 @@ for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[j].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -2517,9 +2517,9 @@ for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
 						case "BigInteger":
 				ws.Write(@"
 	");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Text = """);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].DefaultValue);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].DefaultValue);
 						ws.Write(@""";
 ");
 						break;
@@ -2527,9 +2527,9 @@ for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
 						case "bit":
 				ws.Write(@"
 	");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Checked = ");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].DefaultValue);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].DefaultValue);
 						ws.Write(@";
 ");
 						break;
@@ -2539,9 +2539,9 @@ for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
 						case "Time":
 				ws.Write(@"
 		");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value =   System.Convert.ToDateTime(""");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].DefaultValue);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].DefaultValue);
 						ws.Write(@""");
 ");
 						break;
@@ -2563,35 +2563,35 @@ for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
 
 
 
-for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
+for( int j = 0 ; j < SysDic.Forms[iii].Views[0].Fields.Count ; j++)
 				{
-					if(Forms[iii].Views[0].Fields[j].IsRelational)
+					if(SysDic.Forms[iii].Views[0].Fields[j].IsRelational)
 					{
-					switch(Forms[iii].Views[0].Fields[j].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].RelationType)
 					{
 						case "LookUp":
 				// An unselected combo gives an empty tag, so the tag set stays the same whatever
 				// is selected.
 				ws.Write(@"
 			if (");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SelectedValue != null)
 					XmlParams = XmlParams +  ""<");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"" + ");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SelectedValue.ToString() +""</");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"" ;
 			else
 				XmlParams = XmlParams +  ""<");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"" + """" +""</");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"" ;
 ");
 						break;
@@ -2599,7 +2599,7 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 						}
 						else
 						{
-					switch(Forms[iii].Views[0].Fields[j].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -2608,13 +2608,13 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 						case "BigInteger":
 				ws.Write(@"
 			XmlParams = XmlParams + ""<");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"" + ");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Text + ""</");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"";
 ");
 					break;
@@ -2622,13 +2622,13 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 					case "bit":
 				ws.Write(@"
 			XmlParams = XmlParams + ""<");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"" + ");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Checked.ToString() + ""</");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"";
 ");
 					break;
@@ -2638,13 +2638,13 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 					case "Time":
 				ws.Write(@"
 			XmlParams = XmlParams + ""<");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"" + ");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value.ToString() + ""</");
-						ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@">"";
 ");
 				break;
@@ -2670,23 +2670,23 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 				// For each permission of each view: if the first cell is not "True", ActionID "2"
 				// disables OK and ActionID "3" hides it. These are two separate round trips per
 				// command.
-				for(int j = 0 ; j < Forms[iii].Views.Count ; j++)
+				for(int j = 0 ; j < SysDic.Forms[iii].Views.Count ; j++)
 				{
 					ws.Write(@"
 		BL");
-					ws.EvaluateWrite(Forms[iii].Views[j].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[j].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].ViewBizEntity.Name);
 					ws.Write(@"();
 ");
-				for(int k = 0 ; k < Forms[iii].Views[j].CommandsPermissions.Count ; k++)
+				for(int k = 0 ; k < SysDic.Forms[iii].Views[j].CommandsPermissions.Count ; k++)
 				{
 					ws.Write(@"
 		// ");
-					ws.EvaluateWrite(Forms[iii].Views[j].CommandsPermissions[k].CommandName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].CommandsPermissions[k].CommandName);
 					ws.Write(@" Command
 			ds = bl.GetPermissionsFromName(MainFrm.GetUserID(),""");
-					ws.EvaluateWrite(Forms[iii].Views[j].CommandsPermissions[k].CommandName);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].CommandsPermissions[k].CommandName);
 					ws.Write(@""",Params);
 		if (ds.Tables[0].Rows[0][0].ToString() != ""True"")
 		{
@@ -2711,7 +2711,7 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 		//Fields Conditions
 		BLUsersRoles bl1 = new BLUsersRoles();
         ds = bl1.GetFieldsConditionsWhereEntityName(""");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@""", Convert.ToInt64(MainFrm.GetUserID()));
         if (ds.Tables[0].Rows.Count > 0)
         {
@@ -2722,31 +2722,31 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
             ds.Tables[0].PrimaryKey = pk;
 ");		
 					
-		for(int j = 0; j < Forms[iii].Views.Count; j++)
+		for(int j = 0; j < SysDic.Forms[iii].Views.Count; j++)
 		{
-				for(int k = 0; k < Forms[iii].Views[j].Fields.Count; k++)
+				for(int k = 0; k < SysDic.Forms[iii].Views[j].Fields.Count; k++)
 				{
-				if(Forms[iii].Views[j].Fields[k].IsRelational)
+				if(SysDic.Forms[iii].Views[j].Fields[k].IsRelational)
 				{
-					switch(Forms[iii].Views[j].Fields[k].RelationType)
+					switch(SysDic.Forms[iii].Views[j].Fields[k].RelationType)
 					{
 						// An "InVisible" action hides the control. Any other action for a listed
 						// field disables it.
 						case "LookUp":
 						ws.Write(@"
             if (ds.Tables[0].Rows.Contains(""");
-						ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@"""))
             {
                 if (ds.Tables[0].Rows[ds.Tables[0].Rows.IndexOf(ds.Tables[0].Rows.Find(""");
-						ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@"""))][""Action""].ToString() == ""InVisible"")
                     ");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@".Visible = false;
                 else
                     ");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@".Enabled = false;
             }
 ");
@@ -2755,7 +2755,7 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 				}
 				else
 					{
-					switch(Forms[iii].Views[j].Fields[k].DataType)
+					switch(SysDic.Forms[iii].Views[j].Fields[k].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -2764,18 +2764,18 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 						case "BigInteger":
 						ws.Write(@"
             if (ds.Tables[0].Rows.Contains(""");
-						ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@"""))
             {
                 if (ds.Tables[0].Rows[ds.Tables[0].Rows.IndexOf(ds.Tables[0].Rows.Find(""");
-						ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@"""))][""Action""].ToString() == ""InVisible"")
                     ");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@".Visible = false;
                 else
                     ");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@".Enabled = false;
             }
 ");
@@ -2784,18 +2784,18 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 						case "bit":
 						ws.Write(@"
             if (ds.Tables[0].Rows.Contains(""");
-						ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@"""))
             {
                 if (ds.Tables[0].Rows[ds.Tables[0].Rows.IndexOf(ds.Tables[0].Rows.Find(""");
-						ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@"""))][""Action""].ToString() == ""InVisible"")
                     ");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@".Visible = false;
                 else
                     ");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@".Enabled = false;
             }
 ");
@@ -2806,18 +2806,18 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 						case "Time":
 				ws.Write(@"
           if (ds.Tables[0].Rows.Contains(""");
-						ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@"""))
             {
                 if (ds.Tables[0].Rows[ds.Tables[0].Rows.IndexOf(ds.Tables[0].Rows.Find(""");
-						ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@"""))][""Action""].ToString() == ""InVisible"")
                     ");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@".Visible = false;
                 else
                     ");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[j].Fields[k].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[j].Fields[k].Name);
 						ws.Write(@".Enabled = false;
             }
 ");
@@ -2843,9 +2843,9 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 		{
 			DataSet ds1 = new DataSet();
 				BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 			if (this.Flag == ""Add"")
 			{
@@ -2853,18 +2853,18 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 				{
 					string param = GetParamsAsXml();
 						ds1 = bl.GetPermissions(MainFrm.GetUserID(),");
-					ws.EvaluateWrite(Forms[iii].Views[0].CommandsPermissions["Add" + Forms[iii].Name].ID);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions["Add" + SysDic.Forms[iii].Name].ID);
 					ws.Write(@",param);
 					if (ds1.Tables[0].Rows[0][0].ToString() == ""True"")
 					{
 						InputResponseAddFields();
 						BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bla = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 						DataSet addds = bla.Add");
-					ws.EvaluateWrite(Forms[iii].Views[0].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Name);
 					// Add counts as successful when no tables come back or the last table has a
 					// single column. Otherwise that table's Message column is shown.
 					ws.Write(@"(this.InputResponse.ToArray());
@@ -2893,11 +2893,11 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 ");
 				// NodeName is taken from the main field's textbox. This assumes the main field is
 				// a non-relational text or number field in this view.
-				if(Forms[iii].Views[0].ViewBizEntity.MainField != null)
+				if(SysDic.Forms[iii].Views[0].ViewBizEntity.MainField != null)
 				{
 					ws.Write(@"
 						this.NodeName = txt");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.MainField.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.MainField.Name);
 					ws.Write(@".Text;
 ");
 				}
@@ -2932,7 +2932,7 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 				{
 					string param = GetParamsAsXml();
 						ds1 = bl.GetPermissions(MainFrm.GetUserID(),");
-					ws.EvaluateWrite(Forms[iii].Views[0].CommandsPermissions["Edit" + Forms[iii].Name].ID);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions["Edit" + SysDic.Forms[iii].Name].ID);
 					ws.Write(@",param);
 					if (ds1.Tables[0].Rows[0][0].ToString() == ""True"")
 					{
@@ -2951,11 +2951,11 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 					MessageBox.Show(""Updated Successfully..."");
 ");
 						}
-				if(Forms[iii].Views[0].ViewBizEntity.MainField != null)
+				if(SysDic.Forms[iii].Views[0].ViewBizEntity.MainField != null)
 				{
 					ws.Write(@"
 						this.NodeName = txt");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.MainField.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.MainField.Name);
 					ws.Write(@".Text;
 ");
 				}
@@ -2977,27 +2977,27 @@ for( int j = 0 ; j < Forms[iii].Views[0].Fields.Count ; j++)
 			}
 ");
 
-for (int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
-{	if(Forms[iii].Views[0].Commands[ii].Type=="Others")
+for (int ii=0 ; ii<SysDic.Forms[iii].Views[0].Commands.Count ; ii++)
+{	if(SysDic.Forms[iii].Views[0].Commands[ii].Type=="Others")
 	{
 
 					ws.Write(@"
 			else if (this.Flag == """);
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@""")
 			{
 				if (Validate_");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@"())
 				{
 					string param = GetParamsAsXml();
 						ds1 = bl.GetPermissions(MainFrm.GetUserID(),");
-					ws.EvaluateWrite(Forms[iii].Views[0].CommandsPermissions[Forms[iii].Views[0].Commands[ii].Name].ID);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions[SysDic.Forms[iii].Views[0].Commands[ii].Name].ID);
 					ws.Write(@",param);
 					if (ds1.Tables[0].Rows[0][0].ToString() == ""True"")
 					{
 					InputResponse");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[ii].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[ii].Name);
 					ws.Write(@"Fields();
 					this.OK = true;
 					this.Close();
@@ -3026,9 +3026,9 @@ for (int ii=0 ; ii<Forms[iii].Views[0].Commands.Count ; ii++)
 		// A command of type "AddCommand" replaces the default field order with its own parameter
 		// list.
 		int addCmdExist =0;
-for(int j01=0 ; j01<Forms[iii].Views[0].Commands.Count;j01++)
+for(int j01=0 ; j01<SysDic.Forms[iii].Views[0].Commands.Count;j01++)
 {
-if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
+if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 {
 addCmdExist = 1;
 }
@@ -3042,22 +3042,22 @@ addCmdExist = 1;
 
 					// Without a custom add command, values follow the field order of Views[0]. The
 					// business-layer Add receives them as an array in that order.
-					for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
+					for(int j=0; j < SysDic.Forms[iii].Views[0].Fields.Count; j++)
 					{
-					if(Forms[iii].Views[0].Fields[j].IsRelational)
+					if(SysDic.Forms[iii].Views[0].Fields[j].IsRelational)
 					{
-					switch(Forms[iii].Views[0].Fields[j].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].RelationType)
 					{
 						case "LookUp":
 						// A self-referencing lookup sends -1 for root items instead of the combo
 						// value. This check indexes the entity's field list with the view-field
 						// index j.
-						if(Forms[iii].Views[0].ViewBizEntity.Fields[j].RelatedBizEntity.ID == Forms[iii].Views[0].ViewBizEntity.ID)
+						if(SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[j].RelatedBizEntity.ID == SysDic.Forms[iii].Views[0].ViewBizEntity.ID)
 						{
 				ws.Write(@"
 			if(this.ParentID != -1)
 			{this.InputResponse.Add(");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].ViewBizEntity.Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].ViewBizEntity.Fields[j].Name);
 						ws.Write(@".SelectedValue.ToString());}
 			else
 			{this.InputResponse.Add(-1);}
@@ -3067,7 +3067,7 @@ addCmdExist = 1;
 						{
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SelectedValue.ToString());
 ");
 						}
@@ -3076,7 +3076,7 @@ addCmdExist = 1;
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[j].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -3085,7 +3085,7 @@ addCmdExist = 1;
 						case "BigInteger":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Text);
 ");
 						break;
@@ -3093,7 +3093,7 @@ addCmdExist = 1;
 						case "bit":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Checked);
 ");
 						break;
@@ -3101,7 +3101,7 @@ addCmdExist = 1;
 						case "DateTime":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value.ToString());
 ");
 						break;
@@ -3109,7 +3109,7 @@ addCmdExist = 1;
 						case "Date":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value.ToShortDateString());
 ");
 						break;
@@ -3117,7 +3117,7 @@ addCmdExist = 1;
 						case "Time":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value.ToLongTimeString());
 ");
 						break;
@@ -3130,9 +3130,9 @@ addCmdExist = 1;
 				// When no field is a self-referencing lookup, ParentID is appended as the last
 				// value.
 				int ok = 0;
-				for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
+				for(int j=0; j < SysDic.Forms[iii].Views[0].Fields.Count; j++)
 				{
-				if(Forms[iii].Views[0].Fields[j].IsRelational && Forms[iii].Views[0].Fields[j].RelationType == "LookUp" && Forms[iii].Views[0].Fields[j].RelatedBizEntity.ID == Forms[iii].Views[0].ViewBizEntity.ID){
+				if(SysDic.Forms[iii].Views[0].Fields[j].IsRelational && SysDic.Forms[iii].Views[0].Fields[j].RelationType == "LookUp" && SysDic.Forms[iii].Views[0].Fields[j].RelatedBizEntity.ID == SysDic.Forms[iii].Views[0].ViewBizEntity.ID){
 				ok = 1;
 				break;
 				}
@@ -3146,48 +3146,48 @@ if(ok != 1)
 }
 else
 {//Begin of command case 
-			for(int j01=0 ; j01<Forms[iii].Views[0].Commands.Count;j01++)
+			for(int j01=0 ; j01<SysDic.Forms[iii].Views[0].Commands.Count;j01++)
 			{
-if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
+if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 			{
 				// Parameter names ID, UserId, PermissionId and ParentID are reserved and filled
 				// from the dialog state. Any other name must match a Views[0] field name.
-				for(int k=0; k < Forms[iii].Views[0].Commands[j01].Parameters.Count;k++)
+				for(int k=0; k < SysDic.Forms[iii].Views[0].Commands[j01].Parameters.Count;k++)
 				{
-				if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ID")
+				if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ID")
 				{
 					ws.Write(@"
 			this.InputResponse.Add(txtID.Text);
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "UserId")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "UserId")
 				{
 					ws.Write(@"
 			this.InputResponse.Add(MainFrm.GetUserID());
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "PermissionId")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "PermissionId")
 				{
 					ws.Write(@"
 				this.InputResponse.Add(");
-					ws.EvaluateWrite(Forms[iii].Views[0].CommandsPermissions["Add" + Forms[iii].Name].ID);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions["Add" + SysDic.Forms[iii].Name].ID);
 					ws.Write(@");
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ParentID")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ParentID")
 				{
 					ws.Write(@"
 				this.InputResponse.Add(this.ParentID);
 ");
 				}
-				else if(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
+				else if(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
 					{
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].RelationType)
 					{
 						case "LookUp":
 						ws.Write(@"
 				this.InputResponse.Add(");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 					ws.Write(@".SelectedValue.ToString());
 ");
 						break;
@@ -3195,7 +3195,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -3204,7 +3204,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 						case "BigInteger":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Text);
 ");
 						break;
@@ -3212,7 +3212,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 						case "bit":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Checked);
 ");
 						break;
@@ -3220,7 +3220,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 						case "DateTime":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToString());
 ");
 						break;
@@ -3228,7 +3228,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 						case "Date":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToShortDateString());
 ");
 						break;
@@ -3236,7 +3236,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 						case "Time":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToLongTimeString());
 ");
 						break;
@@ -3256,9 +3256,9 @@ if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 		{
 ");
 		int editCmdExist= 0;
-for(int j01=0 ; j01<Forms[iii].Views[0].Commands.Count;j01++)
+for(int j01=0 ; j01<SysDic.Forms[iii].Views[0].Commands.Count;j01++)
 {
-if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
+if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 {
 editCmdExist = 1;
 }
@@ -3273,16 +3273,16 @@ editCmdExist = 1;
 				ws.Write(@"
 			this.InputResponse.Add(txtID.Text);
 ");
-				for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
+				for(int j=0; j < SysDic.Forms[iii].Views[0].Fields.Count; j++)
 				{
-					if(Forms[iii].Views[0].Fields[j].IsRelational)
+					if(SysDic.Forms[iii].Views[0].Fields[j].IsRelational)
 					{
-					switch(Forms[iii].Views[0].Fields[j].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].RelationType)
 					{
 						case "LookUp":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SelectedValue.ToString());
 ");
 						break;
@@ -3290,7 +3290,7 @@ editCmdExist = 1;
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[j].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -3299,7 +3299,7 @@ editCmdExist = 1;
 						case "BigInteger":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Text);
 ");
 						break;
@@ -3307,7 +3307,7 @@ editCmdExist = 1;
 						case "bit":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Checked);
 ");
 						break;
@@ -3315,7 +3315,7 @@ editCmdExist = 1;
 						case "DateTime":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value.ToString());
 ");
 						break;
@@ -3323,7 +3323,7 @@ editCmdExist = 1;
 						case "Date":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value.ToShortDateString());
 ");
 						break;
@@ -3331,7 +3331,7 @@ editCmdExist = 1;
 						case "Time":
 				ws.Write(@"
 			this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Value.ToLongTimeString());
 ");
 						break;
@@ -3345,52 +3345,52 @@ editCmdExist = 1;
 else 
 {
 
-			for(int j01=0 ; j01<Forms[iii].Views[0].Commands.Count;j01++)
+			for(int j01=0 ; j01<SysDic.Forms[iii].Views[0].Commands.Count;j01++)
 			{
-if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
+if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 			{
-				for(int k=0; k < Forms[iii].Views[0].Commands[j01].Parameters.Count;k++)
+				for(int k=0; k < SysDic.Forms[iii].Views[0].Commands[j01].Parameters.Count;k++)
 				{
-				if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ID")
+				if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ID")
 				{
 					ws.Write(@"
 			this.InputResponse.Add(txtID.Text);
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "UserId")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "UserId")
 				{
 					ws.Write(@"
 			this.InputResponse.Add(MainFrm.GetUserID());
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "PermissionId")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "PermissionId")
 				{
 					ws.Write(@"
 				this.InputResponse.Add(");
 					// The PermissionId for edit commands also uses the key "Add" plus the form
 					// name.
-					ws.EvaluateWrite(Forms[iii].Views[0].CommandsPermissions["Add" + Forms[iii].Name].ID);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions["Add" + SysDic.Forms[iii].Name].ID);
 					ws.Write(@");
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ParentID")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ParentID")
 				{
 					ws.Write(@"
 			this.InputResponse.Add(this.ParentID);
 ");
 
 				}
-				else if(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
+				else if(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
 					{
 					// This switch tests DataType against "LookUp", which is a RelationType value,
 					// so a relational parameter only writes a value when its DataType equals
 					// "LookUp".
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "LookUp":
 						ws.Write(@"
 				this.InputResponse.Add(");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 					ws.Write(@".SelectedValue.ToString());
 ");
 						break;
@@ -3398,7 +3398,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -3407,7 +3407,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 						case "BigInteger":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Text);
 ");
 						break;
@@ -3415,7 +3415,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 						case "bit":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Checked);
 ");
 						break;
@@ -3423,7 +3423,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 						case "DateTime":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToString());
 ");
 						break;
@@ -3431,7 +3431,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 						case "Date":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToShortDateString());
 ");
 						break;
@@ -3439,7 +3439,7 @@ if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 						case "Time":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToLongTimeString());
 ");
 						break;
@@ -3457,9 +3457,9 @@ if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 		{
 ");
 addCmdExist = 0;
-for(int j01=0 ; j01<Forms[iii].Views[0].Commands.Count;j01++)
+for(int j01=0 ; j01<SysDic.Forms[iii].Views[0].Commands.Count;j01++)
 {
-if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
+if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 {
 addCmdExist = 1;
 break;
@@ -3481,39 +3481,39 @@ if(addCmdExist == 0)
 else
 {
 
-			for(int j01=0 ; j01<Forms[iii].Views[0].Commands.Count;j01++)
+			for(int j01=0 ; j01<SysDic.Forms[iii].Views[0].Commands.Count;j01++)
 			{
-if(Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
+if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="AddCommand")
 			{
 					ws.Write(@"
 			BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 ");
-			for(int k=0 ; k < Forms[iii].Views[0].Commands[j01].Parameters.Count ; k++)
+			for(int k=0 ; k < SysDic.Forms[iii].Views[0].Commands[j01].Parameters.Count ; k++)
 			{
-					if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ID" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "UserId" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "PermissionId" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ParentID")
+					if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ID" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "UserId" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "PermissionId" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ParentID")
 					{
-						if(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
+						if(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
 					{
 						// Lookups are validated by passing SelectedIndex, which is -1 when nothing
 						// is selected, to ValidateBy plus the field name.
 						ws.Write(@"
 			if (!(bl.ValidateBy");
-				ws.EvaluateWrite(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@"(");				
-				ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".SelectedIndex)))
 		{
 				");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".SetError(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@",Language.Translate(""You have to select item""));
 			if (!(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Enabled))
 ");
 // A failing field that is disabled or hidden cannot be corrected by the user, so an extra message
@@ -3528,7 +3528,7 @@ else
 ");
 			ws.Write(@"
 			if (!(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Visible))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -3545,16 +3545,16 @@ else
 		else
 		{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@","""");
 		}
 ");
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -3563,23 +3563,23 @@ else
 						case "BigInteger":
 						ws.Write(@"
 			if (!(bl.ValidateBy");
-				ws.EvaluateWrite(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@"(");				
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".Text)))
 		{
 ");
 
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter a value with Length less than "")+ ");				
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].Size);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].Size);
 						ws.Write(@");
 		");
 						break;
@@ -3587,43 +3587,43 @@ else
 						case "Integer":
 						ws.Write(@"
         ");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have enter integer in range -2,147,483,648 to 2,147,483,647""));
         ");
 								break;
 						case "Float":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter float value""));
 		");
 						break;
 						case "SmallInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter integer in range -32768 to 32767""));
 		");
 						break;
 						case "BigInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have enter integer in range -9,223,372,036,854,775,808 to 9,223,372,036,854,775,807""));
 		");
 						break;
 				}
 						ws.Write(@"
 			if (!(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Enabled))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -3636,7 +3636,7 @@ else
 ");
 			ws.Write(@"
 			if (!(");
-			ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Visible))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -3653,9 +3653,9 @@ else
 		else
 		{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@","""");
 		}
 ");
@@ -3675,9 +3675,9 @@ else
 		{
 ");
 editCmdExist = 0;
-for(int j01=0 ; j01<Forms[iii].Views[0].Commands.Count;j01++)
+for(int j01=0 ; j01<SysDic.Forms[iii].Views[0].Commands.Count;j01++)
 {
-if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
+if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 {
 editCmdExist = 1;
 break;
@@ -3695,37 +3695,37 @@ if(editCmdExist == 0)
 else
 {
 
-			for(int j01=0 ; j01<Forms[iii].Views[0].Commands.Count;j01++)
+			for(int j01=0 ; j01<SysDic.Forms[iii].Views[0].Commands.Count;j01++)
 			{
-if(Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
+if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 			{
 					ws.Write(@"
 			BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 ");
-			for(int k=0 ; k < Forms[iii].Views[0].Commands[j01].Parameters.Count ; k++)
+			for(int k=0 ; k < SysDic.Forms[iii].Views[0].Commands[j01].Parameters.Count ; k++)
 			{
-					if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ID" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "UserId" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "PermissionId" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ParentID")
+					if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ID" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "UserId" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "PermissionId" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ParentID")
 					{
-						if(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
+						if(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
 					{
 						ws.Write(@"
 			if (!(bl.ValidateBy");
-				ws.EvaluateWrite(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@"(");				
-				ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".SelectedIndex)))
 		{
 				");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".SetError(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@",Language.Translate(""You have to select item""));
 			if (!(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Enabled))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -3738,7 +3738,7 @@ else
 ");
 			ws.Write(@"
 			if (!(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Visible))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -3755,16 +3755,16 @@ else
 		else
 		{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@","""");
 		}
 ");
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -3773,24 +3773,24 @@ else
 						case "BigInteger":
 						ws.Write(@"
 			if (!(bl.ValidateBy");
-				ws.EvaluateWrite(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@"(");				
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".Text)))
 		{
 ");
 
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter a value with Length less than "")+ ");				
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].Size);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].Size);
 						ws.Write(@");
 		");
 						break;
@@ -3798,43 +3798,43 @@ else
 						case "Integer":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have enter integer in range -2,147,483,648 to 2,147,483,647""));
 		");
 						break;
 						case "Float":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter float value""));
 		");
 						break;
 						case "SmallInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter integer in range -32768 to 32767""));
 		");
 						break;
 						case "BigInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have enter integer in range -9,223,372,036,854,775,808 to 9,223,372,036,854,775,807""));
 		");
 						break;
 				}
 						ws.Write(@"
 			if (!(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Enabled))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -3847,7 +3847,7 @@ else
 ");
 			ws.Write(@"
 			if (!(");
-			ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Visible))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -3864,9 +3864,9 @@ else
 		else
 		{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@","""");
 		}
 ");
@@ -3887,57 +3887,57 @@ else
 
 // Each custom command gets its own value collector and validator, named after the command.
 // cmdOK_Click calls them by those names.
-for( int j01 = 0 ; j01 < Forms[iii].Views[0].Commands.Count ; j01++)
+for( int j01 = 0 ; j01 < SysDic.Forms[iii].Views[0].Commands.Count ; j01++)
 		{
-		if( Forms[iii].Views[0].Commands[j01].Type == "Others")
+		if( SysDic.Forms[iii].Views[0].Commands[j01].Type == "Others")
 		{
 
 
 					ws.Write(@"
 		private void InputResponse");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[j01].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[j01].Name);
 					ws.Write(@"Fields()
 		{
 ");
-					for(int k=0; k < Forms[iii].Views[0].Commands[j01].Parameters.Count;k++)
+					for(int k=0; k < SysDic.Forms[iii].Views[0].Commands[j01].Parameters.Count;k++)
 				{
-				if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ID")
+				if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ID")
 				{
 					ws.Write(@"
 			this.InputResponse.Add(txtID.Text);
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "UserId")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "UserId")
 				{
 					ws.Write(@"
 			this.InputResponse.Add(MainFrm.GetUserID());
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "PermissionId")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "PermissionId")
 				{
 					ws.Write(@"
 				this.InputResponse.Add(");
 					// The PermissionId here uses the key "Add" plus the view name, not the form
 					// name used by the add and edit collectors.
-					ws.EvaluateWrite(Forms[iii].Views[0].CommandsPermissions["Add" + Forms[iii].Views[0].Name].ID);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions["Add" + SysDic.Forms[iii].Views[0].Name].ID);
 					ws.Write(@");
 ");
 				}
-				else if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ParentID")
+				else if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName == "ParentID")
 				{
 					ws.Write(@"
 			this.InputResponse.Add(this.ParentID);
 ");
 
 				}
-				else if(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
+				else if(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
 					{
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "LookUp":
 						ws.Write(@"
 				this.InputResponse.Add(");
-					ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+					ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 					ws.Write(@".SelectedValue.ToString());
 ");
 						break;
@@ -3945,7 +3945,7 @@ for( int j01 = 0 ; j01 < Forms[iii].Views[0].Commands.Count ; j01++)
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -3954,7 +3954,7 @@ for( int j01 = 0 ; j01 < Forms[iii].Views[0].Commands.Count ; j01++)
 						case "BigInteger":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Text);
 ");
 						break;
@@ -3962,7 +3962,7 @@ for( int j01 = 0 ; j01 < Forms[iii].Views[0].Commands.Count ; j01++)
 						case "bit":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("chk"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("chk"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Checked);
 ");
 						break;
@@ -3970,7 +3970,7 @@ for( int j01 = 0 ; j01 < Forms[iii].Views[0].Commands.Count ; j01++)
 						case "DateTime":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToString());
 ");
 						break;
@@ -3978,7 +3978,7 @@ for( int j01 = 0 ; j01 < Forms[iii].Views[0].Commands.Count ; j01++)
 						case "Date":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToShortDateString());
 ");
 						break;
@@ -3986,7 +3986,7 @@ for( int j01 = 0 ; j01 < Forms[iii].Views[0].Commands.Count ; j01++)
 						case "Time":
 				ws.Write(@"
 				this.InputResponse.Add(");
-						ws.EvaluateWrite("dt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("dt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Value.ToLongTimeString());
 ");
 						break;
@@ -4004,35 +4004,35 @@ for( int j01 = 0 ; j01 < Forms[iii].Views[0].Commands.Count ; j01++)
 
 ");
 					ws.Write(@"		private bool Validate_");
-					ws.EvaluateWrite(Forms[iii].Views[0].Commands[j01].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[j01].Name);
 					ws.Write(@"()
 		{
 				BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
-					ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 					ws.Write(@"();
 ");
-			for(int k=0 ; k < Forms[iii].Views[0].Commands[j01].Parameters.Count ; k++)
+			for(int k=0 ; k < SysDic.Forms[iii].Views[0].Commands[j01].Parameters.Count ; k++)
 			{
-					if(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ID" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "UserId" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "PermissionId" && Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ParentID")
+					if(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ID" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "UserId" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "PermissionId" && SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName != "ParentID")
 					{
-						if(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
+						if(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].IsRelational)
 					{
 						ws.Write(@"
 			if (!(bl.ValidateBy");
-				ws.EvaluateWrite(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@"(");				
-				ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".SelectedIndex)))
 		{
 				");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".SetError(");
-				ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@",Language.Translate(""You have to select item""));
 			if (!(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Enabled))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -4045,7 +4045,7 @@ else
 ");
 			ws.Write(@"
 			if (!(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Visible))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -4062,16 +4062,16 @@ else
 		else
 		{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@","""");
 		}
 ");
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -4080,24 +4080,24 @@ else
 						case "BigInteger":
 						ws.Write(@"
 			if (!(bl.ValidateBy");
-				ws.EvaluateWrite(Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@"(");				
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 				ws.Write(@".Text)))
 		{
 ");
 
-					switch(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].DataType)
 					{
 						case "String":
 
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter a value with Length less than "")+ ");				
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].Size);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName].Size);
 						ws.Write(@");
 		");
 						break;
@@ -4105,43 +4105,43 @@ else
 						case "Integer":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have enter integer in range -2,147,483,648 to 2,147,483,647""));
 		");
 						break;
 						case "Float":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter float value""));
 		");
 						break;
 						case "SmallInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have to enter integer in range -32768 to 32767""));
 		");
 						break;
 						case "BigInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@",Language.Translate(""You have enter integer in range -9,223,372,036,854,775,808 to 9,223,372,036,854,775,807""));
 		");
 						break;
 				}
 						ws.Write(@"
 			if (!(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 						ws.Write(@".Enabled))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -4154,7 +4154,7 @@ else
 ");
 			ws.Write(@"
 			if (!(");
-			ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".Visible))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -4171,9 +4171,9 @@ else
 		else
 		{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("txt"+Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
+			ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Commands[j01].Parameters[k].BizFieldName);
 			ws.Write(@","""");
 		}
 		");
@@ -4203,18 +4203,18 @@ else
 
 ");
 					ws.Write(@"			BL");
-			ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+			ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 			ws.Write(@" bl = new BL");
-			ws.EvaluateWrite(Forms[iii].Views[0].ViewBizEntity.Name);
+			ws.EvaluateWrite(SysDic.Forms[iii].Views[0].ViewBizEntity.Name);
 			ws.Write(@"();
 			
 ");
 
-					for(int j=0; j < Forms[iii].Views[0].Fields.Count; j++)
+					for(int j=0; j < SysDic.Forms[iii].Views[0].Fields.Count; j++)
 					{
-					if(Forms[iii].Views[0].Fields[j].IsRelational)
+					if(SysDic.Forms[iii].Views[0].Fields[j].IsRelational)
 					{
-					switch(Forms[iii].Views[0].Fields[j].RelationType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].RelationType)
 					{
 						case "LookUp":
 					ws.Write(@"
@@ -4222,34 +4222,34 @@ else
 ");
 						// A self-referencing lookup is only validated for non-root items (ParentID
 						// not -1).
-						if(  Forms[iii].Views[0].Fields[j].RelatedBizEntity.ID == Forms[iii].Views[0].ViewBizEntity.ID)
+						if(  SysDic.Forms[iii].Views[0].Fields[j].RelatedBizEntity.ID == SysDic.Forms[iii].Views[0].ViewBizEntity.ID)
 						{
 					ws.Write(@"
 			if (this.ParentID != -1 && !(bl.ValidateBy");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@"(");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SelectedIndex)))
 ");
 						}
 						else{
 					ws.Write(@"
 			if (!(bl.ValidateBy");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@"(");
-						ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SelectedIndex)))
 ");
 						}
 						ws.Write(@"
 			{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			ws.Write(@",Language.Translate(""You have to select item""));
 				if (!(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			ws.Write(@".Enabled))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -4262,7 +4262,7 @@ else
 ");
 			ws.Write(@"
 				if (!(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			ws.Write(@".Visible))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -4280,9 +4280,9 @@ else
 			else
 			{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("cmb"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("cmb"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			// The empty-string argument is written as two pieces, so the two Write calls together
 			// produce an empty error text.
 			ws.Write(@",""""");
@@ -4294,7 +4294,7 @@ else
 				}
 				else
 					{
-					switch(Forms[iii].Views[0].Fields[j].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].DataType)
 					{
 						case "String":
 						case "Integer":
@@ -4305,24 +4305,24 @@ else
 		");
 						ws.Write(@"
 			if (!(bl.ValidateBy");
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@"(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Text)))
 ");
 					ws.Write(@"		{
 		");
 
-					switch(Forms[iii].Views[0].Fields[j].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[j].DataType)
 					{
 						case "String":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@",Language.Translate(""You have to enter a value with Length less than "")+");				
-						ws.EvaluateWrite(Forms[iii].Views[0].Fields[j].Size);
+						ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[j].Size);
 						ws.Write(@");
 		");
 						break;
@@ -4330,43 +4330,43 @@ else
 						case "Integer":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@",Language.Translate(""You have enter integer in range -2,147,483,648 to 2,147,483,647""));
 		");
 						break;
 						case "Float":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@",Language.Translate(""You have to enter float value""));
 		");
 						break;
 						case "SmallInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@",Language.Translate(""You have to enter integer in range -32768 to 32767""));
 		");
 						break;
 						case "BigInteger":
 						ws.Write(@"
 		");
-						ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".SetError(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@",Language.Translate(""You have enter integer in range -9,223,372,036,854,775,808 to 9,223,372,036,854,775,807""));
 		");
 						break;
 				}
 						ws.Write(@"
 			if (!(");
-						ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+						ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 						ws.Write(@".Enabled))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -4379,7 +4379,7 @@ else
 ");
 			ws.Write(@"
 			if (!(");
-			ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			ws.Write(@".Visible))
 ");
 if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -4396,9 +4396,9 @@ else
 		else
 		{
 				");
-			ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			ws.Write(@".SetError(");
-			ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[j].Name);
+			ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[j].Name);
 			ws.Write(@","""");
 		}
 		
@@ -4440,42 +4440,42 @@ else
 ");
 // The TextChanged handlers are written once per Structure view, but always from Views[0]'s fields.
 // A form with two Structure views would get duplicate methods.
-for( int j =0 ; j < Forms[iii].Views.Count ; j++)
+for( int j =0 ; j < SysDic.Forms[iii].Views.Count ; j++)
 				{
-					if(Forms[iii].Views[j].Type == "Structure" )
+					if(SysDic.Forms[iii].Views[j].Type == "Structure" )
 					{
-for(int k=0; k < Forms[iii].Views[0].Fields.Count; k++)
+for(int k=0; k < SysDic.Forms[iii].Views[0].Fields.Count; k++)
 	{
-		if(! (Forms[iii].Views[0].Fields[k].IsRelational))
+		if(! (SysDic.Forms[iii].Views[0].Fields[k].IsRelational))
 				{
-					switch(Forms[iii].Views[0].Fields[k].DataType)
+					switch(SysDic.Forms[iii].Views[0].Fields[k].DataType)
 					{
 						case "String":
 						// String fields are flagged as soon as the text is longer than Size. The
 						// check is live, separate from ValidateForm.
 						ws.Write(@"
      private void ");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name+"_TextChanged");
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name+"_TextChanged");
 					ws.Write(@"(object sender, System.EventArgs e)
 		{
 				 if (");
-					ws.EvaluateWrite("txt" + Forms[iii].Views[0].Fields[k].Name);
+					ws.EvaluateWrite("txt" + SysDic.Forms[iii].Views[0].Fields[k].Name);
 					ws.Write(@".Text.Length > ");
-					ws.EvaluateWrite(Forms[iii].Views[0].Fields[k].Size);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[k].Size);
 					ws.Write(")");
 					ws.Write(@"
 				 ");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@".SetError(");
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@",Language.Translate(""You have to enter a value with Length less than """+@")+");				
-				ws.EvaluateWrite(Forms[iii].Views[0].Fields[k].Size);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[k].Size);
 				ws.Write(@");
 				 else
 				 ");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@".SetError(");
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@","""");
 				 
 		}
@@ -4488,7 +4488,7 @@ for(int k=0; k < Forms[iii].Views[0].Fields.Count; k++)
 						case "BigInteger":
 					ws.Write(@"
 		private void ");
-					ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name+"_TextChanged");
+					ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name+"_TextChanged");
 					ws.Write(@"(object sender, System.EventArgs e)
 		{
 			try
@@ -4497,53 +4497,53 @@ for(int k=0; k < Forms[iii].Views[0].Fields.Count; k++)
 				// Numeric fields are checked by parsing with the System type that
 				// GetSystemDataType returns for the field's data type. A parse failure sets the
 				// range message for that type.
-				ws.EvaluateWrite(GetSystemDataType(Forms[iii].Views[0].Fields[k].DataType));
+				ws.EvaluateWrite(GetSystemDataType(SysDic.Forms[iii].Views[0].Fields[k].DataType));
 				ws.Write(@".Parse(txt");
-				ws.EvaluateWrite(Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite(SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@".Text);
 				 ");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@".SetError(");
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@","""");
 			}
 			catch
 			{
 				");
-				if(Forms[iii].Views[0].Fields[k].DataType == "Integer")
+				if(SysDic.Forms[iii].Views[0].Fields[k].DataType == "Integer")
 				{
 				ws.Write(@"
 				");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@".SetError(");
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@",Language.Translate(""You have enter integer in range -2,147,483,648 to 2,147,483,647""));");
 				}
-				if(Forms[iii].Views[0].Fields[k].DataType == "Float")
+				if(SysDic.Forms[iii].Views[0].Fields[k].DataType == "Float")
 				{
 				ws.Write(@"
 				");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@".SetError(");
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@",Language.Translate(""You have to enter float value""));");
 				}
-				if(Forms[iii].Views[0].Fields[k].DataType == "SmallInteger")
+				if(SysDic.Forms[iii].Views[0].Fields[k].DataType == "SmallInteger")
 				{
 				ws.Write(@"
 				");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@".SetError(");
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@",Language.Translate(""You have to enter integer in range -32768 to 32767""));");
 				}
-				if(Forms[iii].Views[0].Fields[k].DataType == "BigInteger")
+				if(SysDic.Forms[iii].Views[0].Fields[k].DataType == "BigInteger")
 				{
 				ws.Write(@"
 				");
-				ws.EvaluateWrite("err"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("err"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@".SetError(");
-				ws.EvaluateWrite("txt"+Forms[iii].Views[0].Fields[k].Name);
+				ws.EvaluateWrite("txt"+SysDic.Forms[iii].Views[0].Fields[k].Name);
 				ws.Write(@",Language.Translate(""You have enter integer in range -9,223,372,036,854,775,808 to 9,223,372,036,854,775,807""));");
 				}
 				ws.Write(@"
@@ -4563,68 +4563,68 @@ for(int k=0; k < Forms[iii].Views[0].Fields.Count; k++)
 	
 ");
 
-for( int j =0 ; j < Forms[iii].Views.Count ; j++)
+for( int j =0 ; j < SysDic.Forms[iii].Views.Count ; j++)
 				{
-				if(Forms[iii].Views[j].Type == "Structure" )
+				if(SysDic.Forms[iii].Views[j].Type == "Structure" )
 					{
-for(int k=0; k < Forms[iii].Views[j].Fields.Count; k++)
+for(int k=0; k < SysDic.Forms[iii].Views[j].Fields.Count; k++)
 	{
-		if(Forms[iii].Views[j].Fields[k].IsRelational)
+		if(SysDic.Forms[iii].Views[j].Fields[k].IsRelational)
 				{
-					switch(Forms[iii].Views[j].Fields[k].RelationType)
+					switch(SysDic.Forms[iii].Views[j].Fields[k].RelationType)
 					{
 						case "LookUp":
 						
 						// A label click opens the related entity's picker in "SelectMode" with the
 						// combo in Tag. The first Search or Structure view found wins.
-						for(int m=0;m < Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views.Count ; m ++)
+						for(int m=0;m < SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views.Count ; m ++)
 						{
-							if(Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Type == "Search")
+							if(SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Type == "Search")
 							{
 								ws.Write(@"
 	private void ");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[j].Fields[k].Name+"_Click");
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[j].Fields[k].Name+"_Click");
 					ws.Write(@"(object sender, System.EventArgs e)
 	{
 		");
-					ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
 					ws.Write(@"Search frm = new ");
-					ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
 					ws.Write(@"Search();
 		frm.Closed += new EventHandler(frm_FormClosed);
 		((");
-					ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
 					ws.Write(@"Search) frm).Flag = ""SelectMode"";
 		frm.MdiParent = this.MdiParent;
 		//this.Tag = frm;
 		frm.Tag = this.cmb");
-					ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 					ws.Write(@";
 		frm.Show();
 	}
 ");
 break;
 }
-else if( Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Type == "Structure")
+else if( SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Type == "Structure")
 {
 								ws.Write(@"
 	private void ");
-					ws.EvaluateWrite("lbl"+Forms[iii].Views[j].Fields[k].Name+"_Click");
+					ws.EvaluateWrite("lbl"+SysDic.Forms[iii].Views[j].Fields[k].Name+"_Click");
 					ws.Write(@"(object sender, System.EventArgs e)
 	{
 		");
-					ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
 					ws.Write(@" frm = new ");
-					ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
 					ws.Write(@"();
 		frm.Closed += new EventHandler(frm_FormClosed);
 		((");
-					ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].RelatedBizEntity.Views[m].Form.Name);
 					ws.Write(@") frm).Flag = ""SelectMode"";
 		frm.MdiParent = this.MdiParent;
 		//this.Tag = frm;
 		frm.Tag = this.cmb");
-					ws.EvaluateWrite(Forms[iii].Views[j].Fields[k].Name);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].Fields[k].Name);
 					ws.Write(@";
 		frm.Show();
 	}
@@ -4655,7 +4655,7 @@ break;
 ");
 					ws.Write(
 @"	 private void ");
-					ws.EvaluateWrite(Forms[iii].Name + "Input_Paint");
+					ws.EvaluateWrite(SysDic.Forms[iii].Name + "Input_Paint");
 					ws.Write(@"(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			LinearGradientBrush GBrush = new LinearGradientBrush(

@@ -4,7 +4,6 @@ namespace QualeZo
     using System.Collections;
     using Stimulsoft.Report;
     using Stimulsoft.Report.Components;
-    using Stimulsoft.Report.Dialogs;
     using System.Data.SqlClient;
     using System.Drawing;
 

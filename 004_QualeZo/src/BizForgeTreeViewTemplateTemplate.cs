@@ -1,6 +1,4 @@
 using System.Collections;
-using SpritesLibrary.Lines;
-using SpritesLibrary.BaseSprite;
 
 
 

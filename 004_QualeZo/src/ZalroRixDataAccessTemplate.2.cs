@@ -1,5 +1,4 @@
 using System;
-using SysDicEntities;
 using System.Collections;
 using System.Drawing;
 using System.Data;
@@ -9,7 +8,7 @@ using CodeModifierLib;
 
 namespace QualeZo
 {
-	public partial class ZalroRixDataAccessTemplate
+	public partial class BizForgeDataAccessTemplate
 	{
 
 		public ArrayList RunExe()

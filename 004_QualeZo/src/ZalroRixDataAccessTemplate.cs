@@ -5,7 +5,7 @@ using CodeModifierLib;
 
 namespace QualeZo
 {
-	public partial class ZalroRixDataAccessTemplate
+	public partial class BizForgeDataAccessTemplate
 	{
 		public void Run(string generation_path_to_go)
 		{ 

@@ -1,16 +1,14 @@
 using System;
 using System.Drawing;
 using System.Collections;
-using ProgressForms.ProgressBarForm;
 using SpritesLibrary;
-using ZalroRix;
 using CodeModifierLib;
 using SystemDictionary;
 
 
 namespace QualeZo
 {
-	public partial class ZalroRixDataTemplateTemplate
+	public partial class BizForgeDataTemplateTemplate
 	{
 		/// <summary>
 		/// Lays controls out at six per column and returns {rows, columns}. For example, 14

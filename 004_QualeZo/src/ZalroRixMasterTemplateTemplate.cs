@@ -9,7 +9,7 @@ namespace QualeZo
 	/// <summary>
 	/// Summary description for ZalroRixMasterTemplateTemplate.
 	/// </summary>
-	public partial class ZalroRixMasterTemplateTemplate
+	public partial class BizForgeMasterTemplateTemplate
 	{
     #region DesignLookandFeelMethods
     /// <summary>

@@ -15,7 +15,7 @@ namespace QualeZo
 {
 	public class ZalroRixPermissionsStoredProceduresTemplate
 	{
-		SystemDic SysDic;
+		CaltaVio.SystemDic SysDic;
 
 		SpriteTreeView treeView;
 		ArrayList[] factorySettingsData;

@@ -2,7 +2,6 @@ using System;
 using SystemDictionary;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
-using Stimulsoft.Report.Dialogs;
 using System.Windows.Forms;
 using System.Data.Odbc;
 

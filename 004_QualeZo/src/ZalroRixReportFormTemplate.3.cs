@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Diagnostics;
 using CodeModifierLib;
-using ConfigurationSettings;
 using System.Collections.Generic;
-using BlPrc;
 namespace QualeZo
 {
     public partial class ZalroRixReportFormTemplate

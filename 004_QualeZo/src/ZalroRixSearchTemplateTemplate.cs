@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 
 namespace QualeZo
 {
-    public partial class ZalroRixSearchTemplateTemplate
+    public partial class BizForgeSearchTemplateTemplate
     {
         CaltaVio.SystemDic SysDic;
         SpritesLibrary.DrawingSurfaceControl.SpriteTreeView treeView;
@@ -14,7 +14,7 @@ namespace QualeZo
         /// steps can read SysDic without another factory call. The three constructors differ only
         /// in which GetSysDic overload they call.
         /// </summary>
-        public ZalroRixSearchTemplateTemplate(SpritesLibrary.DrawingSurfaceControl.SpriteTreeView treeView,System.Collections.ArrayList[] factorySettingsData)
+        public BizForgeSearchTemplateTemplate(SpritesLibrary.DrawingSurfaceControl.SpriteTreeView treeView,System.Collections.ArrayList[] factorySettingsData)
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
@@ -25,7 +25,7 @@ namespace QualeZo
         /// progreesFrm is passed through to the factory as it stands; this constructor adds no null
         /// check of its own.
         /// </summary>
-        public ZalroRixSearchTemplateTemplate(SpritesLibrary.DrawingSurfaceControl.SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm)
+        public BizForgeSearchTemplateTemplate(SpritesLibrary.DrawingSurfaceControl.SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm)
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
@@ -37,7 +37,7 @@ namespace QualeZo
         /// treeView and factorySettingsData are kept in fields, but project info and executor
         /// settings go only to the factory.
         /// </summary>
-        public ZalroRixSearchTemplateTemplate(SpritesLibrary.DrawingSurfaceControl.SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm,ArrayList ProjectInfo,ArrayList executorSettingsData)
+        public BizForgeSearchTemplateTemplate(SpritesLibrary.DrawingSurfaceControl.SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm,ArrayList ProjectInfo,ArrayList executorSettingsData)
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Windows.Forms;
-using CommonFiles;
 using ProgressForms;
 using System.Data.SqlClient;
 using SpritesLibrary;

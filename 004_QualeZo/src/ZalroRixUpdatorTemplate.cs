@@ -4,14 +4,13 @@ using CaltaVio;
 using SystemDictionary;
 using SpritesLibrary;
 using SpritesLibrary.DrawingSurfaceControl;
-using SpritesLibrary.ExceptionManagement;
 using CodeModifierLib;
 
 namespace QualeZo
 {
     public class ZalroRixUpdatorTemplate
     {
-        SystemDic SysDic;
+        CaltaVio.SystemDic SysDic;
         SpriteTreeView treeView;
         ArrayList[] factorySettingsData;
 
@@ -268,7 +267,7 @@ namespace QualeZo
         /// Forms list. The generator uses a true result as the condition for emitting the "is
         /// &lt;Name&gt;" and "is &lt;Name&gt;Search" checks.
         /// </summary>
-        private bool FormExsist(SystemDic sysDic, Form frm)
+        private bool FormExsist(CaltaVio.SystemDic sysDic, Form frm)
         {
             for (int i = 0; i < sysDic.Forms.Count; i++)
             {
