@@ -229,7 +229,6 @@ namespace SpritesLibrary
 				if (renamed == this)
 					area.Controls.Remove(nameHeader);
 			}
-			data.removeInstance(this);
 		}
 		#endregion
 

@@ -1062,7 +1062,8 @@ namespace SpritesLibrary
 		// currentFields and datatable are indexed with it too, which holds only while all three
 		// keep the same row order.
 		int index=getRowIndex(e.Row);
-		if(index!=-1)
+		// A row just added has no old name in the snapshot; only changed rows are renamed.
+		if(index!=-1 && e.Action!=DataRowAction.Add)
 		{//------------------field was modified
 			// The old name comes from the snapshot, so the father's row can still be found after
 			// the rename.
