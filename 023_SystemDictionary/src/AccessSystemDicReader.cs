@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
 using ProgressForms;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace SystemDictionary
 {
@@ -26,9 +26,12 @@ namespace SystemDictionary
         private string connectionString = @"Data Source=(local);Initial Catalog=SystemDictionary;Integrated Security=true;Connection Timeout = 500";
         /// <summary>
         /// The Firebird file path is built from the executable's own folder, for example
-        /// C:\App\App.exe gives C:\App\Resources\SystemDictionary.fdb.
+        /// C:\App\App.exe gives C:\App\Resources\SystemDictionary.fdb. The setting
+        /// FirebirdClientLibrary (appSettings), where given, names the client library of the
+        /// embedded server (libfbclient.so.2 on Linux).
         /// </summary>
-        private string connectionString2 = "ServerType=1;User=DBUSER;Password=YOUR_PASSWORD;Dialect=3;Database=" + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\Resources\\SystemDictionary.fdb";
+        private string connectionString2 = "ServerType=1;User=DBUSER;Password=YOUR_PASSWORD;Dialect=3;Database=" + System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.fdb")
+            + (string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["FirebirdClientLibrary"]) ? "" : ";ClientLibrary=" + System.Configuration.ConfigurationManager.AppSettings["FirebirdClientLibrary"]);
 
         /// <summary>
         /// Constructor for AccessSystemDicReader class
@@ -631,15 +634,13 @@ namespace SystemDictionary
             {
                 progressFrm.objectNameLabel.Text = pim[i];
                 progressFrm.Refresh();
-                // The name is taken from the last backslash onward, so it keeps the leading
-                // backslash. "\menu" is the menu file that was already read through the menu
-                // parser, and it is skipped here.
-                if (pim[i].Substring(pim[i].LastIndexOf("\\")).Replace(".xml", "") != "\\menu")
+                // "menu" is the menu file that was already read through the menu parser, and it
+                // is skipped here.
+                string temp = System.IO.Path.GetFileNameWithoutExtension(pim[i]);
+                if (temp != "menu")
                 {
-                    string temp = pim[i].Substring(pim[i].LastIndexOf("\\")).Replace(".xml", "");
-                    // Handle gets the process name with the leading backslash still attached,
-                    // which is the same value as temp.
-                    WFE.Handle(pim[i].Substring(pim[i].LastIndexOf("\\")).Replace(".xml", ""));
+                    // Handle gets the bare process name, the same key the commands use.
+                    WFE.Handle(temp);
                     WFE.FindWorkFlowActs();
                     string[] WFActNames = WFE.GetWorkFlowActNames();
                     string[] WFActBZ = WFE.GetWorkFlowActBizEntities();

@@ -1,11 +1,4 @@
 using System.Data;
-using StarEngine;
-using StarEngine.Domain;
-using HKControlLibrary;
-using WorkflowActivityLibrary;
-using UserActivityLibrary;
-using WorkflowActivityLibrary.Json;
-using StarFunctions;
 using ProgressForms;
 using System.Windows.Forms;
 

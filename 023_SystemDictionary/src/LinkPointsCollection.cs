@@ -1,16 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using StarEngine;
-using StarEngine.Domain;
 using WorkFlowEngine;
-using WorkflowActivityLibrary;
-using UserActivityLibrary;
 using System.Timers;
-using StarFunctions;
-using Domain;
 using System.Windows.Forms;
-using HKControlLibrary;
-using HKClasses;
 
 namespace SystemDictionary
 {

@@ -1,13 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using StarEngine;
-using StarEngine.Domain;
-using HKControlLibrary;
-using WorkflowActivityLibrary;
-using UserActivityLibrary;
-using WorkflowActivityLibrary.Json;
-using StarFunctions;
 using ProgressForms;
 using System.Windows.Forms;
 

@@ -1,0 +1,46 @@
+using System;
+using CodeModifierLib;
+using WorkFlowEngine;
+
+namespace Tests.WorkFlowEngine
+{
+    /// <summary>Jobs run in the program folder (see AppHost); each returns the text to check.</summary>
+    public static class WorkflowJobs
+    {
+        public static string WriteSaveOrder()
+        {
+            EXEWorkSpace ws = new EXEWorkSpace();
+            ws.StartNewWorkSpace("DataBase.Sql");
+            new Engine().Write(ws, "SaveOrder", "SQLcommonFile.xml");
+            ws.Close();
+            return (string)ws.OutputCode[0];
+        }
+
+        public static string QuerySaveOrder()
+        {
+            Engine e = new Engine();
+            e.Handle("SaveOrder");
+            e.FindInvokeActs();
+            e.FindWorkFlowActs();
+            return string.Join("\n", new string[] {
+                e.GetSPName(),
+                string.Join(",", e.GetSPParamNames()),
+                string.Join(",", e.GetSPParamTypes()),
+                string.Join(",", e.GetSPParamBizFields()),
+                string.Join(",", e.GetInvokeActNames()),
+                string.Join(",", e.GetInvokeActPortTypes()),
+                string.Join(",", e.GetInvokeActBizEntities()),
+                string.Join(",", e.GetInvokeActInputParamsNames("SetTotal")),
+                string.Join(",", e.GetInvokeActInputParamsTypes("SetTotal")),
+                string.Join(",", e.GetWorkFlowActNames()),
+                string.Join(",", e.GetWorkFlowActOutputParamsNames("NotifyLine")),
+                e.GetInvokeActInputParamsNames("NoSuchStep") == null ? "null" : "found" });
+        }
+
+        public static string HandleMissingProcess()
+        {
+            new Engine().Handle("NoSuchProcess");
+            return "read";
+        }
+    }
+}
