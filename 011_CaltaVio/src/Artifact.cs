@@ -23,14 +23,14 @@ namespace CaltaVio
             this.aggregationType = FactoriesCommon.AggregationType.Intrinsic;
             this.scalingType     = FactoriesCommon.ScalingType.Scalable;
 
-            // The props table must already have Name, Type, Kind, Value and DefaultValue columns,
-            // because setting an unknown column throws.
+            // Columns are the artifactProps columns of FactoryArtifact (Field Name, Type, Class, Size,
+            // Default).
             DataRow rowProp = this.artifactProps.NewRow();
-            rowProp["Name"]         = "Name";
+            rowProp["Field Name"]         = "Name";
             rowProp["Type"]         = "String";
-            rowProp["Kind"]         = "Ordinary";
-            rowProp["Value"]        = "20";
-            rowProp["DefaultValue"] = "Category";
+            rowProp["Class"]         = "Ordinary";
+            rowProp["Size"]        = "20";
+            rowProp["Default"] = "Category";
             this.artifactProps.Rows.Add(rowProp);
         }
 
@@ -80,29 +80,29 @@ namespace CaltaVio
             // Customizable attributes    
             DataRow rowProp;
             rowProp = relationProps.NewRow();
-            rowProp["Name"]         = "SourceOrdinal";
+            rowProp["Field Name"]         = "SourceOrdinal";
             rowProp["Type"]         = "Enum";
-            rowProp["Kind"]         = "Ordinary";
+            rowProp["Class"]         = "Ordinary";
             // The allowed choices are separated by semicolons.
-            rowProp["Value"]        = "One;Many";
-            rowProp["DefaultValue"] = "One";
-            rowProp["FlagsType"]    = "SL";
+            rowProp["Size"]        = "One;Many";
+            rowProp["Default"] = "One";
+            rowProp["Visibility"]    = "SL";
             relationProps.Rows.Add(rowProp);
             rowProp = relationProps.NewRow();
-            rowProp["Name"]         = "DestinationOrdinal";
+            rowProp["Field Name"]         = "DestinationOrdinal";
             rowProp["Type"]         = "Enum";
-            rowProp["Kind"]         = "Ordinary";
-            rowProp["Value"]        = "One;Many";
-            rowProp["DefaultValue"] = "One";
-            rowProp["FlagsType"]    = "SL";
+            rowProp["Class"]         = "Ordinary";
+            rowProp["Size"]        = "One;Many";
+            rowProp["Default"] = "One";
+            rowProp["Visibility"]    = "SL";
             relationProps.Rows.Add(rowProp);
             rowProp = relationProps.NewRow();
-            rowProp["Name"]         = "IsConservative";
+            rowProp["Field Name"]         = "IsConservative";
             rowProp["Type"]         = "Bit";
-            rowProp["Kind"]         = "Ordinary";
-            rowProp["Value"]        = "20";
-            rowProp["DefaultValue"] = "false";
-            rowProp["FlagsType"]    = "NONE";
+            rowProp["Class"]         = "Ordinary";
+            rowProp["Size"]        = "20";
+            rowProp["Default"] = "false";
+            rowProp["Visibility"]    = "NONE";
             relationProps.Rows.Add(rowProp);    
         }
 

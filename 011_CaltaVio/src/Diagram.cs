@@ -24,28 +24,28 @@ namespace CaltaVio
             DataRow newRow;
 
             newRow = artifactProps.NewRow();
-            newRow["NAME"] = "Name";
-            newRow["DISPLAYTYPE"] = "String";
-            newRow["PROPCATEGORY"] = "Ordinary";
-            // LENGTH is stored as text, not as a number.
-            newRow["LENGTH"] = "20";
-            newRow["VALUE"] = "Diagram";
+            newRow["Field Name"] = "Name";
+            newRow["Type"] = "String";
+            newRow["Class"] = "Ordinary";
+            // Size is stored as text, not as a number.
+            newRow["Size"] = "20";
+            newRow["Default"] = "Diagram";
             artifactProps.Rows.Add(newRow);
 
             newRow = artifactProps.NewRow();
-            newRow["NAME"] = "ImageName";
-            newRow["DISPLAYTYPE"] = "Image";
-            newRow["PROPCATEGORY"] = "GIF";
-            newRow["LENGTH"] = "20";
-            newRow["VALUE"] = Application.StartupPath + @"\Factories\CML\Images\Diagram.gif";
+            newRow["Field Name"] = "ImageName";
+            newRow["Type"] = "Image";
+            newRow["Class"] = "GIF";
+            newRow["Size"] = "20";
+            newRow["Default"] = Application.StartupPath + @"\Factories\CML\Images\Diagram.gif";
             artifactProps.Rows.Add(newRow);
 
             newRow = artifactProps.NewRow();
-            newRow["NAME"] = "TreeImageName";
-            newRow["DISPLAYTYPE"] = "Image";
-            newRow["PROPCATEGORY"] = "GIF";
-            newRow["LENGTH"] = "20";
-            newRow["VALUE"] = Application.StartupPath + @"\Factories\CML\Images\Diagram_Tree.gif";
+            newRow["Field Name"] = "TreeImageName";
+            newRow["Type"] = "Image";
+            newRow["Class"] = "GIF";
+            newRow["Size"] = "20";
+            newRow["Default"] = Application.StartupPath + @"\Factories\CML\Images\Diagram_Tree.gif";
             artifactProps.Rows.Add(newRow);
         }
 		

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using SpritesLibrary;
 using FactoriesCommon;
-using FactoriesCommon.Reporter;
+using static FactoriesCommon.Reporter;
 namespace CaltaVio
 {
 	[Serializable]	

@@ -24,46 +24,46 @@ namespace CaltaVio
             DataRow newRow;
 
             newRow = artifactProps.NewRow();
-            newRow["NAME"] = "Name";
-            newRow["DISPLAYTYPE"] = "String";
-            newRow["PROPCATEGORY"] = "Ordinary";
-            newRow["LENGTH"] = "20";
-            newRow["VALUE"] = "Setting";
+            newRow["Field Name"] = "Name";
+            newRow["Type"] = "String";
+            newRow["Class"] = "Ordinary";
+            newRow["Size"] = "20";
+            newRow["Default"] = "Setting";
             artifactProps.Rows.Add(newRow);
 
             // Unlike a diagram, a setting has an extra ArtifactImage row before ImageName.
             newRow = artifactProps.NewRow();
-            newRow["NAME"] = "ArtifactImage";
-            newRow["DISPLAYTYPE"] = "Image";
-            newRow["PROPCATEGORY"] = "EMF";
-            newRow["LENGTH"] = "20";
-            newRow["VALUE"] = Application.StartupPath + @"\Factories\CML\Images\Artifact.emf";
+            newRow["Field Name"] = "ArtifactImage";
+            newRow["Type"] = "Image";
+            newRow["Class"] = "EMF";
+            newRow["Size"] = "20";
+            newRow["Default"] = Application.StartupPath + @"\Factories\CML\Images\Artifact.emf";
             artifactProps.Rows.Add(newRow);
 
             newRow = artifactProps.NewRow();
-            newRow["NAME"] = "ImageName";
-            newRow["DISPLAYTYPE"] = "Image";
-            newRow["PROPCATEGORY"] = "GIF";
-            newRow["LENGTH"] = "20";
-            newRow["VALUE"] = Application.StartupPath + @"\Factories\CML\Images\Artifact.gif";
+            newRow["Field Name"] = "ImageName";
+            newRow["Type"] = "Image";
+            newRow["Class"] = "GIF";
+            newRow["Size"] = "20";
+            newRow["Default"] = Application.StartupPath + @"\Factories\CML\Images\Artifact.gif";
             artifactProps.Rows.Add(newRow);
 
             newRow = artifactProps.NewRow();
-            newRow["NAME"] = "TreeImageName";
-            newRow["DISPLAYTYPE"] = "Image";
-            newRow["PROPCATEGORY"] = "GIF";
-            newRow["LENGTH"] = "20";
-            newRow["VALUE"] = Application.StartupPath + @"\Factories\CML\Images\Artifact_Tree.gif";
+            newRow["Field Name"] = "TreeImageName";
+            newRow["Type"] = "Image";
+            newRow["Class"] = "GIF";
+            newRow["Size"] = "20";
+            newRow["Default"] = Application.StartupPath + @"\Factories\CML\Images\Artifact_Tree.gif";
             artifactProps.Rows.Add(newRow);
 
             newRow = artifactProps.NewRow();
-            newRow["NAME"] = "ScalingType";
-            newRow["DISPLAYTYPE"] = "Enum";
-            newRow["PROPCATEGORY"] = "Ordinary";
-            // For Enum properties LENGTH holds the allowed values separated by semicolons. VALUE
+            newRow["Field Name"] = "ScalingType";
+            newRow["Type"] = "Enum";
+            newRow["Class"] = "Ordinary";
+            // For Enum properties Size holds the allowed values separated by semicolons. Default
             // "None" is the first of them.
-            newRow["LENGTH"] = "None;BothDimentions;Width;Height";
-            newRow["VALUE"] = "None";
+            newRow["Size"] = "None;BothDimentions;Width;Height";
+            newRow["Default"] = "None";
             artifactProps.Rows.Add(newRow);
         }
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using SpritesLibrary;
 using FactoriesCommon;
-using FactoriesCommon.Reporter;
+using static FactoriesCommon.Reporter;
 namespace CaltaVio
 {
 	[Serializable]
@@ -20,7 +20,7 @@ namespace CaltaVio
 			hasOrdinal=false;
 			typedOrdinal=true;
 
-			allowedDirections=AllowedDirections.Source2Destination;
+			allowedDirections=AllowedDirections.SourceDest;
 			artifactRelationBackColor=Color.HotPink;
 
 			// Rows use the same positional layout as artifact properties, plus a sixth column.

@@ -1,7 +1,6 @@
 using System.Collections;
 using SpritesLibrary;
 using SpritesLibrary.DrawingSurfaceControl;
-using SpritesLibrary.DrawingSurfaceControl.Sprites;
 using System.Windows.Forms;
 using FactoriesCommon;
   

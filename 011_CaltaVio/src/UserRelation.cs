@@ -23,8 +23,8 @@ namespace CaltaVio
 			this.allowedDirections = AllowedDirections.Source_Destination;
 			this.artifactRelationBackColor = Color.YellowGreen;
 
-			// Columns are positional: name, data type, kind, size, default value, an empty slot,
-			// then a flag that is false only for Size.
+			// Columns are positional, as relationProps has them: name, data type, kind, size,
+			// default value and an empty visibility.
 			DataRow row = relationProps.NewRow();
 			row[0] = "Name";
 			row[1] = "String";
@@ -32,7 +32,6 @@ namespace CaltaVio
 			row[3] = "20";
 			row[4] = "Relation";
 			row[5] = "";
-			row[6] = true;
 			relationProps.Rows.Add(row); 
 
 			// add caption property: normal
@@ -43,7 +42,6 @@ namespace CaltaVio
 			row[3] = "20";
 			row[4] = "simsi";
 			row[5] = "";
-			row[6] = true;
 			relationProps.Rows.Add(row); 
 
 			// add size property: normal
@@ -54,7 +52,6 @@ namespace CaltaVio
 			row[3] = "20";
 			row[4] = "cause";
 			row[5] = "";
-			row[6] = false;
 			relationProps.Rows.Add(row); 
 		}
 	}

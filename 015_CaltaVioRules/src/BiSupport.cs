@@ -1,6 +1,6 @@
 using System;
 
-namespace CaltaVioRules
+namespace CaltaVio
 {
     [Serializable()]
     public class BiSupport:FactoriesCommon.FactoryRule

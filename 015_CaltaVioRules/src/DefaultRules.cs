@@ -1,4 +1,4 @@
-namespace CaltaVioRules
+namespace CaltaVio
 {
     /// <summary>
     /// Holds no rules; an empty default.
