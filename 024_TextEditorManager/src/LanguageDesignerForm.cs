@@ -483,9 +483,6 @@ namespace TextEditorManager
 						// Using the .NET Framework's XmlValidatingReader on the given language definition
 						XmlValidatingReader xmlValidatingReader = new XmlValidatingReader(stream, XmlNodeType.Element, null);
 						xmlValidatingReader.Schemas.Add(null, languagePath + "ActiproSoftware.SyntaxEditor.LanguageDefinition.xsd");					
-						// A null resolver stops the reader from fetching external resources
-						// referenced by the definition.
-						xmlValidatingReader.XmlResolver = null;
 						xmlValidatingReader.ValidationType = ValidationType.Schema;
 						xmlValidatingReader.ValidationEventHandler += new ValidationEventHandler(this.ValidationHandler);
 

@@ -12,47 +12,7 @@ namespace TextEditorManager{
 	/// language loading keeps the menu checks and comment commands in step with the loaded
 	/// definition.
 	/// </summary>
-	public class MainForm : System.Windows.Forms.Form {
-		/// <summary>
-		/// Must match the key the encrypted definitions were saved with, since the same constant is
-		/// used for both loading and saving.
-		/// </summary>
-		private const int EncryptionKey = 5800141;
-
-		private StatusBarPanel messagePanel;
-
-		private OpenFileDialog openFileDialog;
-		private OwnerDrawMenuItem languageMenuItem;
-		private OwnerDrawMenuItem languageCSharpMenuItem;
-		private OwnerDrawMenuItem languageVBDotNetMenuItem;
-		private OwnerDrawMenuItem languageNoneMenuItem;
-		private OwnerDrawMenuItem languageSQLMenuItem;
-		private OwnerDrawMenuItem languageXMLMenuItem;
-		private SaveFileDialog saveFileDialog;
-		private OwnerDrawMenuItem languageHTMLMenuItem;
-		private OwnerDrawMenuItem languageCSSMenuItem;
-		private OwnerDrawMenuItem languageJScriptMenuItem;
-		private OwnerDrawMenuItem languageVBScriptMenuItem;
-		private TextBox consoleTextBox;
-		public SyntaxEditor editor;
-		private OwnerDrawMenuItem editCommentSelectionMenuItem;
-		private OwnerDrawMenuItem editUncommentSelectionMenuItem;
-		private ToolBarButton editCommentSelectionButton;
-		private ToolBarButton editUncommentSelectionButton;
-		private OwnerDrawMenuItem languageCustomMenuItem;
-		private OwnerDrawMenuItem fileAutoLoadLanguageExampleTextMenuItem;
-		private OwnerDrawMenuItem languageINIFileMenuItem;
-		private OwnerDrawMenuItem languagePythonMenuItem;
-		private OwnerDrawMenuItem languagePHPMenuItem;
-		private OwnerDrawMenuItem languageBatchFileMenuItem;
-		private OwnerDrawMenuItem languagePerlMenuItem;
-		private OwnerDrawMenuItem languageJavaMenuItem;
-		/// <summary>
-		/// Base directory plus a leading backslash gives a doubled separator, which Windows path
-		/// handling tolerates.
-		/// </summary>
-		private string languagePath = System.AppDomain.CurrentDomain.BaseDirectory + @"\Resources\Languages\";
-		private FindReplaceOptions findReplaceOptions;
+	public partial class MainForm : System.Windows.Forms.Form {
 		
 		/// <summary>
 		/// Single dispatcher for all commands; actions with no case fall to the default branch and

@@ -1,0 +1,3 @@
+SELECT id, name
+FROM users -- all users
+WHERE id = 1;
