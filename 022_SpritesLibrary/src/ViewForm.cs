@@ -101,10 +101,20 @@ namespace SpritesLibrary
 			view.setFields(fields);
 		}
 
-		private void propertiesButton_Click(object sender, EventArgs e)
+		/// <summary>The field properties dialog over the view's fields.</summary>
+		public ViewPropertiesForm prepareProperties()
 		{
 			apply();
-			new ViewPropertiesForm(this).ShowDialog();
+			ViewPropertiesForm properties = new ViewPropertiesForm(this);
+			properties.grid.DataSource = view.datatable;
+			return properties;
+		}
+
+		private void propertiesButton_Click(object sender, EventArgs e)
+		{
+			prepareProperties().ShowDialog();
+			// A default that does not fit its field's type is cleared.
+			((ViewSpriteData)view.getData()).CheckAndCorrectFieldsDefaultValues();
 		}
 
 		private void processesButton_Click(object sender, EventArgs e)

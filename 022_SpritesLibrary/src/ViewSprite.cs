@@ -210,17 +210,20 @@ namespace SpritesLibrary
 
 		private string fieldType(string fieldName)
 		{
-			if (data.tableData != null)
+			DataRow row = data.tableData == null ? null : data.tableData.largetable.Rows.Find(fieldName);
+			if (row == null)
+				return "object";
+			switch (row["Type"].ToString())
 			{
-				DataRow row = data.tableData.largetable.Rows.Find(fieldName);
-				if (row != null && area != null && area.diagram.process != null)
-				{
-					string type = area.diagram.process.CSharpType(row["Type"].ToString());
-					if (type != "")
-						return type;
-				}
+				case "String": case "Image": return "string";
+				case "Integer": return "int";
+				case "Bit": return "bool";
+				case "DateTime": case "Date": case "Time": return "DateTime";
+				case "Float": return "double";
+				case "SmallInteger": return "System.Int16";
+				case "BigInteger": return "long";
+				default: return "object";
 			}
-			return "object";
 		}
 		#endregion
 

@@ -199,7 +199,7 @@ namespace SpritesLibrary.FormulaEditor
 		{
 			foreach (Token t in tokens)
 				if (t.terminal == 'd' && t.text.IndexOf('.') != -1)
-					message = message.Replace("'" + t.text.Replace('.', '_') + "'", "'" + t.text + "'");
+					message = System.Text.RegularExpressions.Regex.Replace(message, @"\b" + t.text.Replace('.', '_') + @"\b", t.text);
 			return message.Replace("__F", "formula ");
 		}
 

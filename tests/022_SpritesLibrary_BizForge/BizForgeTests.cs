@@ -1,0 +1,421 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using SpritesLibrary;
+using SpritesLibrary.DrawingSurfaceControl;
+using SpritesLibrary.FormulaEditor;
+using SpritesLibrary.SpriteCreators;
+using Xunit;
+
+namespace Tests.SpritesBizForge
+{
+    // BizForge mode of 022: entities, views, forms and reports, and workflow processes on
+    // DrawingSurface pages that share one project tree, edited through 022's own sprites and dialogs.
+    [Collection("Sprites")]
+    public class BizForgeTests
+    {
+        class Project
+        {
+            public SpriteTreeView tree = new SpriteTreeView();
+            public ArrayList surfaces = new ArrayList();
+
+            public DrawingSurface Page(string name, bool isProcess)
+            {
+                DrawingSurface surface = new DrawingSurface();
+                surface.diagram.tree = tree;
+                surface.diagram.activeControls = surfaces;
+                if (isProcess)
+                {
+                    surface.diagram.process = new Process(surface.diagram);
+                    surface.diagram.IsProcess = true;
+                }
+                surface.diagram.Name = name;
+                surface.diagram.addNodeToTree();
+                surfaces.Add(surface);
+                return surface;
+            }
+        }
+
+        static Sprite Place(DrawingSurface surface, SpriteCreator creator, int x, int y)
+        {
+            Sprite s = creator.CreateSprite(surface);
+            s.position.X = x;
+            s.position.Y = y;
+            surface.diagram.sprites.Add(s);
+            return s;
+        }
+
+        static TableSprite Entity(DrawingSurface surface, string name, params string[] fields)
+        {
+            TableSprite table = (TableSprite)Place(surface, new TableSpriteCreator(), 10 + 200 * surface.diagram.sprites.Count, 10);
+            table.Name = name;
+            foreach (string f in fields)
+            {
+                string[] p = f.Split(':');
+                table.largetable.Rows.Add(new object[] { p[0], p[1], "Ordinary", 0, null, null, false });
+            }
+            table.largegrid_DoubleClick(table.largegrid, EventArgs.Empty);
+            return table;
+        }
+
+        static void Paint(DrawingSurface surface)
+        {
+            using (Bitmap bitmap = new Bitmap(800, 400))
+            using (Graphics g = Graphics.FromImage(bitmap))
+                surface.diagram.Draw(g);
+        }
+
+        static void Attach(PointSprite end, Sprite sprite, PointSprite.Connection connection, int field)
+        {
+            end.conSprite = sprite;
+            end.connection = connection;
+            end.confieldindex = field;
+        }
+
+        [Fact]
+        public void DrawsEntitiesWithRelationsVariantsViewsFormsAndReports()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            TableSprite customer = Entity(model, "Customer", "Name:String");
+            TableSprite order = Entity(model, "Order", "Qty:Integer", "CustomerId:Integer");
+            Assert.Equal(new[] { "Qty", "CustomerId" }, new[] { order.datatable.Rows[0][0], order.datatable.Rows[1][0] });
+
+            // a master-detail relation from the order's CustomerId field to the customer entity
+            RelationSprite relation = (RelationSprite)Place(model, new RelationSpriteCreator(), 0, 0);
+            Attach(relation.ps2, order, PointSprite.Connection.EFCON, 1);
+            Attach(relation.ps3, customer, PointSprite.Connection.NCON, 0);
+            relation.Type = RelationSprite.RelationType.MasterDetail;
+            Paint(model);
+            Assert.True(order.relations.contains(relation) && customer.relations.contains(relation));
+            Assert.Equal("BigInteger", order.largetable.Rows.Find("CustomerId")["Type"]);
+            Assert.True(order.isFieldRelational(1));
+            Assert.False(order.isFieldRelational(0));
+            Assert.Same(order.getData(), customer.getAllDetails()[0]);
+            Assert.Empty(order.getAllDetails());
+
+            // a variant's new field goes to its entity
+            VariantSprite variant = (VariantSprite)new VariantSpriteCreator(order, order).CreateSprite(model);
+            Assert.True(order.variants.Count == 1 && ((TableSpriteData)order.getData()).variantSprites.contains(variant));
+            variant.largetable.Rows.Add(new object[] { "Discount", "Float", "Ordinary", 0, null, null, false });
+            Assert.NotNull(order.datatable.Rows.Find("Discount"));
+
+            // a view of the entity on a form, and a report
+            ViewSprite view = (ViewSprite)Place(model, new ViewSpriteCreator(ViewSprite.ViewType.MasterView), 10, 200);
+            view.BiznessEntity = "Order";
+            view.setFields(new ArrayList { "Qty", "Discount" });
+            FormSprite form = (FormSprite)Place(model, new FormSpriteCreator(), 200, 200);
+            form.setViews(new ArrayList { view.Name });
+            Sprite report = Place(model, new ReportSpriteCreator(), 400, 200);
+            Assert.Same(view, project.tree.getView(view.Name));
+            Assert.Same(form, view.ThisViewForm);
+            Assert.IsType<ReportSprite>(report);
+            Assert.StartsWith("Report", report.Name);
+
+            // renaming the entity and one of its fields reaches the view
+            ((TableSpriteData)order.getData()).takeCurrentFields();
+            order.largetable.Rows.Find("Qty")[0] = "Quantity";
+            order.Name = "Purchase";
+            Assert.Equal("Purchase", view.BiznessEntity);
+            Assert.Equal(new ArrayList { "Quantity", "Discount" }, view.fieldsList);
+            Assert.NotNull(order.datatable.Rows.Find("Quantity"));
+            Paint(model);
+        }
+
+        // A process P1 with parameters, an invoke in P1 whose condition reads one, a switch whose
+        // flow case reads it, and an invoke in P2 that calls P1 and maps its parameters.
+        [Fact]
+        public void KeepsAProcessesParametersInStepWhenOneIsRenamedOrDeleted()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            Entity(model, "Order", "Qty:Integer");
+            DrawingSurface p1 = project.Page("P1", true);
+            DrawingSurface p2 = project.Page("P2", true);
+            ProcessForm parameters = new ProcessForm();
+            parameters.process = p1.diagram.process;
+            parameters.saveParameter("limit", "Integer", "", "", false, -1);
+            parameters.saveParameter("note", "String", "50", "", true, -1);
+
+            InvokeSprite check = (InvokeSprite)Place(p1, new InvokeSpriteCreator(), 10, 10);
+            InvokeFrm frm = check.prepareForm();
+            frm.PortTypeComboBox.SelectedItem = "Retrieve";
+            frm.EntitiesComboBox.SelectedItem = "Order";
+            frm.condTextBox.Text = "Ents.Order.Qty > Params.limit";
+            check.acceptForm(frm);
+            SwitchSprite sw = (SwitchSprite)Place(p1, new SwitchSpriteCreator(), 10, 100);
+            Sprite end = Place(p1, new WCircleSpriteCreator(), 10, 200);
+            WhileSprite loop = (WhileSprite)Place(p1, new WhileSpriteCreator(), 100, 200);
+            FlowSprite flow = (FlowSprite)Place(p1, new FlowSpriteCreator(), 0, 0);
+            Attach(flow.ps2, sw, PointSprite.Connection.NCON, 0);
+            Attach(flow.ps3, end, PointSprite.Connection.SCON, 0);
+            flow.Case = "Params.limit == 3";
+            flow.repairAfterPasting();
+            Assert.True(p1.diagram.process.flowsUsingParams.contains(flow));
+            Assert.True(p1.diagram.process.invokesUsingParams.contains(check));
+            Assert.Empty(check.getErrors());
+
+            InvokeSprite call = (InvokeSprite)Place(p2, new InvokeSpriteCreator(), 10, 10);
+            frm = call.prepareForm();
+            frm.PortTypeComboBox.SelectedItem = "Workflow";
+            frm.processesComboBox.SelectedItem = "P1";
+            call.acceptForm(frm);
+            Assert.Equal(2, call.processParamsDatatable.Rows.Count);
+            Assert.True(call.containsParam("P1", "note"));
+
+            // rename "limit" to "maximum" in the process's parameter dialog
+            parameters.saveParameter("maximum", "Integer", "", "", false, 0);
+            Assert.Equal("Ents.Order.Qty > Params.maximum", check.cond);
+            Assert.Equal("Params.maximum == 3", flow.Case);
+            Assert.Equal("maximum", call.processParamsDatatable.Rows[0][0]);
+
+            // a new parameter is offered to the caller, a deleted one leaves it
+            parameters.saveParameter("extra", "Bit", "", "", false, -1);
+            Assert.True(call.containsParam("P1", "extra"));
+            p1.diagram.process.takeCurrentParams();
+            p1.diagram.process.datatable.Rows.Find("note").Delete();
+            Assert.False(call.containsParam("P1", "note"));
+            Assert.Equal(2, call.processParamsDatatable.Rows.Count);
+
+            // the process types its parameters and finds its steps by name
+            Assert.Equal("int", p1.diagram.process.getType("Params", "", "maximum"));
+            Assert.Same(loop, p1.diagram.process.getWhile(loop.Name));
+            Paint(p1);
+        }
+
+        [Fact]
+        public void EditsAnInvokeStepInInvokeFrm()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            Entity(model, "Order", "Qty:Integer", "Note:String");
+            DrawingSurface p1 = project.Page("P1", true);
+            InvokeSprite invoke = (InvokeSprite)Place(p1, new InvokeSpriteCreator(), 10, 10);
+
+            InvokeFrm frm = invoke.prepareForm();
+            Assert.Equal(new object[] { "Order" }, new ArrayList(frm.EntitiesComboBox.Items).ToArray());
+            frm.InvokeNameTextBox.Text = "getOrders";
+            frm.PortTypeComboBox.SelectedItem = "Retrieve";
+            frm.EntitiesComboBox.SelectedItem = "Order";
+            Assert.Equal(new object[] { "Identity", "Qty", "Note" }, new ArrayList(frm.fieldsCLB.Items).ToArray());
+            frm.fieldsCLB.SetItemChecked(1, true);
+            frm.condTextBox.Text = "Ents.Order.Qty >= 2";
+            invoke.acceptForm(frm);
+
+            Assert.Equal("getOrders", invoke.Name);
+            Assert.Equal(InvokeSprite.PortType.Retrieve, invoke.portType);
+            Assert.Equal("Order", invoke.BiznessEntity);
+            Assert.Equal(new object[] { "Order.Qty" }, new ArrayList(invoke.outputs).ToArray());
+            Assert.Equal("int", p1.diagram.process.getType("Rets", "getOrders", "Order.Qty"));
+            Assert.Empty(invoke.getErrors());
+
+            // an Initialize step declares variables that later steps read as Vars.step.name
+            InvokeSprite init = (InvokeSprite)Place(p1, new InvokeSpriteCreator(), 10, 100);
+            frm = init.prepareForm();
+            frm.PortTypeComboBox.SelectedItem = "Initialize";
+            init.varDatatable.Rows.Add(new object[] { "total", "Float", "0", "Rets.getOrders.Order.Qty * 2" });
+            init.acceptForm(frm);
+            Assert.Equal("double", p1.diagram.process.getType("Vars", init.Name, "total"));
+            Assert.Empty(init.getErrors());
+
+            // a condition of the wrong type is reported
+            frm = invoke.prepareForm();
+            frm.condTextBox.Text = "Ents.Order.Note + 1";
+            invoke.acceptForm(frm);
+            Assert.NotEmpty(invoke.getErrors());
+        }
+
+        [Fact]
+        public void DesignsAJoinInJoinFrmAndGetsItsFromClause()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            Entity(model, "Customer", "Name:String");
+            Entity(model, "Orders", "Qty:Integer", "CustomerId:BigInteger");
+            Entity(model, "Region", "Code:String");
+            DrawingSurface p1 = project.Page("P1", true);
+            InvokeSprite invoke = (InvokeSprite)Place(p1, new InvokeSpriteCreator(), 10, 10);
+
+            JoinFrm join = new JoinFrm(invoke);
+            join.makeupGrid.DataSource = invoke.makeupDatatable;
+            foreach (string table in new[] { "Customer", "Orders", "Region" })
+                join.handleTableSelection(new MenuItem(table), EventArgs.Empty);
+            CLBTableSprite customer = (CLBTableSprite)join.surface.diagram.sprites[0];
+            CLBTableSprite orders = (CLBTableSprite)join.surface.diagram.sprites[1];
+            Assert.Equal(new object[] { "Identity", "Qty", "CustomerId", "..." }, new ArrayList(orders.fieldsCLB.Items).ToArray());
+
+            JoinSprite line = (JoinSprite)new JoinSpriteCreator().CreateSprite(join.surface);
+            Attach(line.ps2, orders, PointSprite.Connection.EFCON, 2);
+            Attach(line.ps3, customer, PointSprite.Connection.WFCON, 0);
+            join.surface.diagram.sprites.Add(line);
+
+            Assert.Equal("Customer  INNER JOIN Orders ON Orders.CustomerId = Customer.ID CROSS JOIN Region", join.getJoinString());
+        }
+
+        [Fact]
+        public void EditsViewFieldsInViewPropertiesForm()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            TableSprite order = Entity(model, "Order", "Qty:Integer", "Price:Float", "Note:String");
+            ViewSprite view = (ViewSprite)Place(model, new ViewSpriteCreator(ViewSprite.ViewType.DataView), 10, 200);
+
+            ViewForm viewForm = new ViewForm(view);
+            viewForm.entityComboBox.SelectedItem = "Order";
+            viewForm.fieldsCLB.SetItemChecked(0, true);
+            viewForm.fieldsCLB.SetItemChecked(1, true);
+            ViewPropertiesForm properties = viewForm.prepareProperties();
+
+            Assert.Same(view.datatable, properties.grid.DataSource);
+            Assert.Equal(new ArrayList { "Qty", "Price" }, view.fieldsList);
+            Assert.Same(view.getData(), ((TableSpriteData)order.getData()).ViewsData[0]);
+            Assert.True(properties.IsValidValue(0, 5, "12"));
+            Assert.True(properties.IsValidValue(1, 5, "2.5"));
+
+            // a default that does not fit the field's type is cleared
+            view.datatable.Rows[0][5] = "many";
+            view.datatable.Rows[1][5] = "2.5";
+            ((ViewSpriteData)view.getData()).CheckAndCorrectFieldsDefaultValues();
+            Assert.Equal(DBNull.Value, view.datatable.Rows[0][5]);
+            Assert.Equal("2.5", view.datatable.Rows[1][5]);
+
+            // a view formula is checked over the view's fields
+            view.datatable.Columns["formula_col"].ReadOnly = false;
+            view.datatable.Rows[1]["formula_col"] = "Views." + view.Name + ".Qty * 1.5";
+            Assert.False(view.getViewFormulaErrors(1));
+            view.datatable.Rows[1]["formula_col"] = "Views." + view.Name + ".Missing * 2";
+            Assert.True(view.getViewFormulaErrors(1));
+        }
+
+        [Fact]
+        public void ChecksAVariationCondition()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            TableSprite order = Entity(model, "Order", "Qty:Integer");
+            VariantSprite variant = (VariantSprite)new VariantSpriteCreator(order, order).CreateSprite(model);
+            VariationSprite variation = new VariationSprite(model);
+            variation.source = order;
+            variation.dest = variant;
+
+            Assert.NotEmpty(variation.getErrors());
+            variation.condition = "Ents.Order.Qty > 5 and Ents.Order.Qty < 10";
+            Assert.Empty(variation.getErrors());
+            variation.condition = "Ents.Order.Qty + 5";
+            Assert.NotEmpty(variation.getErrors());
+        }
+
+        [Fact]
+        public void ChecksAFormulaAndGetsItsErrors()
+        {
+            ArrayList names = new ArrayList { "Ents_Order_Qty", "Ents_Order_Note", "Params_limit" };
+            ArrayList types = new ArrayList { "int", "string", "int" };
+            TreeNode ents = new TreeNode("Ents");
+            FormulaEditorFrm editor = new FormulaEditorFrm(null, ents, null, null, names, types, "WorkFlow", "bool");
+
+            Assert.Empty(editor.getErrorsInFormula("Ents.Order.Qty > Params.limit and Ents.Order.Note == \"x\"", "WorkFlow", "bool"));
+            var errors = editor.getErrorsInFormula("Ents.Order.Qty > Params.lmit", "WorkFlow", "bool");
+            Assert.Single(errors);
+            Assert.Contains("Params.lmit", errors[0].ErrorText);
+            Assert.Equal("double", editor.getReturnedType("SUM(Ents.Order.Qty, 2.5)"));
+            Assert.Equal("string", editor.getReturnedType("\"n: \" + Ents.Order.Note"));
+        }
+
+        [Fact]
+        public void ReportsSyntaxErrorsFunctionsAndTypesByLanguage()
+        {
+            ArrayList names = new ArrayList { "Ents_Order_Qty" };
+            ArrayList types = new ArrayList { "int" };
+            Assert.Contains("Syntax error", FormulaManipulator.getErrorsInFormula("Ents.Order.Qty >", "WorkFlow", "bool", names, types)[0].ErrorText);
+            Assert.Contains("Syntax error", FormulaManipulator.getErrorsInFormula("(Ents.Order.Qty", "WorkFlow", "int", names, types)[0].ErrorText);
+            Assert.Contains("Unknown function", FormulaManipulator.getErrorsInFormula("MAX(Ents.Order.Qty, 1) > 2", "VariationLinks", "bool", names, types)[0].ErrorText);
+            Assert.Empty(FormulaManipulator.getErrorsInFormula("MAX(Ents.Order.Qty, 1) > 2", "WorkFlow", "bool", names, types));
+            // an int formula can't fill a string
+            Assert.NotEmpty(FormulaManipulator.getErrorsInFormula("Ents.Order.Qty * 2", "WorkFlow", "string", names, types));
+            Assert.Equal("", FormulaManipulator.getReturnedType("Ents.Order.Qty +", "WorkFlow", names, types));
+
+            ArrayList texts = new ArrayList { "Ents.Order.Qty > 1", "Ents.Order.Qty = \"a\"" };
+            ErrorsInfoCollection found = FormulaManipulator.getErrorsInFormulas(texts, "WorkFlow", new ArrayList { "bool", "bool" }, names, types,
+                new ArrayList { "inv1", "inv2" }, new ArrayList { "Condition", "Condition" });
+            Assert.Single(found);
+            Assert.StartsWith("inv2.Condition: ", found[0].text);
+        }
+
+        [Fact]
+        public void SavesDiagramsToXmlAndReadsThemBack()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            TableSprite order = Entity(model, "Order", "Qty:Integer", "Note:String");
+            ViewSprite view = (ViewSprite)Place(model, new ViewSpriteCreator(ViewSprite.ViewType.MasterView), 10, 200);
+            view.BiznessEntity = "Order";
+            view.setFields(new ArrayList { "Qty" });
+            FormSprite form = (FormSprite)Place(model, new FormSpriteCreator(), 200, 200);
+            form.setViews(new ArrayList { view.Name });
+
+            DrawingSurface p1 = project.Page("P1", true);
+            new ProcessForm { process = p1.diagram.process }.saveParameter("limit", "Integer", "", "", false, -1);
+            InvokeSprite invoke = (InvokeSprite)Place(p1, new InvokeSpriteCreator(), 10, 10);
+            InvokeFrm frm = invoke.prepareForm();
+            frm.PortTypeComboBox.SelectedItem = "Retrieve";
+            frm.EntitiesComboBox.SelectedItem = "Order";
+            frm.fieldsCLB.SetItemChecked(1, true);
+            frm.condTextBox.Text = "Ents.Order.Qty > Params.limit";
+            invoke.acceptForm(frm);
+            SwitchSprite sw = (SwitchSprite)Place(p1, new SwitchSpriteCreator(), 10, 100);
+            WhileSprite loop = (WhileSprite)Place(p1, new WhileSpriteCreator(), 100, 100);
+            loop.cond = "Params.limit > 0";
+            Place(p1, new SCircleSpriteCreator(), 10, 200);
+            FlowSprite flow = (FlowSprite)Place(p1, new FlowSpriteCreator(), 0, 0);
+            Attach(flow.ps2, invoke, PointSprite.Connection.NCON, 0);
+            Attach(flow.ps3, sw, PointSprite.Connection.SCON, 0);
+
+            // read both pages back into a new project
+            Project copy = new Project();
+            DrawingSurface model2 = copy.Page("Model", false);
+            Read(model2, Write(model));
+            DrawingSurface p1b = copy.Page("P1b", true);
+            Read(p1b, Write(p1));
+
+            TableSprite order2 = copy.tree.getTable("Order");
+            Assert.Equal(2, order2.largetable.Rows.Count);
+            Assert.Equal("Integer", order2.largetable.Rows.Find("Qty")["Type"]);
+            Assert.Equal(new object[] { "Qty", "Note" }, new[] { order2.datatable.Rows[0][0], order2.datatable.Rows[1][0] });
+            ViewSprite view2 = copy.tree.getView(view.Name);
+            Assert.Equal(ViewSprite.ViewType.MasterView, view2.viewType);
+            Assert.Equal("Order", view2.BiznessEntity);
+            Assert.Equal(new ArrayList { "Qty" }, view2.fieldsList);
+
+            Assert.Equal("P1", p1b.diagram.Name);
+            Assert.Equal("limit", p1b.diagram.process.datatable.Rows[0][0]);
+            InvokeSprite invoke2 = p1b.diagram.process.getInvoke(invoke.Name);
+            Assert.Equal("Ents.Order.Qty > Params.limit", invoke2.cond);
+            Assert.Equal(new object[] { "Order.Qty" }, new ArrayList(invoke2.outputs).ToArray());
+            Assert.Equal("Params.limit > 0", p1b.diagram.process.getWhile(loop.Name).cond);
+            FlowSprite flow2 = null;
+            foreach (Sprite s in p1b.diagram.sprites)
+                if (s is FlowSprite) flow2 = (FlowSprite)s;
+            Assert.Same(invoke2, flow2.ps2.conSprite);
+            Assert.Equal(sw.Name, flow2.ps3.conSprite.Name);
+        }
+
+        static string Write(DrawingSurface surface)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(surface.diagram.getXMLNode(doc));
+            return doc.OuterXml;
+        }
+
+        static void Read(DrawingSurface surface, string xml)
+        {
+            XmlTextReader reader = new XmlTextReader(new StringReader(xml));
+            reader.Read();
+            surface.diagram.readXMLNode(reader);
+        }
+    }
+}
