@@ -482,8 +482,8 @@ namespace AutoUpdator
                     IsTransDone = false;
                     //Execute AutoRun File
                     p = new Process();
-                    p.StartInfo.WorkingDirectory = AutoExecNamePath;
-                    p.StartInfo.FileName = "appFiles.bat";
+                    p.StartInfo.WorkingDirectory = AutoExecNamePath.Replace('\\', Path.DirectorySeparatorChar); // Mono hands it to chdir as it is
+                    p.StartInfo.FileName = p.StartInfo.WorkingDirectory + "appFiles.bat"; // Mono looks for a bare name in its own folder, not the working one
 
 
                     StringBuilder longpath1 = new StringBuilder(1024);
@@ -530,8 +530,8 @@ namespace AutoUpdator
 				{
 					//Execute AutoRun File
 					p=new Process();
-					p.StartInfo.WorkingDirectory =AutoExecNamePath;
-					p.StartInfo.FileName ="appDB.bat";
+					p.StartInfo.WorkingDirectory =AutoExecNamePath.Replace('\\', Path.DirectorySeparatorChar); // Mono hands it to chdir as it is
+					p.StartInfo.FileName =p.StartInfo.WorkingDirectory + "appDB.bat"; // Mono looks for a bare name in its own folder, not the working one
 					p.StartInfo.Arguments =ConnStrBuilder.DataSource +","+ConnStrBuilder.UserID +"," +ConnStrBuilder.Password +"," +  AutoExecNamePath + ", c:\\test"; 
 					p.StartInfo.CreateNoWindow =true;  //If the application not a console application then please make this property false;
 					p.Start();
@@ -570,8 +570,8 @@ namespace AutoUpdator
 				{
 					//Execute AutoRun File
 					p=new Process();
-					p.StartInfo.WorkingDirectory =AutoExecNamePath;
-					p.StartInfo.FileName ="appReg.bat";
+					p.StartInfo.WorkingDirectory =AutoExecNamePath.Replace('\\', Path.DirectorySeparatorChar); // Mono hands it to chdir as it is
+					p.StartInfo.FileName =p.StartInfo.WorkingDirectory + "appReg.bat"; // Mono looks for a bare name in its own folder, not the working one
 					p.StartInfo.CreateNoWindow =true;  //If the application not a console application then please make this property false;
 					p.Start();
 					p.WaitForExit();
@@ -607,8 +607,8 @@ namespace AutoUpdator
 				{
 					//Execute AutoRun File
 					p=new Process();
-					p.StartInfo.WorkingDirectory =AutoExecNamePath;
-					p.StartInfo.FileName ="appUpdates.exe";
+					p.StartInfo.WorkingDirectory =AutoExecNamePath.Replace('\\', Path.DirectorySeparatorChar); // Mono hands it to chdir as it is
+					p.StartInfo.FileName =p.StartInfo.WorkingDirectory + "appUpdates.exe"; // Mono looks for a bare name in its own folder, not the working one
 					p.StartInfo.CreateNoWindow =true;  //If the application not a console application then please make this property false;
 					p.Start();
 					p.WaitForExit();

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Runtime.InteropServices;
 
 namespace BinaryIntellect.ZipUtils
 {
@@ -46,6 +47,13 @@ namespace BinaryIntellect.ZipUtils
             }
             Directory.CreateDirectory(Path.GetDirectoryName(target));
             entry.ExtractToFile(target, true);
+            // a Unix mode kept in the archive (as unzip does): scripts stay executable
+            int mode = (entry.ExternalAttributes >> 16) & 0x1FF;
+            if (mode != 0 && Environment.OSVersion.Platform == PlatformID.Unix)
+                chmod(target.Replace('\\', '/'), mode);
         }
+
+        [DllImport("libc", SetLastError = true)]
+        static extern int chmod(string path, int mode);
     }
 }
