@@ -1,6 +1,8 @@
+using System.Collections;
 using System.Data;
 using System.Linq;
 using FactoriesCommon;
+using SpritesLibrary;
 using Tests.Factories;
 using Xunit;
 
@@ -59,6 +61,55 @@ namespace Tests.Requirements
             Assert.Equal(FactoryRelation.AllowedDirections.ToArtifactOnly, flow.allowedDirections);
             Assert.Null(flow.rules);
             Assert.Equal(FactoryRelation.AllowedDirections.ToRelationOnly, loader.GetFactoryRelation("CaltaVio.SubRelation").allowedDirections);
+        }
+        [Fact]
+        public void ChecksRelationsBetweenDrawnArtifacts()
+        {
+            DesignerDomain.Run(ChecksRelationsBetweenDrawnArtifactsJob);
+        }
+
+        static void ChecksRelationsBetweenDrawnArtifactsJob()
+        {
+            DrawnModel m = new DrawnModel("RequirementsFactory1_1");
+            Sprite order = m.Draw("Usecase", "PlaceOrder");
+            Sprite clerk = m.Draw("Actor", "Clerk");
+            Sprite main = m.Draw("Requirement", "R1");
+            Sprite other = m.Draw("Requirement", "R2");
+            Sprite detail = m.Draw("SubRequirement", "R1.1");
+
+            Assert.Equal("Flow", m.Link("Flow", order, clerk));
+            Assert.Null(m.Link("Flow", order, clerk));        // already there
+            Assert.Null(m.Link("Flow", clerk, order));        // wrong ends
+            Assert.Equal("SubRelation", m.Link("SubRelation", main, detail));
+            Assert.Null(m.Link("SubRelation", other, detail)); // a sub-requirement has one requirement
+        }
+
+        [Fact]
+        public void GetSysDicTurnsTheDrawnModelIntoTheTemplatesModel()
+        {
+            DesignerDomain.Run(GetSysDicTurnsTheDrawnModelIntoTheTemplatesModelJob);
+        }
+
+        static void GetSysDicTurnsTheDrawnModelIntoTheTemplatesModelJob()
+        {
+            DrawnModel m = new DrawnModel("RequirementsFactory1_1");
+            Sprite order = m.Draw("Usecase", "PlaceOrder");
+            Sprite clerk = m.Draw("Actor", "Clerk");
+            Sprite product = m.Draw("Concept", "Product");
+            ((ArtifactAggregatorSprite)product).aggsprite.gridData.dataTable.Rows.Add("Price", "Float", "8", "unit price", "0");
+            m.Link("Flow", order, clerk);
+            m.Link("SubRelation", m.Draw("Requirement", "R1"), m.Draw("SubRequirement", "R1.1"));
+
+            object sysDic = m.SysDic(new ArrayList[0], new ArrayList(), null, new ArrayList { "/tmp/p", "/tmp/p/res", "Shop" }, new ArrayList());
+            object clerkItem = DrawnModel.Get(sysDic, "Actors", 0);
+            Assert.Equal("Clerk", DrawnModel.Get(clerkItem, "Name"));
+            Assert.Equal(1, DrawnModel.Count(clerkItem, "Flows"));
+            Assert.Equal("PlaceOrder", DrawnModel.Get(DrawnModel.Get(sysDic, "Usecases", 0), "Name"));
+            Assert.Equal(1, ((DataTable)DrawnModel.Get(DrawnModel.Get(sysDic, "Concepts", 0), "ConceptUserProps")).Rows.Count);
+            Assert.Equal(1, DrawnModel.Count(DrawnModel.Get(sysDic, "Requirements", 0), "SubRelations"));
+            Assert.Equal(1, DrawnModel.Count(DrawnModel.Get(sysDic, "SubRequirements", 0), "SubRelations"));
+            Assert.Equal(1, DrawnModel.Count(DrawnModel.Get(sysDic, "DalrorenFiles", 0), "Actors"));
+            Assert.Equal("Shop", DrawnModel.Get(sysDic, "ProjectName"));
         }
     }
 }

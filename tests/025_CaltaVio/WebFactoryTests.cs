@@ -1,6 +1,8 @@
+using System.Collections;
 using System.Data;
 using System.Linq;
 using FactoriesCommon;
+using SpritesLibrary;
 using Tests.Factories;
 using Xunit;
 
@@ -64,6 +66,50 @@ namespace Tests.Web
             Assert.Equal("CaltaVio.Content", content.type);
             Assert.Null(content.rules);
             Assert.Equal("SL", content.relationProps.Rows.Find("Rank")["Visibility"]);
+        }
+        [Fact]
+        public void ChecksRelationsBetweenDrawnArtifacts()
+        {
+            DesignerDomain.Run(ChecksRelationsBetweenDrawnArtifactsJob);
+        }
+
+        static void ChecksRelationsBetweenDrawnArtifactsJob()
+        {
+            DrawnModel m = new DrawnModel("WebFactory1_1");
+            Sprite home = m.Draw("Page", "Home");
+            Sprite about = m.Draw("Page", "About");
+            Sprite title = m.Draw("HeadLine", "Title");
+
+            Assert.Equal("Content", m.Link("Content", home, title));
+            Assert.Null(m.Link("Content", home, title));      // already there
+            Assert.Null(m.Link("Content", title, about));     // wrong ends
+            Assert.Null(m.Link("Content", home, m.Draw("Menu", "Top")));
+            Assert.Null(m.Link("Content", about, title));     // a view sits on one page
+            Assert.Equal("Content", m.Link("Content", about, m.Draw("TextView", "Body")));
+        }
+
+        [Fact]
+        public void GetSysDicTurnsTheDrawnModelIntoTheTemplatesModel()
+        {
+            DesignerDomain.Run(GetSysDicTurnsTheDrawnModelIntoTheTemplatesModelJob);
+        }
+
+        static void GetSysDicTurnsTheDrawnModelIntoTheTemplatesModelJob()
+        {
+            DrawnModel m = new DrawnModel("WebFactory1_1");
+            Sprite home = m.Draw("Page", "Home");
+            m.Link("Content", home, m.Draw("HeadLine", "Title"));
+            m.Link("Content", home, m.Draw("ImageView", "Logo"));
+
+            object sysDic = m.SysDic(new ArrayList[0], new ArrayList(), null, new ArrayList { "/tmp/p", "/tmp/p/res", "Site" }, new ArrayList { "/tmp/out" });
+            object page = DrawnModel.Get(sysDic, "Pages", 0);
+            Assert.Equal("Home", DrawnModel.Get(page, "Name"));
+            Assert.Equal(2, DrawnModel.Count(page, "Contents"));
+            Assert.Equal("Title", DrawnModel.Get(DrawnModel.Get(DrawnModel.Get(page, "Contents", 0), "DestinationArtifact"), "Name"));
+            Assert.Equal(1, DrawnModel.Count(sysDic, "HeadLines"));
+            Assert.Equal(1, DrawnModel.Count(sysDic, "ImageViews"));
+            Assert.Equal(1, DrawnModel.Count(DrawnModel.Get(sysDic, "DalrorenFiles", 0), "Pages"));
+            Assert.Equal("/tmp/out", DrawnModel.Get(sysDic, "ExecutorSettings", 0));
         }
     }
 }
