@@ -67,11 +67,6 @@ namespace Microsoft.Office.Interop.Word
 			return doc;
 		}
 
-		public int Count
-		{
-			get { return list.Count; }
-		}
-
 		/// <summary>Documents are numbered from 1, as in Word.</summary>
 		public Document this[int index]
 		{
@@ -100,11 +95,6 @@ namespace Microsoft.Office.Interop.Word
 			this.application = application;
 			this.name = name;
 			tables = new Tables(this);
-		}
-
-		public string Name
-		{
-			get { return name; }
 		}
 
 		public void Activate()
@@ -276,7 +266,7 @@ namespace Microsoft.Office.Interop.Word
 		}
 	}
 
-	public class Tables : IEnumerable
+	public class Tables
 	{
 		private Document document;
 		private ArrayList list = new ArrayList();
@@ -313,11 +303,6 @@ namespace Microsoft.Office.Interop.Word
 		public Table this[int index]
 		{
 			get { return (Table)list[index - 1]; }
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return list.GetEnumerator();
 		}
 	}
 }

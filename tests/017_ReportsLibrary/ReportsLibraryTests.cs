@@ -68,6 +68,7 @@ namespace Tests.ReportsLibrary
 		[Fact]
 		public void PageSetupLandscape_GoesToEveryReport_AndPrintPreviewPrintsItsPages()
 		{
+			assertPrinter();
 			Report a = new Report("A");
 			a.append(Shop());
 			Report b = new Report("B");
@@ -104,6 +105,7 @@ namespace Tests.ReportsLibrary
 		[Fact]
 		public void PrintStyleChoice_NormalPrintsTheDataSetOnOnePage_TablePerPageATablePerPage()
 		{
+			assertPrinter();
 			Report report = new Report("Orders");
 			report.append(Shop());
 			ReportsForm form = View(report);
@@ -283,6 +285,12 @@ namespace Tests.ReportsLibrary
 					return inner;
 			}
 			return null;
+		}
+
+		/// <summary>Without one, Mono's print dialogs and print controllers refuse.</summary>
+		private static void assertPrinter()
+		{
+			Assert.True(PrinterSettings.InstalledPrinters.Count > 0, "printing needs a printer (CUPS with the PDF queue, see the README)");
 		}
 
 		private static void paint(Report report)
