@@ -158,13 +158,16 @@ namespace SpritesLibrary
 			switch(relationData.relation.allowedDirections)
 			{
 				case FactoryRelation.AllowedDirections.Both:
+				case FactoryRelation.AllowedDirections.biDirectional:
 					this.fillSuitableTringle(graphics, this.ps2, true);
 					this.fillSuitableTringle(graphics, this.ps3, false);
 					break;
 				case FactoryRelation.AllowedDirections.SourceDest:
+				case FactoryRelation.AllowedDirections.Destination:
 					this.fillSuitableTringle(graphics, this.ps3, false);
 					break;
 				case FactoryRelation.AllowedDirections.DestSource:
+				case FactoryRelation.AllowedDirections.Source:
 					this.fillSuitableTringle(graphics, this.ps2, true);
 					break;
 				case FactoryRelation.AllowedDirections.None:

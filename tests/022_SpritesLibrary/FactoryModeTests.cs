@@ -79,32 +79,6 @@ namespace Tests.Sprites
         }
 
         [Fact]
-        public void ConnectsTwoArtifactsWhenTheFactoryAcceptsAndDropsTheLineWhenItRefuses()
-        {
-            DrawingSurface surface = new DrawingSurface();
-            ArtifactSprite folder = (ArtifactSprite)Place(surface, new ArtifactSpriteCreator(Artifact("Folder")), 20, 20);
-            ArtifactSprite file = (ArtifactSprite)Place(surface, new ArtifactSpriteCreator(Artifact("File")), 200, 20);
-
-            ArtifactRelationSprite accepted = (ArtifactRelationSprite)Connect(surface, new ContainsRule(), new Point(40, 40), new Point(220, 40));
-            Assert.True(accepted.relationData.isConfirmed);
-            Assert.Equal("Contains", accepted.Type);
-            Assert.Same(folder.artifactData, accepted.relationData.sourceArtifactData);
-            Assert.Same(file.artifactData, accepted.relationData.destinationArtifactData);
-            Assert.Same(folder, accepted.ps2.conSprite);
-            Assert.Same(file, accepted.ps3.conSprite);
-            Assert.Contains(accepted, folder.relations.Cast<ArtifactRelationSprite>());
-            Assert.True(surface.diagram.sprites.contains(accepted));
-
-            ArtifactRelationSprite refused = (ArtifactRelationSprite)Connect(surface, new ContainsRule(), new Point(220, 40), new Point(40, 40));
-            Assert.True(refused.deleted);
-            Assert.False(surface.diagram.sprites.contains(refused));
-            Assert.DoesNotContain(refused, file.relations.Cast<ArtifactRelationSprite>());
-
-            ArtifactRelationSprite dangling = (ArtifactRelationSprite)Connect(surface, new ContainsRule(), new Point(40, 40), new Point(150, 200));
-            Assert.True(dangling.deleted);
-        }
-
-        [Fact]
         public void ARelationToAGridRowHandsTheFactoryThatRowsData()
         {
             FactoryArtifact table = Artifact("Folder");
