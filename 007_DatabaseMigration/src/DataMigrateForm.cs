@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using Form = System.Windows.Forms.Form;
 
 using SystemDictionary;
 using WinControls.TreeListView;

@@ -124,8 +124,8 @@ namespace TemplateExecutor
 			dr[2]="Ordinary";
 			dr[3]="20";
 			// Creates the first free ProjectN folder as a side effect, so just building the
-			// defaults creates a directory.
-			dr[4]=CheckPath(Environment.GetFolderPath(Environment.SpecialFolder.Personal)+"\\DalrorenStudio\\",ref c);
+			// defaults creates a directory. The separator lets Execute append file names.
+			dr[4]=CheckPath(Environment.GetFolderPath(Environment.SpecialFolder.Personal)+"\\DalrorenStudio\\",ref c)+"\\";
 			dt.Rows.Add(dr);
 			return dt;
 		}
@@ -258,7 +258,9 @@ namespace TemplateExecutor
 			// Makes the relative logo.ico in CompilerOptions resolve against the application
 			// folder.
 			Environment.CurrentDirectory=AppDomain.CurrentDomain.BaseDirectory;
-			parameters.CompilerOptions="/target:winexe /win32icon:logo.ico";
+			// Only an exe gets the winexe target; a dll keeps the library target GenerateExecutable gives.
+			if(isExe)
+				parameters.CompilerOptions="/target:winexe /win32icon:logo.ico";
 			parameters.GenerateExecutable=isExe;
 			parameters.GenerateInMemory=true;
 			parameters.OutputAssembly=genPath+filename+fileEx;
@@ -266,7 +268,7 @@ namespace TemplateExecutor
 			parameters.ReferencedAssemblies.Add("System.Data.dll");
 			parameters.ReferencedAssemblies.Add("System.Drawing.dll");
 			parameters.ReferencedAssemblies.Add("System.Windows.Forms.dll");
-			parameters.ReferencedAssemblies.Add("System.XML.dll");
+			parameters.ReferencedAssemblies.Add("System.Xml.dll");
 			parameters.ReferencedAssemblies.Add(Application.StartupPath+"\\ProgressForms.dll");
 			parameters.ReferencedAssemblies.Add(Application.StartupPath+"\\FactoriesCommon.dll");
 			parameters.ReferencedAssemblies.Add(Application.StartupPath+"\\SpritesLibrary.dll");
