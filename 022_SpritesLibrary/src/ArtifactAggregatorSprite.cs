@@ -23,6 +23,7 @@ namespace SpritesLibrary
 			mainsprite = new ArtifactSprite(artifact);
 			aggsprite = new GridSprite(aggregatedArtifact);
 			aggsprite.gridData.artifact = aggregatedArtifact;
+			spriteName = mainsprite.Name;
 			SetLocation(0, 0, 200, 160);
 		}
 
@@ -31,10 +32,13 @@ namespace SpritesLibrary
 			get { return mainsprite.relations; }
 		}
 
+		/// <summary>
+		/// The main artifact's name; spriteName keeps a copy, which the factories read.
+		/// </summary>
 		public override string Name
 		{
 			get { return mainsprite.Name; }
-			set { mainsprite.Name = value; }
+			set { mainsprite.Name = value; spriteName = value; }
 		}
 
 		public override SpriteData getData()
@@ -144,6 +148,7 @@ namespace SpritesLibrary
 			frm.Text = mainsprite.artifactData.artifact.Type;
 			frm.ShowDialog();
 			mainsprite.acceptData(frm.data);
+			spriteName = mainsprite.Name;
 		}
 
 		public override void repair()

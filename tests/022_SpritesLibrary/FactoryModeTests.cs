@@ -122,6 +122,7 @@ namespace Tests.Sprites
             Assert.True(tree.getAllArtifacts("Folder").contains(other.Name));
             Assert.False(tree.getAllArtifacts("Folder").contains(table.Name));
             Assert.Equal(new Sprite[] { table }, tree.getAllArtifacts("Table"));
+            Assert.True(tree.getAllArtifacts("Table").contains(table.spriteName));   // as the factories ask
             Assert.Equal(new Sprite[] { first.diagram, second.diagram }, tree.getAllArtifacts("Files"));
             Assert.Equal(2, tree.getAllFiles().Count);
             Assert.Same(second.diagram, tree.getFile("Page2"));
