@@ -21,9 +21,14 @@ namespace Tests.Factories
             return (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
         }
 
+        static readonly object oneAtATime = new object();
+
+        // One job at a time: drawing from several threads at once upsets fontconfig under Mono.
         public static void Run(CrossAppDomainDelegate job)
         {
-            string failure = runner.Run(job);
+            string failure;
+            lock (oneAtATime)
+                failure = runner.Run(job);
             if (failure != null)
                 throw new Exception(failure);
         }
