@@ -82,11 +82,12 @@ namespace ActiproSoftware.SyntaxEditor
 		internal LanguagePropertyCollection() : base(p => p.Key) { }
 	}
 
-	/// <summary>A character that, typed in the editor, raises the editor's Trigger event.</summary>
+	/// <summary>A character that, typed in the editor (in the given lexical state, if one is named), raises the editor's Trigger event.</summary>
 	public class Trigger
 	{
 		public string Key { get; set; }
 		public char Character { get; set; }
+		public string State { get; set; }
 	}
 
 	/// <summary>Literal words (Explicit, separated by white space) or one regular expression, giving tokens of one key.</summary>
@@ -221,7 +222,7 @@ namespace ActiproSoftware.SyntaxEditor
 			foreach (XmlElement e in root.SelectNodes("Properties/Property"))
 				language.Properties.Add(new LanguageProperty { Key = e.GetAttribute("Key"), Value = e.GetAttribute("Value") });
 			foreach (XmlElement e in root.SelectNodes("Triggers/Trigger"))
-				language.Triggers.Add(new Trigger { Key = e.GetAttribute("Key"), Character = e.GetAttribute("Character")[0] });
+				language.Triggers.Add(new Trigger { Key = e.GetAttribute("Key"), Character = e.GetAttribute("Character")[0], State = e.GetAttribute("State") == "" ? null : e.GetAttribute("State") });
 			foreach (XmlElement e in root.SelectNodes("Styles/Style"))
 				language.HighlightingStyles.Add(new HighlightingStyle(e.GetAttribute("Key"), e.GetAttribute("Name"),
 					ReadColor(e, "ForeColor", Color.Black), ReadColor(e, "BackColor", Color.White),

@@ -276,7 +276,8 @@ namespace ActiproSoftware.SyntaxEditor
 			finally { updatingView = false; }
 			if (inserted.Length == 1 && Trigger != null)
 				foreach (Trigger trigger in document.Language.Triggers)
-					if (trigger.Character == inserted[0]) Trigger(this, new TriggerEventArgs(trigger));
+					if (trigger.Character == inserted[0] && (trigger.State == null || document.Tokens.GetTokenAtOffset(prefix).LexicalState.Key == trigger.State))
+						Trigger(this, new TriggerEventArgs(trigger));
 		}
 
 		private void textBox_KeyPress(object sender, KeyPressEventArgs e)
