@@ -170,6 +170,20 @@ namespace SpritesLibrary
 			register();
 		}
 
+		/// <summary>A deleted step's results and variables are no longer offered to formulas.</summary>
+		public override void Delete()
+		{
+			Process process = area == null ? null : area.diagram.process;
+			base.Delete();
+			if (process != null)
+			{
+				process.retCollections.Remove(outputs);
+				process.varCollections.Remove(variables);
+				if (process.invokesUsingParams.contains(this))
+					process.invokesUsingParams.Remove(this);
+			}
+		}
+
 		#region editing
 		private void handle_Edit(object sender, EventArgs e)
 		{

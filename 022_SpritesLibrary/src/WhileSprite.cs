@@ -113,6 +113,15 @@ namespace SpritesLibrary
 			register();
 		}
 
+		/// <summary>A deleted loop's cursor fields are no longer offered to formulas.</summary>
+		public override void Delete()
+		{
+			Process process = area == null ? null : area.diagram.process;
+			base.Delete();
+			if (process != null)
+				process.retCollections.Remove(outputs);
+		}
+
 		private void handle_Condition(object sender, EventArgs e)
 		{
 			TreeNode ents = new TreeNode("Ents"), rets = new TreeNode("Rets"), vars = new TreeNode("Vars"), pars = new TreeNode("Params");

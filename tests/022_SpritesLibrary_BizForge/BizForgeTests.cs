@@ -228,6 +228,10 @@ namespace Tests.SpritesBizForge
             frm.condTextBox.Text = "Ents.Order.Note + 1";
             invoke.acceptForm(frm);
             Assert.NotEmpty(invoke.getErrors());
+
+            // once the retrieve is deleted, the variable that reads its result is wrong
+            invoke.Delete();
+            Assert.NotEmpty(init.getErrors());
         }
 
         [Fact]

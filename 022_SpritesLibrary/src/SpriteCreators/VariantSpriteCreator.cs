@@ -31,7 +31,7 @@ namespace SpritesLibrary.SpriteCreators
 		}
 	}
 
-	/// <summary>Makes an empty entity box.</summary>
+	/// <summary>Makes an empty entity box and puts it in the project tree.</summary>
 	public class TableSpriteCreator : SpriteCreator
 	{
 		public override Sprite CreateSprite(DrawingSurface drawingSurface)
@@ -45,6 +45,10 @@ namespace SpritesLibrary.SpriteCreators
 			table.area = drawingSurface;
 			table.initComponents();
 			table.SetLocation(0, 0, 150, 120);
+			table.spriteNode.Text = table.Name;
+			table.spriteNode.ImageIndex = 1;
+			table.spriteNode.SelectedImageIndex = 1;
+			table.area.diagram.tree.addNewCore(table);
 			return table;
 		}
 	}
