@@ -9,7 +9,8 @@ namespace Tests.TextEditor
 	/// <summary>
 	/// Answers the modal windows (message boxes, file dialogs) that a handler opens, one step per
 	/// window, from a WinForms timer that ticks inside their modal loop. A window no step answers
-	/// is cancelled after a few seconds, so a test never hangs on it.
+	/// is cancelled after a few seconds, so a test never hangs on it. It reads Mono's WinForms
+	/// internals (message box text, the file dialog's name box and Open/Save button).
 	/// </summary>
 	public sealed class ModalDriver : IDisposable
 	{
