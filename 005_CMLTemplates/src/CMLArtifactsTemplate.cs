@@ -10,7 +10,6 @@ using System.Data;
 using SpritesLibrary.DrawingSurfaceControl;
 using System.CodeDom;
 using System.CodeDom.Compiler;
-using CMLParser;
 using CodeModifierLib;
 using ProgressForms;
 namespace CMLTemplates

@@ -67,10 +67,9 @@ namespace WebFactory_1Templates
                 {
                     foreach (string FilePath in List_Of_ImagesFiles)
                     {
-                       // The name is the text after the last backslash, so "C:\res\logo.png" is
-                       // copied as "logo.png"; with no backslash, LastIndexOf gives -1 and the
-                       // whole path is kept. Passing true overwrites a file of the same name.
-                       File.Copy(FilePath, this.SysDic.ExecutorSettings[0].ToString() + "\\images\\" + FilePath.Substring(FilePath.LastIndexOf(@"\") + 1), true);
+                       // "C:\res\logo.png" is copied as "logo.png". Passing true overwrites a file
+                       // of the same name.
+                       File.Copy(FilePath, this.SysDic.ExecutorSettings[0].ToString() + "\\images\\" + Path.GetFileName(FilePath), true);
                     }
 
                 }
@@ -79,7 +78,7 @@ namespace WebFactory_1Templates
                     Directory.CreateDirectory(this.SysDic.ExecutorSettings[0].ToString() + "\\images");
                     foreach (string FilePath in List_Of_ImagesFiles)
                     {
-                        File.Copy(FilePath, this.SysDic.ExecutorSettings[0].ToString() + "\\images\\" + FilePath.Substring(FilePath.LastIndexOf(@"\") + 1), true);
+                        File.Copy(FilePath, this.SysDic.ExecutorSettings[0].ToString() + "\\images\\" + Path.GetFileName(FilePath), true);
                     }
                 }
             }
@@ -103,7 +102,7 @@ namespace WebFactory_1Templates
                     {
                         foreach (string FilePath in List_Of_ImagesFiles)
                         {
-                            File.Copy(FilePath, this.SysDic.ExecutorSettings[0].ToString() + "\\images\\" + FilePath.Substring(FilePath.LastIndexOf(@"\") + 1), true);
+                            File.Copy(FilePath, this.SysDic.ExecutorSettings[0].ToString() + "\\images\\" + Path.GetFileName(FilePath), true);
                         }
 
                     }
@@ -112,7 +111,7 @@ namespace WebFactory_1Templates
                         Directory.CreateDirectory(this.SysDic.ExecutorSettings[0].ToString() + "\\images");
                         foreach (string FilePath in List_Of_ImagesFiles)
                         {
-                            File.Copy(FilePath, this.SysDic.ExecutorSettings[0].ToString() + "\\images\\" + FilePath.Substring(FilePath.LastIndexOf(@"\") + 1), true);
+                            File.Copy(FilePath, this.SysDic.ExecutorSettings[0].ToString() + "\\images\\" + Path.GetFileName(FilePath), true);
                         }
                     }
                 }
