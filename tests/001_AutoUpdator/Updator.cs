@@ -129,9 +129,9 @@ namespace Tests.AutoUpdator
 
     /// <summary>
     /// The updater run from its Main in an application domain of the product's updater folder, with the
-    /// updater's own .config; its window is opened, driven and closed once per test. Mono's WinForms
-    /// works in one domain and one thread of a process only, so they serve every test of a class: each
-    /// test starts from the files as shipped (Reset) and the log as read from them.
+    /// updater's own .config; its window is opened, driven and closed once per test. A second domain or
+    /// UI thread for this window broke Mono's TextBox here, so one of each serves every test of a class:
+    /// each test starts from the files as shipped (Reset) and the log as read from them.
     /// </summary>
     public sealed class Updator : IDisposable
     {
@@ -153,7 +153,7 @@ namespace Tests.AutoUpdator
         /// <summary>The shipped product info and log, no package downloaded or served.</summary>
         public void Reset()
         {
-            string shipped = Path.Combine(Product.Out, "AutoUpdator");
+            string shipped = Path.Combine(Product.Repo, "001_AutoUpdator", "data");
             foreach (string file in new[] { "DalrorenProductUpdateInfo.xml", "UpdateTransactionsLog.xml" })
                 File.Copy(Path.Combine(shipped, file), Path.Combine(Product.UpdatorDir, file), true);
             foreach (string dir in new[] { Product.UpdatesDir, Path.Combine(Product.UpdatorDir, "Unzip"), Server.Packages })
