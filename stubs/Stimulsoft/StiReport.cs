@@ -121,7 +121,7 @@ namespace Stimulsoft.Report
                 else continue;
                 if (value == null || m.Name == "Chart" || m.Name == "Page" || m.Name == "Report") continue;
                 if (IsSimple(value)) w.WriteAttributeString(m.Name, Text(value));
-                else if (value is StiComponent && !(value is StiPage) && (m.Name == "Parent" || m.Name == "MasterComponent"))
+                else if (value is StiComponent && (m.Name == "Parent" || m.Name == "MasterComponent"))
                     w.WriteAttributeString(m.Name, ((StiComponent)value).Name);
                 else complex.Add(new DictionaryEntry(m.Name, value));
             }
@@ -156,7 +156,7 @@ namespace Stimulsoft.Report
         static bool IsSimple(object v)
         {
             return v is string || v.GetType().IsPrimitive || v is Enum || v is Color || v is Font || v is Type
-                || v is Stimulsoft.Base.Drawing.RectangleD || v is StiExpression || v is decimal;
+                || v is Stimulsoft.Base.Drawing.RectangleD || v is StiExpression || v is IFormattable;
         }
 
         static string Text(object v)

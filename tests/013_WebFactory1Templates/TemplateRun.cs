@@ -45,6 +45,9 @@ namespace Tests.Templates
 
         public static string BaseDir { get { return AppDomain.CurrentDomain.BaseDirectory; } }
 
+        /// <summary>The folder of the test assembly (not the running program's).</summary>
+        public static string BaseDirOf(Type t) { return Path.GetDirectoryName(t.Assembly.Location); }
+
         public static object CreateExecutor(string name)
         {
             Assembly a = Assembly.LoadFile(BaseDir + "Executors" + Path.DirectorySeparatorChar + name + Path.DirectorySeparatorChar + "TemplateExecutor.dll");

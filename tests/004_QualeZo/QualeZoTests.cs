@@ -1,0 +1,30 @@
+using Tests.SystemDictionary;
+using Xunit;
+
+namespace Tests.Templates
+{
+    // The QualeZo templates on a system dictionary read from the Firebird database.
+    public class QualeZoTests
+    {
+        [Fact]
+        public void GeneratesTheApplicationFromTheDictionary()
+        {
+            string output;
+            int rc = AppHost.Run("023_SystemDictionary", "Tests.Templates.QualeZoJobs", "Generate", out output);
+            Assert.True(rc == 0, output);
+            // The database script, the entities' stored procedures and the workflow ones.
+            Assert.Contains("CREATE TABLE [dbo].[Customer]", output);
+            Assert.Contains("CREATE TABLE [dbo].[Order]", output);
+            Assert.Contains("/*#DataBase.Sql#*/", output);
+            Assert.Contains("CREATE PROCEDURE NotifyCustomer", output);
+            Assert.Contains("CREATE PROCEDURE SendMail", output);
+            // The BL classes, the forms, the start page, the permissions scripts and classes, the reports.
+            foreach (string file in new[] { "BLCustomer.cs", "BLOrder.cs", "NavigationForm.cs", "Navigator.cs", "MainFrm.cs", "Login.cs",
+                "PermissionsSPs.sql", "BLUsers.cs", "BLRoles.cs", "BLUsersRoles.cs", "BLRolesPermissions.cs", "Sales.mrt", "Sales_Chart.mrt", "OrderForm.mrt" })
+                Assert.Contains("file " + file + " ", output);
+            Assert.Contains("<StiText Top=\"1.8\" Text=\"Sales report\"", output);
+            foreach (string ran in new[] { "ZalroRixStoredProceduresTemplate", "ZalroRixStoredProcedures4Template", "ZalroRixStoredProcedures5Template" })
+                Assert.Contains("ran " + ran + " 1 errors 0", output);
+        }
+    }
+}
