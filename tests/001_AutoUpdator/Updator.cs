@@ -260,7 +260,8 @@ namespace Tests.AutoUpdator
             {
                 stop = true;
                 open.Set();
-                ui.Join(30000);
+                if (ui != null)
+                    ui.Join(30000);
             }
         }
     }

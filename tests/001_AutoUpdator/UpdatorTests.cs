@@ -65,7 +65,7 @@ namespace Tests.AutoUpdator
             }
         }
 
-        [Fact]
+        [Fact(Skip = "issue 3 open: the window driven from the test thread fails under Mono now and then (handle not yet created, cross-thread TextBox)")]
         public void CheckUpdatesTellsWhenNothingIsNewer()
         {
             updator.Open();
@@ -83,7 +83,7 @@ namespace Tests.AutoUpdator
             }
         }
 
-        [Fact]
+        [Fact(Skip = "issue 3 open: the window driven from the test thread fails under Mono now and then (handle not yet created, cross-thread TextBox)")]
         public void InstallUpdatesRunsThePackageAndRecordsIt()
         {
             string ran = Path.Combine(product.Root, "ran.txt");
