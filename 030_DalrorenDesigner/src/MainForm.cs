@@ -36,6 +36,8 @@ namespace DalrorenDesigner
 		public FactorySetting[] factorySettings = new FactorySetting[0];
 		public SavedProject project = new SavedProject();
 		public string projectPath = "";
+		//the pages' surfaces: every diagram hands them to its invokes and relations (activeControls)
+		public ArrayList surfaces = new ArrayList();
 
 		//a toolbox entry: its text and the creator it hands to the surface (null: the pointer)
 		public class ToolItem
@@ -55,6 +57,7 @@ namespace DalrorenDesigner
 			MenuItem file = menu.MenuItems.Add("&File");
 			file.MenuItems.Add("&New Project...", new EventHandler(newProject_Click));
 			file.MenuItems.Add("New &Diagram", new EventHandler(newDiagram_Click));
+			file.MenuItems.Add("New P&rocess", new EventHandler(delegate { if (project.isBizForgeMode) AddProcess(); }));
 			file.MenuItems.Add("&Open...", new EventHandler(open_Click));
 			file.MenuItems.Add("&Save...", new EventHandler(save_Click));
 			file.MenuItems.Add("E&xit", new EventHandler(delegate { Close(); }));
@@ -68,6 +71,7 @@ namespace DalrorenDesigner
 			left.Dock = DockStyle.Left;
 			left.Width = 200;
 			tree.Dock = DockStyle.Fill;
+			tree.DoubleClick += new EventHandler(tree_DoubleClick);
 			toolbox.Dock = DockStyle.Bottom;
 			toolbox.Height = 250;
 			toolbox.SelectedIndexChanged += new EventHandler(toolbox_SelectedIndexChanged);
@@ -158,6 +162,7 @@ namespace DalrorenDesigner
 		private void LoadFactory(string factoryName)
 		{
 			pages.TabPages.Clear();
+			surfaces.Clear();
 			tree.Nodes.Clear();
 			toolbox.Items.Clear();
 			toolbox.Items.Add(new ToolItem("Pointer", null));
@@ -224,11 +229,27 @@ namespace DalrorenDesigner
 			return surface;
 		}
 
+		/// <summary>
+		/// Adds a workflow process of BizForge mode: a diagram page that is the process, named
+		/// after it; its parameters are edited by double-clicking its node in the project tree.
+		/// </summary>
+		public DrawingSurface AddProcess()
+		{
+			DrawingSurface surface = new DrawingSurface();
+			surface.diagram.process = new Process(surface.diagram);
+			surface.diagram.IsProcess = true;
+			surface.diagram.Name = surface.diagram.process.processName;
+			ShowDiagram(surface);
+			return surface;
+		}
+
 		private void ShowDiagram(DrawingSurface surface)
 		{
 			ContainerSprite diagram = surface.diagram;
 			diagram.tree = tree;
 			diagram.propertiesPanel = propertiesPanel;
+			diagram.activeControls = surfaces;
+			surfaces.Add(surface);
 			surface.Dock = DockStyle.Fill;
 			surface.page.Text = diagram.Name;
 			surface.page.Controls.Add(surface);
@@ -264,6 +285,9 @@ namespace DalrorenDesigner
 				diagram.setArea(surface);
 				ShowDiagram(surface);
 				diagram.repair();
+				//a process's grid style and change handlers are not saved with it
+				if (diagram.IsProcess)
+					diagram.process.repair();
 			}
 		}
 
@@ -434,6 +458,17 @@ namespace DalrorenDesigner
 				surface.ChangeTool(NavigationTool.Instance());
 			else
 				surface.SetSpriteCreator(item.creator);
+		}
+
+		private void tree_DoubleClick(object sender, EventArgs e)
+		{
+			SpriteTreeNode node = tree.SelectedNode as SpriteTreeNode;
+			ContainerSprite diagram = node == null ? null : node.sp as ContainerSprite;
+			if (diagram != null && diagram.IsProcess)
+			{
+				diagram.process.constructFrm();
+				diagram.process.frm.ShowDialog(this);
+			}
 		}
 
 		private void newProject_Click(object sender, EventArgs e)

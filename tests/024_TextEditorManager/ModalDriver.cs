@@ -57,6 +57,13 @@ namespace Tests.TextEditor
 			return this;
 		}
 
+		/// <summary>Answers the next modal window that the step takes (returns true for).</summary>
+		public ModalDriver Step(Func<Form, bool> step)
+		{
+			steps.Enqueue(step);
+			return this;
+		}
+
 		public bool Done { get { return steps.Count == 0; } }
 
 		private static object Field(object target, string name)

@@ -4,12 +4,14 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DalrorenDesigner;
 using FactoriesCommon;
 using SpritesLibrary;
 using SpritesLibrary.DrawingSurfaceControl;
 using Tests.Factories;
+using Tests.TextEditor;
 using Xunit;
 
 namespace Tests.Designer
@@ -127,5 +129,74 @@ namespace Tests.Designer
             });
         }
 
+        [Fact]
+        public void AProcessPageTakesItsNameAndParametersFromProcessForm()
+        {
+            DesignerDomain.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.NewProject("BizForge");
+                ContainerSprite process = form.AddProcess().diagram;
+                form.tree.SelectedNode = process.spriteNode;
+                using (ModalDriver driver = new ModalDriver().Step(d =>
+                {
+                    ProcessForm dialog = d as ProcessForm;
+                    if (dialog == null) return false;
+                    dialog.saveParameter("customerId", "Integer", "4", "", false, -1);
+                    dialog.ProcessNameTextBox.Text = "Orders";
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    return true;
+                }))
+                {
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.tree, new object[] { EventArgs.Empty });
+                    Assert.True(driver.Done);
+                }
+                Assert.Equal("Orders", form.pages.SelectedTab.Text);
+                Assert.Same(process, form.tree.getFile("Orders"));
+                Assert.Equal("customerId", process.process.datatable.Rows.Cast<DataRow>().Single()[0]);
+            });
+        }
+
+        // Types the name into ArtifactFrm's first box and presses OK (after this tick, so that
+        // the message box it raises is answered by the next step).
+        static bool TypeName(Form dialog, string name)
+        {
+            if (!(dialog is ArtifactFrm)) return false;
+            dialog.Controls.OfType<TextBox>().First().Text = name;
+            Button ok = dialog.Controls.OfType<Button>().Single(b => b.Name == "OK_Button");
+            dialog.BeginInvoke((MethodInvoker)delegate { ok.PerformClick(); });
+            return true;
+        }
+
+        static bool PressCancel(Form dialog)
+        {
+            if (!(dialog is ArtifactFrm)) return false;
+            dialog.Controls.OfType<Button>().Single(b => b.Name == "Cancel_button").PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void ArtifactFrmRefusesANameThatIsNoIdentifierOrIsUsed()
+        {
+            DesignerDomain.Run(() =>
+            {
+                MainForm form = CmlModel();
+                Sprite[] artifacts = form.tree.getAllArtifacts("Artifact").ToArray();
+                DrawingSurface surface = form.ActiveSurface;
+                // below the containment line that ends in the artifact's middle
+                Point inside = Middle(artifacts[1]) + new Size(0, artifacts[1].GetMainArtifact().position.Height / 4);
+                foreach (string name in new[] { "1st", artifacts[0].Name })
+                {
+                    using (ModalDriver driver = new ModalDriver().Step(d => TypeName(d, name)).MessageBox().Step(PressCancel))
+                    {
+                        surface.DrawingSurface_MouseDown(surface, Left(inside.X, inside.Y));
+                        surface.DrawingSurface_DoubleClick(surface, EventArgs.Empty);
+                        Assert.True(driver.Done);
+                        Assert.Equal(new[] { "The Name " + name + " is Illegal or has been used." }, driver.Messages);
+                    }
+                    Assert.NotEqual(name, artifacts[1].Name);
+                }
+            });
+        }
     }
 }
