@@ -199,7 +199,8 @@ namespace CaltaVio
 		}
 
 		/// <summary>
-		/// Reads executorSettings, which only the six-argument constructor sets.
+		/// Reads executorSettings, which only the six-argument constructor sets: the first setting
+		/// that is a path (with a drive, or rooted).
 		/// </summary>
 		public string Path
 		{
@@ -207,7 +208,7 @@ namespace CaltaVio
 			{
 				for(int i=0; i<executorSettings.Count; i++)
 				{
-					if(executorSettings[i].ToString().IndexOf(":")!= -1)
+					if(executorSettings[i].ToString().IndexOf(":")!= -1 || System.IO.Path.IsPathRooted(executorSettings[i].ToString()))
 					{
 						return executorSettings[i].ToString();
 					}

@@ -19,7 +19,7 @@ namespace Tests.Templates
     /// </summary>
     public static class QualeZoJobs
     {
-        public static string Out { get { return Path.Combine(Application.StartupPath, "gen:1") + Path.DirectorySeparatorChar; } }
+        public static string Out { get { return Path.Combine(Application.StartupPath, "gen") + Path.DirectorySeparatorChar; } }
 
         public static string Generate()
         {
