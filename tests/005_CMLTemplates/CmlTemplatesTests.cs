@@ -1,14 +1,21 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using FactoriesCommon;
+using Microsoft.CSharp;
+using Tests.Executors;
 using Tests.Factories;
 using Xunit;
 
 namespace Tests.Templates
 {
-    // The CML templates, loaded from Factories/CML/Templates/, on a drawn CML model (the source files;
-    // copying the images is not covered yet).
+    // The CML templates, loaded from Factories/CML/Templates/, on a drawn CML model: the source files,
+    // the images copied into the new factory's folder, and the source compiled by CompileAndDeploy and
+    // loaded through FactoryLoader.
     public class CmlTemplatesTests
     {
         [Fact]
@@ -43,6 +50,127 @@ namespace Tests.Templates
             Assert.Equal("", failures);
             foreach (string file in new[] { "Customer.cs", "Order.cs", "CustomerInterface.cs", "OrderCollection.cs", "SystemDic.cs", "FactoryInfo.cs", "Factory Interface Guide.html" })
                 Assert.Contains("/*#" + file + "#*/", names.Cast<string>());
+        }
+    
+        // The resources path (project info 1) is the folder of the images the model names: the drawn
+        // elements keep the defaults, the CML factory's own images.
+        static string CmlImages { get { return TemplateRun.BaseDir + "Factories/CML/Images/"; } }
+
+        static TemplateRun Run(DrawnModel m, string factoryName, object executor)
+        {
+            FactorySetting[] settings = m.Loader.GetFactorySettings();
+            settings[0].settingDetails.Rows[0]["Default"] = factoryName;
+            TemplateRun run = new TemplateRun(settings, "CML", "Shop", CmlImages, "CompileAndDeploy", TemplateRun.Params(executor));
+            run.Executor = executor;
+            return run;
+        }
+
+        [Fact]
+        public void CopiesTheDrawnElementsImagesIntoTheNewFactorysFolder()
+        {
+            DesignerDomain.Run(CopiesTheDrawnElementsImagesJob);
+        }
+
+        static void CopiesTheDrawnElementsImagesJob()
+        {
+            DrawnModel m = new DrawnModel("CML");
+            m.Draw("Artifact", "Customer");
+            m.Draw("Relation", "Places");
+            TemplateRun run = Run(m, "Shop", TemplateRun.CreateExecutor("CompileAndDeploy"));
+            string images = TemplateRun.BaseDir + "Factories/Shop/Images/";
+            if (Directory.Exists(images))
+                Directory.Delete(images, true);
+
+            ArrayList code = run.RunExe(run.Create(run.Template("CMLTemplates", "CMLTemplates.CMLCopyImagesTemplate"), m.Tree));
+
+            Assert.StartsWith("/*#CopyingFolders.cs#*/", (string)Assert.Single(code));
+            foreach (string[] copy in new[] { new[] { "Factory.gif", "Factory.gif" }, new[] { "Customer.emf", "Artifact.emf" }, new[] { "Customer.gif", "Artifact.gif" },
+                new[] { "Customer_Tree.gif", "Artifact_Tree.gif" }, new[] { "Places.gif", "Artifact.gif" }, new[] { "Places_Tree.gif", "Artifact_Tree.gif" } })
+                Assert.Equal(File.ReadAllBytes(CmlImages + copy[1]), File.ReadAllBytes(images + copy[0]));
+        }
+
+        [Fact]
+        public void CompilesTheSourceIntoAFactoryThatFactoryLoaderLoads()
+        {
+            DesignerDomain.Run(CompilesTheSourceIntoAFactoryJob);
+        }
+
+        static void CompilesTheSourceIntoAFactoryJob()
+        {
+            DrawnModel m = new DrawnModel("CML");
+            m.Draw("Artifact", "Customer");
+            m.Draw("Artifact", "Order");
+            m.Draw("Relation", "Places");
+            // Factory.txd compiles the .cs files into factory.dll; FactoryLoader looks for <name>/<name>.dll.
+            TemplateRun run = Run(m, "factory", TemplateRun.CreateExecutor("CompileAndDeploy"));
+            string genPath = TemplateRun.BaseDir + "Factories/factory/";
+            if (Directory.Exists(genPath))
+                Directory.Delete(genPath, true);
+            ArrayList code = new ArrayList();
+            foreach (Type t in Assembly.LoadFile(run.TemplatesPath + "CMLTemplates.dll").GetExportedTypes().Where(t => t.GetMethod("RunExe", Type.EmptyTypes) != null))
+                code.AddRange(run.RunExe(run.Create(t, m.Tree)));
+
+            Assert.Equal("", ExecuteInDesignerFolder(genPath, code));
+
+            FactoryLoader loader = new FactoryLoader();
+            loader.LoadFactory("factory");
+            Assert.Equal("factory", loader.GetFactoryName());
+            Assert.Equal(new[] { "Customer", "Order", "Places" }, loader.GetFactoryElements().Select(e => e.name).ToArray());
+            Assert.Equal(new[] { false, false, true }, loader.GetFactoryElements().Select(e => e.isRelation).ToArray());
+            Assert.Equal("Order", loader.GetFactoryArtifact("CaltaVio.Order").artifactProps.Rows[0][4]);
+            Assert.NotNull(loader.GetFactoryRelation("CaltaVio.Places"));
+        }
+
+        // CompileAndDeploy references ProgressForms, FactoriesCommon and SpritesLibrary in the program's
+        // folder (Application.StartupPath), so it runs in a small program beside them, as in the designer,
+        // loaded from out/Executors/; the program prints the errors.
+        const string Host = @"
+using System; using System.Collections; using System.Data; using System.IO; using System.Reflection;
+class Host {
+    static void Main(string[] a) {
+        string dir = Path.Combine(a[0], ""Executors/CompileAndDeploy/"");
+        AppDomain.CurrentDomain.AssemblyResolve += (s, e) => {
+            string f = Path.Combine(a[0], new AssemblyName(e.Name).Name + "".dll"");
+            return File.Exists(f) ? Assembly.LoadFrom(f) : null; };
+        object ex = Activator.CreateInstance(Assembly.LoadFile(dir + ""TemplateExecutor.dll"").GetType(""TemplateExecutor.Executor""));
+        ArrayList settings = new ArrayList();
+        foreach (DataRow r in ((DataTable)ex.GetType().GetMethod(""GetParams"").Invoke(ex, null)).Rows) settings.Add(r[""Default""]);
+        settings[5] = a[2];
+        ArrayList code = new ArrayList();
+        for (int i = 3; i < a.Length; i++) code.Add(File.ReadAllText(a[i]));
+        foreach (object e in (IEnumerable)ex.GetType().GetMethod(""Execute"").Invoke(ex, new object[] { new ArrayList[0], new ArrayList(), settings, code, ""CML"", a[1] }))
+            Console.WriteLine(e.GetType().GetField(""ErrorText"").GetValue(e));
+    }
+}";
+
+        static string ExecuteInDesignerFolder(string genPath, ArrayList code)
+        {
+            // The designer's folder and its template folder (with the Refs and Resources the copy in the
+            // tests' folder lacks).
+            string designer = Path.Combine(ExecutorHost.Root, "out") + Path.DirectorySeparatorChar;
+            string templatesPath = designer + "Factories/CML/Templates/";
+            string app = TemplateRun.NewFolder("cml-host");
+            foreach (string lib in new[] { "ProgressForms.dll", "FactoriesCommon.dll", "SpritesLibrary.dll" })
+                File.Copy(TemplateRun.BaseDir + lib, app + lib);
+            CompilerParameters options = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Xml.dll" }, app + "Host.exe");
+            options.GenerateExecutable = true;
+            Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options, Host).Errors.HasErrors);
+            string args = "\"" + app + "Host.exe\" \"" + designer + "\" \"" + templatesPath + "\" \"" + genPath + "\"";
+            for (int i = 0; i < code.Count; i++)
+            {
+                File.WriteAllText(app + "code" + i, (string)code[i]);
+                args += " \"" + app + "code" + i + "\"";
+            }
+            ProcessStartInfo start = new ProcessStartInfo("mono", args);
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            using (Process host = Process.Start(start))
+            {
+                string output = host.StandardOutput.ReadToEnd();
+                host.WaitForExit();
+                Assert.Equal(0, host.ExitCode);
+                return output;
+            }
         }
     }
 }
