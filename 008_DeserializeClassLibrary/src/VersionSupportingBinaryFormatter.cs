@@ -101,7 +101,7 @@ namespace DeserializeClassLibrary
 				t = Type.GetType("DeserializeClassLibrary.OldTypesSubstitute");
 			try{
 				if(t.GetInterface("ISerializable") == null)
-					surrogateSelector.AddSurrogate(t, new StreamingContext(StreamingContextStates.All), new VersionSupportingSerializationSurrogate());
+					surrogateSelector.AddSurrogate(t, new StreamingContext(StreamingContextStates.All), FormatterServices.GetSurrogateForCyclicalReference(new VersionSupportingSerializationSurrogate()));
 			}catch{}
 			return t;
 		}
