@@ -3,6 +3,7 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using DeserializeClassLibrary;
+using Tests.TextEditor;
 using Xunit;
 
 namespace Tests.Deserialize
@@ -64,6 +65,25 @@ namespace Tests.Deserialize
                 SaveAs(new DocHolder { content = new SavedDocV1() }, "SavedDocV1", "SavedDocXX"));
             DocHolder holder = Assert.IsType<DocHolder>(loaded);
             Assert.IsType<OldTypesSubstitute>(holder.content);
+        }
+
+        // A saved diagram is full of such cycles (a connection and the shapes it joins).
+        [Fact]
+        public void ObjectsThatReferToEachOtherLoad()
+        {
+            DocHolder first = new DocHolder(), second = new DocHolder { content = first };
+            first.content = second;
+            MemoryStream saved = new MemoryStream();
+            new BinaryFormatter().Serialize(saved, first);
+            saved.Position = 0;
+            object loaded;
+            using (ModalDriver driver = new ModalDriver())
+            {
+                loaded = new VersionSupportingBinaryFormatter().Deserialize(saved);
+                Assert.Empty(driver.Messages);
+            }
+            DocHolder holder = Assert.IsType<DocHolder>(loaded);
+            Assert.Same(holder, ((DocHolder)holder.content).content);
         }
     }
 }
