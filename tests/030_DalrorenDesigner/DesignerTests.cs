@@ -129,31 +129,49 @@ namespace Tests.Designer
             });
         }
 
+        // Double-clicks the selected node of the project tree, with the process dialog answered by the step.
+        static void DoubleClickProcessNode(MainForm form, ContainerSprite process, Func<ProcessForm, bool> step)
+        {
+            form.tree.SelectedNode = process.spriteNode;
+            using (ModalDriver driver = new ModalDriver().Step(d => d is ProcessForm && step((ProcessForm)d)))
+            {
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.tree, new object[] { EventArgs.Empty });
+                Assert.True(driver.Done);
+            }
+        }
+
         [Fact]
-        public void AProcessPageTakesItsNameAndParametersFromProcessForm()
+        public void AProcessPageTakesItsNameAndParametersFromProcessFormAndKeepsThemOnOpen()
         {
             DesignerDomain.Run(() =>
             {
+                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dpr");
                 MainForm form = new MainForm();
                 form.NewProject("BizForge");
                 ContainerSprite process = form.AddProcess().diagram;
-                form.tree.SelectedNode = process.spriteNode;
-                using (ModalDriver driver = new ModalDriver().Step(d =>
+                DoubleClickProcessNode(form, process, dialog =>
                 {
-                    ProcessForm dialog = d as ProcessForm;
-                    if (dialog == null) return false;
                     dialog.saveParameter("customerId", "Integer", "4", "", false, -1);
                     dialog.ProcessNameTextBox.Text = "Orders";
                     dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                     return true;
-                }))
-                {
-                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.tree, new object[] { EventArgs.Empty });
-                    Assert.True(driver.Done);
-                }
+                });
                 Assert.Equal("Orders", form.pages.SelectedTab.Text);
                 Assert.Same(process, form.tree.getFile("Orders"));
                 Assert.Equal("customerId", process.process.datatable.Rows.Cast<DataRow>().Single()[0]);
+                form.SaveProject(path);
+
+                MainForm opened = new MainForm();
+                opened.OpenProject(path);
+                ContainerSprite loaded = opened.tree.getFile("Orders");
+                Assert.True(loaded.IsProcess);
+                DoubleClickProcessNode(opened, loaded, dialog =>
+                {
+                    Assert.Equal("Orders", dialog.ProcessNameTextBox.Text);
+                    Assert.Equal(1, ((DataTable)dialog.grid.DataSource).Rows.Count);
+                    dialog.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
             });
         }
 
