@@ -110,15 +110,23 @@ namespace Tests.Templates
             foreach (Type t in Assembly.LoadFile(run.TemplatesPath + "CMLTemplates.dll").GetExportedTypes().Where(t => t.GetMethod("RunExe", Type.EmptyTypes) != null))
                 code.AddRange(run.RunExe(run.Create(t, m.Tree)));
 
-            Assert.Equal("", ExecuteInDesignerFolder(genPath, code));
+            try
+            {
+                Assert.Equal("", ExecuteInDesignerFolder(genPath, code));
 
-            FactoryLoader loader = new FactoryLoader();
-            loader.LoadFactory("factory");
-            Assert.Equal("factory", loader.GetFactoryName());
-            Assert.Equal(new[] { "Customer", "Order", "Places" }, loader.GetFactoryElements().Select(e => e.name).ToArray());
-            Assert.Equal(new[] { false, false, true }, loader.GetFactoryElements().Select(e => e.isRelation).ToArray());
-            Assert.Equal("Order", loader.GetFactoryArtifact("CaltaVio.Order").artifactProps.Rows[0][4]);
-            Assert.NotNull(loader.GetFactoryRelation("CaltaVio.Places"));
+                FactoryLoader loader = new FactoryLoader();
+                loader.LoadFactory("factory");
+                Assert.Equal("factory", loader.GetFactoryName());
+                Assert.Equal(new[] { "Customer", "Order", "Places" }, loader.GetFactoryElements().Select(e => e.name).ToArray());
+                Assert.Equal(new[] { false, false, true }, loader.GetFactoryElements().Select(e => e.isRelation).ToArray());
+                Assert.Equal("Order", loader.GetFactoryArtifact("CaltaVio.Order").artifactProps.Rows[0][4]);
+                Assert.NotNull(loader.GetFactoryRelation("CaltaVio.Places"));
+            }
+            finally
+            {
+                // The designer's tests list the factories in this folder.
+                Directory.Delete(genPath, true);
+            }
         }
 
         // CompileAndDeploy references ProgressForms, FactoriesCommon and SpritesLibrary in the program's
