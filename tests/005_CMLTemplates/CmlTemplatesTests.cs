@@ -51,7 +51,7 @@ namespace Tests.Templates
             foreach (string file in new[] { "Customer.cs", "Order.cs", "CustomerInterface.cs", "OrderCollection.cs", "SystemDic.cs", "FactoryInfo.cs", "Factory Interface Guide.html" })
                 Assert.Contains("/*#" + file + "#*/", names.Cast<string>());
         }
-    
+
         // The resources path (project info 1) is the folder of the images the model names: the drawn
         // elements keep the defaults, the CML factory's own images.
         static string CmlImages { get { return TemplateRun.BaseDir + "Factories/CML/Images/"; } }
