@@ -364,11 +364,12 @@ namespace DalrorenDesigner
 		}
 
 		/// <summary>
-		/// Runs a template class on the project's model with an executor: the template is built with
-		/// its six-argument constructor, RunExe returns the generated files and Execute writes them.
-		/// Returns the executor's errors; the template's own failure comes back as one error.
+		/// Runs template classes of one template assembly (one class, or the whole set) on the
+		/// project's model with an executor: each template is built with its six-argument
+		/// constructor, RunExe returns the generated files, and one Execute writes (or compiles)
+		/// them all. Returns the executor's errors; a template's own failure comes back as an error.
 		/// </summary>
-		public CompilationErrorCollection Generate(Type templateClass, string executorName)
+		public CompilationErrorCollection Generate(string executorName, params Type[] templateClasses)
 		{
 			CompilationErrorCollection errors = new CompilationErrorCollection();
 			DataTable executorParams = GetExecutorParams(executorName);
@@ -383,51 +384,62 @@ namespace DalrorenDesigner
 			string projectName = Path.GetFileNameWithoutExtension(projectPath);
 			if (projectName == "")
 				projectName = "Project1";
-			ArrayList templateSettings = (ArrayList)project.templatesSettings[templateClass.FullName];
+			//the template set is the assembly the classes come from
+			string templateSet = templateClasses[0].Assembly.GetName().Name;
+			ArrayList templateSettings = (ArrayList)project.templatesSettings[templateSet];
 			if (templateSettings == null)
 			{
 				//the project name and the name of the database the generated code uses
 				templateSettings = new ArrayList(new object[] { projectName, projectName });
-				project.templatesSettings[templateClass.FullName] = templateSettings;
+				project.templatesSettings[templateSet] = templateSettings;
 			}
-			ArrayList projectInfo = new ArrayList(new object[] { projectPath, project.factoryName, projectName, executorName });
+			//the resources path: the folder of the images the model names (the factory's own by default)
+			string resourcesPath = FactoriesPath + project.factoryName + Path.DirectorySeparatorChar + "Images" + Path.DirectorySeparatorChar;
+			ArrayList projectInfo = new ArrayList(new object[] { projectPath, resourcesPath, projectName, executorName });
 			ArrayList executorSettings = new ArrayList();
 			foreach (DataRow row in executorParams.Rows)
 				executorSettings.Add(row["Default"]);
-			project.activeTemplateNow = templateClass.FullName;
-			project.activeTemplateExecutor[templateClass.FullName] = executorName;
+			project.activeTemplateNow = templateSet;
+			project.activeTemplateExecutor[templateSet] = executorName;
 
-			ProgressFrm2 progress = new ProgressFrm2();
-			ArrayList code;
-			try
+			ArrayList allCode = new ArrayList();
+			foreach (Type templateClass in templateClasses)
 			{
-				object template = Activator.CreateInstance(templateClass, new object[] {
-					tree, factorySettingsData, templateSettings, progress, projectInfo, executorSettings });
-				code = (ArrayList)templateClass.GetMethod("RunExe", Type.EmptyTypes).Invoke(template, null);
+				ProgressFrm2 progress = new ProgressFrm2();
+				ArrayList code;
+				try
+				{
+					object template = Activator.CreateInstance(templateClass, new object[] {
+						tree, factorySettingsData, templateSettings, progress, projectInfo, executorSettings });
+					code = (ArrayList)templateClass.GetMethod("RunExe", Type.EmptyTypes).Invoke(template, null);
+				}
+				catch (TargetInvocationException ex)
+				{
+					code = new ArrayList(new object[] { "#$* Exception Occured *$#", ex.InnerException.Message, ex.InnerException.StackTrace });
+				}
+				finally
+				{
+					progress.Close();
+				}
+				if (code.Count > 0 && code[0].ToString() == "#$* Exception Occured *$#")
+				{
+					CompilationError error = new CompilationError();
+					error.ErrorText = code[1].ToString();
+					error.FileName = templateClass.Name;
+					errors.Add(error);
+					continue;
+				}
+				//EXEWorkSpace always ends the list with an empty section
+				if (code.Count > 0 && code[code.Count - 1].ToString() == "")
+					code.RemoveAt(code.Count - 1);
+				allCode.AddRange(code);
 			}
-			catch (TargetInvocationException ex)
-			{
-				code = new ArrayList(new object[] { "#$* Exception Occured *$#", ex.InnerException.Message, ex.InnerException.StackTrace });
-			}
-			finally
-			{
-				progress.Close();
-			}
-			if (code.Count > 0 && code[0].ToString() == "#$* Exception Occured *$#")
-			{
-				CompilationError error = new CompilationError();
-				error.ErrorText = code[1].ToString();
-				error.FileName = templateClass.Name;
-				errors.Add(error);
+			if (errors.Count > 0)
 				return errors;
-			}
-			//EXEWorkSpace always ends the list with an empty section
-			if (code.Count > 0 && code[code.Count - 1].ToString() == "")
-				code.RemoveAt(code.Count - 1);
 
 			object executor = CreateExecutor(executorName);
 			errors.Add((CompilationErrorCollection)executor.GetType().GetMethod("Execute").Invoke(executor, new object[] {
-				factorySettingsData, templateSettings, executorSettings, code, project.factoryName, TemplatesPath }));
+				factorySettingsData, templateSettings, executorSettings, allCode, project.factoryName, TemplatesPath }));
 			return errors;
 		}
 
@@ -508,7 +520,16 @@ namespace DalrorenDesigner
 				MessageBox.Show("The factory " + project.factoryName + " has no templates.");
 				return;
 			}
-			string template = Choose("Generate", "Template:", templates);
+			//each template class, and each template set (all the classes of one assembly)
+			ArrayList choices = new ArrayList();
+			foreach (Type type in templates)
+			{
+				string set = type.Assembly.GetName().Name + " (all templates)";
+				if (!choices.Contains(set))
+					choices.Add(set);
+			}
+			choices.AddRange(templates);
+			string template = Choose("Generate", "Template:", choices);
 			if (template == null)
 				return;
 			string executor = Choose("Generate", "Executor:", GetExecutorNames());
@@ -528,11 +549,13 @@ namespace DalrorenDesigner
 			settings.AcceptButton = ok;
 			if (settings.ShowDialog(this) != DialogResult.OK)
 				return;
+			ArrayList chosen = new ArrayList();
 			foreach (Type type in templates)
 			{
-				if (type.ToString() == template)
-					ShowReport(Generate(type, executor));
+				if (type.ToString() == template || type.Assembly.GetName().Name + " (all templates)" == template)
+					chosen.Add(type);
 			}
+			ShowReport(Generate(executor, (Type[])chosen.ToArray(typeof(Type))));
 		}
 
 		/// <summary>

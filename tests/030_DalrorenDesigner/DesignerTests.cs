@@ -110,22 +110,28 @@ namespace Tests.Designer
         }
 
         [Fact]
-        public void GeneratesWithATemplateAndAnExecutorIntoFiles()
+        public void GeneratesWithATemplateSetAndAnExecutorIntoFiles()
         {
             DesignerDomain.Run(() =>
             {
                 string output = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(output);
                 MainForm form = CmlModel();
-                Type template = form.GetTemplateClasses().Cast<Type>().Single(t => t.Name == "CMLArtifactsTemplate");
+                form.factorySettings[0].settingDetails.Rows[0]["Default"] = "Shop";
+                Type[] set = form.GetTemplateClasses().Cast<Type>().Where(t => t.Assembly.GetName().Name == "CMLTemplates").ToArray();
                 Assert.Contains("WriteFiles", MainForm.GetExecutorNames().Cast<string>());
                 form.GetExecutorParams("WriteFiles").Rows[0]["Default"] = output;
 
-                CompilationErrorCollection errors = form.Generate(template, "WriteFiles");
+                CompilationErrorCollection errors = form.Generate("WriteFiles", set);
                 Assert.True(errors.Count == 0, form.ShowReport(errors));
                 string[] names = form.tree.getAllArtifacts("Artifact").Select(s => s.Name).ToArray();
                 foreach (string name in names)
                     Assert.Contains("class " + name, File.ReadAllText(output + name + ".cs"));
+                Assert.Contains("class FactorySystemDictionary", File.ReadAllText(output + "FactorySystemDictionary.cs"));
+                // the images the model names, from the resources path (the factory's images)
+                string images = AppDomain.CurrentDomain.BaseDirectory + "Factories/Shop/Images/";
+                Assert.True(File.Exists(images + names[0] + ".emf"), string.Join(",", Directory.GetFiles(output)));
+                Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "Factories/Shop", true);
             });
         }
 
