@@ -389,8 +389,9 @@ namespace DalrorenDesigner
 			ArrayList templateSettings = (ArrayList)project.templatesSettings[templateSet];
 			if (templateSettings == null)
 			{
-				//the project name and the name of the database the generated code uses
-				templateSettings = new ArrayList(new object[] { projectName, projectName });
+				//the database the generated code uses: server, name (the project's), Windows login,
+				//and the user and password of a SQL login
+				templateSettings = new ArrayList(new object[] { "localhost", projectName, "true", "", "" });
 				project.templatesSettings[templateSet] = templateSettings;
 			}
 			//the resources path: the folder of the images the model names (the factory's own by default)
