@@ -55,7 +55,7 @@ namespace Tests.Templates
             };
             // The report settings: colours and font sizes, as BuildData gives them.
             ArrayList[] factorySettings = { new ArrayList(new object[] { Color.Navy, 12, Color.White, 10, Color.Gray, Color.Black, 9, Color.Silver, Color.Blue }) };
-            ArrayList templateSettings = new ArrayList(new object[] { "Shop", "Shop" });
+            ArrayList templateSettings = new ArrayList(new object[] { "localhost", "Shop", "true", "", "" });
             ArrayList projectInfo = new ArrayList(new object[] { Out + "Shop.dpr", resources, "Shop", "WriteFiles" });
             ArrayList executorSettings = new ArrayList(new object[] { Out });
             Assembly exe = Assembly.LoadFile(Path.Combine(bin, "Executors", "WriteFiles", "TemplateExecutor.dll"));
@@ -84,7 +84,8 @@ namespace Tests.Templates
             }
             foreach (string f in Directory.GetFiles(Out, "*", SearchOption.AllDirectories))
                 o.AppendLine("file " + f.Substring(Out.Length) + " " + new FileInfo(f).Length);
-            o.AppendLine(File.ReadAllText(Out + "DataBase.sql") + File.ReadAllText(Out + "DataBase.Sql") + File.ReadAllText(Out + "Sales.mrt"));
+            foreach (string f in new[] { "DataBase.sql", "DataBase.Sql", "Sales.mrt", "DataProvider.cs", "PermissionsDataBase.sql", "OrderForm.aspx" })
+                o.AppendLine(File.ReadAllText(Out + f));
             return o.ToString();
         }
     }

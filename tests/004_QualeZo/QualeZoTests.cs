@@ -12,6 +12,7 @@ namespace Tests.Templates
             string output;
             int rc = AppHost.Run("023_SystemDictionary", "Tests.Templates.QualeZoJobs", "Generate", out output);
             Assert.True(rc == 0, output);
+            Assert.DoesNotContain("FAILED", output);
             // The database script, the entities' stored procedures and the workflow ones.
             Assert.Contains("CREATE TABLE [dbo].[Customer]", output);
             Assert.Contains("CREATE TABLE [dbo].[Order]", output);
@@ -20,8 +21,14 @@ namespace Tests.Templates
             Assert.Contains("CREATE PROCEDURE SendMail", output);
             // The BL classes, the forms, the start page, the permissions scripts and classes, the reports.
             foreach (string file in new[] { "BLCustomer.cs", "BLOrder.cs", "NavigationForm.cs", "Navigator.cs", "MainFrm.cs", "Login.cs",
-                "PermissionsSPs.sql", "BLUsers.cs", "BLRoles.cs", "BLUsersRoles.cs", "BLRolesPermissions.cs", "Sales.mrt", "Sales_Chart.mrt", "OrderForm.mrt" })
+                "PermissionsSPs.sql", "BLUsers.cs", "BLRoles.cs", "BLUsersRoles.cs", "BLRolesPermissions.cs", "Sales.mrt", "Sales_Chart.mrt", "OrderForm.mrt", "SalesForm.cs" })
                 Assert.Contains("file " + file + " ", output);
+            // The data provider on the template settings' database, the permissions of commands and menus, the web form with its menu.
+            Assert.Contains("\"Data Source=localhost;Initial Catalog=Shop;Integrated Security=true;", output);
+            Assert.Contains("'Add Orders')", output);
+            Assert.Contains("'Open','Orders View')", output);
+            Assert.Contains("<title>Orders</title>", output);
+            Assert.Contains("Menu1_1 = new Array(\" Orders \",\"OrderForm.aspx\"", output);
             Assert.Contains("<StiText Top=\"1.8\" Text=\"Sales report\"", output);
             foreach (string ran in new[] { "ZalroRixStoredProceduresTemplate", "ZalroRixStoredProcedures4Template", "ZalroRixStoredProcedures5Template" })
                 Assert.Contains("ran " + ran + " 1 errors 0", output);

@@ -40,7 +40,8 @@ namespace Tests.BizForge
             int rc = AppHost.Run("023_SystemDictionary", "Tests.BizForge.BizForgeDictionaryTests", "SysDic", out dic);
             Assert.Equal(@"entity Customer fields 3
 entity Order fields 2
-form OrderForm views 3
+form OrderForm views 2
+form SalesForm views 1
 menus 1 reports 1 invokes 2
 project ShopSolution executor Vs2005SolutionGeneration path C:\Out
 cached True

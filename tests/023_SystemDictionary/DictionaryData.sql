@@ -1,4 +1,4 @@
-/* A small model for the dictionary reader: customers and their orders on one form, a report. */
+/* A small model for the dictionary reader: customers and their orders on one form, a report on a form of its own. */
 INSERT INTO BizFieldsTypes VALUES (1, 'String');
 INSERT INTO BizFieldsTypes VALUES (2, 'BigInteger');
 INSERT INTO BizFieldsTypes VALUES (3, 'bit');
@@ -28,9 +28,10 @@ INSERT INTO "Customer" VALUES (1, 'Ann', 1, 10);
 INSERT INTO "Customer" VALUES (2, 'Bob', 0, NULL);
 
 INSERT INTO Forms VALUES (1, 'OrderForm', 'Orders');
+INSERT INTO Forms VALUES (2, 'SalesForm', 'Sales');
 INSERT INTO Views VALUES (1, 'OrderView', 1, 2, 1);
 INSERT INTO Views VALUES (2, 'CustomerView', 1, 1, 1);
-INSERT INTO Views VALUES (3, 'SalesView', 2, NULL, 1);
+INSERT INTO Views VALUES (3, 'SalesView', 2, NULL, 2);
 INSERT INTO ViewFields VALUES (1, 1, 'Order no.', NULL, 4, NULL, 1);
 INSERT INTO ViewFields VALUES (2, 1, 'Customer', NULL, 5, NULL, 1);
 INSERT INTO ViewFields VALUES (3, 2, 'Name', 'new', 1, NULL, 1);

@@ -33,9 +33,10 @@ form OrderForm 'Orders'
   view CustomerView Data entity=Customer
     field Name 'Name' String Editable default=new related=
     link to OrderView 'Orders of customer'
+form SalesForm 'Sales'
   view SalesView Report entity=
 invokes NotifyCustomer:Customer:WorkFlow SendMail:Customer:WorkFlow
-menu Sales Folder > Orders OrderForm 1
+menu Sales Folder > Orders OrderForm 2
 report Sales 'Sales report' SalesByCustomer tabular=True chart=True histogram=False
   column Total Right 80 2 True False
   column Name Left 120 1 True True
