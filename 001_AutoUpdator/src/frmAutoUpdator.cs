@@ -473,8 +473,7 @@ namespace AutoUpdator
             if (File.Exists(AutoExecNamePath + "appFiles.bat"))
             {
                 results[contLines++] = "Updateing Application Files...";
-                txtResult.Lines = results;
-                txtResult.Refresh();
+                ShowResults();
                 string AppDir = Directory.GetParent(Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory).ToString()).ToString() + "\\";
                 Process p = null;
                 try
@@ -502,8 +501,7 @@ namespace AutoUpdator
                 catch (Exception ex)
                 {
                     results[contLines++] = "Application Files update failed...";
-                    txtResult.Lines = results;
-                    txtResult.Refresh();
+                    ShowResults();
                     IsTransDone = false;
                     Console.WriteLine("Exception Occurred :{0},{1}", ex.Message, ex.StackTrace.ToString());
                 }
@@ -520,8 +518,7 @@ namespace AutoUpdator
 			if (File.Exists(AutoExecNamePath+"appDB.bat"))
 			{
 			   results[contLines++]="Updating DataBase ..." ;
-			   txtResult.Lines =results ;
-				txtResult.Refresh();
+			   ShowResults();
 			   IsTransDone =false;
 				SqlConnectionStringBuilder ConnStrBuilder = new SqlConnectionStringBuilder(this.DBConnectionString);
 
@@ -541,8 +538,7 @@ namespace AutoUpdator
 				catch(Exception ex)
 				{
 					results[contLines++]="DataBase Update failed...";
-					txtResult.Lines =results ;
-					txtResult.Refresh();
+					ShowResults();
 					IsTransDone =false; 
 					Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString() );   
 				}
@@ -562,8 +558,7 @@ namespace AutoUpdator
 				
 				
 				results[contLines++]="Updating Registry ..." ;
-				txtResult.Lines =results ;
-				txtResult.Refresh();
+				ShowResults();
 				IsTransDone =false;
 				Process p=null;
 				try
@@ -580,8 +575,7 @@ namespace AutoUpdator
 				catch(Exception ex)
 				{
 					results[contLines++]="Registry Update failed...";
-					txtResult.Lines =results ;
-					txtResult.Refresh();
+					ShowResults();
 					IsTransDone =false; 
 					Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString() );   
 				}
@@ -598,8 +592,7 @@ namespace AutoUpdator
 			{
 
 				results[contLines++]="Updating Application...";
-				txtResult.Lines =results ;
-				txtResult.Refresh();
+				ShowResults();
 
 				IsTransDone =false;
 				Process p=null;
@@ -617,8 +610,7 @@ namespace AutoUpdator
 				catch(Exception ex)
 				{
 					results[contLines++]="Application Update failed...";
-					txtResult.Lines =results ;
-					txtResult.Refresh();
+					ShowResults();
 					IsTransDone =false; 
 					Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString() );   
 				}
@@ -637,8 +629,7 @@ namespace AutoUpdator
 
 
 				results[contLines++]="Saving Information Update Transaction ...";
-			    txtResult.Lines =results ;
-				txtResult.Refresh();
+			    ShowResults();
 
 				DirectoryInfo ParentDir = Directory.GetParent(VerExpandedFolder);
 				HakUpInfo tempUpInfo=null;
@@ -660,14 +651,12 @@ namespace AutoUpdator
 				SelectedProductUpdateInfo.LastUpdateDate  = DateTime.Now;
 				SelectedProductUpdateInfo.Save(DalrorenProductUpdateInfoFile);
 				results[contLines++]="Transaction Saved Succesfully  ...";
-			    txtResult.Lines =results ;
-				txtResult.Refresh();
+			    ShowResults();
 			}
 			catch(Exception ex)
 			{
 				results[contLines++]="Saving Information Update Transaction failed ...";
-				txtResult.Lines =results ;
-				txtResult.Refresh();
+				ShowResults();
 			
 			}
 			backgroundWorker2.ReportProgress(9);
@@ -680,8 +669,7 @@ namespace AutoUpdator
 			{
 
 				results[contLines++]="Cleaning folders ...";
-			    txtResult.Lines =results ;
-				txtResult.Refresh();
+			    ShowResults();
 
 				Directory.Delete(VerExpandedFolder,true);
 				DirectoryInfo ParentDir = Directory.GetParent(VerExpandedFolder);
@@ -695,8 +683,7 @@ namespace AutoUpdator
 			catch(Exception ex)
 			{
 				results[contLines++]="Cleaning folders Failed  ...";
-				txtResult.Lines =results ;
-				txtResult.Refresh();
+				ShowResults();
 
 			}
 			backgroundWorker2.ReportProgress(0);
@@ -705,28 +692,22 @@ namespace AutoUpdator
 
 			//Cleaning Updates 
 			results[contLines++]="Cleaning folders Completed  ...";
-			txtResult.Lines =results ;
-			txtResult.Refresh();
+			ShowResults();
 
 			backgroundWorker2.ReportProgress(10);
 
 
 
 			results[contLines++]="Update  Completed  ...";
-			txtResult.Lines =results ;
-			txtResult.Refresh();
+			ShowResults();
 			if (IsTransDone)
 			{
-				lblStatus.Text="Update Process Completed Successfully ." ;
-				lblStatus.ForeColor =Color.Green;
-				lblStatus.Refresh();
+				ShowStatus("Update Process Completed Successfully .", Color.Green);
 			
 			}
 			else
 			{
-				lblStatus.Text="Update Process Failed" ;
-				lblStatus.ForeColor =Color.Red;
-				lblStatus.Refresh();
+				ShowStatus("Update Process Failed", Color.Red);
 			}
 
 		}
@@ -776,8 +757,7 @@ namespace AutoUpdator
 
 				results[contLines++]="Connecting ...";
 				results[contLines++]="Downloading...";
-			    txtResult.Lines =results ;
-				txtResult.Refresh();
+			    ShowResults();
 				//Update Prog bar
 				 backgroundWorker1.ReportProgress(0);
 
@@ -785,7 +765,7 @@ namespace AutoUpdator
 				XmlDocument upVerInfo = new XmlDocument();
 				string strupVerInfo=upVerInfo.OuterXml ;
 				byte[] response = upSvc.UpdateProduct(ProductName,this.SelectedProductUpdateInfo.LastVer,strupVerInfo,"","");
-				this.Refresh();
+				this.Invoke((MethodInvoker)this.Refresh);
 				
 				if (response.Length>0)   
 				{  
@@ -797,8 +777,7 @@ namespace AutoUpdator
 						//
 						byte[] mdata=new byte[response.Length-1];
 						results[contLines++]="Saveing file ...";
-						txtResult.Lines =results ;
-						txtResult.Refresh();
+						ShowResults();
 
 						for (int i=0;i<mdata.Length;i++)
 						{
@@ -807,16 +786,13 @@ namespace AutoUpdator
 						fileName = SaveUpdateFile(UpdatesPath,mdata);
 						backgroundWorker1.ReportProgress(2);
 						results[contLines++]="File saved successfully ...";
-						txtResult.Lines =results ;
-						txtResult.Refresh();
-						lblStatus.Text="Updates saved successfully. Click on (Install Updates) button to Install." ;
-						lblStatus.ForeColor =Color.Green;
-						lblStatus.Refresh();
+						ShowResults();
+						ShowStatus("Updates saved successfully. Click on (Install Updates) button to Install.", Color.Green);
 					}
 					else
 					{  
 						string mstrResult="";  
-						lblStatus.ForeColor =Color.Red;
+						Color mColor =Color.Red;
 						switch (mresult)
 						{
 							case 200:
@@ -827,7 +803,7 @@ namespace AutoUpdator
 								break;
 							case 102:
 								mstrResult = "You already have the latest version"; //User version equal to the server version
-								lblStatus.ForeColor =Color.Green;
+								mColor =Color.Green;
 								break;
 							case 101:
 								mstrResult = "No new updates are available"; //No other update for the given user
@@ -841,10 +817,8 @@ namespace AutoUpdator
 						}
 						results[contLines++]=mstrResult;
 						results[contLines++]="Request completed .";
-						txtResult.Lines =results ;
-						txtResult.Refresh();
-						lblStatus.Text=mstrResult;
-						lblStatus.Refresh();
+						ShowResults();
+						ShowStatus(mstrResult, mColor);
 						fileName=null;
 						
 					}
@@ -852,25 +826,23 @@ namespace AutoUpdator
 				else 
 				{
 					results[contLines++]="Failed to download updates  ...";
-						txtResult.Lines =results ;
-						txtResult.Refresh();
+						ShowResults();
 					fileName=null;
-					lblStatus.Text="Download Failed ..." ;
-					lblStatus.ForeColor =Color.Red;
-					lblStatus.Refresh();
+					ShowStatus("Download Failed ...", Color.Red);
 				}
 			}
 			catch(Exception ex)
 			{
 				results[contLines++]="Failed to connect to server   ...";
 				
-				txtResult.Lines =results ;
+				ShowResults();
 				fileName=null;
-				lblStatus.Text="Connection Failed ..." ;
-				lblStatus.ForeColor =Color.Red;
-				lblStatus.Refresh();
-                btnInstall.Visible = false;
-                btnInstall.Enabled = false;
+				ShowStatus("Connection Failed ...", Color.Red);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btnInstall.Visible = false;
+                    btnInstall.Enabled = false;
+                });
 				
 			}
 			
@@ -976,8 +948,7 @@ namespace AutoUpdator
 
 					 backgroundWorker2.ReportProgress(1);
 					 results[contLines++]="Checking the application is closed  ...";
-		             txtResult.Lines =results ;
-			         txtResult.Refresh();
+		             ShowResults();
 					 bool IsAppClosed=CheckingIsAppClosed();
                     //
 		             backgroundWorker2.ReportProgress(2);
@@ -986,8 +957,7 @@ namespace AutoUpdator
 						
 
 							results[contLines++]="Expanding update file ...";
-							txtResult.Lines =results ;
-							txtResult.Refresh();
+							ShowResults();
 
 							if (ExpandFolder(updateFile,UnzipUpdatesPath))
 							{
@@ -997,11 +967,8 @@ namespace AutoUpdator
 									   results[contLines++]="Updates expanded sucssfully ...";
 							
 									   results[contLines++]="Starting Update ...";
-									   txtResult.Lines =results ;
-									   txtResult.Refresh();
-									   lblStatus.Text="Updates expanded sucssfully. Starting Update ..." ;
-									   lblStatus.ForeColor =Color.Black;
-									   lblStatus.Refresh();
+									   ShowResults();
+									   ShowStatus("Updates expanded sucssfully. Starting Update ...", Color.Black);
 									   
 									   UpdateProcess();
 							}
@@ -1009,23 +976,17 @@ namespace AutoUpdator
 							{
 								    backgroundWorker2.ReportProgress(3);
 									results[contLines++]="Expanding Updates failed ...";
-							        txtResult.Lines =results ;
-							        txtResult.Refresh();
-								    lblStatus.Text="The update process aborted. since expanding failed.";
-								   lblStatus.ForeColor =Color.Red;
-								   lblStatus.Refresh();
+							        ShowResults();
+								    ShowStatus("The update process aborted. since expanding failed.", Color.Red);
 						    }
 				    }
 				     else
 					{
                         backgroundWorker2.ReportProgress(2);
-						lblStatus.Text="The update process aborted.since the application open";
-						lblStatus.ForeColor =Color.Red;
-						lblStatus.Refresh();
+						ShowStatus("The update process aborted.since the application open", Color.Red);
 						results[contLines++]="The application was not closed...";
 						results[contLines++]="The update process terminated...";
-						txtResult.Lines =results ;
-                         txtResult.Refresh();
+						ShowResults();
 
 				
 					}
@@ -1036,8 +997,7 @@ namespace AutoUpdator
 				{
 					  backgroundWorker2.ReportProgress(1);
                         results[contLines++] = "Updates file did not valid for current version or application ...";
-					txtResult.Lines =results ;
-					txtResult.Refresh();
+					ShowResults();
 				}
 
 			}
@@ -1045,8 +1005,7 @@ namespace AutoUpdator
 			{
 				backgroundWorker2.ReportProgress(0);
                 results[contLines++] = "Missing update file ...";
-				txtResult.Lines =results ;
-				txtResult.Refresh();
+				ShowResults();
 			}
 			return result;
 		}
@@ -1128,9 +1087,7 @@ namespace AutoUpdator
 			if (!existProcess.Equals(0L))
 			{  
 				result=false;
-				lblStatus.Text="This application is  running .\n\rClose to continue." ;
-				lblStatus.ForeColor =Color.Red;
-				lblStatus.Refresh();
+				ShowStatus("This application is  running .\n\rClose to continue.", Color.Red);
 				if (MessageBox.Show("This application is  running .\n\r you should close the application to resume update process. \n\r Did you want to resume update?",ProductName,MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation).Equals(DialogResult.Yes))
 				{
 					existProcess=AlreadyRunningChecker.GetProductNameProcess(true, this.ProductName);
@@ -1153,9 +1110,7 @@ namespace AutoUpdator
 
 				if (!existProcess.Equals(0L))
 				{  
-					lblStatus.Text="This application is  running by another user .\n\r Close to continue.";
-					lblStatus.ForeColor =Color.Black;
-					lblStatus.Refresh();
+					ShowStatus("This application is  running by another user .\n\r Close to continue.", Color.Black);
 					result=false;
 				    if (MessageBox.Show("This application is  running by another user.\n\r All users should close the application.\n\r Did you want to resume update?",ProductName,MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation).Equals(DialogResult.Yes))
 					{
@@ -1222,25 +1177,24 @@ namespace AutoUpdator
         {
             if (this.LastDownloadedNotInstalledFile != null)
             {
-                this.lblStatus.Text = "Updating the application...";
-                lblStatus.ForeColor = Color.Black;
-                lblStatus.Refresh();
-                btnUpdate.Enabled = false;
-                btnUpdate.Refresh();
-                btnInstall.Enabled = false;
-                btnInstall.Refresh();
+                ShowStatus("Updating the application...", Color.Black);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btnUpdate.Enabled = false;
+                    btnUpdate.Refresh();
+                    btnInstall.Enabled = false;
+                    btnInstall.Refresh();
+                });
                 if (InstallUpdate(this.LastDownloadedNotInstalledFile))
                 {
-                    progressBar1.Value = progressBar1.Maximum;
+                    this.Invoke((MethodInvoker)delegate { progressBar1.Value = progressBar1.Maximum; });
                     results[contLines++] = "Updates installed .";
-                    txtResult.Lines = results;
-                    txtResult.Refresh();
+                    ShowResults();
                 }
                 else
                 {
                     results[contLines++] = "Updates did not installed ...";
-                    txtResult.Lines = results;
-                    txtResult.Refresh();
+                    ShowResults();
                 }
             }
 
@@ -1265,5 +1219,29 @@ namespace AutoUpdator
             progressBar1.Value += 10;
 
         }
+
+		// The workers' DoWork runs on a pool thread: the window's controls are updated on the window's own thread.
+		private void ShowResults()
+		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke((MethodInvoker)ShowResults);
+				return;
+			}
+			txtResult.Lines =results ;
+			txtResult.Refresh();
+		}
+
+		private void ShowStatus(string text, Color color)
+		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke((MethodInvoker)delegate { ShowStatus(text, color); });
+				return;
+			}
+			lblStatus.Text =text;
+			lblStatus.ForeColor =color;
+			lblStatus.Refresh();
+		}
 	}
 }

@@ -183,13 +183,17 @@ namespace Tests.AutoUpdator
         {
             readonly AutoResetEvent open = new AutoResetEvent(false);
             Form form;
+            volatile Form idle;   // the window whose message loop last went idle: it has loaded and is shown
+            volatile Exception failed;   // thrown on the window's thread: the next call reports it
             Thread ui;
             volatile bool stop, shown;
 
             /// <summary>
             /// The first time, the program's Main on a thread of its own; later (and when Main ends at its
             /// single-instance check because another copy of this test host runs here) the window as Main
-            /// opens it, on that thread. Waits until the window has loaded.
+            /// opens it, on that thread. Waits until the window's message loop runs: its Load has run and
+            /// its handle belongs to that thread (Mono creates it on that thread only after Load, and until
+            /// then a control's Invoke runs on the calling thread instead).
             /// </summary>
             public void Open(string exe)
             {
@@ -199,7 +203,21 @@ namespace Tests.AutoUpdator
                 {
                     ui = new Thread(() =>
                     {
-                        AppDomain.CurrentDomain.ExecuteAssembly(exe);
+                        Application.ThreadException += (sender, e) => failed = e.Exception;   // instead of Mono's dialog, which waits for a click
+                        Application.Idle += delegate
+                        {
+                            foreach (Form f in Application.OpenForms)
+                                if (f.GetType().FullName == "AutoUpdator.frmAutoUpdator")
+                                    idle = f;
+                        };
+                        try
+                        {
+                            AppDomain.CurrentDomain.ExecuteAssembly(exe);
+                        }
+                        catch (Exception e)   // e.g. the other copy Main found has ended meanwhile
+                        {
+                            failed = e;
+                        }
                         Type window = Assembly.LoadFrom(exe).GetType("AutoUpdator.frmAutoUpdator");
                         for (bool wait = shown; ; wait = true)
                         {
@@ -209,25 +227,29 @@ namespace Tests.AutoUpdator
                                 break;
                             // the log is a singleton read once from its file: read again, as by a new run of the program
                             window.Assembly.GetType("AutoUpdator.UpdateTransactionsLog").GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                            Application.Run((Form)Activator.CreateInstance(window));
+                            try
+                            {
+                                Application.Run((Form)Activator.CreateInstance(window));
+                            }
+                            catch (Exception e)
+                            {
+                                failed = e;
+                            }
                         }
                     });
+                    ui.IsBackground = true;   // a window left open does not keep the test host running
                     ui.Start();
                 }
                 else
                     open.Set();
                 DateTime end = DateTime.Now.AddSeconds(60);
-                while (form == null && DateTime.Now < end)
-                {
+                while ((idle == null || idle == closed) && DateTime.Now < end)
                     Thread.Sleep(50);
-                    foreach (Form f in Application.OpenForms)
-                        if (f.GetType().FullName == "AutoUpdator.frmAutoUpdator" && f != closed && f.IsHandleCreated)
-                            form = f;
-                }
-                if (form == null)
-                    throw new InvalidOperationException("the updater's window did not open");
+                if (idle == null || idle == closed)
+                    throw new InvalidOperationException("the updater's window did not open", failed);
+                form = idle;
                 shown = true;
-                form.Invoke((MethodInvoker)delegate { });   // its Load has run
+                failed = null;   // one from Main before this window is none of this window's
             }
 
             object Field(string name)
@@ -235,25 +257,53 @@ namespace Tests.AutoUpdator
                 return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
             }
 
-            public string Text(string control) { return (string)form.Invoke((Func<string>)(() => ((Control)Field(control)).Text)); }
-            public bool Visible(string control) { return (bool)form.Invoke((Func<bool>)(() => ((Control)Field(control)).Visible)); }
+            /// <summary>Reports an exception thrown on the window's thread since it opened.</summary>
+            void Check()
+            {
+                if (failed != null)
+                    throw new InvalidOperationException("the updater's window failed", failed);
+            }
 
-            /// <summary>Clicks the button and waits until the worker it starts has finished.</summary>
+            /// <summary>Runs f on the window's thread.</summary>
+            T On<T>(Func<T> f)
+            {
+                Check();
+                T result = (T)form.Invoke(f);
+                Check();
+                return result;
+            }
+
+            public string Text(string control) { return On(() => ((Control)Field(control)).Text); }
+            public bool Visible(string control) { return On(() => ((Control)Field(control)).Visible); }
+
+            /// <summary>Clicks the button and, when that starts the worker, waits until its RunWorkerCompleted has run.</summary>
             public void Click(string button, string worker)
             {
-                form.Invoke((MethodInvoker)(() => ((Button)Field(button)).PerformClick()));
                 BackgroundWorker w = (BackgroundWorker)Field(worker);
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (w.IsBusy && DateTime.Now < end)
-                    Thread.Sleep(50);
-                if (w.IsBusy)
-                    throw new TimeoutException(worker + " still busy");
-                form.Invoke((MethodInvoker)delegate { });   // its RunWorkerCompleted has run
+                ManualResetEvent done = new ManualResetEvent(false);
+                RunWorkerCompletedEventHandler completed = delegate { done.Set(); };
+                bool started = On(() =>
+                {
+                    w.RunWorkerCompleted += completed;   // after the window's own handler
+                    ((Button)Field(button)).PerformClick();
+                    return w.IsBusy;
+                });
+                try
+                {
+                    if (started && !done.WaitOne(60000))
+                        throw new TimeoutException(worker + " did not complete");
+                }
+                finally
+                {
+                    On(() => { w.RunWorkerCompleted -= completed; return 0; });
+                }
             }
 
             public void Close()
             {
-                form.Invoke((MethodInvoker)(() => form.Close()));
+                if (form.IsHandleCreated)
+                    form.Invoke((MethodInvoker)form.Close);
+                Check();
             }
 
             public void Stop()

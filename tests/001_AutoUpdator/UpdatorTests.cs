@@ -19,7 +19,7 @@ namespace Tests.AutoUpdator
             updator.Reset();
         }
 
-        [Fact(Skip = "issue 3 open: in the joined test run the window stays at 'Checking downloaded updates...'")]
+        [Fact]
         public void StartOffersAnAlreadyDownloadedPackage()
         {
             File.WriteAllBytes(Path.Combine(product.UpdatesDir, "DalrorenStudio_0.zhakup"), Product.Package("0.9.0.0", "1.0.0.0"));
@@ -46,7 +46,7 @@ namespace Tests.AutoUpdator
             }
         }
 
-        [Fact(Skip = "issue 3 open: Mono's TextBox fails (NullReferenceException in Document) on the download's cross-thread update")]
+        [Fact]
         public void CheckUpdatesDownloadsTheNewerPackage()
         {
             byte[] package = Product.Package("1.0.0.0", "1.0.0.1");
@@ -65,7 +65,7 @@ namespace Tests.AutoUpdator
             }
         }
 
-        [Fact(Skip = "issue 3 open: the window driven from the test thread fails under Mono now and then (handle not yet created, cross-thread TextBox)")]
+        [Fact]
         public void CheckUpdatesTellsWhenNothingIsNewer()
         {
             updator.Open();
@@ -83,7 +83,7 @@ namespace Tests.AutoUpdator
             }
         }
 
-        [Fact(Skip = "issue 3 open: the window driven from the test thread fails under Mono now and then (handle not yet created, cross-thread TextBox)")]
+        [Fact]
         public void InstallUpdatesRunsThePackageAndRecordsIt()
         {
             string ran = Path.Combine(product.Root, "ran.txt");
