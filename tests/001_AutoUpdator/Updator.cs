@@ -129,9 +129,8 @@ namespace Tests.AutoUpdator
 
     /// <summary>
     /// The updater run from its Main in an application domain of the product's updater folder, with the
-    /// updater's own .config; its window is opened, driven and closed once per test. A second domain or
-    /// UI thread for this window broke Mono's TextBox here, so one of each serves every test of a class:
-    /// each test starts from the files as shipped (Reset) and the log as read from them.
+    /// updater's own .config; its window is opened, driven and closed once per test. One domain and UI
+    /// thread serve every test of a class: each test starts from the files as shipped (Reset) and the log as read from them.
     /// </summary>
     public sealed class Updator : IDisposable
     {
