@@ -1,12 +1,10 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using FactoriesCommon;
-using Microsoft.CSharp;
+using Tests.CompileAndDeploy;
 using Tests.Executors;
 using Tests.Factories;
 using Xunit;
@@ -112,7 +110,9 @@ namespace Tests.Templates
 
             try
             {
-                Assert.Equal("", ExecuteInDesignerFolder(genPath, code));
+                // CompileAndDeploy compiles against the libraries in the program's folder: it runs in a
+                // small program beside them, with the template folder the build deploys
+                Assert.Empty(CompileAndDeployTests.RunInDesignerFolder(genPath, code, Path.Combine(ExecutorHost.Root, "out", "Factories", "CML", "Templates")));
 
                 FactoryLoader loader = new FactoryLoader();
                 loader.LoadFactory("factory");
@@ -126,58 +126,6 @@ namespace Tests.Templates
             {
                 // The designer's tests list the factories in this folder.
                 Directory.Delete(genPath, true);
-            }
-        }
-
-        // CompileAndDeploy references ProgressForms, FactoriesCommon and SpritesLibrary in the program's
-        // folder (Application.StartupPath), so it runs in a small program beside them, as in the designer,
-        // loaded from out/Executors/; the program prints the errors.
-        const string Host = @"
-using System; using System.Collections; using System.Data; using System.IO; using System.Reflection;
-class Host {
-    static void Main(string[] a) {
-        string dir = Path.Combine(a[0], ""Executors/CompileAndDeploy/"");
-        AppDomain.CurrentDomain.AssemblyResolve += (s, e) => {
-            string f = Path.Combine(a[0], new AssemblyName(e.Name).Name + "".dll"");
-            return File.Exists(f) ? Assembly.LoadFrom(f) : null; };
-        object ex = Activator.CreateInstance(Assembly.LoadFile(dir + ""TemplateExecutor.dll"").GetType(""TemplateExecutor.Executor""));
-        ArrayList settings = new ArrayList();
-        foreach (DataRow r in ((DataTable)ex.GetType().GetMethod(""GetParams"").Invoke(ex, null)).Rows) settings.Add(r[""Default""]);
-        settings[5] = a[2];
-        ArrayList code = new ArrayList();
-        for (int i = 3; i < a.Length; i++) code.Add(File.ReadAllText(a[i]));
-        foreach (object e in (IEnumerable)ex.GetType().GetMethod(""Execute"").Invoke(ex, new object[] { new ArrayList[0], new ArrayList(), settings, code, ""CML"", a[1] }))
-            Console.WriteLine(e.GetType().GetField(""ErrorText"").GetValue(e));
-    }
-}";
-
-        static string ExecuteInDesignerFolder(string genPath, ArrayList code)
-        {
-            // The designer's folder and its template folder (with the Refs and Resources the copy in the
-            // tests' folder lacks).
-            string designer = Path.Combine(ExecutorHost.Root, "out") + Path.DirectorySeparatorChar;
-            string templatesPath = designer + "Factories/CML/Templates/";
-            string app = TemplateRun.NewFolder("cml-host");
-            foreach (string lib in new[] { "ProgressForms.dll", "FactoriesCommon.dll", "SpritesLibrary.dll" })
-                File.Copy(TemplateRun.BaseDir + lib, app + lib);
-            CompilerParameters options = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Xml.dll" }, app + "Host.exe");
-            options.GenerateExecutable = true;
-            Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options, Host).Errors.HasErrors);
-            string args = "\"" + app + "Host.exe\" \"" + designer + "\" \"" + templatesPath + "\" \"" + genPath + "\"";
-            for (int i = 0; i < code.Count; i++)
-            {
-                File.WriteAllText(app + "code" + i, (string)code[i]);
-                args += " \"" + app + "code" + i + "\"";
-            }
-            ProcessStartInfo start = new ProcessStartInfo("mono", args);
-            start.UseShellExecute = false;
-            start.RedirectStandardOutput = true;
-            using (Process host = Process.Start(start))
-            {
-                string output = host.StandardOutput.ReadToEnd();
-                host.WaitForExit();
-                Assert.Equal(0, host.ExitCode);
-                return output;
             }
         }
     }

@@ -47,7 +47,8 @@ class Host {
     }
 }";
 
-        private static string[] RunInDesignerFolder(string genPath, ArrayList code)
+        // templatesPath: the template folder the executor reads (Factory.txd, Refs, Resources); this part's by default.
+        internal static string[] RunInDesignerFolder(string genPath, ArrayList code, string templatesPath = null)
         {
             string app = ExecutorHost.NewFolder();
             string outDir = Path.Combine(ExecutorHost.Root, "out");
@@ -58,7 +59,7 @@ class Host {
             CompilerResults built = new CSharpCodeProvider().CompileAssemblyFromSource(options, HostSource);
             Assert.False(built.Errors.HasErrors);
 
-            string args = "\"" + app + "/Host.exe\" \"" + outDir + "\" \"" + Templates + "\" \"" + genPath + "\"";
+            string args = "\"" + app + "/Host.exe\" \"" + outDir + "\" \"" + (templatesPath ?? Templates) + "\" \"" + genPath + "\"";
             for (int i = 0; i < code.Count; i++)
             {
                 File.WriteAllText(Path.Combine(app, "code" + i), (string)code[i]);

@@ -58,7 +58,7 @@ namespace Tests.Designer
         }
 
         // A CML project with two artifacts joined by a containment, and a setting.
-        static MainForm CmlModel()
+        internal static MainForm CmlModel()
         {
             MainForm form = new MainForm();
             form.NewProject("CML");
