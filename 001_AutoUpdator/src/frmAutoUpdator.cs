@@ -529,7 +529,7 @@ namespace AutoUpdator
 					p=new Process();
 					p.StartInfo.WorkingDirectory =AutoExecNamePath.Replace('\\', Path.DirectorySeparatorChar); // Mono hands it to chdir as it is
 					p.StartInfo.FileName =p.StartInfo.WorkingDirectory + "appDB.bat"; // Mono looks for a bare name in its own folder, not the working one
-					p.StartInfo.Arguments =ConnStrBuilder.DataSource +","+ConnStrBuilder.UserID +"," +ConnStrBuilder.Password +"," +  AutoExecNamePath + ", c:\\test"; 
+					p.StartInfo.Arguments =ConnStrBuilder.DataSource +","+ConnStrBuilder.UserID +"," +ConnStrBuilder.Password +"," +  p.StartInfo.WorkingDirectory + ", c:\\test"; 
 					p.StartInfo.CreateNoWindow =true;  //If the application not a console application then please make this property false;
 					p.Start();
 					p.WaitForExit();

@@ -359,6 +359,7 @@ namespace WorkFlowDefinition
             inva.Name = ReadName(reader.GetAttribute("name"));
             if (reader.IsEmptyElement)
             {
+                WFDTree.invokeActs.Add(inva);
                 return inva;
             }
             while (reader.Read())
@@ -379,8 +380,7 @@ namespace WorkFlowDefinition
                 }
                 else if (ReadElementName() == "invoke")
                 {
-                    // Every invoke, however deeply nested, is also listed flat on the tree;
-                    // self-closing invokes return early and are not added.
+                    // Every invoke, however deeply nested, is also listed flat on the tree.
                     WFDTree.invokeActs.Add(inva);
                     return inva;
                 }

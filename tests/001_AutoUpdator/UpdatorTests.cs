@@ -110,7 +110,7 @@ namespace Tests.AutoUpdator
             string[] lines = File.ReadAllLines(ran);
             Assert.Equal(3, lines.Length);
             Assert.Equal("appFiles " + product.UpdatorDir + "/Unzip/EF" + now.Year + now.Month + now.Day + "/DalrorenStudio/," + product.Root + "/", lines[0]);
-            Assert.StartsWith("appDB db1,sa,pw,", lines[1]);
+            Assert.StartsWith("appDB db1,sa,pw," + product.UpdatorDir + "/Unzip/EF" + now.Year + now.Month + now.Day + "/DalrorenStudio/,", lines[1]);
             Assert.Equal("appReg", lines[2]);
             string log = product.Read("UpdateTransactionsLog.xml");
             Assert.Contains("<ID>0</ID>", log);

@@ -106,6 +106,14 @@ COMMIT TRANSACTION
         }
 
         [Fact]
+        public void AWorkflowCallWithoutParametersIsListed()
+        {
+            string names;
+            Assert.Equal("0", Run("QueryCloseOrder", out names));
+            Assert.Equal("ArchiveOrders", names);
+        }
+
+        [Fact]
         public void AMissingWorkflowFileGivesTheReadersError()
         {
             string error;

@@ -37,6 +37,14 @@ namespace Tests.WorkFlowEngine
                 e.GetInvokeActInputParamsNames("NoSuchStep") == null ? "null" : "found" });
         }
 
+        public static string QueryCloseOrder()
+        {
+            Engine e = new Engine();
+            e.Handle("CloseOrder");
+            e.FindWorkFlowActs();
+            return string.Join(",", e.GetWorkFlowActNames());
+        }
+
         public static string HandleMissingProcess()
         {
             new Engine().Handle("NoSuchProcess");
