@@ -91,11 +91,15 @@ namespace SpritesLibrary
 			grid.CaptionVisible = false;
 			grid.AllowSorting = false;
 			grid.ReadOnly = true;
+			//the surface keeps the focus it takes, so its tool gets the keys
+			grid.TabStop = false;
 			grid.ColumnHeadersVisible = false;
 			grid.BorderStyle = BorderStyle.FixedSingle;
 			grid.BackgroundColor = Color.FromArgb(255, 251, 245);
 			grid.SelectionBackColor = Color.DarkSeaGreen;
 			grid.DataSource = data.datatable;
+			//a click still focuses the grid, and Mono's DataGrid then edits row 0, which a read-only grid of no fields lacks
+			data.datatable.DefaultView.AllowNew = false;
 			grid.MouseDown += new MouseEventHandler(grid_MouseDown);
 			grid.MouseUp += new MouseEventHandler(grid_MouseUp);
 			grid.MouseMove += new MouseEventHandler(grid_MouseMove);
@@ -328,6 +332,9 @@ namespace SpritesLibrary
 			foreach (DataRow row in data.largetable.Rows)
 				if (row.RowState != DataRowState.Deleted && !data.datatable.Rows.Contains(row[0]))
 					data.datatable.Rows.Add(new object[] { row[0] });
+			//Mono's read-only DataGrid loses the row of a first field (it edits that row before making it): its rows are made again
+			if (grid != null && grid.IsHandleCreated)
+				((CurrencyManager)grid.BindingContext[data.datatable]).Refresh();
 			if (grid != null)
 				grid.Refresh();
 		}

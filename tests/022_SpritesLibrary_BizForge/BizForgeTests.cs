@@ -3,13 +3,17 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using DalrorenDesigner;
 using SpritesLibrary;
 using SpritesLibrary.DrawingSurfaceControl;
 using SpritesLibrary.FormulaEditor;
 using SpritesLibrary.SpriteCreators;
+using Tests.Factories;
 using Xunit;
 
 namespace Tests.SpritesBizForge
@@ -125,6 +129,54 @@ namespace Tests.SpritesBizForge
             Assert.Equal(new ArrayList { "Quantity", "Discount" }, view.fieldsList);
             Assert.NotNull(order.datatable.Rows.Find("Quantity"));
             Paint(model);
+        }
+
+        // The designer's window in BizForge mode, shown, so that clicks and keys reach its controls
+        // as Mono's X11 driver hands them on: a message to the control's window procedure.
+        static MainForm Designer()
+        {
+            MainForm form = new MainForm();
+            form.NewProject("BizForge");
+            form.Show();
+            return form;
+        }
+
+        static void Send(Control control, int message, int wParam, int x, int y)
+        {
+            Message m = Message.Create(control.Handle, message, (IntPtr)wParam, (IntPtr)((y << 16) | x));
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { m });
+        }
+
+        static void Click(Control control, int x, int y)
+        {
+            Send(control, 0x201, 1, x, y);
+            Send(control, 0x202, 0, x, y);
+        }
+
+        static Sprite Draw(MainForm form, string tool, int x, int y)
+        {
+            form.toolbox.SelectedItem = form.toolbox.Items.Cast<MainForm.ToolItem>().First(i => i.text == tool);
+            Click(form.ActiveSurface, x, y);
+            form.toolbox.SelectedIndex = 0;
+            return form.ActiveSurface.diagram.sprites[form.ActiveSurface.diagram.sprites.Count - 1];
+        }
+
+        // A click on a table's field grid, empty and again once it has its first field.
+        [Fact]
+        public void ATableIsClickedOnItsFieldsWithNoneAndWithItsFirst()
+        {
+            DesignerDomain.Run(() =>
+            {
+                using (MainForm form = Designer())
+                {
+                    TableSprite table = (TableSprite)Draw(form, "Table", 30, 30);
+                    Click(table.grid, 20, 5);
+                    table.largetable.Rows.Add(new object[] { "Name", "String", "Ordinary", 0, null, null, false });
+                    table.largegrid_DoubleClick(table.largegrid, EventArgs.Empty);
+                    Click(table.grid, 20, 5);
+                    Assert.True(form.ActiveSurface.diagram.sprites[0].IsDecorated());
+                }
+            });
         }
 
         // A process P1 with parameters, an invoke in P1 whose condition reads one, a switch whose
