@@ -161,6 +161,20 @@ namespace Tests.SpritesBizForge
             return form.ActiveSurface.diagram.sprites[form.ActiveSurface.diagram.sprites.Count - 1];
         }
 
+        // The control that has the focus, which gets the keys.
+        static Control Focused(Control control)
+        {
+            if (control.Focused)
+                return control;
+            foreach (Control child in control.Controls)
+            {
+                Control focused = Focused(child);
+                if (focused != null)
+                    return focused;
+            }
+            return null;
+        }
+
         // A click on a table's field grid, empty and again once it has its first field.
         [Fact]
         public void ATableIsClickedOnItsFieldsWithNoneAndWithItsFirst()
@@ -175,6 +189,24 @@ namespace Tests.SpritesBizForge
                     table.largegrid_DoubleClick(table.largegrid, EventArgs.Empty);
                     Click(table.grid, 20, 5);
                     Assert.True(form.ActiveSurface.diagram.sprites[0].IsDecorated());
+                }
+            });
+        }
+
+        // Two tables clicked on their captions, one after the other, then Delete.
+        [Fact]
+        public void DeleteDeletesTheTableClickedLastWhateverWasSelectedBefore()
+        {
+            DesignerDomain.Run(() =>
+            {
+                using (MainForm form = Designer())
+                {
+                    Sprite first = Draw(form, "Table", 30, 30);
+                    Sprite second = Draw(form, "Table", 300, 30);
+                    Click(form.ActiveSurface, 40, 35);
+                    Click(form.ActiveSurface, 310, 35);
+                    Send(Focused(form), 0x100, (int)Keys.Delete, 0, 0);
+                    Assert.True(second.deleted && !first.deleted);
                 }
             });
         }

@@ -73,8 +73,8 @@ namespace SpritesLibrary.DrawingSurfaceControl
 
 		public void DrawingSurface_MouseDown(object sender, MouseEventArgs e)
 		{
-			Focus();
 			tool.MouseDown(this, sender, e);
+			Focus();
 		}
 
 		public void DrawingSurface_MouseUp(object sender, MouseEventArgs e)
