@@ -53,6 +53,8 @@ namespace SpritesLibrary
 			reltype.MenuItems.Add(masterdetail_item);
 			salveFields_item = new MenuItem ("add Slave Fields...", new EventHandler(handle_salveFields));
 			salveFields_item.Enabled = true;
+			menu.MenuItems.Add(reltype);
+			menu.MenuItems.Add(salveFields_item);
 			// A new relation starts as lookup, since relationtype defaults to the first enum
 			// value.
 			lookup_item.Checked = true;
