@@ -381,7 +381,7 @@ namespace SpritesLibrary
 		{
 			if(spriteData.GetType().Equals(typeof(CLBTableSpriteData)))
 			{
-				CLBTableSpriteData cLBTableSpriteData = new CLBTableSpriteData();
+				CLBTableSpriteData cLBTableSpriteData = (CLBTableSpriteData)spriteData;
 				tableData=cLBTableSpriteData;
 				this.acceptChanges();
 			}

@@ -363,6 +363,47 @@ namespace Tests.SpritesBizForge
             Assert.Equal("Customer  INNER JOIN Orders ON Orders.CustomerId = Customer.ID CROSS JOIN Region", join.getJoinString());
         }
 
+        // A left button on a field of a table of JoinFrm's surface, in the surface's coordinates.
+        static MouseEventArgs OnField(CLBTableSprite table, int field)
+        {
+            Rectangle item = table.fieldsCLB.GetItemRectangle(field);
+            return new MouseEventArgs(MouseButtons.Left, 1, table.fieldsCLB.Left + item.X + 30, table.fieldsCLB.Top + item.Y + 5, 0);
+        }
+
+        // The Join button's tool draws a join from a field of one table to a field of another;
+        // ticking a field keeps the table as it is.
+        [Fact]
+        public void DrawsAJoinWithTheJoinButtonAndTicksAField()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            Entity(model, "Client", "Name:String");
+            Entity(model, "Orders", "Qty:Integer", "ClientId:BigInteger");
+            DrawingSurface p1 = project.Page("P1", true);
+            InvokeSprite invoke = (InvokeSprite)Place(p1, new InvokeSpriteCreator(), 10, 10);
+
+            using (JoinFrm join = new JoinFrm(invoke))
+            {
+                join.makeupGrid.DataSource = invoke.makeupDatatable;
+                join.Show();
+                join.handleTableSelection(new MenuItem("Client"), EventArgs.Empty);
+                join.handleTableSelection(new MenuItem("Orders"), EventArgs.Empty);
+                CLBTableSprite client = (CLBTableSprite)join.surface.diagram.sprites[0];
+                CLBTableSprite orders = (CLBTableSprite)join.surface.diagram.sprites[1];
+                orders.position.X = 250;
+                Paint(join.surface);
+
+                ((Button)join.Controls.Find("joinButton", true)[0]).PerformClick();
+                join.surface.DrawingSurface_MouseDown(join.surface, OnField(client, 0));
+                join.surface.DrawingSurface_MouseUp(join.surface, OnField(orders, 2));
+                Paint(join.surface);
+                orders.fieldsCLB.SetItemChecked(1, true);
+
+                Assert.Equal("Orders", orders.Name);
+                Assert.Equal("Client  INNER JOIN Orders ON Client.ID = Orders.ClientId", join.getJoinString());
+            }
+        }
+
         [Fact]
         public void EditsViewFieldsInViewPropertiesForm()
         {

@@ -10,6 +10,7 @@ namespace SpritesLibrary.SpriteCreators
     {
         public JoinSpriteCreator() : base()
         {
+            this.connectional = true;
         }
         public override Sprite CreateSprite(SpritesLibrary.DrawingSurfaceControl.DrawingSurface drawingSurface)
         {
