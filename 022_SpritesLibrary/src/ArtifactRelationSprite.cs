@@ -164,10 +164,12 @@ namespace SpritesLibrary
 					break;
 				case FactoryRelation.AllowedDirections.SourceDest:
 				case FactoryRelation.AllowedDirections.Destination:
+				case FactoryRelation.AllowedDirections.ToArtifactOnly:
 					this.fillSuitableTringle(graphics, this.ps3, false);
 					break;
 				case FactoryRelation.AllowedDirections.DestSource:
 				case FactoryRelation.AllowedDirections.Source:
+				case FactoryRelation.AllowedDirections.ToRelationOnly:
 					this.fillSuitableTringle(graphics, this.ps2, true);
 					break;
 				case FactoryRelation.AllowedDirections.None:

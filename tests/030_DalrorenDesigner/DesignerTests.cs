@@ -110,6 +110,24 @@ namespace Tests.Designer
         }
 
         [Fact]
+        public void FlowAndSubRelationAreKeptAndDrawnWhereTheRequirementsFactoryAllowsThem()
+        {
+            DesignerDomain.Run(() =>
+            {
+                MainForm form = new MainForm();
+                form.NewProject("RequirementsFactory1_1");
+                Sprite usecase = Place(form, "Usecase", 20, 20);
+                Sprite actor = Place(form, "Actor", 300, 20);
+                Sprite requirement = Place(form, "Requirement", 20, 250);
+                Sprite sub = Place(form, "SubRequirement", 300, 250);
+                Assert.True(Connect(form, "Flow", Middle(usecase), Middle(actor)).relationData.isConfirmed);
+                Assert.True(Connect(form, "SubRelation", Middle(requirement), Middle(sub)).relationData.isConfirmed);
+                Assert.True(Connect(form, "Flow", Middle(actor), Middle(usecase)).deleted);
+                Assert.Equal(2, form.ActiveSurface.diagram.sprites.OfType<ArtifactRelationSprite>().Count());
+            });
+        }
+
+        [Fact]
         public void GeneratesWithATemplateSetAndAnExecutorIntoFiles()
         {
             DesignerDomain.Run(() =>
