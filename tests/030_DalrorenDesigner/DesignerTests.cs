@@ -28,7 +28,7 @@ namespace Tests.Designer
             form.toolbox.SelectedItem = form.toolbox.Items.Cast<MainForm.ToolItem>().First(i => i.text == tool);
         }
 
-        static Sprite Place(MainForm form, string tool, int x, int y)
+        internal static Sprite Place(MainForm form, string tool, int x, int y)
         {
             Pick(form, tool);
             form.ActiveSurface.DrawingSurface_MouseDown(form.ActiveSurface, Left(x, y));

@@ -23,6 +23,9 @@ namespace SpritesLibrary.SpriteCreators
 				sprite = new ArtifactAggregatorSprite(artifact, artifact.GetAggregatedArtifact());
 			else
 				sprite = new ArtifactSprite(artifact);
+			//the default names' counter starts at 0 in every run: a name the project holds (opened) is passed over
+			while (drawingSurface.diagram.tree.getAllArtifacts(artifact.Type).contains(sprite.Name))
+				sprite.Name = sprite.GetMainArtifact().artifactData.InitialName;
 			sprite.area = drawingSurface;
 			sprite.initComponents();
 			return sprite;
