@@ -367,7 +367,8 @@ namespace DalrorenDesigner
 		/// Runs template classes of one template assembly (one class, or the whole set) on the
 		/// project's model with an executor: each template is built with its six-argument
 		/// constructor, RunExe returns the generated files, and one Execute writes (or compiles)
-		/// them all. Returns the executor's errors; a template's own failure comes back as an error.
+		/// them all. Returns the executor's errors; a setting that cannot be read, a template's own
+		/// failure and the executor's own failure come back as an error.
 		/// </summary>
 		public CompilationErrorCollection Generate(string executorName, params Type[] templateClasses)
 		{
@@ -379,8 +380,20 @@ namespace DalrorenDesigner
 			{
 				factorySettingsData[i] = new ArrayList();
 				DataTable details = factorySettings[i].settingDetails;
-				DataStructureBuilder.BuildData(ref factorySettingsData[i], ref details);
+				try
+				{
+					DataStructureBuilder.BuildData(ref factorySettingsData[i], ref details);
+				}
+				catch (Exception ex)
+				{
+					CompilationError error = new CompilationError();
+					error.ErrorText = ex.Message;
+					error.FileName = factorySettings[i].Type;
+					errors.Add(error);
+				}
 			}
+			if (errors.Count > 0)
+				return errors;
 			string projectName = Path.GetFileNameWithoutExtension(projectPath);
 			if (projectName == "")
 				projectName = "Project1";
@@ -439,8 +452,18 @@ namespace DalrorenDesigner
 				return errors;
 
 			object executor = CreateExecutor(executorName);
-			errors.Add((CompilationErrorCollection)executor.GetType().GetMethod("Execute").Invoke(executor, new object[] {
-				factorySettingsData, templateSettings, executorSettings, allCode, project.factoryName, TemplatesPath }));
+			try
+			{
+				errors.Add((CompilationErrorCollection)executor.GetType().GetMethod("Execute").Invoke(executor, new object[] {
+					factorySettingsData, templateSettings, executorSettings, allCode, project.factoryName, TemplatesPath }));
+			}
+			catch (TargetInvocationException ex)
+			{
+				CompilationError error = new CompilationError();
+				error.ErrorText = ex.InnerException.Message;
+				error.FileName = executorName;
+				errors.Add(error);
+			}
 			return errors;
 		}
 

@@ -153,6 +153,25 @@ namespace Tests.Designer
             });
         }
 
+        [Fact]
+        public void GenerateReportsASettingItCannotReadAndAFailingExecutor()
+        {
+            DesignerDomain.Run(() =>
+            {
+                string missing = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+                MainForm form = new MainForm();
+                form.NewProject("WebFactory1_1");
+                Place(form, "Page", 20, 20);
+                DataRow colour = form.factorySettings.SelectMany(s => s.settingDetails.Rows.Cast<DataRow>()).First(r => (string)r["Type"] == "Color");
+                colour["Default"] = "bluish";
+                Type styleSheet = form.GetTemplateClasses().Cast<Type>().Single(t => t.Name == "WebFactory_1StyleSheet1Template");
+                form.GetExecutorParams("WriteFiles").Rows[0]["Default"] = missing;
+                Assert.Contains("bluish", form.ShowReport(form.Generate("WriteFiles", styleSheet)));
+                colour["Default"] = "Blue";
+                Assert.Contains(missing, form.ShowReport(form.Generate("WriteFiles", styleSheet)));
+            });
+        }
+
         // Double-clicks the selected node of the project tree, with the process dialog answered by the step.
         static void DoubleClickProcessNode(MainForm form, ContainerSprite process, Func<ProcessForm, bool> step)
         {
