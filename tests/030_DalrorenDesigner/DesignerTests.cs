@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Configuration;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -92,6 +93,13 @@ namespace Tests.Designer
                 Assert.IsType<TableSprite>(Place(form, "Table", 30, 30));
                 Assert.Single(form.tree.getAllTables().Cast<Sprite>());
             });
+        }
+
+        [Fact]
+        public void TheBuiltConfigNamesTheFirebirdClientTheDictionaryReaderLoads()
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(typeof(MainForm).Assembly.Location);
+            Assert.Equal("libfbclient.so.2", config.AppSettings.Settings["FirebirdClientLibrary"]?.Value);
         }
 
         [Fact]
