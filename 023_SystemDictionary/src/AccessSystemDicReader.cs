@@ -28,9 +28,10 @@ namespace SystemDictionary
         /// The Firebird file path is built from the executable's own folder, for example
         /// C:\App\App.exe gives C:\App\Resources\SystemDictionary.fdb. The setting
         /// FirebirdClientLibrary (appSettings), where given, names the client library of the
-        /// embedded server (libfbclient.so.2 on Linux).
+        /// embedded server (libfbclient.so.2 on Linux). Connections are not pooled: under Mono the
+        /// client's pool manager could spin at the program's exit.
         /// </summary>
-        private string connectionString2 = "ServerType=1;User=DBUSER;Password=YOUR_PASSWORD;Dialect=3;Database=" + System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.fdb")
+        private string connectionString2 = "ServerType=1;User=DBUSER;Password=YOUR_PASSWORD;Dialect=3;Pooling=false;Database=" + System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.fdb")
             + (string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["FirebirdClientLibrary"]) ? "" : ";ClientLibrary=" + System.Configuration.ConfigurationManager.AppSettings["FirebirdClientLibrary"]);
 
         /// <summary>
