@@ -118,24 +118,25 @@ namespace TemplateExecutor
 				{
 					switch (drs.Status)
 					{
-						// DeleteSource lines are kept only when the merge copy still has the same
-						// line; otherwise they become blank lines. destLineNumber is not advanced
-						// here.
+						// DeleteSource lines (generated lines the file on disk lacks) become blank
+						// lines when the merge copy has the same line, as the user deleted it;
+						// otherwise they are new generated lines and are kept. destLineNumber is not
+						// advanced here.
 						case DifferenceEngine.DiffResultSpanStatus.DeleteSource:
 
 							for (int i = 0; i < drs.Length; i++)
 							{
 								if (destLineNumber - 1 >= strLines.Length)
 								{
-									fileContent.Append("\r\n");
+									fileContent.Append(((DifferenceEngine.TextLine)source.GetByIndex(drs.SourceIndex + i)).Line + "\r\n");
 								}
 								else if (strLines[destLineNumber - 1] == ((DifferenceEngine.TextLine)source.GetByIndex(drs.SourceIndex + i)).Line)
 								{
-									fileContent.Append(((DifferenceEngine.TextLine)source.GetByIndex(drs.SourceIndex + i)).Line + "\r\n");
+									fileContent.Append("\r\n");
 								}
 								else
 								{
-									fileContent.Append("\r\n");
+									fileContent.Append(((DifferenceEngine.TextLine)source.GetByIndex(drs.SourceIndex + i)).Line + "\r\n");
 								}
 							}
 

@@ -92,20 +92,21 @@ namespace TemplateExecutor
 							for (j = 0; j < drs.Length; j++)
 							{
                                 
-								// i counts lines of the merge copy already consumed. Past its end,
-								// lines deleted from the source become blank lines.
+								// i counts lines of the merge copy already consumed. A generated line
+								// the file lacks becomes a blank line when the merge copy has it (the
+								// user deleted it); otherwise, and past its end, it is new and kept.
 								if((i-1)>=sourceArray.Length)
 								{
-									x.Append("\r\n");
+									x.Append(source.GetByIndex(drs.SourceIndex + j).Line+ "\r\n");
 								}
 									
 								else if(sourceArray[i-1] == source.GetByIndex(drs.SourceIndex + j).Line)
 								{
-									x.Append(source.GetByIndex(drs.SourceIndex + j).Line+ "\r\n");
+									x.Append("\r\n");
 								}
 								else
 								{
-									x.Append("\r\n");
+									x.Append(source.GetByIndex(drs.SourceIndex + j).Line+ "\r\n");
 								}
 							}
 							break;

@@ -28,7 +28,7 @@ namespace DifferenceEngine
 	}
 
 	/// <summary>
-	/// One line of text; tabs count as four spaces.
+	/// One line of text, as it is.
 	/// </summary>
 	public class TextLine : IComparable
 	{
@@ -36,7 +36,7 @@ namespace DifferenceEngine
 
 		public TextLine(string str)
 		{
-			Line = str.Replace("\t", "    ");
+			Line = str;
 		}
 
 		public int CompareTo(object obj)

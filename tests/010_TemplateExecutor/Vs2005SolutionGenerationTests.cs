@@ -9,11 +9,11 @@ namespace Tests.Vs2005SolutionGeneration
     public class Vs2005SolutionGenerationTests
     {
         private static readonly string Templates = Path.Combine(ExecutorHost.Root, "010_TemplateExecutor", "TemplateData");
-        private const string Form1 = "using System;\r\nnamespace Shop\r\n{\r\n    public class Form1\r\n    {\r\n    }\r\n}\r\n";
+        private const string Form1 = "using System;\r\nnamespace Shop\r\n{\r\n\tpublic class Form1\r\n\t{\r\n\t\tint a;\r\n\t}\r\n}\r\n";
 
-        private static ArrayList Code()
+        private static ArrayList Code(string form1 = Form1)
         {
-            return ExecutorHost.Code("Form1.cs", Form1,
+            return ExecutorHost.Code("Form1.cs", form1,
                 "BLOrders.cs", "namespace Shop { public class BLOrders {} }\r\n",
                 "Resources.resx", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<root />\r\n",
                 "Resources.Designer.cs", "namespace Shop.Properties { class Resources {} }\r\n");
@@ -47,21 +47,23 @@ namespace Tests.Vs2005SolutionGeneration
         }
 
         [Fact]
-        public void SecondRunKeepsALineTheUserAdded()
+        public void SecondRunKeepsALineTheUserAddedAndTakesTheModelsNewLine()
         {
             string dir = ExecutorHost.NewFolder();
             Assert.Empty(Host(dir).Execute(Code(), Templates));
             string form1 = Path.Combine(dir, "Shop", "Shop", "Form1.cs");
-            string edited = File.ReadAllText(form1).Replace("    {\r\n    }", "    {\r\n        int userField;\r\n    }");
+            string edited = File.ReadAllText(form1).Replace("\t{\r\n", "\t{\r\n\t\tint userField;\r\n");
             File.WriteAllText(form1, edited);
 
+            // The model gained a member: the generated code has a line more (lines as they are, tabs kept).
             ExecutorHost host = Host(dir);
             host.Settings[1] = "true";
-            Assert.Empty(host.Execute(Code(), Templates));
+            Assert.Empty(host.Execute(Code(Form1.Replace("int a;\r\n", "int a;\r\n\t\tint b;\r\n")), Templates));
 
-            Assert.Equal(edited, File.ReadAllText(form1));
+            string merged = edited.Replace("int a;\r\n", "int a;\r\n\t\tint b;\r\n");
+            Assert.Equal(merged, File.ReadAllText(form1));
             // The merged text is also the merge copy the next run compares with.
-            Assert.Equal(edited, File.ReadAllText(Path.Combine(dir, "Shop", "Shop", "merge", "Form1.cs")));
+            Assert.Equal(merged, File.ReadAllText(Path.Combine(dir, "Shop", "Shop", "merge", "Form1.cs")));
             string csproj = File.ReadAllText(Path.Combine(dir, "Shop", "Shop", "Shop.csproj"));
             Assert.Single(Regex.Matches(csproj, "Include=\"Form1.cs\""));
         }
