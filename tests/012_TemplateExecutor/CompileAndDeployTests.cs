@@ -109,12 +109,9 @@ class Host {
         [Fact]
         public void SqlEntriesOpenTheMigrationCheckOnTheServer()
         {
-            // A template set whose Factory.txd deploys DataBase.sql: the migration wizard is made and
-            // asks the server whether the database exists; no SQL Server answers here.
-            string templates = ExecutorHost.NewFolder();
-            Directory.CreateDirectory(Path.Combine(templates, "Refs"));
-            Directory.CreateDirectory(Path.Combine(templates, "Resources"));
-            File.WriteAllText(Path.Combine(templates, "Factory.txd"), "sql,,DataBase,mssql");
+            // The BizForge template folder as the build deploys it: its Factory.txd deploys the sql sections,
+            // the migration wizard is made and asks the server whether the database exists; no SQL Server answers here.
+            string templates = Path.Combine(ExecutorHost.Root, "out", "Factories", "BizForge", "Templates");
             ArrayList code = ExecutorHost.Code("DataBase.sql", "create table Orders (ID int)\r\nGO\r\n");
 
             Assert.Throws<SqlException>(() => Host(ExecutorHost.NewFolder() + Path.DirectorySeparatorChar).Execute(code, templates));
