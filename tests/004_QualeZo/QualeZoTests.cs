@@ -21,7 +21,7 @@ namespace Tests.Templates
             Assert.Contains("CREATE PROCEDURE SendMail", output);
             // The BL classes, the forms, the start page, the permissions scripts and classes, the reports.
             foreach (string file in new[] { "BLCustomer.cs", "BLOrder.cs", "NavigationForm.cs", "Navigator.cs", "MainFrm.cs", "Login.cs",
-                "PermissionsSPs.sql", "BLUsers.cs", "BLRoles.cs", "BLUsersRoles.cs", "BLRolesPermissions.cs", "Sales.mrt", "Sales_Chart.mrt", "OrderForm.mrt", "SalesForm.cs" })
+                "PermissionsSPs.sql", "BLUsers.cs", "BLRoles.cs", "BLUsersRoles.cs", "BLRolesPermissions.cs", "Sales.mrt", "Sales_Chart.mrt", "OrderForm.mrt", "SalesForm.cs", "Resources.resx" })
                 Assert.Contains("file " + file + " ", output);
             // The data provider on the template settings' database, the permissions of commands and menus, the web form with its menu.
             Assert.Contains("\"Data Source=localhost;Initial Catalog=Shop;Integrated Security=true;", output);
