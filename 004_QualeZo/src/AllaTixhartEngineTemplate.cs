@@ -94,6 +94,7 @@ namespace QualeZo
                     // for example Path\Sales_Chart.mrt.
                     if (IsSolutionGeneration())
                     {
+                        System.IO.Directory.CreateDirectory(SysDic.Path + "\\" + SysDic.ProjectName + "\\" + SysDic.ProjectName + "\\bin\\Debug");
                         report.Save(SysDic.Path + "\\" + SysDic.ProjectName + "\\" + SysDic.ProjectName + "\\bin\\Debug\\" + SysDic.Reports[reportIndex].Name + "_Chart.mrt");
                     }
                     else
