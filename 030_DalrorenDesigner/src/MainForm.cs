@@ -161,6 +161,8 @@ namespace DalrorenDesigner
 
 		private void LoadFactory(string factoryName)
 		{
+			//a page whose surface has the focus hands it to the pages while they are cleared: Mono's TabControl then reads a page it no longer has
+			tree.Focus();
 			pages.TabPages.Clear();
 			surfaces.Clear();
 			tree.Nodes.Clear();

@@ -229,6 +229,21 @@ namespace Tests.SpritesBizForge
             });
         }
 
+        // New Project while the surface has the focus (a table was just drawn): the old pages go.
+        [Fact]
+        public void ANewProjectAfterDrawingReplacesThePages()
+        {
+            DesignerDomain.Run(() =>
+            {
+                using (MainForm form = Designer())
+                {
+                    Draw(form, "Table", 30, 30);
+                    form.NewProject("BizForge");
+                    Assert.Empty(form.ActiveSurface.diagram.sprites);
+                }
+            });
+        }
+
         // A process P1 with parameters, an invoke in P1 whose condition reads one, a switch whose
         // flow case reads it, and an invoke in P2 that calls P1 and maps its parameters.
         [Fact]
