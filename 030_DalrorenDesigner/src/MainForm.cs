@@ -388,10 +388,7 @@ namespace DalrorenDesigner
 				}
 				catch (Exception ex)
 				{
-					CompilationError error = new CompilationError();
-					error.ErrorText = ex.Message;
-					error.FileName = factorySettings[i].Type;
-					errors.Add(error);
+					AddError(errors, factorySettings[i].Type, ex.Message);
 				}
 			}
 			if (errors.Count > 0)
@@ -439,10 +436,7 @@ namespace DalrorenDesigner
 				}
 				if (code.Count > 0 && code[0].ToString() == "#$* Exception Occured *$#")
 				{
-					CompilationError error = new CompilationError();
-					error.ErrorText = code[1].ToString();
-					error.FileName = templateClass.Name;
-					errors.Add(error);
+					AddError(errors, templateClass.Name, code[1].ToString());
 					continue;
 				}
 				//EXEWorkSpace always ends the list with an empty section
@@ -461,12 +455,18 @@ namespace DalrorenDesigner
 			}
 			catch (TargetInvocationException ex)
 			{
-				CompilationError error = new CompilationError();
-				error.ErrorText = ex.InnerException.Message;
-				error.FileName = executorName;
-				errors.Add(error);
+				AddError(errors, executorName, ex.InnerException.Message);
 			}
 			return errors;
+		}
+
+		//an error of the report: what failed (a setting, a template, an executor) and its message
+		private static void AddError(CompilationErrorCollection errors, string fileName, string text)
+		{
+			CompilationError error = new CompilationError();
+			error.ErrorText = text;
+			error.FileName = fileName;
+			errors.Add(error);
 		}
 
 		/// <summary>
