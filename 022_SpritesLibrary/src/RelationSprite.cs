@@ -46,19 +46,38 @@ namespace SpritesLibrary
 		
 		public RelationSprite(DrawingSurface drawingSurface) : base(drawingSurface)
 		{
+			buildMenu();
+		}
+
+		/// <summary>
+		/// Fills the menu with the relation type and slave fields items; the item of the
+		/// relation's type is checked, and slave fields are offered for a lookup only.
+		/// </summary>
+		void buildMenu()
+		{
 			reltype = new MenuItem("Relation Type");
 			lookup_item = new MenuItem("Lookup", new EventHandler(handle_Lookup));
 			masterdetail_item = new MenuItem("Master-Detail", new EventHandler(handle_MasterDetail));
 			reltype.MenuItems.Add(lookup_item);
 			reltype.MenuItems.Add(masterdetail_item);
 			salveFields_item = new MenuItem ("add Slave Fields...", new EventHandler(handle_salveFields));
-			salveFields_item.Enabled = true;
+			salveFields_item.Enabled = relationtype == RelationType.Lookup;
 			menu.MenuItems.Add(reltype);
 			menu.MenuItems.Add(salveFields_item);
 			// A new relation starts as lookup, since relationtype defaults to the first enum
-			// value.
-			lookup_item.Checked = true;
-			masterdetail_item.Checked = false;
+			// value; an opened one checks its own type.
+			lookup_item.Checked = relationtype == RelationType.Lookup;
+			masterdetail_item.Checked = !lookup_item.Checked;
+		}
+
+		/// <summary>
+		/// The menu is not serialized, so an opened relation gets it again.
+		/// </summary>
+		public override void repair()
+		{
+			base.repair();
+			menu = new ContextMenu();
+			buildMenu();
 		}
 
 		public RelationType Type

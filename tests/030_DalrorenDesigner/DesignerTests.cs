@@ -24,7 +24,7 @@ namespace Tests.Designer
         static MouseEventArgs Left(int x, int y) { return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0); }
 
         // Picks a toolbox entry the way a click does (its handler hands the creator to the surface).
-        static void Pick(MainForm form, string tool)
+        internal static void Pick(MainForm form, string tool)
         {
             form.toolbox.SelectedItem = form.toolbox.Items.Cast<MainForm.ToolItem>().First(i => i.text == tool);
         }
