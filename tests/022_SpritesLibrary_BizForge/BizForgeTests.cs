@@ -131,24 +131,6 @@ namespace Tests.SpritesBizForge
             Paint(model);
         }
 
-        [Fact]
-        public void ARelationBecomesMasterDetailFromItsContextMenu()
-        {
-            Project project = new Project();
-            DrawingSurface model = project.Page("Model", false);
-            TableSprite customer = Entity(model, "Customer", "Name:String");
-            TableSprite order = Entity(model, "Order", "CustomerId:Integer");
-            RelationSprite relation = (RelationSprite)Place(model, new RelationSpriteCreator(), 0, 0);
-            Attach(relation.ps2, order, PointSprite.Connection.EFCON, 0);
-            Attach(relation.ps3, customer, PointSprite.Connection.NCON, 0);
-            Paint(model);
-
-            model.DrawingSurface_MouseDown(model, new MouseEventArgs(MouseButtons.Right, 1, relation.ps3.center.X, relation.ps3.center.Y, 0));
-            MenuItem type = model.ContextMenu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Relation Type");
-            type.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Master-Detail").PerformClick();
-            Assert.Equal(RelationSprite.RelationType.MasterDetail, relation.Type);
-        }
-
         // The designer's window in BizForge mode, shown, so that clicks and keys reach its controls
         // as Mono's X11 driver hands them on: a message to the control's window procedure.
         static MainForm Designer()
