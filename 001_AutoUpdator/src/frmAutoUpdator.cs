@@ -467,6 +467,7 @@ namespace AutoUpdator
 		{
 			
 			bool IsTransDone=false;
+			bool IsStepFailed=false;
 
             //Updates AppFiles if found !!!!
             string AutoExecNamePath = VerExpandedFolder + ProductName + "\\";
@@ -501,6 +502,7 @@ namespace AutoUpdator
                 catch (Exception ex)
                 {
                     results[contLines++] = "Application Files update failed...";
+                    IsStepFailed = true;
                     ShowResults();
                     IsTransDone = false;
                     Console.WriteLine("Exception Occurred :{0},{1}", ex.Message, ex.StackTrace.ToString());
@@ -538,6 +540,7 @@ namespace AutoUpdator
 				catch(Exception ex)
 				{
 					results[contLines++]="DataBase Update failed...";
+					IsStepFailed=true;
 					ShowResults();
 					IsTransDone =false; 
 					Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString() );   
@@ -575,6 +578,7 @@ namespace AutoUpdator
 				catch(Exception ex)
 				{
 					results[contLines++]="Registry Update failed...";
+					IsStepFailed=true;
 					ShowResults();
 					IsTransDone =false; 
 					Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString() );   
@@ -610,6 +614,7 @@ namespace AutoUpdator
 				catch(Exception ex)
 				{
 					results[contLines++]="Application Update failed...";
+					IsStepFailed=true;
 					ShowResults();
 					IsTransDone =false; 
 					Console.WriteLine("Exception Occurred :{0},{1}",ex.Message,ex.StackTrace.ToString() );   
@@ -618,6 +623,7 @@ namespace AutoUpdator
 
 			}
 			backgroundWorker2.ReportProgress(8);
+			IsTransDone = IsTransDone && !IsStepFailed;
 
 
 
@@ -646,10 +652,13 @@ namespace AutoUpdator
 				NTrans.Host=this.UpdateHost;
 				NTrans.ToVersion=tempUpInfo.ToVer;
 				SelectedUpdateLog.AddTransaction(NTrans);
-				SelectedProductUpdateInfo.PreLastVer=SelectedProductUpdateInfo.LastVer;
-				SelectedProductUpdateInfo.LastVer = tempUpInfo.ToVer;
-				SelectedProductUpdateInfo.LastUpdateDate  = DateTime.Now;
-				SelectedProductUpdateInfo.Save(DalrorenProductUpdateInfoFile);
+				if (IsTransDone)
+				{
+					SelectedProductUpdateInfo.PreLastVer=SelectedProductUpdateInfo.LastVer;
+					SelectedProductUpdateInfo.LastVer = tempUpInfo.ToVer;
+					SelectedProductUpdateInfo.LastUpdateDate  = DateTime.Now;
+					SelectedProductUpdateInfo.Save(DalrorenProductUpdateInfoFile);
+				}
 				results[contLines++]="Transaction Saved Succesfully  ...";
 			    ShowResults();
 			}
