@@ -252,16 +252,15 @@ namespace QualeZo
 									else
 									{
 										// String and DateTime cells are wrapped in N'...'; other
-										// types are written bare, so an empty numeric cell leaves
-										// an empty value in the list.
-										if(SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(String)||SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(DateTime))
+										// types are written bare, and a null cell is written as NULL.
+										if(!SysDic.BizEntities[i].Instances.Rows[j].IsNull(k)&&(SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(String)||SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(DateTime)))
 										{
 											w.EvaluateWrite("N'");
 										}
 										// Doubling single quotes keeps a value such as O'Neil
 										// inside its literal, written as O''Neil.
-										w.EvaluateWrite(SysDic.BizEntities[i].Instances.Rows[j][k].ToString().Replace("'","''"));
-										if(SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(String)||SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(DateTime))
+										w.EvaluateWrite(SysDic.BizEntities[i].Instances.Rows[j].IsNull(k)?"NULL":SysDic.BizEntities[i].Instances.Rows[j][k].ToString().Replace("'","''"));
+										if(!SysDic.BizEntities[i].Instances.Rows[j].IsNull(k)&&(SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(String)||SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(DateTime)))
 										{
 											w.EvaluateWrite("'");
 										}
@@ -522,12 +521,12 @@ namespace QualeZo
 									}
 									else
 									{
-										if(SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(String)||SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(DateTime))
+										if(!SysDic.BizEntities[i].Instances.Rows[j].IsNull(k)&&(SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(String)||SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(DateTime)))
 										{
 											w.EvaluateWrite("N'");
 										}
-										w.EvaluateWrite(SysDic.BizEntities[i].Instances.Rows[j][k].ToString().Replace("'","''"));
-										if(SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(String)||SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(DateTime))
+										w.EvaluateWrite(SysDic.BizEntities[i].Instances.Rows[j].IsNull(k)?"NULL":SysDic.BizEntities[i].Instances.Rows[j][k].ToString().Replace("'","''"));
+										if(!SysDic.BizEntities[i].Instances.Rows[j].IsNull(k)&&(SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(String)||SysDic.BizEntities[i].Instances.Columns[k].DataType==typeof(DateTime)))
 										{
 											w.EvaluateWrite("'");
 										}
