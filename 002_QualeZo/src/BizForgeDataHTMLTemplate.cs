@@ -699,6 +699,7 @@ public partial class ZalroRixDataHTMLTemplate
          "\t }\r\n",
          "function getNow()\r\n",
          "\t {\r\n",
+         "\t var now = new Date();\r\n",
          "               \tdocument.all.Timer.style.display=\"none\";\r\n",
          "               if(now.getHours() > 12)\r\n",
          "\t\t\t\t{\r\n",
@@ -708,7 +709,7 @@ public partial class ZalroRixDataHTMLTemplate
          "\t\t\t\t}\r\n",
          "\t\t\t\telse if(now.getHours() < 12)\r\n",
          "\t\t\t\t{\r\n",
-         "\t\t\t\tdocument.all.hour.selectedIndex =now.getHours()-1;\r\n",
+         "\t\t\t\tdocument.all.hour.selectedIndex =(now.getHours()+11)%12;\r\n",
          "\t\t\t\tdocument.all.part.selectedIndex = 0;\r\n",
          "\t\t\t\tdocument.all[element_id].value= now.toLocaleTimeString().substring(0,5)+ \" AM\";\r\n",
          "\t\t\t\t}\r\n",
@@ -718,7 +719,7 @@ public partial class ZalroRixDataHTMLTemplate
          "\t\t\t\tdocument.all.part.selectedIndex = 1;\r\n",
          "\t\t\t\tdocument.all[element_id].value= now.toLocaleTimeString().substring(0,5)+ \" PM\";\r\n",
          "\t\t\t\t}\r\n",
-         "\t            document.all.minute.selectedIndex = now.getMinutes()-1;\r\n",
+         "\t            document.all.minute.selectedIndex = now.getMinutes();\r\n",
          "\t }\r\n",
          "/*---------------------------------------Calender Functions-----------------------------------------------*/\r\n",
          "function getDays(month, year)\r\n",
@@ -782,7 +783,7 @@ public partial class ZalroRixDataHTMLTemplate
          "\t\t\t\t\t\"/\" + today.year;\r\n",
          "\t\t        //document.all.calendar.style.visibility=\"hidden\";\r\n",
          "\t\t\t\tdocument.all.calendar.style.display=\"none\";\r\n",
-         "\t\t\t\tdocument.all.year.selectedIndex =100;\r\n",
+         "\t\t\t\tdocument.all.year.selectedIndex =today.year - 1900;\r\n",
          "\t            document.all.month.selectedIndex = today.month;\r\n",
          "\t }\r\n",
          " ",
@@ -1083,7 +1084,7 @@ public partial class ZalroRixDataHTMLTemplate
          "                    <select id=\"minute\" class = \"Form\">\r\n",
          "                        <script  type =\"text/javascript\" language=\"JavaScript\">\r\n",
          "\t\t// Select current minute.\r\n",
-         "\t\tfor (var intLoop = 1; intLoop < 60; intLoop++){\r\n",
+         "\t\tfor (var intLoop = 0; intLoop < 60; intLoop++){\r\n",
          "\t\tif (intLoop < 10)\r\n",
          "\t\tdocument.write(\"<OPTION \" +\t(minute == intLoop ? \"Selected\" : \"\") + \"> 0\" + intLoop);\r\n",
          "\t\telse\r\n",
@@ -2031,7 +2032,7 @@ public partial class ZalroRixDataHTMLTemplate
                           arabicRange = isFloat ? "   قيمة غير صحيحة  " : " قيمة غير صحيحة ";
                       WriteRangeValidator(HTML_File, "\r\n\t\t\t<asp:RangeValidator id=", "Rgerr" + id, "txt" + id,
                           (grouped ? " Incorrect input value in " : " Wrong Type For ") + displayName,
-                          arabicRange + displayName, "Integer");
+                          arabicRange + displayName, isFloat ? "Double" : "Integer");
                       HTML_File.Write("</td>\r\n");
                       EndCell(HTML_File, ref Col, ref CellCount, grouped, "\r\n\t", true);
                       break;

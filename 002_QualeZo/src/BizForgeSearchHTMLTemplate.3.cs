@@ -865,6 +865,7 @@ namespace QualeZo
 							_Code.Write("\t }\r\n");
 							_Code.Write("function getNow()\r\n");
 							_Code.Write("\t {\r\n");
+							_Code.Write("\t var now = new Date();\r\n");
 							_Code.Write("               \tdocument.all.Timer.style.display=\"none\";\r\n");
 							_Code.Write("               if(now.getHours() > 12)\r\n");
 							_Code.Write("\t\t\t\t{\r\n");
@@ -953,7 +954,7 @@ namespace QualeZo
 							_Code.Write("\t\t\t\t\t\"/\" + today.year;\r\n");
 							_Code.Write("\t\t        //document.all.calendar.style.visibility=\"hidden\";\r\n");
 							_Code.Write("\t\t\t\tdocument.all.calendar.style.display=\"none\";\r\n");
-							_Code.Write("\t\t\t\tdocument.all.year.selectedIndex =100;\r\n");
+							_Code.Write("\t\t\t\tdocument.all.year.selectedIndex =today.year - 1900;\r\n");
 							_Code.Write("\t            document.all.month.selectedIndex = today.month;\r\n");
 							_Code.Write("\t }\r\n");
 							

@@ -838,6 +838,7 @@ namespace QualeZo
 					w.Write("\t }\r\n");
 					w.Write("function getNow()\r\n");
 					w.Write("\t {\r\n");
+					w.Write("\t var now = new Date();\r\n");
 					w.Write("               \tdocument.all.Timer.style.display=\"none\";\r\n");
 					w.Write("               if(now.getHours() > 12)\r\n");
 					w.Write("\t\t\t\t{\r\n");
@@ -921,7 +922,7 @@ namespace QualeZo
 					w.Write("\t\t\t\t\t\"/\" + today.year;\r\n");
 					w.Write("\t\t        //document.all.calendar.style.visibility=\"hidden\";\r\n");
 					w.Write("\t\t\t\tdocument.all.calendar.style.display=\"none\";\r\n");
-					w.Write("\t\t\t\tdocument.all.year.selectedIndex =100;\r\n");
+					w.Write("\t\t\t\tdocument.all.year.selectedIndex =today.year - 1900;\r\n");
 					w.Write("\t            document.all.month.selectedIndex = today.month;\r\n");
 					w.Write("\t }\r\n");
 					w.Write(" ");
