@@ -561,7 +561,8 @@ namespace QualeZo
 									{
 										if(SysDic.Forms[i].Views[counter].Commands[counter2].Parameters[counter3].BizFieldName=="ID")
 										{
-											wspc.Write("\r\n\t\t\tgrdResults.SelectedItem.Cells[1].Text.ToString()\r\n");
+											if(counter3!=0)
+											{wspc.Write(" , ");}wspc.Write("\r\n\t\t\tgrdResults.SelectedRow.Cells[1].Text.ToString()\r\n");
 										}
 										else if(SysDic.Forms[i].Views[counter].Commands[counter2].Parameters[counter3].BizFieldName=="UserId")
 										{
@@ -608,7 +609,7 @@ namespace QualeZo
 							if(SysDic.Forms[i].Views[counter].Type=="Search")
 							{
 								wspc.Write("\r\n\t\tBL");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].ViewBizEntity.Name);wspc.Write(" bl = new BL");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].ViewBizEntity.Name);wspc.Write("();\r\n");
-								wspc.Write("\t\tif (grdResults.Rows.Count >= 0)\r\n");
+								wspc.Write("\t\tif (grdResults.Rows.Count > 0)\r\n");
 								wspc.Write("\t\t{\r\n");
 								wspc.Write("\t\t\tforeach ( GridViewRow dgi in this.grdResults.Rows)\r\n");
 								wspc.Write("\t\t\t{\r\n");
@@ -635,7 +636,7 @@ namespace QualeZo
 								wspc.Write("                            ");wspc.Write("\t\t\t\t\treturn false;\r\n");
 								wspc.Write("\t\t\t\t}\r\n");
 								wspc.Write("\t\t\t}\r\n");
-								wspc.Write("\t\t\treturn true;\r\n");
+								wspc.Write("\t\t\treturn false;\r\n");
 								wspc.Write("\t\t}\r\n");
 								wspc.Write("\t\telse\r\n");
 								wspc.Write("\t\t{\r\n");
@@ -762,7 +763,7 @@ namespace QualeZo
 														wspc.Write("\t{\r\n");
 														wspc.Write("\t\tMemoryStream ");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new MemoryStream();\r\n");
 														wspc.Write("\t\t");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Write((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"],0,(int)((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"]).Length);\r\n");
-														wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
+														wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
 														wspc.Write("\t\t");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Save (Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\"), ImageFormat.Jpeg);\r\n");
 														wspc.Write("\t\t");wspc.EvaluateWrite("img"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".ImageUrl = Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\");\r\n");
  
@@ -845,7 +846,7 @@ namespace QualeZo
 																				wspc.Write("\t{\r\n");
 																				wspc.Write("\t\tMemoryStream ");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new MemoryStream();\r\n");
 																				wspc.Write("\t\t");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Write((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"],0,(int)((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"]).Length);\r\n");
-																				wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
+																				wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
 																				wspc.Write("\t\t");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Save (Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\"), ImageFormat.Jpeg);\r\n");
 																				wspc.Write("\t\t");wspc.EvaluateWrite("img"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".ImageUrl = Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\");\r\n");
  
@@ -932,7 +933,7 @@ namespace QualeZo
 																				wspc.Write("\t{\r\n");
 																				wspc.Write("\t\tMemoryStream ");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new MemoryStream();\r\n");
 																				wspc.Write("\t\t");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Write((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"],0,(int)((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"]).Length);\r\n");
-																				wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
+																				wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
 																				wspc.Write("\t\t");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Save (Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\"), ImageFormat.Jpeg);\r\n");
 																				wspc.Write("\t\t");wspc.EvaluateWrite("img"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".ImageUrl = Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\");\r\n");
  
@@ -1070,7 +1071,7 @@ namespace QualeZo
 								wspc.Write("                            System.Web.UI.WebControls.CheckBox chk = (System.Web.UI.WebControls.CheckBox)dgi.Cells[0].Controls[1];\r\n");
 								wspc.Write("                            if (chk.Checked == true)\r\n");
 								wspc.Write("\t\t\t\t\t\t\t{\r\n");
-								wspc.Write("                                Page.RegisterStartupScript(\"CloseWindow\", \"<script language=\\\"JavaScript\\\">var nWin = window.opener;nWin.focus();window.close();nWin.SetSelectValue('\"+Tag+\"','\" + ds.Tables[0].Rows[intRow][\"ID\"].ToString() + \"');</script>\");\r\n");
+								wspc.Write("                                Page.RegisterStartupScript(\"CloseWindow\", \"<script language=\\\"JavaScript\\\">var nWin = window.opener;nWin.focus();window.close();nWin.SetSelectValue('\"+Tag.Replace(\"\\\\\", \"\\\\\\\\\").Replace(\"'\", \"\\\\'\").Replace(\"<\", \"\\\\x3C\")+\"','\" + ds.Tables[0].Rows[intRow][\"ID\"].ToString() + \"');</script>\");\r\n");
 								wspc.Write("\t\t\t\t\t\t\t\tbreak;\r\n");
 								wspc.Write("\t\t\t\t\t\t\t}\r\n");
 								wspc.Write("                        }\r\n");
@@ -1662,7 +1663,8 @@ namespace QualeZo
 										{
 											if(SysDic.Forms[i].Views[counter].Commands[counter2].Parameters[counter3].BizFieldName=="ID")
 											{
-												wspc.Write("\r\n\t\t\tgrdResults.SelectedItem.Cells[1].Text.ToString()\r\n");
+												if(counter3!=0)
+												{wspc.Write(" , ");}wspc.Write("\r\n\t\t\tgrdResults.SelectedRow.Cells[1].Text.ToString()\r\n");
 											}
 											else if(SysDic.Forms[i].Views[counter].Commands[counter2].Parameters[counter3].BizFieldName=="UserId")
 											{
@@ -1709,7 +1711,7 @@ namespace QualeZo
 								if(SysDic.Forms[i].Views[counter].Type=="Search")
 								{
 									wspc.Write("\r\n\t\tBL");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].ViewBizEntity.Name);wspc.Write(" bl = new BL");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].ViewBizEntity.Name);wspc.Write("();\r\n");
-									wspc.Write("\t\tif (grdResults.Rows.Count >= 0)\r\n");
+									wspc.Write("\t\tif (grdResults.Rows.Count > 0)\r\n");
 									wspc.Write("\t\t{\r\n");
 									wspc.Write("\t\t\tforeach ( GridViewRow dgi in this.grdResults.Rows)\r\n");
 									wspc.Write("\t\t\t{\r\n");
@@ -1736,7 +1738,7 @@ namespace QualeZo
 									wspc.Write("                            ");wspc.Write("\t\t\t\t\treturn false;\r\n");
 									wspc.Write("\t\t\t\t}\r\n");
 									wspc.Write("\t\t\t}\r\n");
-									wspc.Write("\t\t\treturn true;\r\n");
+									wspc.Write("\t\t\treturn false;\r\n");
 									wspc.Write("\t\t}\r\n");
 									wspc.Write("\t\telse\r\n");
 									wspc.Write("\t\t{\r\n");
@@ -1863,7 +1865,7 @@ namespace QualeZo
 															wspc.Write("\t{\r\n");
 															wspc.Write("\t\tMemoryStream ");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new MemoryStream();\r\n");
 															wspc.Write("\t\t");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Write((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"],0,(int)((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"]).Length);\r\n");
-															wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
+															wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
 															wspc.Write("\t\t");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Save (Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\"), ImageFormat.Jpeg);\r\n");
 															wspc.Write("\t\t");wspc.EvaluateWrite("img"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".ImageUrl = Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\");\r\n");
  
@@ -1946,7 +1948,7 @@ namespace QualeZo
 																					wspc.Write("\t{\r\n");
 																					wspc.Write("\t\tMemoryStream ");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new MemoryStream();\r\n");
 																					wspc.Write("\t\t");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Write((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"],0,(int)((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"]).Length);\r\n");
-																					wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
+																					wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
 																					wspc.Write("\t\t");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Save (Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\"), ImageFormat.Jpeg);\r\n");
 																					wspc.Write("\t\t");wspc.EvaluateWrite("img"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".ImageUrl = Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\");\r\n");
  
@@ -2033,7 +2035,7 @@ namespace QualeZo
 																					wspc.Write("\t{\r\n");
 																					wspc.Write("\t\tMemoryStream ");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new MemoryStream();\r\n");
 																					wspc.Write("\t\t");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Write((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"],0,(int)((byte[])ds.Tables[\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"].Rows[0][\"");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write("\"]).Length);\r\n");
-																					wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
+																					wspc.Write("\t\tBitmap ");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(" = new Bitmap(");wspc.EvaluateWrite("MS"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(");\r\n");
 																					wspc.Write("\t\t");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".Save (Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\"), ImageFormat.Jpeg);\r\n");
 																					wspc.Write("\t\t");wspc.EvaluateWrite("img"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Name+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".ImageUrl = Server.MapPath(\"");wspc.EvaluateWrite("myBitMap"+SysDic.Forms[i].Views[counter].Fields[z].RelatedView.Fields[x].Name);wspc.Write(".jpeg\");\r\n");
  
@@ -2171,7 +2173,7 @@ namespace QualeZo
 									wspc.Write("                            System.Web.UI.WebControls.CheckBox chk = (System.Web.UI.WebControls.CheckBox)dgi.Cells[0].Controls[1];\r\n");
 									wspc.Write("                            if (chk.Checked == true)\r\n");
 									wspc.Write("\t\t\t\t\t\t\t{\r\n");
-									wspc.Write("                                Page.RegisterStartupScript(\"CloseWindow\", \"<script language=\\\"JavaScript\\\">var nWin = window.opener;nWin.focus();window.close();nWin.SetSelectValue('\"+Tag+\"','\" + ds.Tables[0].Rows[intRow][\"ID\"].ToString() + \"');</script>\");\r\n");
+									wspc.Write("                                Page.RegisterStartupScript(\"CloseWindow\", \"<script language=\\\"JavaScript\\\">var nWin = window.opener;nWin.focus();window.close();nWin.SetSelectValue('\"+Tag.Replace(\"\\\\\", \"\\\\\\\\\").Replace(\"'\", \"\\\\'\").Replace(\"<\", \"\\\\x3C\")+\"','\" + ds.Tables[0].Rows[intRow][\"ID\"].ToString() + \"');</script>\");\r\n");
 									wspc.Write("\t\t\t\t\t\t\t\tbreak;\r\n");
 									wspc.Write("\t\t\t\t\t\t\t}\r\n");
 									wspc.Write("                        }\r\n");
