@@ -137,10 +137,7 @@ namespace QualeZo
                     ws.Write("<a href='" + menu.Menus[i].FormName + ".aspx'><img src='images/T" + c + ".gif' width=46 height=52 border=0></a>&nbsp;&nbsp;&nbsp;\r\n");
                     c = c + 1;
                 }
-                foreach (Menu m in menu.Menus[i].Menus)
-                {
-                    this.ShortcutMenu(m, ws, ref c);
-                }
+                this.ShortcutMenu(menu.Menus[i], ws, ref c);
             }
 
         }
