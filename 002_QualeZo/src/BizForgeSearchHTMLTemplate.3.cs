@@ -885,7 +885,7 @@ namespace QualeZo
 							_Code.Write("\t\t\t\tdocument.all.part.selectedIndex = 1;\r\n");
 							_Code.Write("\t\t\t\tdocument.all[element_id].value= now.toLocaleTimeString().substring(0,5)+ \" PM\";\r\n");
 							_Code.Write("\t\t\t\t}\r\n");
-							_Code.Write("\t            document.all.minute.selectedIndex = now.getMinutes()-1;\r\n");
+							_Code.Write("\t            document.all.minute.selectedIndex = now.getMinutes();\r\n");
 							_Code.Write("\t }\r\n");
 							_Code.Write("/*---------------------------------------Calender Functions-----------------------------------------------*/\r\n");
 							_Code.Write("function getDays(month, year)\r\n");
@@ -1946,7 +1946,7 @@ namespace QualeZo
 																			_Code.EvaluateWrite("   قيمة غير صحيحة  "+SysDic.Forms[i].Views[j].Fields[k].RelatedView.Fields[i2].DisplayName);
 																			_Code.Write("\"");
 																		}
-																		_Code.Write(" Type=\"Integer\" MaximumValue=\"999999999\" MinimumValue=\"0\">*</asp:RangeValidator>\r\n");
+																		_Code.Write(" Type=\"Double\" MaximumValue=\"999999999\" MinimumValue=\"0\">*</asp:RangeValidator>\r\n");
 																		_Code.Write("</td>\r\n");
 																		_Code.Write("      ");
 																		h++;
@@ -2745,7 +2745,7 @@ namespace QualeZo
 																	_Code.EvaluateWrite("   قيمة غير صحيحة  "+SysDic.Forms[i].Views[j].Fields[k].RelatedView.Fields[i2].DisplayName);
 																	_Code.Write("\"");
 																}
-																_Code.Write(" Type=\"Integer\" MaximumValue=\"999999999\" MinimumValue=\"0\">*</asp:RangeValidator>\r\n");
+																_Code.Write(" Type=\"Double\" MaximumValue=\"999999999\" MinimumValue=\"0\">*</asp:RangeValidator>\r\n");
 																_Code.Write("</td>\r\n");
 																_Code.Write("      ");
 																h++;
@@ -2990,9 +2990,9 @@ namespace QualeZo
 										_Code.EvaluateWrite(SysDic.Forms[i].Views[j1].Commands[j2].Name);
 										_Code.Write("\" runat=\"server\" OnClick=\"cmd");
 										_Code.EvaluateWrite(SysDic.Forms[i].Views[j1].Commands[j2].Name);
-										_Code.Write("_Click\" Text=");
+										_Code.Write("_Click\" Text=\"");
 										_Code.EvaluateWrite(SysDic.Forms[i].Views[j1].Commands[j2].DisplayName);
-										_Code.Write(" Width=\"58px\" CssClass=\"btn\" />\r\n");		
+										_Code.Write("\" Width=\"58px\" CssClass=\"btn\" />\r\n");		
 										_Code.Write("                                &nbsp;&nbsp;\r\n");
 									}
 							}
@@ -3298,7 +3298,7 @@ namespace QualeZo
 							_Code.Write("                    <select id=\"minute\" class = \"Form\">\r\n");
 							_Code.Write("                        <script  type =\"text/javascript\" language=\"JavaScript\">\r\n");
 							_Code.Write("\t\t// Select current minute.\r\n");
-							_Code.Write("\t\tfor (var intLoop = 1; intLoop < 60; intLoop++){\r\n");
+							_Code.Write("\t\tfor (var intLoop = 0; intLoop < 60; intLoop++){\r\n");
 							_Code.Write("\t\tif (intLoop < 10)\r\n");
 							_Code.Write("\t\tdocument.write(\"<OPTION \" +\t(minute == intLoop ? \"Selected\" : \"\") + \"> 0\" + intLoop);\r\n");
 							_Code.Write("\t\telse\r\n");

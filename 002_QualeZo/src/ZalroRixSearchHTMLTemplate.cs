@@ -2307,7 +2307,7 @@ namespace QualeZo
 														w.EvaluateWrite("   قيمة غير صحيحة  " + related.DisplayName);
 														w.Write("\"");
 													}
-													w.Write(" Type=\"Integer\" MaximumValue=\"999999999\" MinimumValue=\"0\">*</asp:RangeValidator>\r\n");
+													w.Write(" Type=\"Double\" MaximumValue=\"999999999\" MinimumValue=\"0\">*</asp:RangeValidator>\r\n");
 													w.Write("</td>\r\n");
 													w.Write("      ");
 													count++;
