@@ -278,7 +278,7 @@ namespace QualeZo
 							}
 							workplace.Write("\r\n\r\n");
 							workplace.Write("Commit\r\n");
-							workplace.Write("select @@Identity as ID\r\n");
+							workplace.Write("select @ID as ID\r\n");
 							workplace.Write("GO\r\n");
 							workplace.Write("\r\n");
 							workplace.Write("\r\n");
@@ -1424,9 +1424,11 @@ namespace QualeZo
 								workplace.Write("\r\n");
 								workplace.Write("Select\r\n");
 								if(SysDic.BizEntities[i].DestinationLinks[k].Ordinal == "One To One" || SysDic.BizEntities[i].DestinationLinks[k].Ordinal == "One To Many"){ workplace.Write(" TOP 1 "); }
+								v = 0;
 								for (l = 0 ; l < SysDic.BizEntities[i].DestinationLinks[k].LinkMappings.Count ; l++){
 									if(SysDic.BizEntities[i].DestinationLinks[k].LinkMappings[l].Place == "Home"){
-										if (l != 0) { workplace.Write(" , "); }
+										if (v != 0) { workplace.Write(" , "); }
+										v = 1;
 										workplace.Write(" ");
 										workplace.EvaluateWrite(SysDic.BizEntities[i].DestinationLinks[k].LinkMappings[l].Source);
 										workplace.Write(" As [");
@@ -1469,9 +1471,11 @@ namespace QualeZo
 								workplace.Write("As\r\n");
 								workplace.Write("Select\r\n");
 								if(SysDic.BizEntities[i].DestinationLinks[k].Ordinal == "One To One" || SysDic.BizEntities[i].DestinationLinks[k].Ordinal == "One To Many"){ workplace.Write(" TOP 1 "); }
+								v = 0;
 								for (l = 0 ; l < SysDic.BizEntities[i].DestinationLinks[k].LinkMappings.Count ; l++){
 									if(SysDic.BizEntities[i].DestinationLinks[k].LinkMappings[l].Place == "Home"){
-										if (l != 0) { workplace.Write(" , "); }
+										if (v != 0) { workplace.Write(" , "); }
+										v = 1;
 										workplace.Write(" ");
 										workplace.EvaluateWrite(SysDic.BizEntities[i].DestinationLinks[k].LinkMappings[l].Source);
 										workplace.Write(" As [");
@@ -1628,7 +1632,15 @@ namespace QualeZo
 															workplace.EvaluateWrite(SysDic.BizEntities[i].Fields[n].RelatedBizEntity.Name);
 															workplace.Write("].[ID]) From [");
 															workplace.EvaluateWrite(SysDic.BizEntities[i].Fields[n].RelatedBizEntity.Name);
-															workplace.Write("])\r\n");
+															workplace.Write("] Where ");
+															for (l = 0 ; l < SysDic.BizEntities[i].Fields[n].RelatedBizEntity.SourceLinks[k].LinkPoints.Count ; l++){
+																if (l != 0){ workplace.Write(" AND "); }
+																workplace.Write("[");
+																workplace.EvaluateWrite(SysDic.BizEntities[i].Fields[n].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[n].RelatedBizEntity.SourceLinks[k].LinkPoints[l].SourceFieldName].Name);
+																workplace.Write("] = @");
+																workplace.EvaluateWrite(SysDic.BizEntities[i].Fields[n].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[n].RelatedBizEntity.SourceLinks[k].LinkPoints[l].SourceFieldName].Name);
+															}
+															workplace.Write(")\r\n");
 														}
 														workplace.Write("\r\n\r\n");
 														if (SysDic.BizEntities[i].Fields[n].RelatedBizEntity.SourceLinks[k].SourceCondition != ""){

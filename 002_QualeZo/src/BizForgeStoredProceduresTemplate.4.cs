@@ -2033,7 +2033,16 @@ namespace QualeZo
                                                                     ProcessCode.EvaluateWrite(SysDic.BizEntities[i].Fields[l].RelatedBizEntity.Name);
                                                                     ProcessCode.Write("].[ID]) From [");
                                                                     ProcessCode.EvaluateWrite(SysDic.BizEntities[i].Fields[l].RelatedBizEntity.Name);
-                                                                    ProcessCode.Write("])\r\n");
+                                                                    ProcessCode.Write("] Where ");
+                                                                    for (int n = 0; n < SysDic.BizEntities[i].Fields[l].RelatedBizEntity.SourceLinks[t].LinkPoints.Count; n++)
+                                                                    {
+                                                                        if (n != 0) ProcessCode.Write(" AND ");
+                                                                        ProcessCode.Write("[");
+                                                                        ProcessCode.EvaluateWrite(SysDic.BizEntities[i].Fields[l].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[l].RelatedBizEntity.SourceLinks[t].LinkPoints[n].SourceFieldName].Name);
+                                                                        ProcessCode.Write("] = @");
+                                                                        ProcessCode.EvaluateWrite(SysDic.BizEntities[i].Fields[l].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[l].RelatedBizEntity.SourceLinks[t].LinkPoints[n].SourceFieldName].Name);
+                                                                    }
+                                                                    ProcessCode.Write(")\r\n");
                                                                 }
 
                                                                 ProcessCode.Write("\r\n\r\n");

@@ -601,7 +601,7 @@ namespace QualeZo
 									}
 								}
 								
-								workspace.Write("\r\nselect @@Identity as ID\r\n");
+								workspace.Write("\r\nselect @ID as ID\r\n");
 
 
 								commaCounter = 0;
@@ -2523,7 +2523,19 @@ namespace QualeZo
 														workspace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Name);
 														workspace.Write("].[ID]) From [");
 														workspace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Name);
-														workspace.Write("])\r\n");
+														workspace.Write("] Where ");
+														for (int n = 0 ; n < SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[h].LinkPoints.Count ; n++)
+														{
+															if (n != 0)
+															{
+																workspace.Write(" AND ");
+															}
+															workspace.Write("[");
+															workspace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[h].LinkPoints[n].SourceFieldName].Name);
+															workspace.Write("] = @");
+															workspace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[h].LinkPoints[n].SourceFieldName].Name);
+														}
+														workspace.Write(")\r\n");
 													}
 
 													workspace.Write("\r\n\r\n");

@@ -679,7 +679,7 @@ EXEC sp_xml_preparedocument @idoc OUTPUT, @DetailXml
 										}
 
 										WorkSpace.Write(@"
-select @@Identity as ID
+select @ID as ID
 ");
 
 										coun = 0;
@@ -2901,7 +2901,19 @@ WorkSpace.Write(@"
 																			WorkSpace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Name);
 																			WorkSpace.Write(@"].[ID]) From [");
 																			WorkSpace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Name);
-																			WorkSpace.Write(@"])
+																			WorkSpace.Write("] Where ");
+																			for (int n = 0 ; n < SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[m].LinkPoints.Count ; n++)
+																			{
+																				if (n != 0)
+																				{
+																				WorkSpace.Write(" AND ");
+																				}
+																				WorkSpace.Write("[");
+																				WorkSpace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[m].LinkPoints[n].SourceFieldName].Name);
+																				WorkSpace.Write("] = @");
+																				WorkSpace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[m].LinkPoints[n].SourceFieldName].Name);
+																			}
+																			WorkSpace.Write(@")
 ");
 																		}
 																		
