@@ -25,7 +25,7 @@ namespace QualeZo
         private string ProcessLinkCondition(string condition)
         {
             string[] odtypes = new string[] {"==", "!=", "\"", "&&", "||", "!"};
-            string[] dntypes = new string[] {"=", "<>", "'", "AND", "OR", "not"};
+            string[] dntypes = new string[] {"=", "<>", "'", "AND", "OR", " not "};
             string[] odcondsubstrs = new string[] { " ", "+", "-", "*", "/", "%", "^", "&", "|", "=", "!", "(", ")", "<", ">", "~" };
             // Strips the "Ents." prefix wherever it follows an operator, space or parenthesis,
             // e.g. "Ents.A==Ents.B" becomes "Ents.A==B". A prefix at the very start is handled

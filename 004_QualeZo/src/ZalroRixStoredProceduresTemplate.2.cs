@@ -24,7 +24,7 @@ namespace QualeZo
 		private String  ProcessLinkCondition(String condition)
 		{
 			String[] magical = new String[]{"==","!=","\"", "&&", "||", "!"};
-			String[] real = new String[]{ "=","<>","'", "AND", "OR", "not"};
+			String[] real = new String[]{ "=","<>","'", "AND", "OR", " not "};
 
 			String[] suspects = new String[] { " " , "+", "-", "*", "/", "%" , "^" , "&" , "|" , "=" , "!", "(", ")", "<", ">" , "~"};
 
