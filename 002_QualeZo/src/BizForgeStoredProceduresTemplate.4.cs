@@ -359,7 +359,7 @@ namespace QualeZo
                                 }
                                 ProcessCode.Write("\r\n\r\n");
                                 ProcessCode.Write("Commit\r\n");
-                                ProcessCode.Write("select @@Identity as ID\r\n");
+                                ProcessCode.Write("select @ID as ID\r\n");
                                 ProcessCode.Write("GO\r\n");
                                 ProcessCode.Write("\r\n");
                                 ProcessCode.Write("\r\n");
