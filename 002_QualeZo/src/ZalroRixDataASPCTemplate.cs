@@ -240,7 +240,7 @@ namespace QualeZo
 			{
 				if (view.Fields[I].IsRelational)
 				{
-					condition = condition.Replace("Ents."
+					condition = ReplaceMember(condition, "Ents."
 						+ view.ViewBizEntity.Name + "."
 						+ view.Fields[I].Name,
 						"Convert.ToDouble(cmb" + view.Fields[I].Name + ".SelectedValue)");
@@ -251,7 +251,7 @@ namespace QualeZo
 					{
 						case "String":
 						{
-							condition = condition.Replace("Ents."
+							condition = ReplaceMember(condition, "Ents."
 								+ view.ViewBizEntity.Name + "."
 								+ view.Fields[I].Name,
 								"txt" + view.Fields[I].Name + ".Text");
@@ -262,7 +262,7 @@ namespace QualeZo
 						case "SmallInteger":
 						case "BigInteger":
 						{
-							condition = condition.Replace("Ents."
+							condition = ReplaceMember(condition, "Ents."
 								+ view.ViewBizEntity.Name + "."
 								+ view.Fields[I].Name,
 								"Convert.ToDouble(txt" + view.Fields[I].Name + ".Text)");
@@ -270,7 +270,7 @@ namespace QualeZo
 						}
 						case "bit":
 						{
-							condition = condition.Replace("Ents."
+							condition = ReplaceMember(condition, "Ents."
 								+ view.ViewBizEntity.Name + "."
 								+ view.Fields[I].Name,
 								"chk" + view.Fields[I].Name + ".Checked");
@@ -280,7 +280,7 @@ namespace QualeZo
 						case "Date":
 						case "Time":
 						{
-							condition = condition.Replace("Ents."
+							condition = ReplaceMember(condition, "Ents."
 								+ view.ViewBizEntity.Name + "."
 								+ view.Fields[I].Name,
 								"dt" + view.Fields[I].Name + ".SelectedDate");
@@ -294,6 +294,12 @@ namespace QualeZo
 			if (condition == string.Empty)
 				return "true";
 			return condition;
+		}
+		private string ReplaceMember(string text, string member, string replacement)
+		{
+			return System.Text.RegularExpressions.Regex.Replace(text,
+				System.Text.RegularExpressions.Regex.Escape(member) + "(?![A-Za-z0-9_])",
+				replacement.Replace("$", "$$"));
 		}
 		/// <summary>
 		/// Siblings are chained with "else if", so at runtime only the first matching child variant
@@ -431,7 +437,7 @@ namespace QualeZo
 					strA += formulaText.Substring(formulaText.IndexOf(FormulaMembers[I].ToString())
 							+ FormulaMembers[I].ToString().Length);
 					formulaText = strA;
-					I = 0;
+					I = -1;
 				}
 			}
 			return formulaText;

@@ -165,7 +165,7 @@ namespace QualeZo
                 {
                     // Relational fields are compared through the combo's selected value rather
                     // than its text.
-                    condition = condition.Replace( "Ents." + view.ViewBizEntity.Name + "." + view.Fields[ iter ].Name, "cmb" + view.Fields[ iter ].Name + ".SelectedValue" );
+                    condition = ReplaceMember( condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[ iter ].Name, "cmb" + view.Fields[ iter ].Name + ".SelectedValue" );
                 }
                 else
                 {
@@ -176,15 +176,15 @@ namespace QualeZo
                         case "Float":
                         case "SmallInteger":
                         case "BigInteger":
-                            condition = condition.Replace( "Ents." + view.ViewBizEntity.Name + "." + view.Fields[ iter ].Name, "txt" + view.Fields[ iter ].Name + ".Text" );
+                            condition = ReplaceMember( condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[ iter ].Name, "txt" + view.Fields[ iter ].Name + ".Text" );
                             break;
                         case "bit":
-                            condition = condition.Replace( "Ents." + view.ViewBizEntity.Name + "." + view.Fields[ iter ].Name, "chk" + view.Fields[ iter ].Name + ".Checked" );
+                            condition = ReplaceMember( condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[ iter ].Name, "chk" + view.Fields[ iter ].Name + ".Checked" );
                             break;
                         case "DateTime":
                         case "Date":
                         case "Time":
-                            condition = condition.Replace( "Ents." + view.ViewBizEntity.Name + "." + view.Fields[ iter ].Name, "dt" + view.Fields[ iter ].Name + ".Value" );
+                            condition = ReplaceMember( condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[ iter ].Name, "dt" + view.Fields[ iter ].Name + ".Value" );
                             break;
                     }
                 }
@@ -193,6 +193,10 @@ namespace QualeZo
                 return "true";
             else
                 return condition;
+        }
+        private string ReplaceMember( string text, string member, string replacement )
+        {
+            return System.Text.RegularExpressions.Regex.Replace( text, System.Text.RegularExpressions.Regex.Escape( member ) + "(?![A-Za-z0-9_])", replacement.Replace( "$", "$$" ) );
         }
         /// <summary>
         /// Collects, without duplicates, each "&lt;Entity&gt;.&lt;Field&gt;" that appears in the
