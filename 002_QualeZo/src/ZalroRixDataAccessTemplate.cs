@@ -182,15 +182,16 @@ namespace QualeZo
 			}
 			else
 			{
+				bool first = true;
 				for (int fieldIndex = 0; fieldIndex < view.Fields.Count; fieldIndex++)
 				{
 					if (IsExcludedField(formIndex, viewIndex, fieldIndex))
 						continue;
-					// The comma test uses the raw field index, not the count written, so if field
-					// 0 is excluded by "#NE" the next emitted entry starts with a comma, and if a
-					// later field is excluded the lists still stay aligned.
-					if (fieldIndex != 0)
+					// The comma test tracks whether an entry has been written, so an excluded
+					// field 0 leaves no leading comma, and excluded fields keep the lists aligned.
+					if (!first)
 						write(",");
+					first = false;
 					if (view.Fields[fieldIndex].IsRelational)
 						write("SqlDbType.BigInt\r\n");
 					else
@@ -212,12 +213,14 @@ namespace QualeZo
 			}
 			else
 			{
+				bool first = true;
 				for (int fieldIndex = 0; fieldIndex < view.Fields.Count; fieldIndex++)
 				{
 					if (IsExcludedField(formIndex, viewIndex, fieldIndex))
 						continue;
-					if (fieldIndex != 0)
+					if (!first)
 						write(",");
+					first = false;
 					if (view.Fields[fieldIndex].IsRelational)
 						write("0\r\n");
 					else
@@ -238,12 +241,14 @@ namespace QualeZo
 			}
 			else
 			{
+				bool first = true;
 				for (int fieldIndex = 0; fieldIndex < view.Fields.Count; fieldIndex++)
 				{
 					if (IsExcludedField(formIndex, viewIndex, fieldIndex))
 						continue;
-					if (fieldIndex != 0)
+					if (!first)
 						write(",");
+					first = false;
 					write("\"@");
 					evaluate(view.Fields[fieldIndex].Name);
 					write("\"\r\n");
@@ -883,8 +888,8 @@ namespace QualeZo
 		}
 
 		/// <summary>
-		/// One GetTree method is written for every field relating the entity to itself, so two such
-		/// fields give two identical methods.
+		/// One GetTree method is written when any field relates the entity to itself, however many
+		/// such fields there are.
 		/// </summary>
 		private void WriteTreeMethods(int entityIndex, Action<string> write, Action<object> evaluate)
 		{
@@ -909,6 +914,7 @@ namespace QualeZo
 				write("\";\r\n");
 				write("\t\t\treturn(dp.Get(SPName,tableName,paramName,paramType,paramSize,ParentID));\r\n");
 				write("\t\t}\r\n");
+				break;
 			}
 		}
 

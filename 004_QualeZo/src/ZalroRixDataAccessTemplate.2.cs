@@ -1665,6 +1665,7 @@ namespace QualeZo
 							ws.Write("\";\r\n");
 							ws.Write("\t\t\treturn(dp.Get(SPName,tableName,paramName,paramType,paramSize,ParentID));\r\n");
 							ws.Write("\t\t}\r\n");
+							break;
 						}
 					}
 					ws.Write("\r\n\r\n");

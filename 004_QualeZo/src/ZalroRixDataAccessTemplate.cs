@@ -1420,8 +1420,8 @@ namespace QualeZo
 				ws.Write("\t\t}\r\n");
 				for(int i =0;i< SysDic.BizEntities[j].Fields.Count;i++)
 				{
-					// A GetTree method is written for each field that relates the entity to
-					// itself. It reads children by @ParentID through GetTree<Entity>.
+					// One GetTree method is written when a field relates the entity to itself,
+					// however many such fields there are. It reads children by @ParentID through GetTree<Entity>.
 					if(SysDic.BizEntities[j].Fields[i].IsRelational && SysDic.BizEntities[j].Fields[i].RelatedBizEntity.ID==SysDic.BizEntities[j].ID)
 					{
 						ws.Write("\r\n\t\tpublic DataSet GetTree");
@@ -1440,6 +1440,7 @@ namespace QualeZo
 						ws.Write("\";\r\n");
 						ws.Write("\t\t\treturn(dp.Get(SPName,tableName,paramName,paramType,paramSize,ParentID));\r\n");
 						ws.Write("\t\t}\r\n");
+						break;
 					}
 				}
 
