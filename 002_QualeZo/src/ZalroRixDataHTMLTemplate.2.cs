@@ -343,10 +343,7 @@ namespace QualeZo
                 }
                 // Submenus are recursed whether or not the parent is starred, so a starred entry
                 // deep in the tree still gets a shortcut icon.
-                foreach (SystemDictionary.Menu submenu in menu.Menus[iter].Menus)
-                {
-                    ShortcutMenu(submenu, ws, ref ShortcutImagesLoop);
-                }
+                ShortcutMenu(menu.Menus[iter], ws, ref ShortcutImagesLoop);
             }
         }
     }
