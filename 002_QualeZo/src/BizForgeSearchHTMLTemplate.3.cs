@@ -875,7 +875,7 @@ namespace QualeZo
 							_Code.Write("\t\t\t\t}\r\n");
 							_Code.Write("\t\t\t\telse if(now.getHours() < 12)\r\n");
 							_Code.Write("\t\t\t\t{\r\n");
-							_Code.Write("\t\t\t\tdocument.all.hour.selectedIndex =now.getHours()-1;\r\n");
+							_Code.Write("\t\t\t\tdocument.all.hour.selectedIndex =(now.getHours()+11)%12;\r\n");
 							_Code.Write("\t\t\t\tdocument.all.part.selectedIndex = 0;\r\n");
 							_Code.Write("\t\t\t\tdocument.all[element_id].value= now.toLocaleTimeString().substring(0,5)+ \" AM\";\r\n");
 							_Code.Write("\t\t\t\t}\r\n");

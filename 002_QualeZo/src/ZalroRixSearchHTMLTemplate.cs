@@ -848,7 +848,7 @@ namespace QualeZo
 					w.Write("\t\t\t\t}\r\n");
 					w.Write("\t\t\t\telse if(now.getHours() < 12)\r\n");
 					w.Write("\t\t\t\t{\r\n");
-					w.Write("\t\t\t\tdocument.all.hour.selectedIndex =now.getHours()-1;\r\n");
+					w.Write("\t\t\t\tdocument.all.hour.selectedIndex =(now.getHours()+11)%12;\r\n");
 					w.Write("\t\t\t\tdocument.all.part.selectedIndex = 0;\r\n");
 					w.Write("\t\t\t\tdocument.all[element_id].value= now.toLocaleTimeString().substring(0,5)+ \" AM\";\r\n");
 					w.Write("\t\t\t\t}\r\n");
@@ -858,7 +858,7 @@ namespace QualeZo
 					w.Write("\t\t\t\tdocument.all.part.selectedIndex = 1;\r\n");
 					w.Write("\t\t\t\tdocument.all[element_id].value= now.toLocaleTimeString().substring(0,5)+ \" PM\";\r\n");
 					w.Write("\t\t\t\t}\r\n");
-					w.Write("\t            document.all.minute.selectedIndex = now.getMinutes()-1;\r\n");
+					w.Write("\t            document.all.minute.selectedIndex = now.getMinutes();\r\n");
 					w.Write("\t }\r\n");
 					w.Write("/*---------------------------------------Calender Functions-----------------------------------------------*/\r\n");
 					w.Write("function getDays(month, year)\r\n");
@@ -1731,7 +1731,7 @@ namespace QualeZo
 																w.EvaluateWrite("   قيمة غير صحيحة  " + related.DisplayName);
 																w.Write("\"");
 															}
-															w.Write(" Type=\"Integer\" MaximumValue=\"999999999\" MinimumValue=\"0\">*</asp:RangeValidator>\r\n");
+															w.Write(" Type=\"Double\" MaximumValue=\"999999999\" MinimumValue=\"0\">*</asp:RangeValidator>\r\n");
 															w.Write("</td>\r\n");
 															w.Write("      ");
 															count++;
@@ -2490,9 +2490,9 @@ namespace QualeZo
 								w.EvaluateWrite(SysDic.Forms[f].Views[g].Commands[k].Name);
 								w.Write("\" runat=\"server\" OnClick=\"cmd");
 								w.EvaluateWrite(SysDic.Forms[f].Views[g].Commands[k].Name);
-								w.Write("_Click\" Text=");
+								w.Write("_Click\" Text=\"");
 								w.EvaluateWrite(SysDic.Forms[f].Views[g].Commands[k].DisplayName);
-								w.Write(" Width=\"58px\" CssClass=\"btn\" />\r\n");
+								w.Write("\" Width=\"58px\" CssClass=\"btn\" />\r\n");
 								w.Write("                                &nbsp;&nbsp;\r\n");
 							}
 						}
@@ -2770,7 +2770,7 @@ namespace QualeZo
 					w.Write("                    <select id=\"minute\" class = \"Form\">\r\n");
 					w.Write("                        <script  type =\"text/javascript\" language=\"JavaScript\">\r\n");
 					w.Write("\t\t// Select current minute.\r\n");
-					w.Write("\t\tfor (var intLoop = 1; intLoop < 60; intLoop++){\r\n");
+					w.Write("\t\tfor (var intLoop = 0; intLoop < 60; intLoop++){\r\n");
 					w.Write("\t\tif (intLoop < 10)\r\n");
 					w.Write("\t\tdocument.write(\"<OPTION \" +\t(minute == intLoop ? \"Selected\" : \"\") + \"> 0\" + intLoop);\r\n");
 					w.Write("\t\telse\r\n");
