@@ -194,6 +194,20 @@ namespace WinUI
                         }
                     }
                 }
+                else if (c is TextBox)
+                {
+                    if (textBoxData[c.Name].ToString() != c.Text)
+                    {
+                        changeFound = true;
+                    }
+                }
+                else if (c is ComboBox)
+                {
+                    if (Convert.ToInt32(comboBoxData[c.Name]) != ((ComboBox)c).SelectedIndex)
+                    {
+                        changeFound = true;
+                    }
+                }
             }
             if (changeFound)
             {
@@ -380,6 +394,20 @@ namespace WinUI
                             if (DataGridData[c2.Name] != dt)
                                 changeFound = true;
                         }
+                    }
+                }
+                else if (c is TextBox)
+                {
+                    if (textBoxData[c.Name].ToString() != c.Text)
+                    {
+                        changeFound = true;
+                    }
+                }
+                else if (c is ComboBox)
+                {
+                    if (Convert.ToInt32(comboBoxData[c.Name]) != ((ComboBox)c).SelectedIndex)
+                    {
+                        changeFound = true;
                     }
                 }
             }
