@@ -375,8 +375,8 @@ namespace QualeZo
 		WS.Write("CREATE PROCEDURE dbo.SetDefaultTheme\r\n");
 		WS.Write(" @ThemeID bigint\r\n");
 		WS.Write("As\r\n");
-		// Only the given theme's flag is set; other themes keep their Default value.
-		WS.Write("update Themes set [Default] = 1 where ID = @ThemeID\r\n");
+		// The given theme's flag is set and every other theme's flag is cleared.
+		WS.Write("update Themes set [Default] = case when ID = @ThemeID then 1 else 0 end where exists (select ID from Themes where ID = @ThemeID)\r\n");
 		WS.Write("Return\r\n");
 		WS.Write("GO\r\n");
 		WS.Write("--------------------------------------------------------------------------------------------------------------------------------------------------------------------\r\n");
@@ -599,8 +599,8 @@ namespace QualeZo
 							WS.EvaluateWrite("N'");
 						}	
 						// Quotes are doubled in every non-bool value. Numbers and other types are
-						// written unquoted, so an empty value produces an empty slot in VALUES.
-						WS.EvaluateWrite(SysDic.BizEntities[ii].Instances.Rows[jj][kk].ToString().Replace("'", "''"));
+						// written unquoted, and a null value of those types is written as NULL.
+						WS.EvaluateWrite((SysDic.BizEntities[ii].Instances.Rows[jj][kk] is DBNull && SysDic.BizEntities[ii].Instances.Columns[kk].DataType!=typeof(string) && SysDic.BizEntities[ii].Instances.Columns[kk].DataType!=typeof(System.DateTime)) ? "NULL" : SysDic.BizEntities[ii].Instances.Rows[jj][kk].ToString().Replace("'", "''"));
 						if(SysDic.BizEntities[ii].Instances.Columns[kk].DataType==typeof(string)||SysDic.BizEntities[ii].Instances.Columns[kk].DataType==typeof(System.DateTime)) 
 						{
 							WS.EvaluateWrite("'");
@@ -976,7 +976,7 @@ namespace QualeZo
 			WS.Write("CREATE PROCEDURE dbo.SetDefaultTheme\r\n");
 			WS.Write(" @ThemeID bigint\r\n");
 			WS.Write("As\r\n");
-			WS.Write("update Themes set [Default] = 1 where ID = @ThemeID\r\n");
+			WS.Write("update Themes set [Default] = case when ID = @ThemeID then 1 else 0 end where exists (select ID from Themes where ID = @ThemeID)\r\n");
 			WS.Write("Return\r\n");
 			WS.Write("GO\r\n");
 			WS.Write("--------------------------------------------------------------------------------------------------------------------------------------------------------------------\r\n");
@@ -1172,7 +1172,7 @@ namespace QualeZo
 							{
 								WS.EvaluateWrite("N'");
 							}	
-							WS.EvaluateWrite(SysDic.BizEntities[ii].Instances.Rows[jj][kk].ToString().Replace("'", "''"));
+							WS.EvaluateWrite((SysDic.BizEntities[ii].Instances.Rows[jj][kk] is DBNull && SysDic.BizEntities[ii].Instances.Columns[kk].DataType!=typeof(string) && SysDic.BizEntities[ii].Instances.Columns[kk].DataType!=typeof(System.DateTime)) ? "NULL" : SysDic.BizEntities[ii].Instances.Rows[jj][kk].ToString().Replace("'", "''"));
 							if(SysDic.BizEntities[ii].Instances.Columns[kk].DataType==typeof(string)||SysDic.BizEntities[ii].Instances.Columns[kk].DataType==typeof(System.DateTime)) 
 							{
 								WS.EvaluateWrite("'");

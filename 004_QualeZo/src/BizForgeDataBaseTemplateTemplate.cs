@@ -418,9 +418,8 @@ namespace QualeZo
             wrk.Write("CREATE PROCEDURE dbo.SetDefaultTheme\r\n");
             wrk.Write(" @ThemeID bigint\r\n");
             wrk.Write("As\r\n");
-            // SetDefaultTheme only sets the flag on the given theme. Other themes' [Default]
-            // values are not changed here.
-            wrk.Write("update Themes set [Default] = 1 where ID = @ThemeID\r\n");
+            // SetDefaultTheme sets the flag on the given theme and clears it on every other theme.
+            wrk.Write("update Themes set [Default] = case when ID = @ThemeID then 1 else 0 end where exists (select ID from Themes where ID = @ThemeID)\r\n");
             wrk.Write("\r\n");
             wrk.Write("Return\r\n");
             wrk.Write("\r\n");
@@ -940,7 +939,7 @@ namespace QualeZo
                 wrk.Write("CREATE PROCEDURE dbo.SetDefaultTheme\r\n");
                 wrk.Write(" @ThemeID bigint\r\n");
                 wrk.Write("As\r\n");
-                wrk.Write("update Themes set [Default] = 1 where ID = @ThemeID\r\n");
+                wrk.Write("update Themes set [Default] = case when ID = @ThemeID then 1 else 0 end where exists (select ID from Themes where ID = @ThemeID)\r\n");
                 wrk.Write("\r\n");
                 wrk.Write("Return\r\n");
                 wrk.Write("\r\n");
