@@ -872,7 +872,7 @@ namespace QualeZo
 			workSpace.Write("                date = Convert.ToBoolean(parts[2]);\r\n");
 			workSpace.Write("                image = Convert.ToBoolean(parts[3]);\r\n");
 			workSpace.Write("                if (image)\r\n");
-			workSpace.Write("                    footerPic = parts[4].ToString();\r\n");
+			workSpace.Write("                    footerPic = parts[4].ToString().Trim();\r\n");
 			workSpace.Write("            }\r\n");
 			workSpace.Write("\r\n");
 			workSpace.Write("          \r\n");
@@ -921,7 +921,7 @@ namespace QualeZo
 			// "h.jpg;true;true;false" is enough, and in that case footerPic keeps whatever value
 			// it held before.
 			workSpace.Write("                if (image)\r\n");
-			workSpace.Write("                    footerPic = parts[4].ToString();\r\n");
+			workSpace.Write("                    footerPic = parts[4].ToString().Trim();\r\n");
 			workSpace.Write("\r\n");
 			// GetReportSettings reassigns headerPic, page, date, image and footerPic from the file
 			// before it reads HeaderPicture, ShowDate, ShowPage, ShowImage and FooterPicture. A
@@ -1706,7 +1706,7 @@ namespace QualeZo
 			exeWorkSpace.Write("                date = Convert.ToBoolean(parts[2]);\r\n");
 			exeWorkSpace.Write("                image = Convert.ToBoolean(parts[3]);\r\n");
 			exeWorkSpace.Write("                if (image)\r\n");
-			exeWorkSpace.Write("                    footerPic = parts[4].ToString();\r\n");
+			exeWorkSpace.Write("                    footerPic = parts[4].ToString().Trim();\r\n");
 			exeWorkSpace.Write("            }\r\n");
 			exeWorkSpace.Write("\r\n");
 			exeWorkSpace.Write("          \r\n");
@@ -1743,7 +1743,7 @@ namespace QualeZo
 			exeWorkSpace.Write("                date = Convert.ToBoolean(parts[2]);\r\n");
 			exeWorkSpace.Write("                image = Convert.ToBoolean(parts[3]);\r\n");
 			exeWorkSpace.Write("                if (image)\r\n");
-			exeWorkSpace.Write("                    footerPic = parts[4].ToString();\r\n");
+			exeWorkSpace.Write("                    footerPic = parts[4].ToString().Trim();\r\n");
 			exeWorkSpace.Write("\r\n");
 			// As in Run, the header bitmap is loaded before the date and page fields are hidden. A
 			// missing header image leaves both visible.
