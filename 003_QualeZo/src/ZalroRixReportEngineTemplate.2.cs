@@ -664,10 +664,11 @@ namespace QualeZo
 							else
 							{
 								// Inside the group header, the title strip is pushed down to 1.2
-								// cm. The band is set to 2 cm so it fits the strip (1.2 + 0.8).
+								// cm. The band is set to 2.8 cm so it fits the strip (1.2 + 0.8)
+								// and the column headers below it (0.8).
 								// This replaces the height computed from the group rows.
 								lblHeader.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 1.2, 19, 0.8);
-								Page1.Components["GroupHeaderBand"].ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0,0,19,2);
+								Page1.Components["GroupHeaderBand"].ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0,0,19,2.8);
 								((Stimulsoft.Report.Components.StiGroupHeaderBand)Page1.Components["GroupHeaderBand"]).Components.Add(lblHeader);
 								lblHeader.Parent = ((Stimulsoft.Report.Components.StiGroupHeaderBand)Page1.Components["GroupHeaderBand"]);
 
@@ -782,7 +783,7 @@ namespace QualeZo
 										{
 											// With a group, headers share the band with the title
 											// strip at 1.2 cm, so they are shifted below it.
-											txtHdr.Top+=1.2;
+											txtHdr.Top+=2.0;
 										}
 										if(SystemDictionary.Internationalization.RightToLeft!=1)
 										{
@@ -800,7 +801,7 @@ namespace QualeZo
 										txtCol.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, SysDic.Reports[i].Columns[j].Width, 0.6);
 										if(IsFirst==true)
 										{
-											txtHdr.Top+=1.2;
+											txtHdr.Top+=2.0;
 										}
 										if(SystemDictionary.Internationalization.RightToLeft!=1)
 										{
@@ -943,7 +944,7 @@ namespace QualeZo
 										txtParam2.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
 									}
 									txtParam2.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-									txtParam2.Name = "txtParam"+j;
+									txtParam2.Name = "txtFParam"+j;
 									txtParam2.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
 									txtParam2.Text = SysDic.Reports[i].Columns[j].DisplayName;
 									txtParam2.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
@@ -1526,7 +1527,7 @@ namespace QualeZo
 								{
 									Stimulsoft.Report.Components.StiImage imgValue=new Stimulsoft.Report.Components.StiImage();
 									imgValue.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, y, 4.5, 1.6);
-									imgValue.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{"+SysDic.Reports[i].Columns[j].Name+"}");
+									imgValue.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{"+SysDic.Reports[i].Name+"."+SysDic.Reports[i].Columns[j].Name+"}");
 									imgValue.Name = "Img"+j;
 									imgValue.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
 									imgValue.Border = new Stimulsoft.Base.Drawing.StiBorder(

@@ -567,11 +567,11 @@ namespace QualeZo
 						else
 						{
 							// With grouping, the gradient caption bar drops to 1.2 below the group
-							// value row, and the group band is set to a fixed height of 2 (1.2 +
-							// 0.8). The lookup by "GroupHeaderBand" depends on the name assigned
-							// when IsBlock was set.
+							// value row, and the group band is set to a fixed height of 2.8 (1.2 +
+							// 0.8, and 0.8 for the column captions below the bar). The lookup by
+							// "GroupHeaderBand" depends on the name assigned when IsBlock was set.
 							componentText_11.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0 ,1.2 ,19 ,0.8) ;
-							((Stimulsoft.Report.Components.StiGroupHeaderBand)page_v.Components["GroupHeaderBand"]).ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0 ,0 ,19 ,2) ;
+							((Stimulsoft.Report.Components.StiGroupHeaderBand)page_v.Components["GroupHeaderBand"]).ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0 ,0 ,19 ,2.8) ;
 							((Stimulsoft.Report.Components.StiGroupHeaderBand)page_v.Components["GroupHeaderBand"]).Components.Add(componentText_11) ;
 							componentText_11.Parent = ((Stimulsoft.Report.Components.StiGroupHeaderBand)page_v.Components["GroupHeaderBand"]) ;
 
@@ -672,11 +672,11 @@ namespace QualeZo
 									}
 
 									// Top is changed after ClientRectangle is set, so with
-									// grouping the caption sits at 1.2, on the line below the
-									// group value row inside the group header.
+									// grouping the caption sits at 2.0, below the gradient bar
+									// (1.2 to 2.0) inside the group header.
 									if(IsBlock == true)
 									{
-										componentTextHeader_0 .Top = componentTextHeader_0 .Top + 1.2 ;
+										componentTextHeader_0 .Top = componentTextHeader_0 .Top + 2.0 ;
 									}
 
 								} 
@@ -696,7 +696,7 @@ namespace QualeZo
 
 									if(IsBlock == true)
 									{
-										componentTextHeader_0 .Top = componentTextHeader_0 .Top + 1.2 ;
+										componentTextHeader_0 .Top = componentTextHeader_0 .Top + 2.0 ;
 									}
 
 								}
@@ -1324,9 +1324,9 @@ namespace QualeZo
 								{
 									Stimulsoft.Report.Components.StiImage componentImage_GrpHeader_1 = new Stimulsoft.Report.Components.StiImage() ;
 									componentImage_GrpHeader_1.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(Left ,Left_End ,4.5 ,1.6) ;
-									// The image is bound by the column name alone, without the
-									// report name prefix that text values use.
-									componentImage_GrpHeader_1.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Reports[i].Columns[b].Name + "}") ;
+									// The image is bound with the report name prefix that text
+									// values use.
+									componentImage_GrpHeader_1.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Reports[i].Name + "." + SysDic.Reports[i].Columns[b].Name + "}") ;
 									componentImage_GrpHeader_1.Name = "Img" + b ;
 									componentImage_GrpHeader_1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All ;
 									componentImage_GrpHeader_1 .Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None ,Color.Black ,1 ,Stimulsoft.Base.Drawing.StiPenStyle.Solid ,false ,4 ,new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black)) ;
