@@ -1441,14 +1441,14 @@ namespace QualeZo
 							{
 								// Card group column names are split on '_'. Index 1 is matched
 								// against an entity name and index 2 against a field name, so a
-								// name with fewer than three parts throws here. type and length
+								// name with fewer than three parts matches no entity. type and length
 								// are not reset for each column, so a column with no match reuses
 								// the values from the previous column.
 								Cols=SysDic.Reports[i].Columns[j].Name.ToString().Split(Del);
 
 								for(k=0;k<SysDic.BizEntities.Count;k++)
 								{
-									if(SysDic.BizEntities[k].Name==Cols[1])
+									if(Cols.Length>2 && SysDic.BizEntities[k].Name==Cols[1])
 									{
 										for(m=0;m<SysDic.BizEntities[k].Fields.Count;m++)
 										{
@@ -1470,10 +1470,9 @@ namespace QualeZo
 								{
 									// The cell height for strings grows with field size, at one
 									// centimetre per 20 characters. For example, Size 100 gives 5
-									// cm. length is a long, so integer division truncates: a size
-									// under 20 gives a height of 0. rs is not reset either, so
-									// other types keep the previous height.
-									rs=length/20;
+									// cm. length is divided by 20.0, so a size of 50 gives 2.5.
+									// rs is not reset, so other types keep the previous height.
+									rs=length/20.0;
 								}
 								if(type=="Image")
 								{

@@ -554,11 +554,11 @@ namespace QualeZo
 						else
 						{
 							// In grouped mode the caption moves into the group header band at 1.2
-							// cm. The band is reset to 2 cm tall, overriding the height computed
+							// cm. The band is reset to 2.8 cm tall, overriding the height computed
 							// from the group fields above.
 							lblHeader.ClientRectangle = new RectangleD(0,1.2,19,0.8);
 							
-							((StiGroupHeaderBand)stiPage1.Components["GroupHeaderBand"]).ClientRectangle = new RectangleD(0,0,19,2);
+							((StiGroupHeaderBand)stiPage1.Components["GroupHeaderBand"]).ClientRectangle = new RectangleD(0,0,19,2.8);
 
 							((StiGroupHeaderBand)stiPage1.Components["GroupHeaderBand"]).Components.Add(lblHeader);
 							lblHeader.Parent = ((StiGroupHeaderBand)stiPage1.Components["GroupHeaderBand"]);
@@ -679,8 +679,8 @@ namespace QualeZo
 									{
 										// With a group, column headers sit inside the group header
 										// band below the group fields and the caption, so they are
-										// pushed down 1.2 cm to clear the caption placed at 1.2.
-										txtHdr.Top +=1.2;
+										// pushed down 2 cm to sit below the caption placed at 1.2.
+										txtHdr.Top +=2.0;
 									}
 								}
 								else
@@ -700,7 +700,7 @@ namespace QualeZo
 
 									if(AddTitle == true)
 									{
-										txtHdr.Top +=1.2;
+										txtHdr.Top +=2.0;
 									}
 								}
 
@@ -822,7 +822,7 @@ namespace QualeZo
 								}
 
 								txtParam.LinesOfUnderline = StiPenStyle.None;
-								txtParam.Name = "txtParam" + ii;
+								txtParam.Name = "txtFParam" + ii;
 								txtParam.Restrictions = StiRestrictions.All;
 								txtParam.Text = SysDic.Reports[i].Columns[ii].DisplayName;
 								txtParam.Type = StiSystemTextType.DateTime;
@@ -1224,7 +1224,7 @@ namespace QualeZo
 							{
 								// The column name is split on '_' and parts [1] and [2] are used
 								// as the business entity name and the field name. A name with
-								// fewer than three parts throws IndexOutOfRangeException here. For
+								// fewer than three parts matches no entity. For
 								// example, "X_Customer_Photo" looks up entity "Customer", field
 								// "Photo".
 								arrCapColumn = SysDic.Reports[i].Columns[ii].Name.ToString().Split(sCapColumn);
@@ -1234,7 +1234,7 @@ namespace QualeZo
 								// several fields match, the last one wins.
 								for (iii = 0; iii < SysDic.BizEntities.Count; iii++)
 								{
-									if(SysDic.BizEntities[iii].Name==arrCapColumn[1])
+									if(arrCapColumn.Length > 2 && SysDic.BizEntities[iii].Name==arrCapColumn[1])
 									{
 										for (iiii = 0; iiii < SysDic.BizEntities[iii].Fields.Count; iiii++)
 										{
@@ -1249,11 +1249,10 @@ namespace QualeZo
 
 
 								StiText txtParam = new StiText();
-								// iSize is Int64, so iSize/20 is integer division before it is
-								// widened to double. A size of 50 gives a height of 2, not 2.5,
-								// and a size under 20 gives 0.
+								// iSize is Int64 and is divided by 20.0, so the height keeps its
+								// fraction. A size of 50 gives a height of 2.5.
 								if(sType == "String")
-									FieldSize = iSize/20;
+									FieldSize = iSize/20.0;
 
 								if(sType == "Image")
 									FieldSize = 1.6;
@@ -1296,13 +1295,13 @@ namespace QualeZo
 								}
 
 								// Image fields get a fixed 1.6 cm image box, bound to the column
-								// name without the report prefix. Other types get a text box of
+								// name with the report prefix. Other types get a text box of
 								// the derived height.
 								if(sType == "Image")
 								{
 									StiImage imgCol = new StiImage();
 									imgCol.ClientRectangle = new RectangleD(top, top1, 4.5, (double)1.6);
-									imgCol.ImageData = new StiImageDataExpression("{" + SysDic.Reports[i].Columns[ii].Name + "}");
+									imgCol.ImageData = new StiImageDataExpression("{" + SysDic.Reports[i].Name + "." + SysDic.Reports[i].Columns[ii].Name + "}");
 									imgCol.Name = "Img" + ii;
 									imgCol.Restrictions = StiRestrictions.All;
 									imgCol.Border = new StiBorder(StiBorderSides.None, Color.Black, 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(Color.Black));

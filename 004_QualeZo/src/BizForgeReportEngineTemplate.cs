@@ -518,11 +518,11 @@ namespace QualeZo {
                         // This branch runs only when istitle is true, which means the group header
                         // band was added to page1 under the name "GroupHeaderBand". The indexer
                         // lookups here and at the column headers depend on that name. When
-                        // grouped, the band is set to a fixed 2 cm height, replacing the height
+                        // grouped, the band is set to a fixed 2.8 cm height, replacing the height
                         // computed from the group field rows, and the header caption sits 1.2 cm
-                        // down in it.
+                        // down in it, with the column headers below it at 2.0 cm.
                         HeaderTxt.ClientRectangle = new RectangleD(0, 1.2, 19, 0.8);
-                        ((StiGroupHeaderBand)page1.Components["GroupHeaderBand"]).ClientRectangle = new RectangleD(0, 0, 19, 2);
+                        ((StiGroupHeaderBand)page1.Components["GroupHeaderBand"]).ClientRectangle = new RectangleD(0, 0, 19, 2.8);
                         ((StiGroupHeaderBand)page1.Components["GroupHeaderBand"]).Components.Add(HeaderTxt);
                         HeaderTxt.Parent = ((StiGroupHeaderBand)page1.Components["GroupHeaderBand"]);
                     }
@@ -608,7 +608,7 @@ namespace QualeZo {
                                 TextPage2.ClientRectangle = new RectangleD(x2, 0, 19/cols, 0.8);
                                 TextPageE.ClientRectangle = new RectangleD(x2, 0, 19/cols, 0.6);
                                 if(istitle==true)
-                                    TextPage2.Top=TextPage2.Top+1.2;
+                                    TextPage2.Top=TextPage2.Top+2.0;
                                 if(SystemDictionary.Internationalization.RightToLeft!=1)
                                     x2+=19/cols;
                             }
@@ -619,7 +619,7 @@ namespace QualeZo {
                                 TextPage2.ClientRectangle = new RectangleD(x2, 0, SysDic.Reports[k].Columns[j].Width, 0.8);
                                 TextPageE.ClientRectangle = new RectangleD(x2, 0, SysDic.Reports[k].Columns[j].Width, 0.6);
                                 if(istitle==true)
-                                    TextPage2.Top=TextPage2.Top+1.2;
+                                    TextPage2.Top=TextPage2.Top+2.0;
                                 if(SystemDictionary.Internationalization.RightToLeft!=1)
                                     x2+=SysDic.Reports[k].Columns[j].Width;
                             }

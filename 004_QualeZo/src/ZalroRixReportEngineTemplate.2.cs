@@ -1249,11 +1249,11 @@ namespace QualeZo
 							{
 								// The column name is expected to have at least three
 								// underscore-separated parts. Part 1 is matched to an entity name
-								// and part 2 to a field name.
+								// and part 2 to a field name. A shorter name matches no entity.
 								HoldArray = SysDic.Reports[i].Columns[b].Name.ToString().Split(Seperator);
 								for(a=0;a<SysDic.BizEntities.Count;a++)
 								{
-									if(SysDic.BizEntities[a].Name == HoldArray[1])
+									if(HoldArray.Length > 2 && SysDic.BizEntities[a].Name == HoldArray[1])
 									{
 										for(c=0; c < SysDic.BizEntities[a].Fields.Count; c++)
 										{
