@@ -701,7 +701,8 @@ namespace QualeZo
 						HeaderBand1.Components.Clear();
 						HeaderBand1.Components.Add(lblHeader);
                         // Column layout starts at the 19 cm right edge for right-to-left layouts
-                        // and at 0 otherwise. X is moved before each column's rectangle is built.
+                        // and at 0 otherwise. Right to left, X is moved before each column's
+                        // rectangle is built; left to right, it is moved after.
                         if (Internationalization.RightToLeft == 1)
 						{
 							X = 19 ;
@@ -711,7 +712,7 @@ namespace QualeZo
 							X = 0 ;
 						}
 						// This first pass totals the preferred widths of all Search view fields.
-						// Width is Size / 10 when Size is non-zero, else 2. temp_fields_size
+						// Width is Size / 10 when Size is non-zero, else 3. temp_fields_size
 						// counts the fields. Image fields are included in both totals.
 						double temp_fields_size = 0;
 						double Ysize = 3;
@@ -726,13 +727,13 @@ namespace QualeZo
                                 {
                                     if (SysDic.Forms[k].Views[v].Fields[j].Size != 0)
                                     {
-                                        // Example: sizes 100, 80, 0 and 60 give 10 + 8 + 2 + 6 =
-                                        // 26 cm over 4 fields.
+                                        // Example: sizes 100, 80, 0 and 60 give 10 + 8 + 3 + 6 =
+                                        // 27 cm over 4 fields.
                                         Ysize = SysDic.Forms[k].Views[v].Fields[j].Size / 10;
                                     }
                                     else
                                     {
-                                        Ysize = 2;
+                                        Ysize = 3;
                                     }
 
                                     fields_size += Ysize;
@@ -753,10 +754,8 @@ namespace QualeZo
                                 {
 							        if ( SysDic.Forms[k].Views[v].Fields[j].DataType != "Image" )
 							        {
-                                        // The default width is 3 in this pass but 2 in the
-                                        // totalling pass. A zero-Size field is therefore counted
-                                        // as 2 cm while being drawn 3 cm wide when widths are not
-                                        // scaled.
+                                        // The default width is 3 in this pass, the same as in
+                                        // the totalling pass.
                                         Ysize = 3;
 
 								        Stimulsoft.Report.Components.StiText txtHdr = new Stimulsoft.Report.Components.StiText();
@@ -793,7 +792,7 @@ namespace QualeZo
                                         
 								        // When preferred widths exceed the 19 cm usable width,
 								        // every column gets the same share: 19 / count. In the
-								        // example above, 26 > 19 gives 19 / 4 = 4.75 cm each. The
+								        // example above, 27 > 19 gives 19 / 4 = 4.75 cm each. The
 								        // count includes image fields, which get no column, so the
 								        // share then leaves unused width.
 								        if ( fields_size > 19 )
@@ -801,19 +800,19 @@ namespace QualeZo
 									        // check asiatic language
 									        if ( Internationalization.RightToLeft == 1 )
 									        {
-										        // X is stepped before the rectangle is made, so each
-										        // column starts one width past the previous
-										        // position. Left to right with 4.75 cm columns, the
-										        // first starts at 4.75. Right to left, it starts at
-										        // 19 - 4.75 = 14.25.
+										        // Right to left, X is stepped before the rectangle is
+										        // made, so with 4.75 cm columns the first starts at
+										        // 19 - 4.75 = 14.25. Left to right, X is stepped
+										        // after, so the first starts at 0.
 										        X -= (19/temp_fields_size)  ;
-									        }
-									        else
-									        {
-										        X += (19/temp_fields_size)  ;
 									        }
 									        txtHdr.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, (19/temp_fields_size), 0.8);
 									        txtHdrtemp.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, (19/temp_fields_size), 0.6);
+									        // check asiatic language
+									        if ( Internationalization.RightToLeft != 1 )
+									        {
+										        X += (19/temp_fields_size)  ;
+									        }
 								        }
 								        else
 							            {
@@ -822,14 +821,15 @@ namespace QualeZo
 									        {
 										        X -= Ysize  ;
 									        }
-									        else
-									        {
-										        X += Ysize  ;
-									        }
 									        // Unscaled columns use their own width, 0.8 high in
 									        // the header and 0.6 in the data row.
 									        txtHdr.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, Ysize, 0.8);
 									        txtHdrtemp.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, Ysize, 0.6);
+									        // check asiatic language
+									        if ( Internationalization.RightToLeft != 1 )
+									        {
+										        X += Ysize  ;
+									        }
 								        }
 
 
@@ -1481,7 +1481,7 @@ namespace QualeZo
 
 
                         // Total preferred width over every Search field, images included: Size /
-                        // 10 or 2 each.
+                        // 10 or 3 each.
                         for (v = 0; v < SysDic.Forms[k].Views.Count; v++)
                         {
                             if (SysDic.Forms[k].Views[v].Type == "Search")
@@ -1494,7 +1494,7 @@ namespace QualeZo
                                     }
                                     else
                                     {
-                                        Ysize = 2;
+                                        Ysize = 3;
                                     }
 
                                     fields_size += Ysize;
@@ -1553,12 +1553,13 @@ namespace QualeZo
                                             {
                                                 X -= (19 / temp_fields_size);
                                             }
-                                            else
+                                            txtHdr.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, (19 / temp_fields_size), 0.8);
+                                            txtHdrtemp.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, (19 / temp_fields_size), 0.6);
+                                            // check asiatic language
+                                            if (Internationalization.RightToLeft != 1)
                                             {
                                                 X += (19 / temp_fields_size);
                                             }
-                                            txtHdr.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, (19 / temp_fields_size), 0.8);
-                                            txtHdrtemp.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, (19 / temp_fields_size), 0.6);
                                         }
                                         else
                                         {
@@ -1567,12 +1568,13 @@ namespace QualeZo
                                             {
                                                 X -= Ysize;
                                             }
-                                            else
+                                            txtHdr.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, Ysize, 0.8);
+                                            txtHdrtemp.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, Ysize, 0.6);
+                                            // check asiatic language
+                                            if (Internationalization.RightToLeft != 1)
                                             {
                                                 X += Ysize;
                                             }
-                                            txtHdr.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, Ysize, 0.8);
-                                            txtHdrtemp.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(X, 0, Ysize, 0.6);
                                         }
 
 
