@@ -378,11 +378,13 @@ namespace QualeZo
             ws.Write("                         ");
             ws.Write("                        picLabel.Name = \"lbl\" + mi.Name;\r\n");
             ws.Write("                        picLabel.Size = new System.Drawing.Size(80, 16);\r\n");
-            // Unlike the top-level loop, there is no menuCounter limit here. A starred submenu
-            // entry always loads T{menuCounter}.gif, so T11.gif and higher must exist once more
-            // than eleven shortcuts are found.
-            ws.Write("                        Bitmap bmp = new Bitmap(\"T\" + menuCounter.ToString() + \".gif\");\r\n");
-            ws.Write("                        picLabel.Image = bmp;\r\n");
+            // As in the top-level loop, a starred submenu entry loads T{menuCounter}.gif only for
+            // the first eleven shortcuts. Later entries get a label with no image.
+            ws.Write("                        if (menuCounter < 11)\r\n");
+            ws.Write("                        {\r\n");
+            ws.Write("                            Bitmap bmp = new Bitmap(\"T\" + menuCounter.ToString() + \".gif\");\r\n");
+            ws.Write("                            picLabel.Image = bmp;\r\n");
+            ws.Write("                        }\r\n");
             ws.Write("                        picLabel.TextAlign = System.Drawing.ContentAlignment.BottomCenter;\r\n");
             ws.Write("                        picLabel.Text = mi.Text.Replace(\"*\", \"\");\r\n");
             ws.Write("                        x += picLabel.Width;\r\n");
@@ -729,10 +731,13 @@ namespace QualeZo
                 ws.Write("                         ");
                 ws.Write("                        picLabel.Name = \"lbl\" + mi.Name;\r\n");
                 ws.Write("                        picLabel.Size = new System.Drawing.Size(80, 16);\r\n");
-                // As in Run, the submenu walk loads T{menuCounter}.gif without the eleven-icon
+                // As in Run, the submenu walk loads T{menuCounter}.gif only within the eleven-icon
                 // limit.
-                ws.Write("                        Bitmap bmp = new Bitmap(\"T\" + menuCounter.ToString() + \".gif\");\r\n");
-                ws.Write("                        picLabel.Image = bmp;\r\n");
+                ws.Write("                        if (menuCounter < 11)\r\n");
+                ws.Write("                        {\r\n");
+                ws.Write("                            Bitmap bmp = new Bitmap(\"T\" + menuCounter.ToString() + \".gif\");\r\n");
+                ws.Write("                            picLabel.Image = bmp;\r\n");
+                ws.Write("                        }\r\n");
                 ws.Write("                        picLabel.TextAlign = System.Drawing.ContentAlignment.BottomCenter;\r\n");
                 ws.Write("                        picLabel.Text = mi.Text.Replace(\"*\", \"\");\r\n");
                 ws.Write("                        x += picLabel.Width;\r\n");

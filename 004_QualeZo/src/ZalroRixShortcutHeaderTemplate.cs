@@ -387,10 +387,12 @@ namespace QualeZo
             ProcessBar.Write("                         \r\n");
             ProcessBar.Write("                        picLabel.Name = \"lbl\" + mi.Name;\r\n");
             ProcessBar.Write("                        picLabel.Size = new System.Drawing.Size(80, 16);\r\n");
-            // Here the image is loaded for every counter value, with no upper limit like the one
-            // used at the top level.
-            ProcessBar.Write("                        Bitmap bmp = new Bitmap(\"T\" + menuCounter.ToString() + \".gif\");\r\n");
-            ProcessBar.Write("                        picLabel.Image = bmp;\r\n");
+            // As at the top level, the image is loaded only for the first eleven shortcuts.
+            ProcessBar.Write("                        if (menuCounter < 11)\r\n");
+            ProcessBar.Write("                        {\r\n");
+            ProcessBar.Write("                            Bitmap bmp = new Bitmap(\"T\" + menuCounter.ToString() + \".gif\");\r\n");
+            ProcessBar.Write("                            picLabel.Image = bmp;\r\n");
+            ProcessBar.Write("                        }\r\n");
             ProcessBar.Write("                        picLabel.TextAlign = System.Drawing.ContentAlignment.BottomCenter;\r\n");
             ProcessBar.Write("                        picLabel.Text = mi.Text.Replace(\"*\", \"\");\r\n");
             ProcessBar.Write("                        x += picLabel.Width;\r\n");
@@ -746,8 +748,11 @@ namespace QualeZo
                 workSpace.Write("                         \r\n");
                 workSpace.Write("                        picLabel.Name = \"lbl\" + mi.Name;\r\n");
                 workSpace.Write("                        picLabel.Size = new System.Drawing.Size(80, 16);\r\n");
-                workSpace.Write("                        Bitmap bmp = new Bitmap(\"T\" + menuCounter.ToString() + \".gif\");\r\n");
-                workSpace.Write("                        picLabel.Image = bmp;\r\n");
+                workSpace.Write("                        if (menuCounter < 11)\r\n");
+                workSpace.Write("                        {\r\n");
+                workSpace.Write("                            Bitmap bmp = new Bitmap(\"T\" + menuCounter.ToString() + \".gif\");\r\n");
+                workSpace.Write("                            picLabel.Image = bmp;\r\n");
+                workSpace.Write("                        }\r\n");
                 workSpace.Write("                        picLabel.TextAlign = System.Drawing.ContentAlignment.BottomCenter;\r\n");
                 workSpace.Write("                        picLabel.Text = mi.Text.Replace(\"*\", \"\");\r\n");
                 workSpace.Write("                        x += picLabel.Width;\r\n");
