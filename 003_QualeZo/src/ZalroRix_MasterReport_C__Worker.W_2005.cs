@@ -244,6 +244,7 @@ namespace QualeZo
 						double Rows_Y=3.2;
 						double y=0.2;
 						double h=1;
+						double h2=1;
 						int forRows_Y=0;
 						int Counter=0;
 						// For right-to-left layouts both cursors start at 14.2, so the first label
@@ -276,17 +277,32 @@ namespace QualeZo
 										Report.Dictionary.Variables.Add(SysDic.Forms[i].Views[j].Fields[k].Name,"");
 									}
 									Stimulsoft.Report.Components.StiText txtParam = new Stimulsoft.Report.Components.StiText();
-									// h is the row height for this pair. A String field uses
+									// h (title band) or h2 (footer band) is the row height for
+									// this pair. A String field uses
 									// Size/20 (for example, Size 40 gives 2 cm). An Image field
-									// uses 1.6. Any other type keeps the h left by the previous
-									// field, or 1 right after a row break.
+									// uses 1.6. Any other type keeps the height left by the previous
+									// field of the same band, or 1 right after a row break.
 									if (SysDic.Forms[i].Views[j].Fields[k].DataType=="String") 
 									{
-										h=SysDic.Forms[i].Views[j].Fields[k].Size/20;
+										if(SysDic.Forms[i].Views[j].Fields[k].FieldClass!="Ordinary")
+										{
+											h2=SysDic.Forms[i].Views[j].Fields[k].Size/20;
+										}
+										else
+										{
+											h=SysDic.Forms[i].Views[j].Fields[k].Size/20;
+										}
 									}
 									if (SysDic.Forms[i].Views[j].Fields[k].DataType=="Image") 
 									{
-										h=1.6;
+										if(SysDic.Forms[i].Views[j].Fields[k].FieldClass!="Ordinary")
+										{
+											h2=1.6;
+										}
+										else
+										{
+											h=1.6;
+										}
 									}
 									// In right-to-left layouts the label aligns left and the value
 									// aligns right, so each label/value pair still meets in the
@@ -365,7 +381,7 @@ namespace QualeZo
 										// The label is placed at the cursor. The cursor then moves
 										// one 4.5 cm column, and the value is placed at the new
 										// position.
-										txtParam.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x2, y, 4.5, h);
+										txtParam.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x2, y, 4.5, h2);
 										
 										if(SystemDictionary.Internationalization.RightToLeft==1)
 										{
@@ -376,20 +392,20 @@ namespace QualeZo
 											x2 = x2 + 4.5;
 										}
 
-										txtValue.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x2, y, 4.5, h);
+										txtValue.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x2, y, 4.5, h2);
 										txtParam.Parent = footerBand;
 										txtValue.Parent = footerBand;
 										footerBand.Components.Add(txtParam);
 										footerBand.Components.Add(txtValue);
 										Counter=Counter+1;
-										// After every second footer field the row advances by h
-										// plus a 0.2 cm gap, h resets to 1, and x2 returns to the
+										// After every second footer field the row advances by h2
+										// plus a 0.2 cm gap, h2 resets to 1, and x2 returns to the
 										// starting column. Otherwise x2 moves by another 4.8 cm
 										// (4.5 width + 0.3 gap) to the second pair slot.
 										if(Counter%2==0)
 										{
-											y=y + h + 0.2;
-											h=1;
+											y=y + h2 + 0.2;
+											h2=1;
 											if(SystemDictionary.Internationalization.RightToLeft==1)
 											{
 												x2=14.2;
@@ -903,6 +919,7 @@ namespace QualeZo
 						double Rows_Y=3.2;
 						double y=0.2;
 						double h=1;
+						double h2=1;
 						int forRows_Y=0;
 						int Counter=0;
 						if(SystemDictionary.Internationalization.RightToLeft==1)
@@ -925,15 +942,30 @@ namespace QualeZo
 										Report.Dictionary.Variables.Add(SysDic.Forms[i].Views[j].Fields[k].Name,"");
 									}
 									Stimulsoft.Report.Components.StiText txtParam = new Stimulsoft.Report.Components.StiText();
-									// h comes from Size/20 for String fields and is 1.6 for Image
-									// fields. Any other type keeps the previous h.
+									// h (title band) or h2 (footer band) comes from Size/20 for
+									// String fields and is 1.6 for Image
+									// fields. Any other type keeps the previous height of its band.
 									if (SysDic.Forms[i].Views[j].Fields[k].DataType=="String") 
 									{
-										h=SysDic.Forms[i].Views[j].Fields[k].Size/20;
+										if(SysDic.Forms[i].Views[j].Fields[k].FieldClass!="Ordinary")
+										{
+											h2=SysDic.Forms[i].Views[j].Fields[k].Size/20;
+										}
+										else
+										{
+											h=SysDic.Forms[i].Views[j].Fields[k].Size/20;
+										}
 									}
 									if (SysDic.Forms[i].Views[j].Fields[k].DataType=="Image") 
 									{
-										h=1.6;
+										if(SysDic.Forms[i].Views[j].Fields[k].FieldClass!="Ordinary")
+										{
+											h2=1.6;
+										}
+										else
+										{
+											h=1.6;
+										}
 									}
 									if(SystemDictionary.Internationalization.RightToLeft==1)
 									{
@@ -1001,7 +1033,7 @@ namespace QualeZo
 									// with their own counter.
 									if(SysDic.Forms[i].Views[j].Fields[k].FieldClass!="Ordinary")
 									{
-										txtParam.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x2, y, 4.5, h);
+										txtParam.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x2, y, 4.5, h2);
 										
 										if(SystemDictionary.Internationalization.RightToLeft==1)
 										{
@@ -1012,7 +1044,7 @@ namespace QualeZo
 											x2 = x2 + 4.5;
 										}
 
-										txtValue.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x2, y, 4.5, h);
+										txtValue.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x2, y, 4.5, h2);
 										txtParam.Parent = footerBand;
 										txtValue.Parent = footerBand;
 										footerBand.Components.Add(txtParam);
@@ -1020,8 +1052,8 @@ namespace QualeZo
 										Counter=Counter+1;
 										if(Counter%2==0)
 										{
-											y=y + h + 0.2;
-											h=1;
+											y=y + h2 + 0.2;
+											h2=1;
 											if(SystemDictionary.Internationalization.RightToLeft==1)
 											{
 												x2=14.2;
