@@ -407,12 +407,14 @@ namespace QualeZo
 
                     StiCenterAxisLabels seriesLabels = new StiCenterAxisLabels();
                     ConfigureLabels(seriesLabels, Color.Black, Color.White);
-                    // Every series assigns its own labels to chart.SeriesLabels, so the labels set
-                    // for the last series replace the area labels chosen above, even when
-                    // ShowLabels is false. The ShowLabels check therefore only matters when there
-                    // are no Y values.
-                    seriesLabels.Chart = chart;
-                    chart.SeriesLabels = seriesLabels;
+                    // When ShowLabels is true, every series assigns its own labels to
+                    // chart.SeriesLabels, so the labels set for the last series replace the area
+                    // labels chosen above.
+                    if (myChart.ShowLabels)
+                    {
+                        seriesLabels.Chart = chart;
+                        chart.SeriesLabels = seriesLabels;
+                    }
                     columnSeries.Chart = chart;
                     chart.Series.Add(columnSeries);
                 }
@@ -426,8 +428,11 @@ namespace QualeZo
                     StiCenterPieLabels seriesLabels = new StiCenterPieLabels();
                     ConfigureLabels(seriesLabels, Color.Black, Color.White);
                     seriesLabels.ShowInPercent = true;
-                    seriesLabels.Chart = chart;
-                    chart.SeriesLabels = seriesLabels;
+                    if (myChart.ShowLabels)
+                    {
+                        seriesLabels.Chart = chart;
+                        chart.SeriesLabels = seriesLabels;
+                    }
                     pieSeries.Chart = chart;
                     chart.Series.Add(pieSeries);
                 }
@@ -441,8 +446,11 @@ namespace QualeZo
                     StiCenterPieLabels seriesLabels = new StiCenterPieLabels();
                     ConfigureLabels(seriesLabels, Color.Black, Color.White);
                     seriesLabels.ShowInPercent = true;
-                    seriesLabels.Chart = chart;
-                    chart.SeriesLabels = seriesLabels;
+                    if (myChart.ShowLabels)
+                    {
+                        seriesLabels.Chart = chart;
+                        chart.SeriesLabels = seriesLabels;
+                    }
                     doughnutSeries.Chart = chart;
                     chart.Series.Add(doughnutSeries);
                 }

@@ -810,8 +810,8 @@ namespace QualeZo
                     SeriesLabelsMark0.Font                        = new Font("Arial", 7);
                     SeriesLabelsMark0.ValueType                   = StiSeriesLabelsValueType.ValueArgument;
                     SeriesLabelsMark0.LegendValueType                   = StiSeriesLabelsValueType.ValueArgument;
-                    // These chart-level labels are attached only when ShowLabels is set. However,
-                    // the series loop below replaces Chart1.SeriesLabels once for every Y value.
+                    // These chart-level labels are attached only when ShowLabels is set. The
+                    // series loop below then replaces Chart1.SeriesLabels once for every Y value.
                     if (SysDic.Reports[i].MyHistogram.ShowLabels)
                     {
                         SeriesLabelsMark0.Chart  = Chart1;
@@ -976,7 +976,7 @@ namespace QualeZo
                     SeriesLabelsMark0.LegendValueType                   = 
                         StiSeriesLabelsValueType.ValueArgument;
                     // Same rule as the spline branch: the labels are attached only when ShowLabels
-                    // is set, and each series added below replaces them.
+                    // is set, and then each series added below replaces them.
                     if (SysDic.Reports[i].MyHistogram.ShowLabels)
                     {
                         SeriesLabelsMark0.Chart  = Chart1;
@@ -1061,11 +1061,14 @@ namespace QualeZo
                         SeriesLabelsMark0.ValueType                   = StiSeriesLabelsValueType.ValueArgument;
                         SeriesLabelsMark0.LegendValueType                   = StiSeriesLabelsValueType.ValueArgument;
                         SeriesLabelsMark0.Font                        = new Font("Arial", 7);
-                        // Assigning these labels replaces the chart's labels each time, so the
-                        // settings set by the last series are the ones the chart keeps. This
-                        // happens whatever ShowLabels is set to.
-                        SeriesLabelsMark0.Chart                       = Chart1;
-                        Chart1.SeriesLabels                           = SeriesLabelsMark0;
+                        // With ShowLabels set, assigning these labels replaces the chart's
+                        // labels each time, so the settings set by the last series are the ones
+                        // the chart keeps.
+                        if (SysDic.Reports[i].MyHistogram.ShowLabels)
+                        {
+                            SeriesLabelsMark0.Chart                   = Chart1;
+                            Chart1.SeriesLabels                       = SeriesLabelsMark0;
+                        }
                         Series1.Chart                                 = Chart1;
                         Chart1.Series.Add(Series1);
                     }
@@ -1106,8 +1109,11 @@ namespace QualeZo
                         SeriesLabelsMark0.LegendValueType                   = 
                             StiSeriesLabelsValueType.ValueArgument;
                         SeriesLabelsMark0.Font                        = new Font("Arial", 7);
-                        SeriesLabelsMark0.Chart                       = Chart1;
-                        Chart1.SeriesLabels                           = SeriesLabelsMark0;
+                        if (SysDic.Reports[i].MyHistogram.ShowLabels)
+                        {
+                            SeriesLabelsMark0.Chart                   = Chart1;
+                            Chart1.SeriesLabels                       = SeriesLabelsMark0;
+                        }
                         Series1.Chart                                 = Chart1;
                         Chart1.Series.Add(Series1);
                     }
@@ -1908,7 +1914,7 @@ namespace QualeZo
                         SeriesLabelsMark0.LegendValueType                   = 
                             StiSeriesLabelsValueType.ValueArgument;
                         // These labels are attached only when ShowLabels is set. Each series added
-                        // later replaces them.
+                        // later then replaces them.
                         if (SysDic.Reports[i].MyHistogram.ShowLabels)
                         {
                             SeriesLabelsMark0.Chart  = Chart1;
@@ -2096,7 +2102,7 @@ namespace QualeZo
                         SeriesLabelsMark0.LegendValueType                   = 
                             StiSeriesLabelsValueType.ValueArgument;
                         // These labels are attached only when ShowLabels is set. Each series added
-                        // later replaces them.
+                        // later then replaces them.
                         if (SysDic.Reports[i].MyHistogram.ShowLabels)
                         {
                             SeriesLabelsMark0.Chart  = Chart1;
@@ -2172,10 +2178,13 @@ namespace QualeZo
                             SeriesLabelsMark0.ValueType                   = StiSeriesLabelsValueType.ValueArgument;
                             SeriesLabelsMark0.LegendValueType                   = StiSeriesLabelsValueType.ValueArgument;
                             SeriesLabelsMark0.Font                        = new Font("Arial", 7);
-                            // Every series overwrites the chart's labels, so the last series'
-                            // settings are the ones kept.
-                            SeriesLabelsMark0.Chart                       = Chart1;
-                            Chart1.SeriesLabels                           = SeriesLabelsMark0;
+                            // With ShowLabels set, every series overwrites the chart's labels,
+                            // so the last series' settings are the ones kept.
+                            if (SysDic.Reports[i].MyHistogram.ShowLabels)
+                            {
+                                SeriesLabelsMark0.Chart                   = Chart1;
+                                Chart1.SeriesLabels                       = SeriesLabelsMark0;
+                            }
                             Series1.Chart                                 = Chart1;
                             Chart1.Series.Add(Series1);
                         }
@@ -2217,8 +2226,11 @@ namespace QualeZo
                                 StiSeriesLabelsValueType.ValueArgument;
                             SeriesLabelsMark0.Font                        = 
                                 new Font("Arial", 7);
-                            SeriesLabelsMark0.Chart                       = Chart1;
-                            Chart1.SeriesLabels                           = SeriesLabelsMark0;
+                            if (SysDic.Reports[i].MyHistogram.ShowLabels)
+                            {
+                                SeriesLabelsMark0.Chart                   = Chart1;
+                                Chart1.SeriesLabels                       = SeriesLabelsMark0;
+                            }
                             Series1.Chart                                 = Chart1;
                             Chart1.Series.Add(Series1);
                         }
