@@ -323,8 +323,8 @@ namespace QualeZo
 			}
 			else if(dataType=="bit")
 			{
-				// Only lowercase "true" after trimming gives 1, so "True" gives 0.
-				if(DefaultValue.Trim()=="true")
+				// "true" in any case, or "1", after trimming gives 1; anything else gives 0.
+				if(DefaultValue.Trim().ToLower()=="true" || DefaultValue.Trim()=="1")
 				{
 					return "1";
 				}

@@ -663,9 +663,8 @@ namespace QualeZo
 			}
 		else if(dataType=="bit")
 			{
-			// The match is case-sensitive after trimming, so only "true" gives 1; "True", "1" or
-			// anything else gives 0.
-			if(DefaultValue.Trim()=="true")
+			// After trimming, "true" in any case, or "1", gives 1; anything else gives 0.
+			if(DefaultValue.Trim().ToLower()=="true" || DefaultValue.Trim()=="1")
 			{
 			return "1";
 			}

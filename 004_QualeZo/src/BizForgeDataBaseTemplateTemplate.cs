@@ -555,7 +555,7 @@ namespace QualeZo
 
                         // Single quotes are doubled so the value stays inside its literal. For
                         // example, O'Neil is written as N'O''Neil'.
-                        wrk.EvaluateWrite(SysDic.BizEntities[i].Instances.Rows[j][k].ToString().Replace("'", "''"));
+                        wrk.EvaluateWrite(SysDic.BizEntities[i].Instances.Rows[j].IsNull(k) && SysDic.BizEntities[i].Instances.Columns[k].DataType != typeof(string) && SysDic.BizEntities[i].Instances.Columns[k].DataType != typeof(DateTime) ? "NULL" : SysDic.BizEntities[i].Instances.Rows[j][k].ToString().Replace("'", "''"));
 
                         if(SysDic.BizEntities[i].Instances.Columns[k].DataType == typeof(string) || SysDic.BizEntities[i].Instances.Columns[k].DataType == typeof(DateTime))
                             wrk.EvaluateWrite("'");
@@ -619,10 +619,10 @@ namespace QualeZo
         {
             if(dataType == "String" || dataType == "DateTime" || dataType == "Date" || dataType == "Time")
                 return "'"+(DefaultValue ?? "").Replace("'", "''")+"'";
-            // For bit, only the exact trimmed text "true" gives 1; "True", "1" and everything else
-            // give 0. This branch calls Trim on DefaultValue, so a null value throws here.
+            // For bit, the trimmed text "true" in any case, or "1", gives 1; everything else
+            // gives 0. This branch calls Trim on DefaultValue, so a null value throws here.
             if(dataType == "bit")
-                if(DefaultValue.Trim() == "true")
+                if(DefaultValue.Trim().ToLower() == "true" || DefaultValue.Trim() == "1")
                     return "1";
                 else
                     return "0";
@@ -1048,7 +1048,7 @@ namespace QualeZo
                             if(SysDic.BizEntities[i].Instances.Columns[k].DataType == typeof(string) || SysDic.BizEntities[i].Instances.Columns[k].DataType == typeof(DateTime))
                                 wrk.EvaluateWrite("N'");
     
-                            wrk.EvaluateWrite(SysDic.BizEntities[i].Instances.Rows[j][k].ToString().Replace("'", "''"));
+                            wrk.EvaluateWrite(SysDic.BizEntities[i].Instances.Rows[j].IsNull(k) && SysDic.BizEntities[i].Instances.Columns[k].DataType != typeof(string) && SysDic.BizEntities[i].Instances.Columns[k].DataType != typeof(DateTime) ? "NULL" : SysDic.BizEntities[i].Instances.Rows[j][k].ToString().Replace("'", "''"));
     
                             if(SysDic.BizEntities[i].Instances.Columns[k].DataType == typeof(string) || SysDic.BizEntities[i].Instances.Columns[k].DataType == typeof(DateTime))
                                 wrk.EvaluateWrite("'");
