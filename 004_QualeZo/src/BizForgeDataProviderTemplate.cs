@@ -39,6 +39,10 @@ namespace QualeZo
 			CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
 			SysDic = factory.GetSysDic(treeView,factorySettingsData,templateSettingsData,progreesFrm,ProjectInfo,executorSettingsData); 
 		}
+		private static string EscapeLiteral(string value)
+		{
+			return value.Replace("\\", "\\\\").Replace("\"", "\\\"");
+		}
 		public void Run(string generation_path_to_go)
 		{
 			// A trailing backslash is always appended. If the path already ends in one, the result
@@ -62,11 +66,11 @@ namespace QualeZo
 			{
 				WF.Write("\t\tprivate string connectionString = \"Data Source=");
 				// The setting values go through EvaluateWrite, while the fixed text goes through
-				// Write. The values are placed inside a C# string literal, so a quote in them
-				// would end that literal.
-				WF.EvaluateWrite(SysDic.TemplateSettings[0].ToString());
+				// Write. The values are placed inside a C# string literal, so backslashes and
+				// quotes in them are escaped first.
+				WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[0].ToString()));
 				WF.Write(";Initial Catalog=");
-				WF.EvaluateWrite(SysDic.TemplateSettings[1].ToString());
+				WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[1].ToString()));
 				// The connection timeout of 500 seconds must match the CommandTimeout written into
 				// both Get methods.
 				WF.Write(";Integrated Security=true;Connection Timeout = 500\";\r\n");
@@ -76,13 +80,13 @@ namespace QualeZo
 				//put the sql username and password here
 				WF.Write("\r\n\t\tprivate string connectionString = \"Data Source=");
 				// The password is written into the generated source as plain text.
-				WF.EvaluateWrite(SysDic.TemplateSettings[0].ToString());
+				WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[0].ToString()));
 				WF.Write(";Initial Catalog=");
-				WF.EvaluateWrite(SysDic.TemplateSettings[1].ToString());
+				WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[1].ToString()));
 				WF.Write(";User ID = ");
-				WF.EvaluateWrite(SysDic.TemplateSettings[3].ToString());
+				WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[3].ToString()));
 				WF.Write(";Password = ");
-				WF.EvaluateWrite(SysDic.TemplateSettings[4].ToString());
+				WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[4].ToString()));
 				WF.Write(";Connection Timeout = 500\";\r\n");
 			}
 			WF.Write("\r\n\t\tpublic DataSet Get(string SP, string tableName)\r\n");
@@ -191,22 +195,22 @@ namespace QualeZo
 				if(SysDic.TemplateSettings[2].ToString().ToLower()=="true")
 				{
 					WF.Write("\t\tprivate string connectionString = \"Data Source=");
-					WF.EvaluateWrite(SysDic.TemplateSettings[0].ToString());
+					WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[0].ToString()));
 					WF.Write(";Initial Catalog=");
-					WF.EvaluateWrite(SysDic.TemplateSettings[1].ToString());
+					WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[1].ToString()));
 					WF.Write(";Integrated Security=true;Connection Timeout = 500\";\r\n");
 				}
 				else
 				{
 					//put the sql username and password here
 					WF.Write("\r\n\t\tprivate string connectionString = \"Data Source=");
-					WF.EvaluateWrite(SysDic.TemplateSettings[0].ToString());
+					WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[0].ToString()));
 					WF.Write(";Initial Catalog=");
-					WF.EvaluateWrite(SysDic.TemplateSettings[1].ToString());
+					WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[1].ToString()));
 					WF.Write(";User ID = ");
-					WF.EvaluateWrite(SysDic.TemplateSettings[3].ToString());
+					WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[3].ToString()));
 					WF.Write(";Password = ");
-					WF.EvaluateWrite(SysDic.TemplateSettings[4].ToString());
+					WF.EvaluateWrite(EscapeLiteral(SysDic.TemplateSettings[4].ToString()));
 					WF.Write(";Connection Timeout = 500\";\r\n");
 				}
 				WF.Write("\r\n\t\tpublic DataSet Get(string SP, string tableName)\r\n");
