@@ -34,10 +34,10 @@ namespace QualeZo
 							if (Formula.IndexOf("(MySpecialFuncANDOperators)", Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length, c - (Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length)) != -1)
 							{
 								// The opening quote goes in first, so the closing quote is placed
-								// at c, which was computed before the shift. It lands one
-								// character before the closing parenthesis.
+								// at c + 1, since c was computed before the shift. It lands just
+								// before the closing parenthesis.
 								Formula = Formula.Insert(Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length, "\"");
-								Formula = Formula.Insert(c, "\"");
+								Formula = Formula.Insert(c + 1, "\"");
 							}
 						}
 				}
