@@ -190,7 +190,7 @@ namespace QualeZo
   // The comparison matches on the name part only, so "3.bmp" also triggers a load. That load
   // always opens "3.gif" relative to the current directory; if that file is absent, the empty
   // catch leaves the tile without an image.
-  cspace.Write("                        if (subMix.Tag.ToString() == fileName)\r\n");
+  cspace.Write("                        if (subMix.Tag != null && subMix.Tag.ToString() == fileName)\r\n");
   cspace.Write("\t\t\t\t\t\t{\r\n");
   cspace.Write("                            try\r\n");
   cspace.Write("                            {\r\n");
@@ -504,7 +504,7 @@ namespace QualeZo
   ew.Write("\t\t\t\t\t\tfileName = fileName.Substring(0, fileName.Length-4);\r\n");
   ew.Write("\t\t\t\t\t\tstring subMix_text = subMix.Text;\r\n");
   ew.Write("\r\n");
-  ew.Write("                        if (subMix.Tag.ToString() == fileName)\r\n");
+  ew.Write("                        if (subMix.Tag != null && subMix.Tag.ToString() == fileName)\r\n");
   ew.Write("\t\t\t\t\t\t{\r\n");
   ew.Write("                            try\r\n");
   ew.Write("                            {\r\n");
