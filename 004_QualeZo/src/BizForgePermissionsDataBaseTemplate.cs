@@ -253,7 +253,7 @@ namespace QualeZo
 							}
 							else if(SysDic.Forms[formIndex].Views[viewIndex].Type!="Search" &&
 								SysDic.Forms[formIndex].Views[viewIndex].Type!="SearchCriteria" &&
-								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 6)=="Delete")
+								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().StartsWith("Delete"))
 							{
 								ws.Write("\r\nInsert Into RolesPermissions(RoleID,PermissionID) Values(@RoleID,");
 								ws.EvaluateWrite(SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].ID);
@@ -307,7 +307,7 @@ namespace QualeZo
 							ws.Write(" عـــرض')\r\n");
 						}
 						else if(SysDic.Forms[formIndex].Views[viewIndex].Type=="Search" &&
-							SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 6)=="Search")
+							SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().StartsWith("Search"))
 						{
 							ws.Write("\r\nInsert Into RolesPermissions(RoleID,PermissionID) Values(@RoleID,");
 							ws.EvaluateWrite(SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].ID);
@@ -370,7 +370,7 @@ namespace QualeZo
 							}
 							else if(SysDic.Forms[formIndex].Views[viewIndex].Type!="Search" &&
 								SysDic.Forms[formIndex].Views[viewIndex].Type!="SearchCriteria" &&
-								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 6)=="Delete")
+								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().StartsWith("Delete"))
 							{
 								ws.Write("\r\nInsert Into RolesPermissions(RoleID,PermissionID) Values(@RoleID,");
 								ws.EvaluateWrite(SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].ID);
@@ -424,7 +424,7 @@ namespace QualeZo
 								ws.Write("')\r\n");
 							}
 							else if(SysDic.Forms[formIndex].Views[viewIndex].Type=="Search" &&
-								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 6)=="Search")
+								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().StartsWith("Search"))
 							{
 								ws.Write("\r\nInsert Into RolesPermissions(RoleID,PermissionID) Values(@RoleID,");
 								ws.EvaluateWrite(SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].ID);
@@ -647,10 +647,10 @@ namespace QualeZo
 					{
 						if(Internationalization.RightToLeft == 1) //Right To Left
 						{
-							// The prefix matching and the minimum name lengths are the same as in
-							// Run. A non-search command name shorter than 6 characters that is not
-							// an Add or Edit throws. Here the exception is caught and returned as
-							// the error list, rather than escaping.
+							// The prefix matching is the same as in Run. A non-search command name
+							// shorter than 4 characters that is not an Add throws. Here the
+							// exception is caught and returned as the error list, rather than
+							// escaping.
 							if(SysDic.Forms[formIndex].Views[viewIndex].Type!="Search" &&
 								SysDic.Forms[formIndex].Views[viewIndex].Type!="SearchCriteria" &&
 								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 3)=="Add")
@@ -691,7 +691,7 @@ namespace QualeZo
 							}
 							else if(SysDic.Forms[formIndex].Views[viewIndex].Type!="Search" &&
 								SysDic.Forms[formIndex].Views[viewIndex].Type!="SearchCriteria" &&
-								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 6)=="Delete")
+								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().StartsWith("Delete"))
 							{
 								eews.Write("\r\nInsert Into RolesPermissions(RoleID,PermissionID) Values(@RoleID,");
 								eews.EvaluateWrite(SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].ID);
@@ -745,7 +745,7 @@ namespace QualeZo
 							eews.Write(" عـــرض')\r\n");
 						}
 						else if(SysDic.Forms[formIndex].Views[viewIndex].Type=="Search" &&
-							SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 6)=="Search")
+							SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().StartsWith("Search"))
 						{
 							eews.Write("\r\nInsert Into RolesPermissions(RoleID,PermissionID) Values(@RoleID,");
 							eews.EvaluateWrite(SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].ID);
@@ -805,7 +805,7 @@ namespace QualeZo
 							}
 							else if(SysDic.Forms[formIndex].Views[viewIndex].Type!="Search" &&
 								SysDic.Forms[formIndex].Views[viewIndex].Type!="SearchCriteria" &&
-								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 6)=="Delete")
+								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().StartsWith("Delete"))
 							{
 								eews.Write("\r\nInsert Into RolesPermissions(RoleID,PermissionID) Values(@RoleID,");
 								eews.EvaluateWrite(SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].ID);
@@ -859,7 +859,7 @@ namespace QualeZo
 								eews.Write("')\r\n");
 							}
 							else if(SysDic.Forms[formIndex].Views[viewIndex].Type=="Search" &&
-								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().Substring(0, 6)=="Search")
+								SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].CommandName.ToString().StartsWith("Search"))
 							{
 								eews.Write("\r\nInsert Into RolesPermissions(RoleID,PermissionID) Values(@RoleID,");
 								eews.EvaluateWrite(SysDic.Forms[formIndex].Views[viewIndex].CommandsPermissions[actionIndex].ID);
