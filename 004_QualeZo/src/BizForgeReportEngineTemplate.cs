@@ -720,7 +720,7 @@ namespace QualeZo {
                             else
                                 TextPage2S.HorAlignment = StiTextHorAlignment.Right;
                             TextPage2S.LinesOfUnderline = StiPenStyle.None;
-                            TextPage2S.Name = "txtParam"+j;
+                            TextPage2S.Name = "txtFParam"+j;
                             TextPage2S.Restrictions = StiRestrictions.All;
                             TextPage2S.Text = SysDic.Reports[k].Columns[j].DisplayName;
                             TextPage2S.Type = StiSystemTextType.DataColumn;
@@ -1120,16 +1120,14 @@ namespace QualeZo {
                         {
                             // The column name is split on '_' and parts 1 and 2 are taken as the
                             // business entity name and the field name, so "Sales_Customer_Photo"
-                            // is looked up as entity "Customer", field "Photo". up1[1] is read for
-                            // every entity in the list, so a name with no underscore throws
-                            // IndexOutOfRangeException unless BizEntities is empty. up1[2] is read
-                            // only after an entity matches.
+                            // is looked up as entity "Customer", field "Photo". A name with fewer
+                            // than two underscores matches no entity.
                             up1=SysDic.Reports[k].Columns[j].Name.ToString().Split(split);
                             // The loops do not stop at the first match. If an entity or field name
                             // appears more than once, the last match wins.
                             for(d=0;d<SysDic.BizEntities.Count;d++)
                             {
-                                if(SysDic.BizEntities[d].Name==up1[1])
+                                if(up1.Length>2 && SysDic.BizEntities[d].Name==up1[1])
                                 {
                                     for(e=0;e<SysDic.BizEntities[d].Fields.Count;e++)
                                     {
@@ -1148,12 +1146,11 @@ namespace QualeZo {
                                 }
                             }
                             StiText TextPageE2 = new StiText();
-                            // leng is a long, so leng/20 is integer division done before the
-                            // widening to double. A size of 50 gives 2 cm, not 2.5, and a size of
-                            // 250 gives 12 cm. Types other than String and Image leave height1
+                            // leng is divided by 20.0, so a size of 50 gives 2.5 cm and a size of
+                            // 250 gives 12.5 cm. Types other than String and Image leave height1
                             // unchanged.
                             if(typ=="String")
-                                height1=leng/20;
+                                height1=leng/20.0;
                             if(typ=="Image")
                                 height1=1.6;
                             // The label takes the same height as its value, so a tall String or
@@ -1193,9 +1190,9 @@ namespace QualeZo {
                             {
                                 StiImage TextPageE3 = new StiImage();
                                 TextPageE3.ClientRectangle = new RectangleD(x, y, 4.5, 1.6);
-                                // This expression uses the column name alone, without the
-                                // report-name prefix that the text fields use.
-                                TextPageE3.ImageData=new StiImageDataExpression("{"+SysDic.Reports[k].Columns[j].Name+"}");
+                                // This expression uses the same report-name prefix that the text
+                                // fields use.
+                                TextPageE3.ImageData=new StiImageDataExpression("{"+SysDic.Reports[k].Name+"."+SysDic.Reports[k].Columns[j].Name+"}");
                                 TextPageE3.Name = "Img"+j;
                                 TextPageE3.Restrictions = StiRestrictions.All;
                                 TextPageE3.Border = new StiBorder(StiBorderSides.None, System.Drawing.Color.Black, 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(System.Drawing.Color.Black));
