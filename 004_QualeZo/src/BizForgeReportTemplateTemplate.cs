@@ -65,6 +65,7 @@ namespace QualeZo
 						workSpace.Write("using System.ComponentModel;\r\n");
 						workSpace.Write("using System.Windows.Forms;\r\n");
 						workSpace.Write("using System.Data;\r\n");
+						workSpace.Write("using System.IO;\r\n");
 						workSpace.Write("using BLProvider;\r\n");
 						workSpace.Write("using ReportsLibrary;\r\n");
 						workSpace.Write("\r\n");
@@ -795,7 +796,7 @@ namespace QualeZo
 									workSpace.Write("\t\tthis.");
 									workSpace.EvaluateWrite(SysDic.Forms[i].Views[j].Commands[k].Name);
 									workSpace.Write(".Location = new System.Drawing.Point(");
-									workSpace.EvaluateWrite(224 * Cols + 56 + 8 + 91 * (commandsFloorDiv - 1));
+									workSpace.EvaluateWrite((224 * Cols + 56) / 2 + 8 + 91 * (commandsFloorDiv - 1));
 									workSpace.Write(",");
 									workSpace.EvaluateWrite(120 + (Rows) * 32);
 									workSpace.Write(");\r\n");
@@ -1335,6 +1336,7 @@ namespace QualeZo
 					exeWorkSpace.Write("using System.ComponentModel;\r\n");
 					exeWorkSpace.Write("using System.Windows.Forms;\r\n");
 					exeWorkSpace.Write("using System.Data;\r\n");
+					exeWorkSpace.Write("using System.IO;\r\n");
 					exeWorkSpace.Write("using BLProvider;\r\n");
 					exeWorkSpace.Write("using ReportsLibrary;\r\n");
 					exeWorkSpace.Write("\r\n");
@@ -2065,7 +2067,7 @@ namespace QualeZo
 								    exeWorkSpace.Write("\t\tthis.");
 								    exeWorkSpace.EvaluateWrite(SysDic.Forms[i].Views[j].Commands[k].Name);
 								    exeWorkSpace.Write(".Location = new System.Drawing.Point(");
-								    exeWorkSpace.EvaluateWrite(224 * Cols + 56 + 8 + 91 * (commandsFloorDiv - 1));
+								    exeWorkSpace.EvaluateWrite((224 * Cols + 56) / 2 + 8 + 91 * (commandsFloorDiv - 1));
 								    exeWorkSpace.Write(",");
 								    exeWorkSpace.EvaluateWrite(120 + (Rows) * 32);
 								    exeWorkSpace.Write(");\r\n");
