@@ -2236,14 +2236,16 @@ namespace QualeZo
 								workspace.Write(" TOP 1 ");
 							}
 
+							int commaCounter = 0;
 							for(int x = 0; x < SysDic.BizEntities[i].DestinationLinks[h].LinkMappings.Count; x++)
 							{
 								if (SysDic.BizEntities[i].DestinationLinks[h].LinkMappings[x].Place == "Home")
 								{
-									if (x != 0)
+									if (commaCounter != 0)
 									{
 										workspace.Write(" , ");
 									}
+									commaCounter = 1;
 									workspace.Write(" ");
 									workspace.EvaluateWrite(SysDic.BizEntities[i].DestinationLinks[h].LinkMappings[x].Source);
 									workspace.Write(" As [");
@@ -2307,14 +2309,16 @@ namespace QualeZo
 								workspace.Write(" TOP 1 ");
 							}
 
+							int commaCounter = 0;
 							for(int x = 0; x < SysDic.BizEntities[i].DestinationLinks[h].LinkMappings.Count; x++)
 							{
 								if (SysDic.BizEntities[i].DestinationLinks[h].LinkMappings[x].Place == "Home")
 								{
-									if (x != 0)
+									if (commaCounter != 0)
 									{
 										workspace.Write(" , ");
 									}
+									commaCounter = 1;
 									workspace.Write(" ");
 									workspace.EvaluateWrite(SysDic.BizEntities[i].DestinationLinks[h].LinkMappings[x].Source);
 									workspace.Write(" As [");
@@ -2510,9 +2514,20 @@ namespace QualeZo
 													workspace.Write("]\r\n");
 
 													workspace.Write("Where\r\n");
-													workspace.Write("<% for (int n = 0 ; n < SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[m].LinkPoints.Count ; n++){%>\r\n");
-													workspace.Write("<% if (n != 0){%> AND <%}%>\t[<%= SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Name%>].[<%= SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[m].LinkPoints[n].SourceFieldName].Name%>] = @<%= SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[m].LinkPoints[n].SourceFieldName].Name%>\r\n");
-													workspace.Write("<%}%>\r\n");
+													for (int n = 0 ; n < SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[h].LinkPoints.Count ; n++)
+													{
+														if (n != 0)
+														{
+															workspace.Write(" AND ");
+														}
+														workspace.Write("\t[");
+														workspace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Name);
+														workspace.Write("].[");
+														workspace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[h].LinkPoints[n].SourceFieldName].Name);
+														workspace.Write("] = @");
+														workspace.EvaluateWrite(SysDic.BizEntities[i].Fields[k].RelatedBizEntity.Fields[SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[h].LinkPoints[n].SourceFieldName].Name);
+														workspace.Write("\r\n");
+													}
 
 													workspace.Write("\r\n");
 													if (SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[h].Ordinal == "One To Many" || SysDic.BizEntities[i].Fields[k].RelatedBizEntity.SourceLinks[h].Ordinal == "One To One")

@@ -2556,14 +2556,16 @@ if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[GetPopulat
 												WorkSpace.Write(@" TOP 1 ");
 										}
 
+										int flag1 = 0;
 										for (int k=0 ; k<SysDic.BizEntities[i].DestinationLinks[j].LinkMappings.Count ; k++)
 										{
 											if (SysDic.BizEntities[i].DestinationLinks[j].LinkMappings[k].Place == "Home")
 											{
-												if (k != 0)
+												if (flag1 != 0)
 												{
 												WorkSpace.Write(@" , ");
 												}
+												flag1 = 1;
 												WorkSpace.Write(@" ");
 												WorkSpace.EvaluateWrite(SysDic.BizEntities[i].DestinationLinks[j].LinkMappings[k].Source);
 												WorkSpace.Write(@" As [");
@@ -2641,14 +2643,16 @@ Return
 													WorkSpace.Write(@" TOP 1 ");
 											}
 
+										int flag2 = 0;
 										for (int k=0 ; k<SysDic.BizEntities[i].DestinationLinks[j].LinkMappings.Count ; k++)
 										{
 											if (SysDic.BizEntities[i].DestinationLinks[j].LinkMappings[k].Place == "Home")
 											{
-												if (k != 0)
+												if (flag2 != 0)
 												{
 												WorkSpace.Write(@" , ");
 												}
+												flag2 = 1;
 												WorkSpace.Write(@" ");
 												WorkSpace.EvaluateWrite(SysDic.BizEntities[i].DestinationLinks[j].LinkMappings[k].Source);
 												WorkSpace.Write(@" As [");
