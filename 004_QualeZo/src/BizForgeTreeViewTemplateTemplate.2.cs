@@ -2213,6 +2213,7 @@ for(int j=0; j< SysDic.Forms[iii].Views[0].Fields.Count;j++)
 			if (this.Flag == ""Add"")
 			{
 				if(this.ParentID != -1)
+				{
 ");
 			for(int j=0; j< SysDic.Forms[iii].Views[0].ViewBizEntity.Fields.Count;j++)
 				{
@@ -2229,6 +2230,7 @@ for(int j=0; j< SysDic.Forms[iii].Views[0].Fields.Count;j++)
 					}
 				}
 					ws.Write(@"
+				}
 				GetDefaultValues();
 				ChangeForm();
 			}
@@ -2673,6 +2675,7 @@ for( int j = 0 ; j < SysDic.Forms[iii].Views[0].Fields.Count ; j++)
 				for(int j = 0 ; j < SysDic.Forms[iii].Views.Count ; j++)
 				{
 					ws.Write(@"
+		{
 		BL");
 					ws.EvaluateWrite(SysDic.Forms[iii].Views[j].ViewBizEntity.Name);
 					ws.Write(@" bl = new BL");
@@ -2699,6 +2702,9 @@ for( int j = 0 ; j < SysDic.Forms[iii].Views[0].Fields.Count ; j++)
 		
 ");
 				}
+					ws.Write(@"
+		}
+");
 				}
 
 
@@ -3367,9 +3373,7 @@ if(SysDic.Forms[iii].Views[0].Commands[j01].Type=="EditCommand")
 				{
 					ws.Write(@"
 				this.InputResponse.Add(");
-					// The PermissionId for edit commands also uses the key "Add" plus the form
-					// name.
-					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions["Add" + SysDic.Forms[iii].Name].ID);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions["Edit" + SysDic.Forms[iii].Name].ID);
 					ws.Write(@");
 ");
 				}
@@ -3917,9 +3921,7 @@ for( int j01 = 0 ; j01 < SysDic.Forms[iii].Views[0].Commands.Count ; j01++)
 				{
 					ws.Write(@"
 				this.InputResponse.Add(");
-					// The PermissionId here uses the key "Add" plus the view name, not the form
-					// name used by the add and edit collectors.
-					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions["Add" + SysDic.Forms[iii].Views[0].Name].ID);
+					ws.EvaluateWrite(SysDic.Forms[iii].Views[0].CommandsPermissions[SysDic.Forms[iii].Views[0].Commands[j01].Name].ID);
 					ws.Write(@");
 ");
 				}
@@ -4438,8 +4440,7 @@ else
 			base.OnLayout(levent);
 		}
 ");
-// The TextChanged handlers are written once per Structure view, but always from Views[0]'s fields.
-// A form with two Structure views would get duplicate methods.
+// The TextChanged handlers are written once, from Views[0]'s fields.
 for( int j =0 ; j < SysDic.Forms[iii].Views.Count ; j++)
 				{
 					if(SysDic.Forms[iii].Views[j].Type == "Structure" )
@@ -4557,6 +4558,7 @@ for(int k=0; k < SysDic.Forms[iii].Views[0].Fields.Count; k++)
 		
 				}
 				}
+				break;
 				}
 				}
 					ws.Write(@"

@@ -1571,7 +1571,8 @@ namespace QualeZo
                     // record. Each path then applies the permission and field rules in ChangeForm.
                     write("\r\n\t\t\tif (this.Flag == \"Add\")\r\n" +
                           "\t\t\t{\r\n" +
-                          "\t\t\t\tif(this.ParentID != -1)\r\n");
+                          "\t\t\t\tif(this.ParentID != -1)\r\n" +
+                          "\t\t\t\t{\r\n");
                     for (int f = 0; f < view.ViewBizEntity.Fields.Count; f++)
                     {
                         var entityField = view.ViewBizEntity.Fields[f];
@@ -1582,7 +1583,8 @@ namespace QualeZo
                             write(".SelectedValue = this.ParentID;*/\r\n");
                         }
                     }
-                    write("\r\n\t\t\t\tGetDefaultValues();\r\n" +
+                    write("\r\n\t\t\t\t}\r\n" +
+                          "\t\t\t\tGetDefaultValues();\r\n" +
                           "\t\t\t\tChangeForm();\r\n" +
                           "\t\t\t}\r\n" +
                           "\t\t\telse if (this.Flag == \"Edit\")\r\n" +
@@ -1873,7 +1875,7 @@ namespace QualeZo
                     for (int v = 0; v < form.Views.Count; v++)
                     {
                         var permissionView = form.Views[v];
-                        write("\r\n\t\tBL");
+                        write("\r\n\t\t{\r\n\t\tBL");
                         eval(permissionView.ViewBizEntity.Name);
                         write(" bl = new BL");
                         eval(permissionView.ViewBizEntity.Name);
@@ -1895,6 +1897,7 @@ namespace QualeZo
                                   "\t\t\r\n" +
                                   "\t\t\r\n");
                         }
+                        write("\r\n\t\t}\r\n");
                     }
                     write("\r\n\t\t\t\t\r\n" +
                           "\t\t\r\n" +
@@ -2283,7 +2286,7 @@ namespace QualeZo
                             if (command.Type != "EditCommand")
                                 continue;
                             for (int p = 0; p < command.Parameters.Count; p++)
-                                writeResponseParameter(command.Parameters[p].BizFieldName, "Add" + formName, "\r\n\t\t\t");
+                                writeResponseParameter(command.Parameters[p].BizFieldName, "Edit" + formName, "\r\n\t\t\t");
                         }
                     }
 
@@ -2480,7 +2483,7 @@ namespace QualeZo
                         eval(command.Name);
                         write("Fields()\r\n" + "\t\t{\r\n");
                         for (int p = 0; p < command.Parameters.Count; p++)
-                            writeResponseParameter(command.Parameters[p].BizFieldName, "Add" + view.Name, "\r\n\t\t\t");
+                            writeResponseParameter(command.Parameters[p].BizFieldName, command.Name, "\r\n\t\t\t");
                         write("\r\n\r\n" +
                               "\t\t}\r\n" +
                               "\r\n" +
@@ -2713,6 +2716,7 @@ namespace QualeZo
                                       "\t\t}\r\n");
                             }
                         }
+                        break;
                     }
                     write("\r\n\t\r\n");
                     for (int v = 0; v < form.Views.Count; v++)
