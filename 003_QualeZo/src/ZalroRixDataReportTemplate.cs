@@ -274,6 +274,7 @@ namespace QualeZo
                         double FieldsHeight = 3.2;
 
                         double FieldRowHeight = 1;
+                        double RowHeight = 0;
 
                         if (SystemDictionary.Internationalization.RightToLeft == 1)
                         {
@@ -332,10 +333,9 @@ namespace QualeZo
                                     txtParam.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
                                 }
                                 txtParam.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                // Component names are built from the field's index within its
-                                // view. Because the index restarts per view, forms with several
-                                // views repeat names such as txtParam0.
-                                txtParam.Name = "txtParam" + DataFieldPosition.ToString();
+                                // Component names are built from the view index and the field's
+                                // index within its view, so they stay unique within the report.
+                                txtParam.Name = "txtParam" + DataViewPosition.ToString() + "_" + DataFieldPosition.ToString();
                                 txtParam.Restrictions = Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize | Stimulsoft.Report.Components.StiRestrictions.AllowSelect | Stimulsoft.Report.Components.StiRestrictions.AllowChange | Stimulsoft.Report.Components.StiRestrictions.AllowDelete;
                                 txtParam.Text = SysDic.Forms[FormPosition].Views[DataViewPosition].Fields[DataFieldPosition].DisplayName;
                                 txtParam.Type = Stimulsoft.Report.Components.StiSystemTextType.Expression;
@@ -381,7 +381,7 @@ namespace QualeZo
                                     ImageField.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(FieldsPosition, FieldsHeight, 4.5, 1.6);
                                     ImageField.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Forms[FormPosition].Views[DataViewPosition].Fields[DataFieldPosition].Name + "}");
 
-                                    ImageField.Name = "Img" + DataFieldPosition.ToString();
+                                    ImageField.Name = "Img" + DataViewPosition.ToString() + "_" + DataFieldPosition.ToString();
                                     ImageField.Restrictions = Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize | Stimulsoft.Report.Components.StiRestrictions.AllowSelect | Stimulsoft.Report.Components.StiRestrictions.AllowChange | Stimulsoft.Report.Components.StiRestrictions.AllowDelete;
                                     ImageField.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None, Color.Black, 1, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black));
                                     ImageField.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Transparent);
@@ -394,7 +394,7 @@ namespace QualeZo
                                     Stimulsoft.Report.Components.StiText txtValue = new Stimulsoft.Report.Components.StiText();
                                     txtValue.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(FieldsPosition, FieldsHeight, 4.5, FieldRowHeight);
                                     txtValue.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                    txtValue.Name = "txtValue" + DataFieldPosition.ToString();
+                                    txtValue.Name = "txtValue" + DataViewPosition.ToString() + "_" + DataFieldPosition.ToString();
                                     // Values align toward the reading start of their language:
                                     // right in right-to-left, left otherwise.
                                     if (SystemDictionary.Internationalization.RightToLeft == 1)
@@ -426,12 +426,13 @@ namespace QualeZo
                                 // Fields are laid out two per row, counted within each view,
                                 // because DataFieldPosition restarts at 0 for every view. After
                                 // the second field of a pair (index 1, 3, 5, ...), the row moves
-                                // down by the current FieldRowHeight plus a 0.2 cm gap, and x
-                                // returns to the row start. Only the second field's height sets
-                                // the row step, so a taller first field can overlap the next row.
+                                // down by the taller FieldRowHeight of the pair plus a 0.2 cm
+                                // gap, and x returns to the row start.
+                                RowHeight = Math.Max(RowHeight, FieldRowHeight);
                                 if ((DataFieldPosition + 1) % 2 == 0 && DataFieldPosition != SysDic.Forms[FormPosition].Views[DataViewPosition].Fields.Count - 1)
                                 {
-                                    FieldsHeight = FieldsHeight + FieldRowHeight + (.2);
+                                    FieldsHeight = FieldsHeight + RowHeight + (.2);
+                                    RowHeight = 0;
                                     if (SystemDictionary.Internationalization.RightToLeft == 1)
                                     {
                                         FieldsPosition = 14.2;
@@ -462,6 +463,12 @@ namespace QualeZo
                                     }
                                 }
                                 DataFieldPosition++;
+                            }
+                            if (SysDic.Forms[FormPosition].Views[DataViewPosition].Fields.Count > 0 && DataViewPosition != SysDic.Forms[FormPosition].Views.Count - 1)
+                            {
+                                FieldsHeight = FieldsHeight + RowHeight + (.2);
+                                RowHeight = 0;
+                                FieldsPosition = (SystemDictionary.Internationalization.RightToLeft == 1) ? 14.2 : .5;
                             }
                             DataViewPosition++;
                         }
@@ -721,6 +728,7 @@ namespace QualeZo
                             double FieldsPosition = .5;
                             double FieldsHeight = 3.2;
                             double FieldRowHeight = 1;
+                            double RowHeight = 0;
                             if (SystemDictionary.Internationalization.RightToLeft == 1)
                             {
                                 FieldsPosition = 14.2;
@@ -765,7 +773,7 @@ namespace QualeZo
                                         txtParam.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
                                     }
                                     txtParam.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                    txtParam.Name = "txtParam" + DataFieldPosition.ToString();
+                                    txtParam.Name = "txtParam" + DataViewPosition.ToString() + "_" + DataFieldPosition.ToString();
                                     txtParam.Restrictions = Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize | Stimulsoft.Report.Components.StiRestrictions.AllowSelect | Stimulsoft.Report.Components.StiRestrictions.AllowChange | Stimulsoft.Report.Components.StiRestrictions.AllowDelete;
                                     txtParam.Text = SysDic.Forms[FormPosition].Views[DataViewPosition].Fields[DataFieldPosition].DisplayName;
                                     txtParam.Type = Stimulsoft.Report.Components.StiSystemTextType.Expression;
@@ -802,7 +810,7 @@ namespace QualeZo
                                         ImageField.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(FieldsPosition, FieldsHeight, 4.5, 1.6);
                                         ImageField.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Forms[FormPosition].Views[DataViewPosition].Fields[DataFieldPosition].Name + "}");
 
-                                        ImageField.Name = "Img" + DataFieldPosition.ToString();
+                                        ImageField.Name = "Img" + DataViewPosition.ToString() + "_" + DataFieldPosition.ToString();
                                         ImageField.Restrictions = Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize | Stimulsoft.Report.Components.StiRestrictions.AllowSelect | Stimulsoft.Report.Components.StiRestrictions.AllowChange | Stimulsoft.Report.Components.StiRestrictions.AllowDelete;
                                         ImageField.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None, Color.Black, 1, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black));
                                         ImageField.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Transparent);
@@ -815,7 +823,7 @@ namespace QualeZo
                                         Stimulsoft.Report.Components.StiText txtValue = new Stimulsoft.Report.Components.StiText();
                                         txtValue.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(FieldsPosition, FieldsHeight, 4.5, FieldRowHeight);
                                         txtValue.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                        txtValue.Name = "txtValue" + DataFieldPosition.ToString();
+                                        txtValue.Name = "txtValue" + DataViewPosition.ToString() + "_" + DataFieldPosition.ToString();
                                         if (SystemDictionary.Internationalization.RightToLeft == 1)
                                         {
                                             txtValue.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
@@ -842,12 +850,14 @@ namespace QualeZo
                                         ReportTitleBand.Components.Add(txtValue);
                                     }
 
-                                    // Two fields per row, counted per view. Only the second
-                                    // field's height sets the row step, and the last field of a
-                                    // view never advances the row.
+                                    // Two fields per row, counted per view. The taller field
+                                    // of the pair sets the row step, and the next view starts a
+                                    // new row.
+                                    RowHeight = Math.Max(RowHeight, FieldRowHeight);
                                     if ((DataFieldPosition + 1) % 2 == 0 && DataFieldPosition != SysDic.Forms[FormPosition].Views[DataViewPosition].Fields.Count - 1)
                                     {
-                                        FieldsHeight = FieldsHeight + FieldRowHeight + (.2);
+                                        FieldsHeight = FieldsHeight + RowHeight + (.2);
+                                        RowHeight = 0;
                                         if (SystemDictionary.Internationalization.RightToLeft == 1)
                                         {
                                             FieldsPosition = 14.2;
@@ -875,6 +885,12 @@ namespace QualeZo
                                         }
                                     }
                                     DataFieldPosition++;
+                                }
+                                if (SysDic.Forms[FormPosition].Views[DataViewPosition].Fields.Count > 0 && DataViewPosition != SysDic.Forms[FormPosition].Views.Count - 1)
+                                {
+                                    FieldsHeight = FieldsHeight + RowHeight + (.2);
+                                    RowHeight = 0;
+                                    FieldsPosition = (SystemDictionary.Internationalization.RightToLeft == 1) ? 14.2 : .5;
                                 }
                                 DataViewPosition++;
                             }

@@ -322,7 +322,7 @@ namespace QualeZo
 
                                 // Fields start at 3.2 cm in the title band, below the logo (0.4 to
                                 // 2.0) and the form title (1.8 to 2.6).
-                                double left = 0.5, top = 3.2, text_box_height = 1;
+                                double left = 0.5, top = 3.2, text_box_height = 1, row_height = 0;
                                 if (SystemDictionary.Internationalization.RightToLeft == 1)
                                 {
                                     left = 14.2;
@@ -360,6 +360,8 @@ namespace QualeZo
                                         {
                                             text_box_height = 1.6;
                                         }
+                                        if (text_box_height > row_height)
+                                            row_height = text_box_height;
                                         text_param_k.ClientRectangle = new RectangleD(left, top, 4.5, text_box_height);
 
                                         if (SystemDictionary.Internationalization.RightToLeft == 1)
@@ -371,10 +373,9 @@ namespace QualeZo
                                             text_param_k.HorAlignment = StiTextHorAlignment.Right;
 
                                         text_param_k.LinesOfUnderline = StiPenStyle.None;
-                                        // The suffix k restarts at 0 for every view, so forms with
-                                        // several views produce repeated component names such as
-                                        // txtParam0.
-                                        text_param_k.Name = "txtParam" + k;
+                                        // The view index j and field index k together keep
+                                        // component names unique within the report.
+                                        text_param_k.Name = "txtParam" + j + "_" + k;
                                         text_param_k.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
                                         // Because Type is Expression, the field name is shown as
                                         // the label text. A name containing braces would be parsed
@@ -408,9 +409,9 @@ namespace QualeZo
                                             StiImage sti_image_k = new Stimulsoft.Report.Components.StiImage();
                                             sti_image_k.ClientRectangle = new RectangleD(left, top, 4.5, 1.6);
                                             sti_image_k.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Forms[i].Views[j].Fields[k].Name + "}");
-                                            // The suffix k restarts for each view, so "Img" names
-                                            // can repeat across views just like the text names do.
-                                            sti_image_k.Name = "Img" + k;
+                                            // The view index is part of the "Img" names, just like
+                                            // the text names.
+                                            sti_image_k.Name = "Img" + j + "_" + k;
                                             sti_image_k.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
                                             sti_image_k.Border = new StiBorder(StiBorderSides.None, Color.Black, 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(Color.Black));
                                             sti_image_k.Brush = new StiSolidBrush(Color.Transparent);
@@ -423,7 +424,7 @@ namespace QualeZo
                                             StiText text_value_k = new Stimulsoft.Report.Components.StiText();
                                             text_value_k.ClientRectangle = new RectangleD(left, top, 4.5, text_box_height);
                                             text_value_k.LinesOfUnderline = StiPenStyle.None;
-                                            text_value_k.Name = "txtValue" + k;
+                                            text_value_k.Name = "txtValue" + j + "_" + k;
                                             if (SystemDictionary.Internationalization.RightToLeft == 1)
                                             {
                                                 text_value_k.HorAlignment = StiTextHorAlignment.Right;
@@ -453,12 +454,9 @@ namespace QualeZo
                                         // though top carries over.
                                         if ((k + 1) % 2 == 0 && k != SysDic.Forms[i].Views[j].Fields.Count - 1)
                                         {
-                                            // Only the height of the second field in the pair
-                                            // advances the row. If the first field in the row was
-                                            // taller, the next row can overlap it. For example,
-                                            // heights 2 then 1 give top + 1.2, which lies inside
-                                            // the 2 cm box.
-                                            top = top + text_box_height + 0.2;
+                                            // The tallest field in the pair advances the row.
+                                            top = top + row_height + 0.2;
+                                            row_height = 0;
                                             if (SystemDictionary.Internationalization.RightToLeft == 1)
                                             {
                                                 // In right-to-left layout the cursor walks leftwards
@@ -484,6 +482,12 @@ namespace QualeZo
 
                                     }
 
+                                    if (SysDic.Forms[i].Views[j].Fields.Count > 0 && j != SysDic.Forms[i].Views.Count - 1)
+                                    {
+                                        top = top + row_height + 0.2;
+                                        row_height = 0;
+                                        left = (SystemDictionary.Internationalization.RightToLeft == 1) ? 14.2 : 0.5;
+                                    }
                                 }
                                 // The title band grows to cover the last row's top plus 0.8. Rows
                                 // taller than 0.8 can extend past the band's bottom edge.
@@ -773,7 +777,7 @@ namespace QualeZo
                                     }
                                     reportTitleBand.Components.Add(sti_HorizontalLine_index);
 
-                                    double left = 0.5, top = 3.2, text_box_height = 1;
+                                    double left = 0.5, top = 3.2, text_box_height = 1, row_height = 0;
                                     if (SystemDictionary.Internationalization.RightToLeft == 1)
                                     {
                                         left = 14.2;
@@ -799,6 +803,8 @@ namespace QualeZo
                                             {
                                                 text_box_height = 1.6;
                                             }
+                                            if (text_box_height > row_height)
+                                                row_height = text_box_height;
                                             text_param_k.ClientRectangle = new RectangleD(left, top, 4.5, text_box_height);
 
                                             if (SystemDictionary.Internationalization.RightToLeft == 1)
@@ -810,7 +816,7 @@ namespace QualeZo
                                                 text_param_k.HorAlignment = StiTextHorAlignment.Right;
 
                                             text_param_k.LinesOfUnderline = StiPenStyle.None;
-                                            text_param_k.Name = "txtParam" + k;
+                                            text_param_k.Name = "txtParam" + j + "_" + k;
                                             text_param_k.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
                                             text_param_k.Text = SysDic.Forms[i].Views[j].Fields[k].Name;
                                             text_param_k.Type = Stimulsoft.Report.Components.StiSystemTextType.Expression;
@@ -836,7 +842,7 @@ namespace QualeZo
                                                 StiImage sti_image_k = new Stimulsoft.Report.Components.StiImage();
                                                 sti_image_k.ClientRectangle = new RectangleD(left, top, 4.5, 1.6);
                                                 sti_image_k.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Forms[i].Views[j].Fields[k].Name + "}");
-                                                sti_image_k.Name = "Img" + k;
+                                                sti_image_k.Name = "Img" + j + "_" + k;
                                                 sti_image_k.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
                                                 sti_image_k.Border = new StiBorder(StiBorderSides.None, Color.Black, 1, StiPenStyle.Solid, false, 4, new StiSolidBrush(Color.Black));
                                                 sti_image_k.Brush = new StiSolidBrush(Color.Transparent);
@@ -849,7 +855,7 @@ namespace QualeZo
                                                 StiText text_value_k = new Stimulsoft.Report.Components.StiText();
                                                 text_value_k.ClientRectangle = new RectangleD(left, top, 4.5, text_box_height);
                                                 text_value_k.LinesOfUnderline = StiPenStyle.None;
-                                                text_value_k.Name = "txtValue" + k;
+                                                text_value_k.Name = "txtValue" + j + "_" + k;
                                                 if (SystemDictionary.Internationalization.RightToLeft == 1)
                                                 {
                                                     text_value_k.HorAlignment = StiTextHorAlignment.Right;
@@ -876,7 +882,8 @@ namespace QualeZo
                                             // restarts with each view because k resets.
                                             if ((k + 1) % 2 == 0 && k != SysDic.Forms[i].Views[j].Fields.Count - 1)
                                             {
-                                                top = top + text_box_height + 0.2;
+                                                top = top + row_height + 0.2;
+                                                row_height = 0;
                                                 if (SystemDictionary.Internationalization.RightToLeft == 1)
                                                 {
                                                     left = 14.2;
@@ -894,6 +901,12 @@ namespace QualeZo
 
                                         }
 
+                                        if (SysDic.Forms[i].Views[j].Fields.Count > 0 && j != SysDic.Forms[i].Views.Count - 1)
+                                        {
+                                            top = top + row_height + 0.2;
+                                            row_height = 0;
+                                            left = (SystemDictionary.Internationalization.RightToLeft == 1) ? 14.2 : 0.5;
+                                        }
                                     }
                                     reportTitleBand.ClientRectangle = new RectangleD(0, 0.4, 19, top + 0.8);
 
