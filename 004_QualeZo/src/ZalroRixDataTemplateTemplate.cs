@@ -329,34 +329,38 @@ namespace QualeZo
 				}
 			}
 		}
+		private string ReplaceFieldReference (string condition, string reference, string replacement)
+		{
+			return System.Text.RegularExpressions.Regex.Replace(condition, System.Text.RegularExpressions.Regex.Escape(reference) + @"(?![A-Za-z0-9_])", replacement.Replace("$", "$$"));
+		}
 		private string GetVariantCondition (View view, string condition)
 		{
 			for (int fieldsLoop = 0; fieldsLoop < view.Fields.Count; fieldsLoop++)
 			{
 				if (view.Fields[fieldsLoop].IsRelational)
 				{
-					condition = condition.Replace ("Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "Convert.ToDouble(cmb" + view.Fields[fieldsLoop].Name + ".SelectedValue)");
+					condition = ReplaceFieldReference (condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "Convert.ToDouble(cmb" + view.Fields[fieldsLoop].Name + ".SelectedValue)");
 				}
 				else
 				{
 					switch (view.Fields[fieldsLoop].DataType )
 					{
 						case "String" :
-							condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "txt" + view.Fields[fieldsLoop].Name + ".Text");
+							condition = ReplaceFieldReference (condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "txt" + view.Fields[fieldsLoop].Name + ".Text");
 							break;
 						case "Integer" :
 						case "Float" :
 						case "SmallInteger" :
 						case "BigInteger" :
-							condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "Convert.ToDouble(txt" + view.Fields[fieldsLoop].Name + ".Text)");
+							condition = ReplaceFieldReference (condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "Convert.ToDouble(txt" + view.Fields[fieldsLoop].Name + ".Text)");
 							break;
 						case "bit" :
-							condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "chk" + view.Fields[fieldsLoop].Name + ".Checked");
+							condition = ReplaceFieldReference (condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "chk" + view.Fields[fieldsLoop].Name + ".Checked");
 							break;
 						case "DateTime" :
 						case "Date" :
 						case "Time" :
-							condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "dt" + view.Fields[fieldsLoop].Name + ".Value");
+							condition = ReplaceFieldReference (condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[fieldsLoop].Name, "dt" + view.Fields[fieldsLoop].Name + ".Value");
 							break;
 					}
 				}
@@ -519,7 +523,7 @@ namespace QualeZo
 					formulaAfterProcessing = newFormulaAfterProcessing;
 					// The counter is reset after each replacement, so the members are looked up
 					// again in the rewritten text.
-					OuterFormulaMembersCounter=0;
+					OuterFormulaMembersCounter=-1;
 				}
 			}
 			return formulaAfterProcessing;
