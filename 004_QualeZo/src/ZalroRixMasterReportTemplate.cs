@@ -757,6 +757,10 @@ namespace QualeZo
                                         }
                                         hdrComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, 19 / x2, 0.8);
                                         componentComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, (19 / x2), 0.6);
+                                        if (SystemDictionary.Internationalization.RightToLeft != 1)
+                                        {
+                                            x += 19 / x2;
+                                        }
                                     }
                                     else
                                     {
@@ -766,6 +770,10 @@ namespace QualeZo
                                         }
                                         hdrComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, width, 0.8);
                                         componentComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, width, 0.6);
+                                        if (SystemDictionary.Internationalization.RightToLeft != 1)
+                                        {
+                                            x += width;
+                                        }
 
                                     }
                                     componentComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
@@ -1436,6 +1444,10 @@ namespace QualeZo
                                             }
                                             hdrComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, 19 / x2, 0.8);
                                             componentComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, (19 / x2), 0.6);
+                                            if (SystemDictionary.Internationalization.RightToLeft != 1)
+                                            {
+                                                x += 19 / x2;
+                                            }
                                         }
                                         else
                                         {
@@ -1445,6 +1457,10 @@ namespace QualeZo
                                             }
                                             hdrComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, width, 0.8);
                                             componentComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, 0, width, 0.6);
+                                            if (SystemDictionary.Internationalization.RightToLeft != 1)
+                                            {
+                                                x += width;
+                                            }
                                         }
                                         componentComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                         componentComponent.GrowToHeight = true;
