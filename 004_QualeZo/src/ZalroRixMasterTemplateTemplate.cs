@@ -33,7 +33,7 @@ namespace QualeZo
       // 2, so 7 header controls need 3 rows.
       commandsColNum = Convert.ToInt32(System.Math.Ceiling((commandsNum / commandsColNum)));
       headerRowsColsNum[2] = Convert.ToInt32(commandsColNum);
-      headerRowsColsNum[3] = Convert.ToInt32(System.Math.Ceiling((commandsNum / commandsColNum)));
+      headerRowsColsNum[3] = commandsColNum == 0 ? 0 : Convert.ToInt32(System.Math.Ceiling((commandsNum / commandsColNum)));
       return headerRowsColsNum;
     }
 
@@ -47,7 +47,7 @@ namespace QualeZo
       headerRowsColsNum[1] = Convert.ToInt32(System.Math.Ceiling((formulaControlsNum / formulaColNum)));
       commandsColNum = Convert.ToInt32(System.Math.Ceiling((commandsNum / commandsColNum)));
       headerRowsColsNum[2] = Convert.ToInt32(commandsColNum);
-      headerRowsColsNum[3] = Convert.ToInt32(System.Math.Ceiling((commandsNum / commandsColNum)));
+      headerRowsColsNum[3] = commandsColNum == 0 ? 0 : Convert.ToInt32(System.Math.Ceiling((commandsNum / commandsColNum)));
       return headerRowsColsNum;
     }
 
@@ -661,28 +661,28 @@ namespace QualeZo
           // Each "Ents.<entity>.<field>" reference becomes an expression on the matching control.
           // Lookups and numbers are compared as doubles, strings as Text, bits as Checked, and
           // dates as Value. Image fields are left untouched.
-          condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "Convert.ToDouble(cmb" + view.Fields[counter].Name + ".SelectedValue)");
+          condition = ReplaceMember(condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "Convert.ToDouble(cmb" + view.Fields[counter].Name + ".SelectedValue)");
         }
         else
         {
           switch (view.Fields[counter].DataType)
           {
             case "String":
-              condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "txt" + view.Fields[counter].Name + ".Text");
+              condition = ReplaceMember(condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "txt" + view.Fields[counter].Name + ".Text");
               break;
             case "Integer":
             case "Float":
             case "SmallInteger":
             case "BigInteger":
-              condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "Convert.ToDouble(txt" + view.Fields[counter].Name + ".Text)");
+              condition = ReplaceMember(condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "Convert.ToDouble(txt" + view.Fields[counter].Name + ".Text)");
               break;
             case "bit":
-              condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "chk" + view.Fields[counter].Name + ".Checked");
+              condition = ReplaceMember(condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "chk" + view.Fields[counter].Name + ".Checked");
               break;
             case "DateTime":
             case "Date":
             case "Time":
-              condition = condition.Replace("Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "dt" + view.Fields[counter].Name + ".Value");
+              condition = ReplaceMember(condition, "Ents." + view.ViewBizEntity.Name + "." + view.Fields[counter].Name, "dt" + view.Fields[counter].Name + ".Value");
               break;
           }
         }
@@ -763,21 +763,21 @@ namespace QualeZo
       // left in the formula.
       for (int counter = 0; counter < MasterFormulaMembers.Count; counter++)
       {
-          if (temp.IndexOf(MasterFormulaMembers[counter].ToString()) != -1)
+          if (IndexOfMember(temp, MasterFormulaMembers[counter].ToString()) != -1)
           {
-            if (IsFunctionParam(temp, temp.IndexOf(MasterFormulaMembers[counter].ToString())))
+            if (IsFunctionParam(temp, IndexOfMember(temp, MasterFormulaMembers[counter].ToString())))
             {
-              processed = temp.Substring(0, temp.IndexOf(MasterFormulaMembers[counter].ToString()));
+              processed = temp.Substring(0, IndexOfMember(temp, MasterFormulaMembers[counter].ToString()));
               processed = processed + "Convert.ToDouble(\"+txt" + MasterFormulaMembers[counter].ToString().Substring(MasterFormulaMembers[counter].ToString().LastIndexOf(".") + 1) + ".Text+\")";
-              processed = processed + temp.Substring(temp.IndexOf(MasterFormulaMembers[counter].ToString()) + MasterFormulaMembers[counter].ToString().Length);
+              processed = processed + temp.Substring(IndexOfMember(temp, MasterFormulaMembers[counter].ToString()) + MasterFormulaMembers[counter].ToString().Length);
               temp = processed;
               counter = -1;
             }
             else
             {
-              processed = temp.Substring(0, temp.IndexOf(MasterFormulaMembers[counter].ToString()));
+              processed = temp.Substring(0, IndexOfMember(temp, MasterFormulaMembers[counter].ToString()));
               processed = processed + "Convert.ToDouble(txt" + MasterFormulaMembers[counter].ToString().Substring(MasterFormulaMembers[counter].ToString().LastIndexOf(".") + 1) + ".Text)";
-              processed = processed + temp.Substring(temp.IndexOf(MasterFormulaMembers[counter].ToString()) + MasterFormulaMembers[counter].ToString().Length);
+              processed = processed + temp.Substring(IndexOfMember(temp, MasterFormulaMembers[counter].ToString()) + MasterFormulaMembers[counter].ToString().Length);
               temp = processed;
               counter = -1;
             }
@@ -786,25 +786,25 @@ namespace QualeZo
 
       for (int counter = 0; counter < DetailFormulaMembers.Count; counter++)
       {
-        if (temp.IndexOf(DetailFormulaMembers[counter].ToString()) != -1)
+        if (IndexOfMember(temp, DetailFormulaMembers[counter].ToString()) != -1)
         {
           // A detail member inside a function parameter is emitted as its column name in escaped
           // quotes behind the (MySpecialFuncANDOperators) marker. Elsewhere it reads the grid cell
           // at CurrentRowIndex in the column with that name.
-          if (IsFunctionParam(temp, temp.IndexOf(DetailFormulaMembers[counter].ToString())))
+          if (IsFunctionParam(temp, IndexOfMember(temp, DetailFormulaMembers[counter].ToString())))
           {
-            processed = temp.Substring(0, temp.IndexOf(DetailFormulaMembers[counter].ToString()));
+            processed = temp.Substring(0, IndexOfMember(temp, DetailFormulaMembers[counter].ToString()));
             processed = processed + "(MySpecialFuncANDOperators)\\\"" + DetailFormulaMembers[counter].ToString().Substring(DetailFormulaMembers[counter].ToString().LastIndexOf(".") + 1) + "\\\"";
-            processed = processed + temp.Substring(temp.IndexOf(DetailFormulaMembers[counter].ToString()) + DetailFormulaMembers[counter].ToString().Length);
+            processed = processed + temp.Substring(IndexOfMember(temp, DetailFormulaMembers[counter].ToString()) + DetailFormulaMembers[counter].ToString().Length);
             temp = processed;
             counter = -1;
           }
 
           else
           {
-            processed = temp.Substring(0, temp.IndexOf(DetailFormulaMembers[counter].ToString()));
+            processed = temp.Substring(0, IndexOfMember(temp, DetailFormulaMembers[counter].ToString()));
             processed = processed + "Convert.ToDouble(dataGridDetail[dataGridDetail.CurrentRowIndex,dataGridDetail.TableStyles[0].GridColumnStyles.IndexOf(dataGridDetail.TableStyles[0].GridColumnStyles[\"" + (DetailFormulaMembers[counter].ToString()).Substring(DetailFormulaMembers[counter].ToString().LastIndexOf(".") + 1) + "\"])])";
-            processed = processed + temp.Substring(temp.IndexOf(DetailFormulaMembers[counter].ToString()) + DetailFormulaMembers[counter].ToString().Length);
+            processed = processed + temp.Substring(IndexOfMember(temp, DetailFormulaMembers[counter].ToString()) + DetailFormulaMembers[counter].ToString().Length);
             temp = processed;
             counter = -1;
           }
@@ -831,7 +831,7 @@ namespace QualeZo
       // In this overload a member must be followed by one of these delimiters, or end the string,
       // to be replaced. This keeps "Views.A.Qty" from matching inside "Views.A.QtyTotal". Because
       // spaces and tabs are stripped first, the first two entries never match.
-      string[] delims= new string[]{" ", "\t","\n","+","-","*","/","%","(",")"};
+      string[] delims= new string[]{" ", "\t","\n","+","-","*","/","%","(",")",",",">","<","=","&","|","!"};
       string temp = formulaBeforeProcessing.Replace(" ", "");
       temp = temp.Replace("\t", "");
       string processed = "";
@@ -953,6 +953,26 @@ namespace QualeZo
   
     
     #endregion
+
+    private int IndexOfMember(string text, string member)
+    {
+      int index = text.IndexOf(member);
+      while (index != -1)
+      {
+        int end = index + member.Length;
+        if (end >= text.Length || !(char.IsLetterOrDigit(text[end]) || text[end] == '_'))
+        {
+          return index;
+        }
+        index = text.IndexOf(member, index + 1);
+      }
+      return -1;
+    }
+
+    private string ReplaceMember(string text, string member, string replacement)
+    {
+      return System.Text.RegularExpressions.Regex.Replace(text, System.Text.RegularExpressions.Regex.Escape(member) + @"(?!\w)", replacement.Replace("$", "$$"));
+    }
 
     private bool IsNumber(string strNumber)
     {
