@@ -542,6 +542,7 @@ namespace QualeZo
 			SW.Write("\t\t\t\tforeach (Object o in m_mdiItems)\r\n"); 
 			SW.Write("\t\t\t\t{\r\n"); 
 			SW.Write("\t\t\t\t\tSystem.Windows.Forms.Form childForm = (System.Windows.Forms.Form) o;\r\n"); 
+			SW.Write("\t\t\t\t\tchildForm.Closed -= new EventHandler(mdiChildForm_Closing);\r\n"); 
 			SW.Write("\t\t\t\t\tchildForm.Closed += new EventHandler(mdiChildForm_Closing);\r\n"); 
 			SW.Write("\t\t\t\t\t\r\n"); 
 			SW.Write("\t\t\t\t\t// add to main menu item\r\n"); 
@@ -1106,6 +1107,7 @@ namespace QualeZo
 			    SW.Write("\t\t\t\tforeach (Object o in m_mdiItems)\r\n"); 
 			    SW.Write("\t\t\t\t{\r\n"); 
 			    SW.Write("\t\t\t\t\tSystem.Windows.Forms.Form childForm = (System.Windows.Forms.Form) o;\r\n"); 
+			    SW.Write("\t\t\t\t\tchildForm.Closed -= new EventHandler(mdiChildForm_Closing);\r\n"); 
 			    SW.Write("\t\t\t\t\tchildForm.Closed += new EventHandler(mdiChildForm_Closing);\r\n"); 
 			    SW.Write("\t\t\t\t\t\r\n"); 
 			    SW.Write("\t\t\t\t\t// add to main menu item\r\n"); 
