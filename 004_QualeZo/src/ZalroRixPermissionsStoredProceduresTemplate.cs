@@ -244,7 +244,7 @@ AS
 	declare @ConditionID bigint
 	declare @Output bit
 
-if (Select usersRoles.[ID] from UsersRoles Inner Join RolesPermissions on UsersRoles.RoleID = RolesPermissions.RoleID Where UsersRoles.UserID = @UserID AND RolesPermissions.PermissionID = @PermissionID) is null
+if not exists (Select usersRoles.[ID] from UsersRoles Inner Join RolesPermissions on UsersRoles.RoleID = RolesPermissions.RoleID Where UsersRoles.UserID = @UserID AND RolesPermissions.PermissionID = @PermissionID)
 Begin
 	Select ActionID,PermissionText As MessageText From [Permissions] Where [ID]= @PermissionID
 	Return
@@ -278,7 +278,7 @@ AS
 	
 Select @PermissionID = ID From [Permissions] Where [CommandName]= @PermissionName
 
-if (Select usersRoles.[ID] from UsersRoles Inner Join RolesPermissions on UsersRoles.RoleID = RolesPermissions.RoleID Where UsersRoles.UserID = @UserID AND RolesPermissions.PermissionID = @PermissionID) is null
+if not exists (Select usersRoles.[ID] from UsersRoles Inner Join RolesPermissions on UsersRoles.RoleID = RolesPermissions.RoleID Where UsersRoles.UserID = @UserID AND RolesPermissions.PermissionID = @PermissionID)
 Begin
 	Select ActionID,PermissionText As MessageText From [Permissions] Where [ID]= @PermissionID
 	Return
@@ -587,7 +587,7 @@ GO
 CREATE PROCEDURE dbo.SelectConditionTextFromRecordConditions
 As
 Select ID,ConditionText
-From RecordConditions
+From RecordsConditions
 Return
 
 GO
@@ -600,7 +600,7 @@ GO
 CREATE PROCEDURE dbo.SelectConditionTextFromFieldConditions
 As
 Select ID,ConditionText
-From FieldConditions
+From FieldsConditions
 Return
 
 GO
@@ -1186,7 +1186,7 @@ AS
 	declare @ConditionID bigint
 	declare @Output bit
 
-if (Select usersRoles.[ID] from UsersRoles Inner Join RolesPermissions on UsersRoles.RoleID = RolesPermissions.RoleID Where UsersRoles.UserID = @UserID AND RolesPermissions.PermissionID = @PermissionID) is null
+if not exists (Select usersRoles.[ID] from UsersRoles Inner Join RolesPermissions on UsersRoles.RoleID = RolesPermissions.RoleID Where UsersRoles.UserID = @UserID AND RolesPermissions.PermissionID = @PermissionID)
 Begin
 	Select ActionID,PermissionText As MessageText From [Permissions] Where [ID]= @PermissionID
 	Return
@@ -1222,7 +1222,7 @@ AS
 	
 Select @PermissionID = ID From [Permissions] Where [CommandName]= @PermissionName
 
-if (Select usersRoles.[ID] from UsersRoles Inner Join RolesPermissions on UsersRoles.RoleID = RolesPermissions.RoleID Where UsersRoles.UserID = @UserID AND RolesPermissions.PermissionID = @PermissionID) is null
+if not exists (Select usersRoles.[ID] from UsersRoles Inner Join RolesPermissions on UsersRoles.RoleID = RolesPermissions.RoleID Where UsersRoles.UserID = @UserID AND RolesPermissions.PermissionID = @PermissionID)
 Begin
 	Select ActionID,PermissionText As MessageText From [Permissions] Where [ID]= @PermissionID
 	Return
@@ -1530,7 +1530,7 @@ GO
 CREATE PROCEDURE dbo.SelectConditionTextFromRecordConditions
 As
 Select ID,ConditionText
-From RecordConditions
+From RecordsConditions
 Return
 
 GO
@@ -1543,7 +1543,7 @@ GO
 CREATE PROCEDURE dbo.SelectConditionTextFromFieldConditions
 As
 Select ID,ConditionText
-From FieldConditions
+From FieldsConditions
 Return
 
 GO
