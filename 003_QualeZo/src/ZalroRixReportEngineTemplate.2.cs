@@ -1390,6 +1390,7 @@ namespace QualeZo
 						double y=0;
 						
 						double rs=1;
+						double rowH=0;
 						int itemCount=0;
 						IsFirst=false;
 
@@ -1577,12 +1578,14 @@ namespace QualeZo
 								}
 							
 								itemCount++;
+								rowH=Math.Max(rowH,rs);
 								if(itemCount%2==0)
 								{
 									// After each pair of fields, the card moves down by the
-									// current row height plus a 0.2 cm gap, and x returns to the
-									// row start.
-									y=y+rs+0.2;
+									// taller row height of the pair plus a 0.2 cm gap, and x
+									// returns to the row start.
+									y=y+rowH+0.2;
+									rowH=0;
 									if(SystemDictionary.Internationalization.RightToLeft==1)
 									{
 										x=14.2;

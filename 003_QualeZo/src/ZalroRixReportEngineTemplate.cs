@@ -1185,6 +1185,7 @@ namespace QualeZo
 						// A column whose type is neither String nor Image inherits the height of
 						// the previous column.
 						FieldSize = 1;
+						double rowHeight = 0;
 						int index = 0;
 						AddTitle = false;
 
@@ -1345,13 +1346,13 @@ namespace QualeZo
 								}
 
 								index ++;
+								rowHeight = Math.Max(rowHeight, FieldSize);
 								if (index % 2 == 0)
 								{
-									// The row advance uses the FieldSize of the column that closes
-									// the pair, so a taller first column in the row is not taken
-									// into account. For example, heights 3 then 1 advance the row
-									// by 1.2.
-									top1 += (FieldSize + 0.2);
+									// The row advance uses the taller FieldSize of the pair. For
+									// example, heights 3 then 1 advance the row by 3.2.
+									top1 += (rowHeight + 0.2);
+									rowHeight = 0;
 									if(SystemDictionary.Internationalization.RightToLeft == 1)
 									{
 										top = 14.2;

@@ -1082,6 +1082,7 @@ namespace QualeZo {
                     double x=0.5;
                     double y=0;
                     double height1=1;
+                    double rowh=0;
                     int m=0;
                     
                     
@@ -1230,12 +1231,13 @@ namespace QualeZo {
                             // 0.5, a value at 5.0, a label at 9.8 and a value at 14.3. In
                             // right-to-left mode the positions run from 14.2 leftward.
                             m+=1;
+                            rowh=Math.Max(rowh,height1);
                             if(m%2==0)
                             {
-                                // The row step uses height1 of the field that closes the pair, the
-                                // second one in the row, plus a 0.2 cm gap. The first field's
-                                // height is not considered.
-                                y+=height1+0.2;
+                                // The row step uses the taller height1 of the two fields in the
+                                // row, plus a 0.2 cm gap.
+                                y+=rowh+0.2;
+                                rowh=0;
                                 if(SystemDictionary.Internationalization.RightToLeft==1)
                                 {
                                     x=14.2;

@@ -819,7 +819,7 @@ namespace QualeZo
 								}
 
 								componentText_4 .LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None ;
-								componentText_4.Name = "txtParam" + b ;
+								componentText_4.Name = "txtFLabel" + b ;
 								componentText_4.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All ;
 								componentText_4 .Text = SysDic.Reports[i].Columns[b].DisplayName ;
 								componentText_4 .Type = Stimulsoft.Report.Components.StiSystemTextType.DataColumn ;
@@ -1213,6 +1213,7 @@ namespace QualeZo
 						double Top = 1 ;
 
 						int L = 0 ;
+						double RowH = 0 ;
 						IsBlock = false;
 						if( SystemDictionary.Internationalization.RightToLeft == 1)
 						{
@@ -1272,10 +1273,10 @@ namespace QualeZo
 								Stimulsoft.Report.Components.StiText componentText_GrpHeader_1 = new Stimulsoft.Report.Components.StiText() ;
 								if(Type == "String")
 								{
-									// Size and 20 are both integers, so this is integer division.
-									// For example, Size 50 gives a height of 2, and Size 10 gives
-									// 0.
-									Top = Size/20;
+									// Size is divided by 20.0 so the height keeps its fraction.
+									// For example, Size 50 gives a height of 2.5, and Size 10
+									// gives 0.5.
+									Top = Size/20.0;
 								}
 
 								// Image fields use a fixed height of 1.6, which is also the height
@@ -1368,12 +1369,14 @@ namespace QualeZo
 								}
 
 								L++;
+								RowH = Math.Max(RowH, Top) ;
 								// Two fields per row. After every second field the row advances by
-								// the last field's height plus 0.2. For example, String Size 40
+								// the taller field's height plus 0.2. For example, String Size 40
 								// gives Left_End 0 + 2 + 0.2 = 2.2.
 								if(L % 2 == 0)
 								{
-									Left_End = Left_End + Top + 0.2 ;
+									Left_End = Left_End + RowH + 0.2 ;
+									RowH = 0 ;
 									if( SystemDictionary.Internationalization.RightToLeft == 1)
 									{
 										Left = 14.2 ;
