@@ -174,6 +174,17 @@ namespace QualeZo
                                                         ws.Write(";\r\n");
                                                         ++controlCounter;
                                                         break;
+                                                    case "Image":
+                                                        ws.Write("\r\n\t\tprivate System.Windows.Forms.PictureBox img");
+                                                        ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
+                                                        ws.Write(";\r\n");
+                                                        ws.Write("\t\tprivate System.Windows.Forms.Button imgCmd");
+                                                        ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
+                                                        ws.Write(";\r\n");
+                                                        ws.Write("\t\tprivate string ");
+                                                        ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name + "ImageFile");
+                                                        ws.Write(";\r\n");
+                                                        break;
                                                 }
 
                                             // Spacing in the generated file only. It is written
@@ -352,9 +363,9 @@ namespace QualeZo
                                                         ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                         ws.Write(" = new System.Windows.Forms.Label();\r\n");
                                                         break;
-                                                    // Image fields are only instantiated here. No
-                                                    // declaration or layout is emitted for them in the
-                                                    // passes above and below. The only other place that
+                                                    // Image fields are declared above and instantiated
+                                                    // here. No layout is emitted for them in the pass
+                                                    // below. Apart from those, the only other place that
                                                     // handles them is the image button click handler
                                                     // written after InitializeComponent.
                                                     case "Image":
@@ -914,7 +925,7 @@ namespace QualeZo
                                                     ws.Write("\";\r\n");
                                                     ws.Write("\t\tthis.chk");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
-                                                    ws.Write(".Size=new System.Drawing.Size(1170, 20);\r\n");
+                                                    ws.Write(".Size=new System.Drawing.Size(170, 20);\r\n");
                                                     ws.Write("\t\tthis.chk");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".TabIndex= ");
@@ -1578,8 +1589,7 @@ namespace QualeZo
                                         ws.Write("\t\t\t{\r\n");
                                         ws.Write("\t\t\t\tthis.");
                                         // This assigns and reads a member named field +
-                                        // "ImageFile". No declaration for that member is written
-                                        // in this method.
+                                        // "ImageFile", declared in the declaration pass.
                                         ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name + "ImageFile");
                                         ws.Write(" = opFile.FileName.ToString();\r\n");
                                         ws.Write("\t\t\t\t");
@@ -1631,19 +1641,18 @@ namespace QualeZo
                                                 // A lookup combo box lists all rows from the
                                                 // business class of the field's own entity. The
                                                 // GetAll method name is formed from the field name.
-                                                // The local is named bl + field index l, so two
-                                                // lookup filters with the same field index would
-                                                // declare the same local twice.
+                                                // The local is named bl + filter index j, so each
+                                                // filter declares its own local.
                                                 case "LookUp":
                                                     ws.Write("\r\n\t\tBL");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].FieldBizEntity.Name);
                                                     ws.Write(" bl");
-                                                    ws.EvaluateWrite(l);
+                                                    ws.EvaluateWrite(j);
                                                     ws.Write(" = new BL");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].FieldBizEntity.Name);
                                                     ws.Write("();\r\n");
                                                     ws.Write("\t\tds = bl");
-                                                    ws.EvaluateWrite(l);
+                                                    ws.EvaluateWrite(j);
                                                     ws.Write(".GetAll");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write("();\r\n");
@@ -1687,24 +1696,21 @@ namespace QualeZo
                                                 case "Float":
                                                 case "SmallInteger":
                                                 case "BigInteger":
-                                                    // For an entity with a main field, only the filter
-                                                    // on that main field is filled. It is filled from
+                                                    // A filter on the entity's main field is filled from
                                                     // the entity's SearchCriteriaView and keyed on ID.
-                                                    // Filters on other fields of that entity get no data
-                                                    // source.
-                                                    if (SysDic.BizEntities[k].MainField != null)
+                                                    if (SysDic.BizEntities[k].MainField != null && SysDic.BizEntities[k].MainField.Name == SysDic.Reports[i].Filters[j].BizField)
                                                     {
                                                         if (SysDic.BizEntities[k].MainField.Name == SysDic.Reports[i].Filters[j].BizField)
                                                         {
                                                             ws.Write("\r\n        BL");
                                                             ws.EvaluateWrite(SysDic.BizEntities[k].Name);
                                                             ws.Write(" bl");
-                                                            ws.EvaluateWrite(l);
+                                                            ws.EvaluateWrite(j);
                                                             ws.Write(" = new BL");
                                                             ws.EvaluateWrite(SysDic.BizEntities[k].Name);
                                                             ws.Write("();\r\n");
                                                             ws.Write("\t\tds = bl");
-                                                            ws.EvaluateWrite(l);
+                                                            ws.EvaluateWrite(j);
                                                             ws.Write(".GetAll");
                                                             ws.EvaluateWrite(SysDic.BizEntities[k].Name);
                                                             ws.Write("SearchCriteriaView();\r\n");
@@ -1726,7 +1732,7 @@ namespace QualeZo
                                                     }
                                                     else
                                                     {
-                                                        // Entities without a main field fill the combo box
+                                                        // Other filters fill the combo box
                                                         // from GetAll plus the field name, displaying that
                                                         // field. ValueMember is left commented out, so the
                                                         // print handler reads column 0 of the selected row
@@ -1734,12 +1740,12 @@ namespace QualeZo
                                                         ws.Write("\r\n BL");
                                                         ws.EvaluateWrite(SysDic.BizEntities[k].Name);
                                                         ws.Write(" bl");
-                                                        ws.EvaluateWrite(l);
+                                                        ws.EvaluateWrite(j);
                                                         ws.Write(" = new BL");
                                                         ws.EvaluateWrite(SysDic.BizEntities[k].Name);
                                                         ws.Write("();\r\n");
                                                         ws.Write("\t\tds = bl");
-                                                        ws.EvaluateWrite(l);
+                                                        ws.EvaluateWrite(j);
                                                         ws.Write(".GetAll");
                                                         ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                         ws.Write("();\r\n");
@@ -1795,6 +1801,7 @@ namespace QualeZo
                     // method's parameter list.
                     ws.Write("\t\tds = bl.");
                     ws.EvaluateWrite(SysDic.Reports[i].Name); ws.Write("(\r\n");
+                    int argCount = 0;
                     for (int j = 0; j < SysDic.Reports[i].Filters.Count; j++)
                     {
                         for (int k = 0; k < SysDic.BizEntities.Count; k++)
@@ -1810,10 +1817,9 @@ namespace QualeZo
                                             switch (SysDic.BizEntities[k].Fields[l].RelationType)
                                             {
                                                 case "LookUp":
-                                                    // The separator depends on the filter index j. If
-                                                    // the first filter matches no field, the list begins
-                                                    // with a comma.
-                                                    if (j != 0)
+                                                    // The separator is written before every argument
+                                                    // except the first one emitted.
+                                                    if (argCount++ != 0)
                                                         ws.Write(" , ");
                                                     ws.Write(" cmb");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
@@ -1838,7 +1844,7 @@ namespace QualeZo
                                                     if (SysDic.BizEntities[k].MainField != null && SysDic.BizEntities[k].MainField.Name == SysDic.Reports[i].Filters[j].BizField)
                                                     {
                                                         Start = true;
-                                                        if (j != 0)
+                                                        if (argCount++ != 0)
                                                             ws.Write(" , ");
                                                         ws.Write(" cmb");
                                                         ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
@@ -1846,7 +1852,7 @@ namespace QualeZo
                                                     }
                                                     if (!Start)
                                                     {
-                                                        if (j != 0)
+                                                        if (argCount++ != 0)
                                                             ws.Write(" , ");
                                                         ws.Write(" ((System.Data.DataRowView)(cmb");
                                                         ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
@@ -1854,14 +1860,14 @@ namespace QualeZo
                                                     }
                                                     break;
                                                 case "bit":
-                                                    if (j != 0)
+                                                    if (argCount++ != 0)
                                                         ws.Write(" , ");
                                                     ws.Write(" chk");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Checked\r\n");
                                                     break;
                                                 case "DateTime":
-                                                    if (j != 0)
+                                                    if (argCount++ != 0)
                                                         ws.Write(" , ");
                                                     ws.Write(" dt");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
@@ -1871,14 +1877,14 @@ namespace QualeZo
                                                     ws.Write(".Value.ToString(\"MM/dd/yyyy hh:mm tt\", dateTimeFormat)\r\n");
                                                     break;
                                                 case "Date":
-                                                    if (j != 0)
+                                                    if (argCount++ != 0)
                                                         ws.Write(" , ");
                                                     ws.Write(" dt");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Value.ToString(\"MM/dd/yyyy\", dateTimeFormat)\r\n");
                                                     break;
                                                 case "Time":
-                                                    if (j != 0)
+                                                    if (argCount++ != 0)
                                                         ws.Write(" , ");
                                                     ws.Write(" dt");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);

@@ -891,9 +891,7 @@ namespace QualeZo
                                                 ws.Write("\";\r\n");
                                                 ws.Write("\t\tthis.chk");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
-                                                // Check box width is 1170, while the other filter
-                                                // controls are 170 wide.
-                                                ws.Write(".Size=new System.Drawing.Size(1170, 20);\r\n");
+                                                ws.Write(".Size=new System.Drawing.Size(170, 20);\r\n");
                                                 ws.Write("\t\tthis.chk");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write(".TabIndex= ");
@@ -1676,12 +1674,10 @@ namespace QualeZo
                                                 // A text or number field that is its entity's
                                                 // MainField is loaded from
                                                 // GetAll<entity>SearchCriteriaView() with
-                                                // ValueMember "ID". A field of an entity without a
-                                                // MainField is loaded from GetAll<field>(), with its
-                                                // ValueMember line written as a comment. A field of
-                                                // an entity whose MainField is another field gets no
-                                                // data-binding code.
-                                                if (SysDic.BizEntities[i2].MainField != null)
+                                                // ValueMember "ID". Any other field is loaded from
+                                                // GetAll<field>(), with its ValueMember line written
+                                                // as a comment.
+                                                if (SysDic.BizEntities[i2].MainField != null && SysDic.BizEntities[i2].MainField.Name == SysDic.Reports[i].Filters[i1].BizField)
                                                 {
                                                     if (SysDic.BizEntities[i2].MainField.Name == SysDic.Reports[i].Filters[i1].BizField)
                                                     {
