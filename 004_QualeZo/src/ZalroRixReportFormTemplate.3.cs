@@ -1858,6 +1858,7 @@ namespace QualeZo
                                                         ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                         ws.Write(".SelectedItem)).Row.ItemArray[0].ToString()\r\n");
                                                     }
+                                                    Start = false;
                                                     break;
                                                 case "bit":
                                                     if (argCount++ != 0)
@@ -1980,6 +1981,7 @@ namespace QualeZo
                                                     ws.Write(".SelectedItem)).Row.ItemArray[0].ToString();\r\n");
                                                        
                                                     }
+                                                    Start = false;
                                                     break;
                                                 // The check box value is assigned as a bool, while
                                                 // all other variables get strings.

@@ -148,6 +148,17 @@ namespace QualeZo
                                                 ws.Write(";\r\n");
                                                 countFields++;
                                                 break;
+                                            case "Image":
+                                                ws.Write("\r\n\t\tprivate System.Windows.Forms.PictureBox img");
+                                                ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
+                                                ws.Write(";\r\n");
+                                                ws.Write("\t\tprivate System.Windows.Forms.Button imgCmd");
+                                                ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
+                                                ws.Write(";\r\n");
+                                                ws.Write("\t\tprivate string ");
+                                                ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name + "ImageFile");
+                                                ws.Write(";\r\n");
+                                                break;
                                         }
                                     }
                                     // This blank-line write is inside the field match, so it is
@@ -333,9 +344,8 @@ namespace QualeZo
                                                 ws.Write(" = new System.Windows.Forms.Label();\r\n");
                                                 break;
                                             // "Image" fields are instantiated here as a PictureBox
-                                            // and a button. The declaration pass has no "Image"
-                                            // case, so these img/imgCmd names rely on being
-                                            // declared elsewhere in the generated class.
+                                            // and a button. The declaration pass declares these
+                                            // img/imgCmd names in its "Image" case.
                                             case "Image":
                                                 ws.Write("\r\n      \tthis.");
                                                 ws.EvaluateWrite("img" + SysDic.BizEntities[i2].Fields[i3].Name);
@@ -1618,17 +1628,16 @@ namespace QualeZo
                                                 ws.Write("\r\n\t\tBL");
                                                 // A lookup combo box is filled from BL<related
                                                 // entity>.GetAll<field>(). The local BL variable is
-                                                // named bl plus the field index i3, so two filters
-                                                // whose fields share an index within their entities
-                                                // would declare the same name.
+                                                // named bl plus the filter index i1, so each name
+                                                // stays unique within the method.
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].FieldBizEntity.Name);
                                                 ws.Write(" bl");
-                                                ws.EvaluateWrite(i3);
+                                                ws.EvaluateWrite(i1);
                                                 ws.Write(" = new BL");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].FieldBizEntity.Name);
                                                 ws.Write("();\r\n");
                                                 ws.Write("\t\tds = bl");
-                                                ws.EvaluateWrite(i3);
+                                                ws.EvaluateWrite(i1);
                                                 ws.Write(".GetAll");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write("();\r\n");
@@ -1684,12 +1693,12 @@ namespace QualeZo
                                                         ws.Write("\r\n        BL");
                                                         ws.EvaluateWrite(SysDic.BizEntities[i2].Name);
                                                         ws.Write(" bl");
-                                                        ws.EvaluateWrite(i3);
+                                                        ws.EvaluateWrite(i1);
                                                         ws.Write(" = new BL");
                                                         ws.EvaluateWrite(SysDic.BizEntities[i2].Name);
                                                         ws.Write("();\r\n");
                                                         ws.Write("\t\tds = bl");
-                                                        ws.EvaluateWrite(i3);
+                                                        ws.EvaluateWrite(i1);
                                                         ws.Write(".GetAll");
                                                         ws.EvaluateWrite(SysDic.BizEntities[i2].Name);
                                                         ws.Write("SearchCriteriaView();\r\n");
@@ -1714,12 +1723,12 @@ namespace QualeZo
                                                     ws.Write("\r\n BL");
                                                     ws.EvaluateWrite(SysDic.BizEntities[i2].Name);
                                                     ws.Write(" bl");
-                                                    ws.EvaluateWrite(i3);
+                                                    ws.EvaluateWrite(i1);
                                                     ws.Write(" = new BL");
                                                     ws.EvaluateWrite(SysDic.BizEntities[i2].Name);
                                                     ws.Write("();\r\n");
                                                     ws.Write("\t\tds = bl");
-                                                    ws.EvaluateWrite(i3);
+                                                    ws.EvaluateWrite(i1);
                                                     ws.Write(".GetAll");
                                                     ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                     ws.Write("();\r\n");
@@ -1777,6 +1786,7 @@ namespace QualeZo
                 ws.Write("\t\tds = bl.");
                 ws.EvaluateWrite(SysDic.Reports[i].Name);
                 ws.Write("(\r\n");
+                bool argWritten = false;
                 for (int i1 = 0; i1 < SysDic.Reports[i].Filters.Count; i1++)
                 {
                     for (int i2 = 0; i2 < SysDic.BizEntities.Count; i2++)
@@ -1792,14 +1802,13 @@ namespace QualeZo
                                         switch (SysDic.BizEntities[i2].Fields[i3].RelationType)
                                         {
                                             case "LookUp":
-                                                // The comma before an argument depends on the filter
-                                                // index i1, not on whether an argument has already
-                                                // been written. If a filter at index 0 writes
-                                                // nothing, the list starts with a comma.
-                                                if (i1 != 0)
+                                                // The comma before an argument depends on whether an
+                                                // argument has already been written.
+                                                if (argWritten)
                                                 {
                                                     ws.Write(" , ");
                                                 }
+                                                argWritten = true;
                                                 ws.Write(" cmb");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write(".SelectedValue.ToString()\r\n");
@@ -1819,15 +1828,14 @@ namespace QualeZo
                                                 {
                                                     if (SysDic.BizEntities[i2].MainField.Name == SysDic.Reports[i].Filters[i1].BizField)
                                                     {
-                                                        // Once temp is set for a MainField filter, it stays
-                                                        // true for the rest of this argument list, so every
-                                                        // later text or number filter skips its ItemArray[0]
-                                                        // argument through the continue.
+                                                        // temp is set for a MainField filter so that the
+                                                        // continue below skips its ItemArray[0] argument.
                                                         temp = true;
-                                                        if (i1 != 0)
+                                                        if (argWritten)
                                                         {
                                                             ws.Write(" , ");
                                                         }
+                                                        argWritten = true;
                                                         ws.Write(" cmb");
                                                         ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                         ws.Write(".SelectedValue.ToString()\r\n");
@@ -1835,12 +1843,14 @@ namespace QualeZo
                                                 }
                                                 if (temp)
                                                 {
+                                                    temp = false;
                                                     continue;
                                                 }
-                                                if (i1 != 0)
+                                                if (argWritten)
                                                 {
                                                     ws.Write(" , ");
                                                 }
+                                                argWritten = true;
                                                 // For a non-MainField text or number filter, the
                                                 // argument is the first column of the selected row.
                                                 // A combo box with no selection makes SelectedItem
@@ -1850,19 +1860,21 @@ namespace QualeZo
                                                 ws.Write(".SelectedItem)).Row.ItemArray[0].ToString()\r\n");
                                                 break;
                                             case "bit":
-                                                if (i1 != 0)
+                                                if (argWritten)
                                                 {
                                                     ws.Write(" , ");
                                                 }
+                                                argWritten = true;
                                                 ws.Write(" chk");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write(".Checked\r\n");
                                                 break;
                                             case "DateTime":
-                                                if (i1 != 0)
+                                                if (argWritten)
                                                 {
                                                     ws.Write(" , ");
                                                 }
+                                                argWritten = true;
                                                 ws.Write(" dt");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                 // Query date formats are MM/dd/yyyy hh:mm tt,
@@ -1871,19 +1883,21 @@ namespace QualeZo
                                                 ws.Write(".Value.ToString(\"MM/dd/yyyy hh:mm tt\", dateTimeFormat)\r\n");
                                                 break;
                                             case "Date":
-                                                if (i1 != 0)
+                                                if (argWritten)
                                                 {
                                                     ws.Write(" , ");
                                                 }
+                                                argWritten = true;
                                                 ws.Write(" dt");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write(".Value.ToString(\"MM/dd/yyyy\", dateTimeFormat)\r\n");
                                                 break;
                                             case "Time":
-                                                if (i1 != 0)
+                                                if (argWritten)
                                                 {
                                                     ws.Write(" , ");
                                                 }
+                                                argWritten = true;
                                                 ws.Write(" dt");
                                                 ws.EvaluateWrite(SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write(".Value.ToString(\"hh:mm tt\", dateTimeFormat)\r\n");
@@ -1975,12 +1989,9 @@ namespace QualeZo
                                                             ws.Write(".SelectedItem)).Row.ItemArray[1].ToString();\r\n");
                                                         }
                                                     }
-                                                    // temp is reset to false before this block, so the
-                                                    // same carry-over as in the argument list applies:
-                                                    // after one MainField filter, later text or number
-                                                    // filters write no variable.
                                                     if (temp)
                                                     {
+                                                        temp = false;
                                                         continue;
                                                     }
                                                     ws.Write("\r\n                r.Dictionary.Variables[\"");
