@@ -711,9 +711,9 @@ namespace QualeZo
 						{
 							X = 0 ;
 						}
-						// This first pass totals the preferred widths of all Search view fields.
+						// This first pass totals the preferred widths of the Search view fields.
 						// Width is Size / 10 when Size is non-zero, else 3. temp_fields_size
-						// counts the fields. Image fields are included in both totals.
+						// counts the fields. Image fields get no column and are left out.
 						double temp_fields_size = 0;
 						double Ysize = 3;
 						fields_size = 0;
@@ -736,9 +736,12 @@ namespace QualeZo
                                         Ysize = 3;
                                     }
 
-                                    fields_size += Ysize;
+                                    if (SysDic.Forms[k].Views[v].Fields[j].DataType != "Image")
+                                    {
+                                        fields_size += Ysize;
 
-                                    temp_fields_size++;
+                                        temp_fields_size++;
+                                    }
                                 }
                             }
                         }
@@ -792,9 +795,7 @@ namespace QualeZo
                                         
 								        // When preferred widths exceed the 19 cm usable width,
 								        // every column gets the same share: 19 / count. In the
-								        // example above, 27 > 19 gives 19 / 4 = 4.75 cm each. The
-								        // count includes image fields, which get no column, so the
-								        // share then leaves unused width.
+								        // example above, 27 > 19 gives 19 / 4 = 4.75 cm each.
 								        if ( fields_size > 19 )
 								        {
 									        // check asiatic language
@@ -1480,8 +1481,8 @@ namespace QualeZo
                         fields_size = 0;
 
 
-                        // Total preferred width over every Search field, images included: Size /
-                        // 10 or 3 each.
+                        // Total preferred width over every non-Image Search field: Size / 10 or 3
+                        // each.
                         for (v = 0; v < SysDic.Forms[k].Views.Count; v++)
                         {
                             if (SysDic.Forms[k].Views[v].Type == "Search")
@@ -1497,9 +1498,12 @@ namespace QualeZo
                                         Ysize = 3;
                                     }
 
-                                    fields_size += Ysize;
+                                    if (SysDic.Forms[k].Views[v].Fields[j].DataType != "Image")
+                                    {
+                                        fields_size += Ysize;
 
-                                    temp_fields_size++;
+                                        temp_fields_size++;
+                                    }
                                 }
                             }
                         }

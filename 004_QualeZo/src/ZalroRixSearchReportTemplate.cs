@@ -613,8 +613,8 @@ namespace QualeZo
                             top_1 = 0d;
                         }
                         // First pass over the "Search" views: sums the nominal column widths, each
-                        // field's Size / 10 or 2 when Size is 0, to decide below whether they fit
-                        // in 19 cm. With columnCount at 0, no columns are produced and the
+                        // non-Image field's Size / 10 or 3 when Size is 0, to decide below whether
+                        // they fit in 19 cm. With columnCount at 0, no columns are produced and the
                         // division below is never reached.
                         double columnCount = 0d;
                         sum = 0d;
@@ -633,10 +633,13 @@ namespace QualeZo
                                     }
                                     else
                                     {
-                                        top_2 = 2;
+                                        top_2 = 3;
                                     }
-                                    sum += top_2;
-                                    columnCount++;
+                                    if (this.SysDic.Forms[i].Views[j].Fields[k].DataType != "Image")
+                                    {
+                                        sum += top_2;
+                                        columnCount++;
+                                    }
                                 }
                             }
                         }
@@ -652,7 +655,7 @@ namespace QualeZo
                                     if (this.SysDic.Forms[i].Views[j].Fields[k].DataType != "Image")
                                     {
                                         // The default caption width here is 3 when Size is 0. The
-                                        // first pass counted 2 for the same case.
+                                        // first pass counted 3 for the same case.
                                         top_2 = 3d;
                                         Stimulsoft.Report.Components.StiText txtHeader = new Stimulsoft.Report.Components.StiText();
                                         txtHeader = new Stimulsoft.Report.Components.StiText();
@@ -689,16 +692,16 @@ namespace QualeZo
                                             {
                                                 top_1 -= 19d / columnCount;
                                             }
-                                            else
-                                            {
-                                                // The cursor moves by the width before the rectangle
-                                                // is placed. With equal widths of 3.8 left-to-right,
-                                                // the first column's x is 3.8 and the second's is
-                                                // 7.6.
-                                                top_1 += 19d / columnCount;
-                                            }
                                             txtHeader.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, 19d / columnCount, 0.8d);
                                             text5.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, 19d / columnCount, 0.6d);
+                                            if (SystemDictionary.Internationalization.RightToLeft != 1)
+                                            {
+                                                // The cursor moves by the width after the rectangle
+                                                // is placed. With equal widths of 3.8 left-to-right,
+                                                // the first column's x is 0 and the second's is
+                                                // 3.8.
+                                                top_1 += 19d / columnCount;
+                                            }
                                         }
                                         else
                                         {
@@ -706,15 +709,15 @@ namespace QualeZo
                                             {
                                                 top_1 -= top_2;
                                             }
-                                            else
+                                            txtHeader.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, top_2, 0.8d);
+                                            text5.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, top_2, 0.6d);
+                                            if (SystemDictionary.Internationalization.RightToLeft != 1)
                                             {
                                                 // Example in the fitting case: widths 4 and 6 give x
-                                                // = 4 for the first column and x = 10 for the
+                                                // = 0 for the first column and x = 4 for the
                                                 // second.
                                                 top_1 += top_2;
                                             }
-                                            txtHeader.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, top_2, 0.8d);
-                                            text5.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, top_2, 0.6d);
                                         }
                                         text5.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                         text5.GrowToHeight = true;
@@ -1287,8 +1290,8 @@ namespace QualeZo
                             {
                                 top_1 = 0;
                             }
-                            // First pass: sums nominal widths (Size / 10, or 2 when Size is 0) to
-                            // choose between natural widths and equal shares of 19.
+                            // First pass: sums nominal widths of non-Image fields (Size / 10, or 3
+                            // when Size is 0) to choose between natural widths and equal shares of 19.
                             double columnCount = 0d;
                             sum = 0;
                             top_2 = 3.0;
@@ -1304,10 +1307,13 @@ namespace QualeZo
                                         }
                                         else
                                         {
-                                            top_2 = 2;
+                                            top_2 = 3;
                                         }
-                                        sum += top_2;
-                                        columnCount++;
+                                        if (this.SysDic.Forms[i].Views[j].Fields[k].DataType != "Image")
+                                        {
+                                            sum += top_2;
+                                            columnCount++;
+                                        }
                                     }
                                 }
                             }
@@ -1355,12 +1361,12 @@ namespace QualeZo
                                                 {
                                                     top_1 -= 19d / columnCount;
                                                 }
-                                                else
+                                                txtHeader.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, 19d / columnCount, 0.8d);
+                                                text5.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, 19d / columnCount, 0.6d);
+                                                if (SystemDictionary.Internationalization.RightToLeft != 1)
                                                 {
                                                     top_1 += 19d / columnCount;
                                                 }
-                                                txtHeader.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, 19d / columnCount, 0.8d);
-                                                text5.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, 19d / columnCount, 0.6d);
                                             }
                                             else
                                             {
@@ -1368,12 +1374,12 @@ namespace QualeZo
                                                 {
                                                     top_1 -= top_2;
                                                 }
-                                                else
+                                                txtHeader.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, top_2, 0.8d);
+                                                text5.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, top_2, 0.6d);
+                                                if (SystemDictionary.Internationalization.RightToLeft != 1)
                                                 {
                                                     top_1 += top_2;
                                                 }
-                                                txtHeader.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, top_2, 0.8d);
-                                                text5.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(top_1, 0d, top_2, 0.6d);
                                             }
                                             text5.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                             text5.GrowToHeight = true;
