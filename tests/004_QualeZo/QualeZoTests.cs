@@ -17,6 +17,8 @@ namespace Tests.Templates
             Assert.Contains("CREATE TABLE [dbo].[Customer]", output);
             Assert.Contains("CREATE TABLE [dbo].[Order]", output);
             Assert.Contains("/*#DataBase.Sql#*/", output);
+            // A seed row with an empty number (Bob's Discount) inserts NULL there.
+            Assert.Contains("2,N'Bob',\r\n0,NULL)", output);
             Assert.Contains("CREATE PROCEDURE NotifyCustomer", output);
             Assert.Contains("CREATE PROCEDURE SendMail", output);
             // The BL classes, the forms, the start page, the permissions scripts and classes, the reports.
