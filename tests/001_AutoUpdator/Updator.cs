@@ -70,6 +70,16 @@ namespace Tests.AutoUpdator
             return bytes.ToArray();
         }
 
+        /// <summary>The package with one script no longer executable: starting it throws.</summary>
+        public static byte[] NotExecutable(byte[] package, string script)
+        {
+            MemoryStream bytes = new MemoryStream();
+            bytes.Write(package, 0, package.Length);
+            using (ZipArchive zip = new ZipArchive(bytes, ZipArchiveMode.Update, true))
+                zip.GetEntry("DalrorenStudio/" + script).ExternalAttributes = 0x81A4 << 16;   // rw-r--r--
+            return bytes.ToArray();
+        }
+
         static ZipArchiveEntry Add(ZipArchive zip, string name, string text)
         {
             ZipArchiveEntry entry = zip.CreateEntry(name);

@@ -122,5 +122,39 @@ namespace Tests.AutoUpdator
             Assert.Contains("<PreLastVer>1.0.0.0</PreLastVer>", info);
             Assert.Empty(Directory.GetDirectories(Path.Combine(product.UpdatorDir, "Unzip"), "EF*"));
         }
+
+        [Fact]
+        public void AFailedStepKeepsTheVersionAndOffersThePackageAgain()
+        {
+            string ran = Path.Combine(product.Root, "ran.txt");
+            File.Delete(ran);
+            updator.Open();
+            try
+            {
+                server.Add("DalrorenStudio_1.0.0.1.zhakup", Product.NotExecutable(Product.Package("1.0.0.0", "1.0.0.1",
+                    "appFiles.bat", "echo appFiles >> '" + ran + "'\n",
+                    "appReg.bat", "echo appReg >> '" + ran + "'\n"), "appFiles.bat"));
+                updator.CheckUpdates();
+                updator.InstallUpdates();
+                Assert.Equal("Update Process Failed", updator.Status);
+            }
+            finally
+            {
+                updator.Close();
+            }
+            Assert.Equal(new[] { "appReg" }, File.ReadAllLines(ran));   // the steps after the failed one still run
+            Assert.Contains("<Completed>false</Completed>", product.Read("UpdateTransactionsLog.xml"));
+            Assert.Contains("<LastVer>1.0.0.0</LastVer>", product.Read("DalrorenProductUpdateInfo.xml"));
+            updator.Open();
+            try
+            {
+                Assert.True(updator.InstallShown);
+                Assert.StartsWith("Having updates did not installed", updator.Status);
+            }
+            finally
+            {
+                updator.Close();
+            }
+        }
     }
 }
