@@ -32,6 +32,10 @@ namespace Tests.Templates
             Assert.Contains("<title>Orders</title>", output);
             Assert.Contains("Menu1_1 = new Array(\" Orders \",\"OrderForm.aspx\"", output);
             Assert.Contains("<StiText Top=\"1.8\" Text=\"Sales report\"", output);
+            // The web form's timer offers minute 00 and Now picks it; Today sets the current year.
+            Assert.Contains("for (var intLoop = 0; intLoop < 60; intLoop++)", output);
+            Assert.Contains("document.all.minute.selectedIndex = now.getMinutes();", output);
+            Assert.Contains("document.all.year.selectedIndex =today.year - 1900;", output);
             foreach (string ran in new[] { "ZalroRixStoredProceduresTemplate", "ZalroRixStoredProcedures4Template", "ZalroRixStoredProcedures5Template" })
                 Assert.Contains("ran " + ran + " 1 errors 0", output);
         }
