@@ -84,7 +84,7 @@ namespace Tests.Templates
             }
             foreach (string f in Directory.GetFiles(Out, "*", SearchOption.AllDirectories))
                 o.AppendLine("file " + f.Substring(Out.Length) + " " + new FileInfo(f).Length);
-            foreach (string f in new[] { "DataBase.sql", "DataBase.Sql", "Sales.mrt", "DataProvider.cs", "PermissionsDataBase.sql", "OrderForm.aspx" })
+            foreach (string f in new[] { "DataBase.sql", "DataBase.Sql", "Sales.mrt", "DataProvider.cs", "PermissionsDataBase.sql", "OrderForm.aspx", "OrderForm.mrt" })
                 o.AppendLine(File.ReadAllText(Out + f));
             return o.ToString();
         }

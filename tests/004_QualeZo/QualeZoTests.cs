@@ -36,6 +36,10 @@ namespace Tests.Templates
             Assert.Contains("for (var intLoop = 0; intLoop < 60; intLoop++)", output);
             Assert.Contains("document.all.minute.selectedIndex = now.getMinutes();", output);
             Assert.Contains("document.all.year.selectedIndex =today.year - 1900;", output);
+            // A card report grouped on a column name without '_' parts is written, and the data
+            // report of a form with two views puts the second view's field on a row of its own.
+            Assert.Contains("file Sales_Card.mrt ", output);
+            Assert.Contains("Name=\"txtParam1_0\" ClientRectangle=\"0.5,4.4,4.5,2\"", output);
             foreach (string ran in new[] { "ZalroRixStoredProceduresTemplate", "ZalroRixStoredProcedures4Template", "ZalroRixStoredProcedures5Template" })
                 Assert.Contains("ran " + ran + " 1 errors 0", output);
         }

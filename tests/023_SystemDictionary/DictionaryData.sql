@@ -56,3 +56,6 @@ INSERT INTO ReportColumns VALUES (1, 'Name', 'Customer', 'Left', 120, 1, 1, 1, N
 INSERT INTO ReportFilters VALUES (1, 'Customer', 'Name', 'Customer', '@Name');
 INSERT INTO ReportChart VALUES (1, 'Name', 'Customer', 'Bar', 1);
 INSERT INTO ReportYChart VALUES (1, 'Total', 'Total');
+/* The sales report also as a card, grouped on the plain column name Name (no '_' parts). */
+UPDATE Reports SET IsCard = 1 WHERE ID = 1;
+UPDATE ReportColumns SET Formula = 'None' WHERE ReportID = 1 AND Name = 'Name';
