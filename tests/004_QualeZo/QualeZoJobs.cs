@@ -82,6 +82,10 @@ namespace Tests.Templates
                 if (t.Name == "ZalroRixStoredProceduresTemplate")
                     o.AppendLine(string.Join("", (string[])code.ToArray(typeof(string))));
             }
+            // The data provider on a named SQL Server instance (a backslash in the server setting).
+            Type dp = templates.GetType("QualeZo.BizForgeDataProviderTemplate");
+            object named = Activator.CreateInstance(dp, new object[] { null, factorySettings, new ArrayList(new object[] { @"localhost\SQLEXPRESS", "Shop", "true", "", "" }), new ProgressFrm2(), projectInfo, executorSettings });
+            o.AppendLine(string.Join("", (string[])((ArrayList)dp.GetMethod("RunExe").Invoke(named, null)).ToArray(typeof(string))));
             foreach (string f in Directory.GetFiles(Out, "*", SearchOption.AllDirectories))
                 o.AppendLine("file " + f.Substring(Out.Length) + " " + new FileInfo(f).Length);
             foreach (string f in new[] { "DataBase.sql", "DataBase.Sql", "Sales.mrt", "DataProvider.cs", "PermissionsDataBase.sql", "OrderForm.aspx", "OrderForm.mrt" })

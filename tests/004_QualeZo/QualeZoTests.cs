@@ -27,6 +27,7 @@ namespace Tests.Templates
                 Assert.Contains("file " + file + " ", output);
             // The data provider on the template settings' database, the permissions of commands and menus, the web form with its menu.
             Assert.Contains("\"Data Source=localhost;Initial Catalog=Shop;Integrated Security=true;", output);
+            Assert.Contains(@"""Data Source=localhost\\SQLEXPRESS;Initial Catalog=Shop;Integrated Security=true;", output);
             Assert.Contains("'Add Orders')", output);
             Assert.Contains("'Open','Orders View')", output);
             Assert.Contains("<title>Orders</title>", output);
