@@ -59,3 +59,4 @@ INSERT INTO ReportYChart VALUES (1, 'Total', 'Total');
 /* The sales report also as a card, grouped on the plain column name Name (no '_' parts). */
 UPDATE Reports SET IsCard = 1 WHERE ID = 1;
 UPDATE ReportColumns SET Formula = 'None' WHERE ReportID = 1 AND Name = 'Name';
+INSERT INTO ReportFilters VALUES (1, 'Customer', 'Discount', 'Discount', '@Discount');
