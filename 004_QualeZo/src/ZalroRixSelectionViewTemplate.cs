@@ -106,8 +106,8 @@ namespace QualeZo
   output.Write("	{\r\n");
   output.Write("\r\n");
 
-  // These declarations are emitted once for each Selection view, so a form with more than one
-  // Selection view repeats them. The same holds for the InitializeComponent block below.
+  // These declarations and the InitializeComponent block below are emitted for the first Selection
+  // view only, so each member is declared and set up once.
   for(int j=0 ; j<SysDic.Forms[i].Views.Count ; j++)
   { 
 if(SysDic.Forms[i].Views[j].Type == "Selection")
@@ -126,6 +126,7 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   output.Write("		bool testIds = false;\r\n");
   output.Write("		ArrayList listOfIds = new ArrayList();\r\n");
   output.Write("		private System.Windows.Forms.ListView listVewTo;\r\n");
+  break;
 }
 }
 
@@ -301,6 +302,7 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   output.Write("			this.Load += new System.EventHandler(this.");  output.EvaluateWrite(SysDic.Forms[i].Name);  output.Write("_Load);\r\n");
   output.Write("			((System.ComponentModel.ISupportInitialize)(this.dtgridFrom)).EndInit();\r\n");
   output.Write("			this.ResumeLayout(false);\r\n");
+  break;
 }
 }
 
@@ -392,9 +394,6 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   // property, so callers set ID before showing the form.
   output.Write("			myDataSet = bl.GetAllContractsAndDetailsByCustomerId");  output.EvaluateWrite(SysDic.Forms[i].Views[0].Name);  output.Write("(this.mID);\r\n");
 
-  // Renaming runs before the relation is built and the grid is bound, so the grid headers and the
-  // list-view columns use the display names.
-  output.Write("			myDataSet = PopulateDataGrid(myDataSet);\r\n");
   output.Write("			DataRelation dataRelation;\r\n");
   output.Write("			DataColumn dataColumn1 = new DataColumn();\r\n");
   output.Write("			DataColumn dataColumn2 = new DataColumn();\r\n");
@@ -436,6 +435,10 @@ if(SysDic.Forms[i].Views[j].Fields[k].RelatedBizEntity.ID == SysDic.Forms[i].Vie
   output.Write("			dataRelation = new DataRelation(\"اظهار تفاصيل الاتفاقيه\", dataColumn1, dataColumn2);\r\n");
   output.Write("			//add the relation object to the data set\r\n");
   output.Write("			myDataSet.Relations.Add(dataRelation);\r\n");
+  // Renaming runs after the relation is built, since its columns are looked up by their original
+  // names, and before the grid is bound, so the grid headers and the list-view columns use the
+  // display names.
+  output.Write("			myDataSet = PopulateDataGrid(myDataSet);\r\n");
   output.Write("			//set up the grid's view and member data and display it\r\n");
   output.Write("			DataViewManager DataSetView  = myDataSet.DefaultViewManager;\r\n");
   output.Write("			dtgridFrom.DataSource = DataSetView;\r\n");
@@ -498,7 +501,7 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   output.Write("		{\r\n");
   // Each selected item's id is removed from listOfIds before the item leaves the list view, which
   // keeps the duplicate check in btnAdd_Click in step with what is shown.
-  output.Write("			for(int i =0 ; i < listVewTo.SelectedItems.Count; i++)\r\n");
+  output.Write("			for(int i = listVewTo.SelectedItems.Count - 1 ; i >= 0; i--)\r\n");
   output.Write("			{\r\n");
   output.Write("				RemoveFromIdsList(listVewTo.SelectedItems[i].Text);\r\n");
   output.Write("				ListViewItem li = listVewTo.SelectedItems[i];\r\n");
@@ -529,6 +532,12 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   output.Write("		private void button3_Click(object sender, System.EventArgs e)\r\n");
   output.Write("		{\r\n");
   output.Write("			\r\n");
+  output.Write("		}\r\n");
+  output.Write("\r\n");
+  output.Write("		private void btnOk_Click(object sender, System.EventArgs e)\r\n");
+  output.Write("		{\r\n");
+  output.Write("			this.DialogResult = DialogResult.OK;\r\n");
+  output.Write("			this.Close();\r\n");
   output.Write("		}\r\n");
   output.Write("\r\n");
   output.Write("	\r\n");
@@ -610,6 +619,7 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   output.Write("		bool testIds = false;\r\n");
   output.Write("		ArrayList listOfIds = new ArrayList();\r\n");
   output.Write("		private System.Windows.Forms.ListView listVewTo;\r\n");
+  break;
 }
 }
 
@@ -780,6 +790,7 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   output.Write("			this.Load += new System.EventHandler(this.");  output.EvaluateWrite(SysDic.Forms[i].Name);  output.Write("_Load);\r\n");
   output.Write("			((System.ComponentModel.ISupportInitialize)(this.dtgridFrom)).EndInit();\r\n");
   output.Write("			this.ResumeLayout(false);\r\n");
+  break;
 }
 }
 
@@ -853,7 +864,6 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   // As in Run, the method name takes the name of Views[0] regardless of that view's type.
   output.Write("			myDataSet = bl.GetAllContractsAndDetailsByCustomerId");  output.EvaluateWrite(SysDic.Forms[i].Views[0].Name);  output.Write("(this.mID);\r\n");
 
-  output.Write("			myDataSet = PopulateDataGrid(myDataSet);\r\n");
   output.Write("			DataRelation dataRelation;\r\n");
   output.Write("			DataColumn dataColumn1 = new DataColumn();\r\n");
   output.Write("			DataColumn dataColumn2 = new DataColumn();\r\n");
@@ -889,6 +899,7 @@ if(SysDic.Forms[i].Views[j].Fields[k].RelatedBizEntity.ID == SysDic.Forms[i].Vie
   output.Write("			dataRelation = new DataRelation(\"اظهار تفاصيل الاتفاقيه\", dataColumn1, dataColumn2);\r\n");
   output.Write("			//add the relation object to the data set\r\n");
   output.Write("			myDataSet.Relations.Add(dataRelation);\r\n");
+  output.Write("			myDataSet = PopulateDataGrid(myDataSet);\r\n");
   output.Write("			//set up the grid's view and member data and display it\r\n");
   output.Write("			DataViewManager DataSetView  = myDataSet.DefaultViewManager;\r\n");
   output.Write("			dtgridFrom.DataSource = DataSetView;\r\n");
@@ -942,7 +953,7 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   output.Write("\r\n");
   output.Write("		private void btnDelete_Click(object sender, System.EventArgs e)\r\n");
   output.Write("		{\r\n");
-  output.Write("			for(int i =0 ; i < listVewTo.SelectedItems.Count; i++)\r\n");
+  output.Write("			for(int i = listVewTo.SelectedItems.Count - 1 ; i >= 0; i--)\r\n");
   output.Write("			{\r\n");
   output.Write("				RemoveFromIdsList(listVewTo.SelectedItems[i].Text);\r\n");
   output.Write("				ListViewItem li = listVewTo.SelectedItems[i];\r\n");
@@ -971,6 +982,12 @@ if(SysDic.Forms[i].Views[j].Type == "Selection")
   output.Write("		private void button3_Click(object sender, System.EventArgs e)\r\n");
   output.Write("		{\r\n");
   output.Write("			\r\n");
+  output.Write("		}\r\n");
+  output.Write("\r\n");
+  output.Write("		private void btnOk_Click(object sender, System.EventArgs e)\r\n");
+  output.Write("		{\r\n");
+  output.Write("			this.DialogResult = DialogResult.OK;\r\n");
+  output.Write("			this.Close();\r\n");
   output.Write("		}\r\n");
   output.Write("\r\n");
   output.Write("	\r\n");
