@@ -158,15 +158,15 @@ namespace CMLTemplates
 
 					ws.Write("\r\n			dr = relationProps.NewRow();\r\n");									
 
-					// Each cell is written as a quoted string literal without escaping, so a value
-					// that holds a quote or a backslash breaks the generated source.
+					// Each cell is written as a quoted string literal, with its quotes and
+					// backslashes escaped.
 					for(int j=0; j<SysDic.Relations[k].RelationUserProps.Columns.Count; j++)
 					{
 						ws.Write("\r\n			dr[");
                         ws.EvaluateWrite(j);
 
 						ws.Write("] = \"");
-                        ws.EvaluateWrite(drrel[j]);
+                        ws.EvaluateWrite(Convert.ToString(drrel[j]).Replace("\\", "\\\\").Replace("\"", "\\\""));
 
 						ws.Write("\";\r\n");
 					}
@@ -627,7 +627,7 @@ namespace CMLTemplates
                         ws.EvaluateWrite(j);
 
 						ws.Write("] = \"");
-                        ws.EvaluateWrite(drrel[j]);
+                        ws.EvaluateWrite(Convert.ToString(drrel[j]).Replace("\\", "\\\\").Replace("\"", "\\\""));
 
 						ws.Write("\";\r\n");
 					}
