@@ -113,9 +113,9 @@ namespace CMLTemplates
 
 					// For each associated relation the generated code creates an instance named
 					// after the source artifact's type, with the same identifier as the type. Two
-					// associations whose source artifacts share a name therefore declare the same
-					// local twice in the generated method.
-					ws.Write("\r\n\t\t\t");
+					// associations whose source artifacts share a name each get their own block,
+					// so the locals do not clash in the generated method.
+					ws.Write("\r\n\t\t\t{\r\n\t\t\t");
 					ws.EvaluateWrite(SysDic.RelationGroups[i].AssociateToRelationGroups[j].SourceArtifact.Name);
 					ws.Write(" ");
 					ws.EvaluateWrite(SysDic.RelationGroups[i].AssociateToRelationGroups[j].SourceArtifact.Name);
@@ -137,7 +137,7 @@ namespace CMLTemplates
 					ws.Write("\t\t\t{\r\n\t\t\t\treturn \"");
 					ws.EvaluateWrite(SysDic.RelationGroups[i].AssociateToRelationGroups[j].SourceArtifact.Name);
 					ws.Write("\";\r\n");
-					ws.Write("\t\t\t}\r\n");
+					ws.Write("\t\t\t}\r\n\t\t\t}\r\n");
 				}
 				ws.Write("\r\n\r\n");
 				// The stored relation is cleared only when every association passes, or when there
@@ -232,7 +232,7 @@ namespace CMLTemplates
 					for (int j = 0; j < SysDic.RelationGroups[i].AssociateToRelationGroups.Count; j++)
 					{
 
-						ews.Write("\r\n\t\t\t");
+						ews.Write("\r\n\t\t\t{\r\n\t\t\t");
 						ews.EvaluateWrite(SysDic.RelationGroups[i].AssociateToRelationGroups[j].SourceArtifact.Name);
 						ews.Write(" ");
 						ews.EvaluateWrite(SysDic.RelationGroups[i].AssociateToRelationGroups[j].SourceArtifact.Name);
@@ -248,7 +248,7 @@ namespace CMLTemplates
 						ews.Write("\t\t\t{\r\n\t\t\t\treturn \"");
 						ews.EvaluateWrite(SysDic.RelationGroups[i].AssociateToRelationGroups[j].SourceArtifact.Name);
 						ews.Write("\";\r\n");
-						ews.Write("\t\t\t}\r\n");
+						ews.Write("\t\t\t}\r\n\t\t\t}\r\n");
 					}
 					ews.Write("\r\n\r\n");
 					ews.Write("\t\t\t((ArtifactRelationSpriteData)relationData).relation = null;\r\n");
