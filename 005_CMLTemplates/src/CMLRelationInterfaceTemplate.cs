@@ -99,7 +99,7 @@ namespace CMLTemplates
 				ws.EvaluateWrite(SysDic.Relations[i].Name);
 				ws.Write("Interface(ArtifactRelationSpriteData artifactData)\r\n");
 				ws.Write("		{\r\n");
-				ws.Write("             this.relationData = relationData;\r\n");
+				ws.Write("             this.relationData = artifactData;\r\n");
 				ws.Write("		}\r\n");
 				ws.Write("\r\n");
 				ws.Write("\r\n");
@@ -296,7 +296,7 @@ namespace CMLTemplates
 					break;
 
 				case "Color":
-					ws.Write("Color");				//Write to ws
+					ws.Write("System.Drawing.Color");				//Write to ws
 					break;
 
 				case "Enum":
@@ -371,7 +371,7 @@ namespace CMLTemplates
 				ews.EvaluateWrite(SysDic.Relations[i].Name);
 				ews.Write("Interface(ArtifactRelationSpriteData artifactData)\r\n");
 				ews.Write("		{\r\n");
-				ews.Write("             this.relationData = relationData;\r\n");
+				ews.Write("             this.relationData = artifactData;\r\n");
 				ews.Write("		}\r\n");
 				ews.Write("\r\n");
 				ews.Write("\r\n");
