@@ -113,14 +113,14 @@ foreach(DataRow row in SysDic.Settings[wf].SettingUserProps.Rows)
 ws.Write( @"" + "\r\n"); 
 ws.Write( @"		dr = settingDetails.NewRow();" + "\r\n"); 
  // Each cell becomes a string literal assigned by column index, e.g. a row of 2 columns emits
- // dr[0] = "..."; and dr[1] = "...";. A value containing a quote or backslash is written as is.
+ // dr[0] = "..."; and dr[1] = "...";. A quote or backslash in a value is escaped.
  for(int i = 0;i < SysDic.Settings[wf].SettingUserProps.Columns.Count;i++){ 
 
 ws.Write( @"" + "\r\n"); 
 ws.Write( @"		dr["); 
 ws.EvaluateWrite( i); 
 ws.Write( @"] = """); 
-ws.EvaluateWrite( row[i]); 
+ws.EvaluateWrite( Convert.ToString(row[i]).Replace("\\", "\\\\").Replace("\"", "\\\"")); 
 ws.Write( @""";" + "\r\n"); 
 
 }
@@ -203,7 +203,7 @@ ws.Write( @"" + "\r\n");
 ws.Write( @"		dr["); 
 ws.EvaluateWrite( i); 
 ws.Write( @"] = """); 
-ws.EvaluateWrite( row[i]); 
+ws.EvaluateWrite( Convert.ToString(row[i]).Replace("\\", "\\\\").Replace("\"", "\\\"")); 
 ws.Write( @""";" + "\r\n"); 
 
 }
