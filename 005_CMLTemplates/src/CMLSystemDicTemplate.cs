@@ -147,10 +147,10 @@ myCode.EvaluateWrite(SysDic.Artifacts[j].Name);
 myCode.Write("Interface ai = new ");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
 myCode.Write("Interface(ts.mainsprite.artifactData, ts.aggsprite.gridData);\r\n");
-myCode.Write("				");} 
+myCode.Write("				");break;} 
 myCode.Write("\r\n				");
 // A destination containment reads a plain artifact sprite and passes only its artifact data. This
-// check is separate from the source check, so a containment flagged both ways emits both headers.
+// check runs only when the source check did not match, and only one header is emitted per artifact.
 if (SysDic.Artifacts[j].Containments[i].IsDestination == true){ 
 myCode.Write("\r\n								foreach(ArtifactSprite ts in treeView.getAllArtifacts(\"");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
@@ -161,7 +161,7 @@ myCode.EvaluateWrite(SysDic.Artifacts[j].Name);
 myCode.Write("Interface ai = new ");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
 myCode.Write("Interface(ts.artifactData);\r\n");
-myCode.Write("				");} 
+myCode.Write("				");break;} 
 myCode.Write("\r\n				"); 
 } 
 myCode.Write("\r\n				");
@@ -235,7 +235,7 @@ myCode.EvaluateWrite(SysDic.Artifacts[j].Name);
 myCode.Write("Interface ai = new ");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
 myCode.Write("Interface(ts.mainsprite.artifactData, ts.aggsprite.gridData);\r\n");
-myCode.Write("				");} 
+myCode.Write("				");break;} 
 myCode.Write("\r\n				");
 if (SysDic.Artifacts[j].Containments[i].IsDestination == true){ 
 myCode.Write("\r\n								foreach(ArtifactSprite ts in treeView.getAllArtifacts(\"");
@@ -247,7 +247,7 @@ myCode.EvaluateWrite(SysDic.Artifacts[j].Name);
 myCode.Write("Interface ai = new ");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
 myCode.Write("Interface(ts.artifactData);\r\n");
-myCode.Write("				");} 
+myCode.Write("				");break;} 
 myCode.Write("\r\n				"); 
 } 
 myCode.Write("\r\n				");
@@ -470,7 +470,7 @@ myCode.EvaluateWrite(SysDic.Artifacts[j].Name);
 myCode.Write("Interface ai = new ");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
 myCode.Write("Interface(ts.mainsprite.artifactData, ts.aggsprite.gridData);\r\n");
-myCode.Write("				");} 
+myCode.Write("				");break;} 
 myCode.Write("\r\n				");
 if (SysDic.Artifacts[j].Containments[i].IsDestination == true){ 
 myCode.Write("\r\n								foreach(ArtifactSprite ts in treeView.getAllArtifacts(\"");
@@ -482,7 +482,7 @@ myCode.EvaluateWrite(SysDic.Artifacts[j].Name);
 myCode.Write("Interface ai = new ");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
 myCode.Write("Interface(ts.artifactData);\r\n");
-myCode.Write("				");} 
+myCode.Write("				");break;} 
 myCode.Write("\r\n				"); 
 } 
 myCode.Write("\r\n				");
@@ -549,7 +549,7 @@ myCode.EvaluateWrite(SysDic.Artifacts[j].Name);
 myCode.Write("Interface ai = new ");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
 myCode.Write("Interface(ts.mainsprite.artifactData, ts.aggsprite.gridData);\r\n");
-myCode.Write("				");} 
+myCode.Write("				");break;} 
 myCode.Write("\r\n				");
 if (SysDic.Artifacts[j].Containments[i].IsDestination == true){ 
 myCode.Write("\r\n								foreach(ArtifactSprite ts in treeView.getAllArtifacts(\"");
@@ -561,7 +561,7 @@ myCode.EvaluateWrite(SysDic.Artifacts[j].Name);
 myCode.Write("Interface ai = new ");
 myCode.EvaluateWrite(SysDic.Artifacts[j].Name); 
 myCode.Write("Interface(ts.artifactData);\r\n");
-myCode.Write("				");} 
+myCode.Write("				");break;} 
 myCode.Write("\r\n				"); 
 } 
 myCode.Write("\r\n				");
