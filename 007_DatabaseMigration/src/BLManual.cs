@@ -87,6 +87,7 @@ namespace DatabaseMigration
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }

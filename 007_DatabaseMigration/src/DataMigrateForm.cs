@@ -45,6 +45,7 @@ namespace DatabaseMigration
            Closed
         }
         private string NewScript = "";
+        private string migrateError = "";
         Status _status = Status.NotConnected;
         private string _database = "";
         private string _path = "";
@@ -424,7 +425,11 @@ namespace DatabaseMigration
                 timer1.Start();
                 dbm.BackupDatabase(MyServer, Database, Path + Database + ".bak");
                 _status = Status.Strarted;                
-                MyThread = new Thread(MigrateData);
+                MyThread = new Thread(delegate()
+                {
+                    try { MigrateData(); }
+                    catch (Exception ex) { migrateError = ex.Message; }
+                });
                 MyThread.Start();
             }
             else if (stiWizardMG.CurrentStepIndex == 2)
@@ -909,6 +914,11 @@ namespace DatabaseMigration
                     }
                     else
                         lblLog.Text += "\n\r\t Nothing changed on your database structure..";
+                }
+                if (migrateError != "")
+                {
+                    lblstatus.Text = migrateError;
+                    lblLog.Text += "\r\n" + migrateError;
                 }
             }
         }
