@@ -449,7 +449,7 @@ namespace DatabaseMigration
             dt_FK.Rows.Clear();
             CaltaVio.SystemDic bizSystem = new CaltaVio.SystemDic(new SpritesLibrary.DrawingSurfaceControl.SpriteTreeView(), new System.Collections.ArrayList[] { });
             BizEntityCollection bizEntities = bizSystem.BizEntities;
-            lblstatus.Text = "Start database migration process..";
+            RunOnUi(delegate { lblstatus.Text = "Start database migration process.."; });
             NewScript = " if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[Tmp_MigrateDataLog]') and OBJECTPROPERTY(id, N'IsUserTable') = 1) \n\r drop table [dbo].[Tmp_MigrateDataLog] \n\r CREATE TABLE dbo.Tmp_MigrateDataLog\t(ID bigint NOT NULL IDENTITY (1, 1),Table_Name nvarchar(50) NULL,[Message] nvarchar(200) NULL) " + " ON [PRIMARY]   ";
             dsOld=PrepareOldDataSet();
             //Remove Releation constraint from tables ..
@@ -597,8 +597,8 @@ namespace DatabaseMigration
                                 {
                                     if (ContainsField(oldTable, bizEntity.Fields[x].GUID)&& bizEntity.Fields[x].DataType!="Image")
                                     {
-                                        DataRow ocol = oldTable.Rows.Find(bizField.GUID);
-                                        if (GetNodeSubItem(bizEntity.Name, bizEntity.Fields[x].Name) == "Delete Record" || (GetNodeSubItem(bizEntity.Name, bizEntity.Fields[x].Name) == "Convert To Default" && bizEntity.Fields[x].DefaultValue == ""))
+                                        DataRow ocol = oldTable.Rows.Find(bizEntity.Fields[x].GUID);
+                                        if (GetNodeSubItem(bizEntity.Name, bizEntity.Fields[x].Name) != "Convert To Default" || bizEntity.Fields[x].DefaultValue == "")
                                         {
                                             NewScript = NewScript + "\n\r BEGIN TRY set @" + bizEntity.Fields[x].Name + bizEntity.Fields.IndexOf(bizField.Name) + "_N = CONVERT(" + GetFieldType(GetSqlType(bizEntity.Fields[x].DataType), bizEntity.Fields[x].Size.ToString().ToString()) + ", @" + ocol["Column_Name"].ToString() + bizEntity.Fields.IndexOf(bizField.Name) + ")";
                                             NewScript = NewScript + " \n\r END TRY BEGIN CATCH set @row_Delete" + bizEntity.Fields.IndexOf(bizField.Name) + " = 0 " + " END CATCH;";
@@ -623,7 +623,7 @@ namespace DatabaseMigration
                                 NewScript = NewScript + " \n\r\t Insert Into  dbo.Tmp_MigrateDataLog (table_Name,[Message]) values ('" + oldTable.TableName + "','Convert data type between columns success..') end else begin ";
                                 NewScript = NewScript + "  \n\r\t Insert Into  dbo.Tmp_MigrateDataLog (table_Name,[Message]) values ('" + oldTable.TableName + "','Convert data type between columns faild..') end FETCH NEXT FROM import_cursor INTO ";
                                 foreach (DataRow col in oldTable.Rows)
-                                    if (col["Data_Type"].ToString() != "image") NewScript = NewScript + "@" + col["Column_Name"].ToString() + bizEntity.Fields.IndexOf(bizField.Name) + ",";
+                                    if (col["Data_Type"].ToString() != "image" && col["Data_Type"].ToString() != "ntext") NewScript = NewScript + "@" + col["Column_Name"].ToString() + bizEntity.Fields.IndexOf(bizField.Name) + ",";
                                 NewScript = NewScript.Remove(NewScript.Length - 1, 1);
                                 NewScript = NewScript + " \n\r END\tCLOSE  import_cursor DEALLOCATE  import_cursor ";
                                 for (int y = 0; y < dt_FK.Rows.Count; y++)
@@ -668,8 +668,8 @@ namespace DatabaseMigration
                     }
                     bl.MigrateDatabase(NewScript);
                     NewScript = "";
-                    lblstatus.Text = "Migrate " + bizEntity.Name + " Table..";
-                    progressBar1.Increment(Convert.ToInt32(progressBar1.Maximum / bizEntities.Count));
+                    RunOnUi(delegate { lblstatus.Text = "Migrate " + bizEntity.Name + " Table.."; });
+                    RunOnUi(delegate { progressBar1.Increment(Convert.ToInt32(progressBar1.Maximum / bizEntities.Count)); });
                     isError = false;
                     
                     
@@ -692,7 +692,7 @@ namespace DatabaseMigration
                     }
                     NewScript = NewScript + "  \n\r Insert Into  dbo.Tmp_MigrateDataLog (table_Name,[Message]) values ('" + bizEntity.Name + "','Create new Table:" + bizEntity.Name + "')END TRY BEGIN CATCH \n\r Insert Into  dbo.Tmp_MigrateDataLog (table_Name,[Message]) values ('" + bizEntity.Name + "','Faild in Create new Table:" + bizEntity.Name + "')  END CATCH;";
                     bl.MigrateDatabase(NewScript);
-                    progressBar1.Increment(Convert.ToInt32(progressBar1.Maximum / bizEntities.Count));
+                    RunOnUi(delegate { progressBar1.Increment(Convert.ToInt32(progressBar1.Maximum / bizEntities.Count)); });
                     NewScript = "";
                     isError = false;
 
@@ -730,7 +730,7 @@ namespace DatabaseMigration
                 }
             }
             NewScript += " \n\r Select * from dbo.Tmp_MigrateDataLog \n\r Drop TABLE dbo.Tmp_MigrateDataLog";
-            lblstatus.Text = "Migration process completed successfully..";
+            RunOnUi(delegate { lblstatus.Text = "Migration process completed successfully.."; });
             if (NewScript != "")
             {                
                 bl.MigrateDatabase(NewScript);
@@ -744,6 +744,12 @@ namespace DatabaseMigration
             return false;
         }
        
+        private void RunOnUi(MethodInvoker action)
+        {
+            if (InvokeRequired) Invoke(action);
+            else action();
+        }
+
         private bool CheckRename(string oldO, string newN)
         {
             if (oldO == newN) return false;
@@ -794,8 +800,8 @@ namespace DatabaseMigration
         }
         private void FillTreeListView()
         {
-            treeListView1.Nodes.Clear();
-            treeListView1.BeginUpdate();
+            RunOnUi(delegate { treeListView1.Nodes.Clear(); });
+            RunOnUi(delegate { treeListView1.BeginUpdate(); });
             CaltaVio.SystemDic bizSystem = new CaltaVio.SystemDic(new SpritesLibrary.DrawingSurfaceControl.SpriteTreeView(), new System.Collections.ArrayList[] { });
             BizEntityCollection bizEntities = bizSystem.BizEntities;
             bool bSave = true;
@@ -803,6 +809,8 @@ namespace DatabaseMigration
             DataTable dt_column = new DataTable();
             DataSet ds = new DataSet();
             ds = PrepareOldDataSet();
+            RunOnUi(delegate
+            {
             foreach (BizEntity biz in bizEntities)
             {
                 if (tables_guid.Rows.Contains(biz.GUID))
@@ -840,6 +848,7 @@ namespace DatabaseMigration
             stiWizardMG.NextButtonEnabled = true;
             if (treeListView1.Nodes.Count == 0)
                 MessageBox.Show("The new database structure didn't have column changes to be fixed..");
+            });
         }
         private void FillTreeListViewNodes(TreeListNode trData)
         {
