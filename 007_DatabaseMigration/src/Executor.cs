@@ -44,7 +44,7 @@ namespace DatabaseMigration
 							{
 								// The batch separator is written before the drop and re-add, so
 								// that pair starts a new batch.
-								NewScript += " Go \r\n";
+								NewScript += "\r\n Go \r\n";
 							
 								// A changed column is dropped and added again rather than altered,
 								// so its existing values are not carried over.
@@ -67,15 +67,15 @@ namespace DatabaseMigration
 				}
 				else
 				{
-					NewScript += " Go \r\n";
+					NewScript += "\r\n Go \r\n";
 					
 					// Every created table gets a bigint identity ID primary key ahead of the
 					// listed columns.
 					NewScript = NewScript + " CREATE TABLE [dbo].[" +  dtNew.TableName + "] ([ID] [bigint] IDENTITY (1, 1) NOT NULL PRIMARY KEY" ;
 					foreach(DataRow drNew in dtNew.Rows)
-						NewScript = NewScript + " ," + "[" + drNew["Column_Name"].ToString() + "] [" + GetFieldType(drNew["Data_Type"].ToString(),drNew["Character_Maximum_Length"].ToString(), drNew["Column_Default"].ToString());
+						NewScript = NewScript + " ," + "[" + drNew["Column_Name"].ToString() + "] " + GetFieldType(drNew["Data_Type"].ToString(),drNew["Character_Maximum_Length"].ToString(), drNew["Column_Default"].ToString());
 
-					NewScript += " ) ON [PRIMARY] GO";
+					NewScript += " ) ON [PRIMARY] \r\nGO\r\n";
 				
 
 				}
