@@ -37,6 +37,7 @@ namespace DeserializeClassLibrary
 					fi.SetValue(obj,tmp);
 				}catch(SerializationException ex){
 					newhandleSerializationException(ex, fi, obj, info, t);
+					handleSerializationException(ex, fi, obj, info, t);
 				}
 			}//end of loop on fields
 				
@@ -54,7 +55,7 @@ namespace DeserializeClassLibrary
 			FieldInfo[] fis = t.GetFields(BindingFlags.DeclaredOnly |BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 			foreach(FieldInfo fi in fis){
 				try{
-					if(fi.Attributes == FieldAttributes.Public ){
+					if(!fi.IsPrivate ){
 						fi.SetValue(obj,info.GetValue(fi.Name,fi.FieldType));
 						}else{
 						fi.SetValue(obj,info.GetValue(t.Name+"+"+fi.Name,fi.FieldType));
@@ -62,6 +63,7 @@ namespace DeserializeClassLibrary
 
 				}catch(SerializationException ex){
 					newhandleSerializationException(ex, fi, obj, info, t);
+					handleSerializationException(ex, fi, obj, info, t);
 				}
 			}//end of loop on fields
 			
@@ -82,7 +84,7 @@ namespace DeserializeClassLibrary
 				}
 				if(att.GetType() == typeof(DeserializationOldNameAttribute)){
 					object value;
-					if(fieldInfo.Attributes == FieldAttributes.Public ){
+					if(!fieldInfo.IsPrivate || t == obj.GetType()){
 						value = info.GetValue(((DeserializationOldNameAttribute)att).OldName,fieldInfo.FieldType);
 					}else{
 						value = info.GetValue(t.Name+"+"+((DeserializationOldNameAttribute)att).OldName,fieldInfo.FieldType);
@@ -94,10 +96,10 @@ namespace DeserializeClassLibrary
 		}
 
 		private void newhandleSerializationException(SerializationException ex,FieldInfo fieldInfo,object obj, SerializationInfo info, Type t){
-			try
-			{
 			if(!ex.Message.EndsWith("not found."))
 				throw ex;
+			try
+			{
 			if(fieldInfo.Name == "templatesSettings" && t.ToString() == "DalrorenDesigner.SavedProject"){
 				fieldInfo.SetValue(obj,new Hashtable());
 			}
