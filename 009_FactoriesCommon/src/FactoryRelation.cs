@@ -116,6 +116,10 @@ namespace FactoriesCommon
 														IArtifactData destData)
 			{
 				
+				// With no loader set (the loader's default check), creation is allowed: the
+				// relation's own type is returned, as a factory's check does.
+				if (factoryLoader == null)
+					return Type;
 				// This passes the call through the loader into the factory's own IsCreationLegal
 				// for this relation type.
 				string errMessage = factoryLoader.IsCreationLegal(type , relationData , sourceData ,destData);
