@@ -44,7 +44,16 @@ namespace TemplateExecutor
 			_level = DifferenceEngine.DiffEngineLevel.Medium;
 			_level = DifferenceEngine.DiffEngineLevel.SlowPerfect;
 
-			this.MergeTextDiff(sourceCode, destinationFileName);
+			try
+			{
+				this.MergeTextDiff(sourceCode, destinationFileName);
+			}
+			catch (Exception exc)
+			{
+				CompilationError newErr = new CompilationError();
+				newErr.ErrorText = exc.Message;
+				result.Add(newErr);
+			}
 
 			return result;
 		}
@@ -85,6 +94,7 @@ namespace TemplateExecutor
 					"***STACK***{1}" +
 					"{2}",
 					exc.Message, Environment.NewLine, exc.StackTrace);
+				throw new Exception(msg, exc);
 			}
 		}
 
@@ -195,10 +205,8 @@ namespace TemplateExecutor
 						case DifferenceEngine.DiffResultSpanStatus.Replace:
 							for (int i = 0; i < drs.Length; i++)
 							{
-								// Unlike the other cases there is no bound check, so an index past
-								// the end of strLines throws and the catch below discards the
-								// whole merge without writing.
-								if (strLines[destLineNumber - 1] == ((DifferenceEngine.TextLine)destination.GetByIndex(drs.DestIndex + i)).Line)
+								// Beyond the end of the merge copy, the destination line is kept.
+								if (destLineNumber - 1 < strLines.Length && strLines[destLineNumber - 1] == ((DifferenceEngine.TextLine)destination.GetByIndex(drs.DestIndex + i)).Line)
 								{
 									fileContent.Append(((DifferenceEngine.TextLine)source.GetByIndex(drs.SourceIndex + i)).Line + "\r\n");
 								}
@@ -230,6 +238,7 @@ namespace TemplateExecutor
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
@@ -368,8 +377,8 @@ namespace TemplateExecutor
 						&& executorSettings[1].ToString().ToLower() == "true"
 						&& fileName.ToLower() != "database.sql")
 					{
-						this.MakeFileComparison(code[i].ToString(),
-							destinationPath + @"\" + solutionName + @"\" + fileName);
+						result.Add(this.MakeFileComparison(code[i].ToString(),
+							destinationPath + @"\" + solutionName + @"\" + fileName));
 					}
 					else
 					{
