@@ -56,7 +56,7 @@ namespace CaltaVio
         {
             get
             {
-                if (relationData.data[0] == relationData.sourceArtifactData.data[0])
+                if (artifactData.data[0] == relationData.sourceArtifactData.data[0])
                 {
                     return true;
                 }
@@ -69,7 +69,7 @@ namespace CaltaVio
         {
             get
             {
-                if (relationData.data[0] == relationData.destinationArtifactData.data[0])
+                if (artifactData.data[0] == relationData.destinationArtifactData.data[0])
                 {
                     return true;
                 }

@@ -53,7 +53,7 @@ namespace CaltaVio
 		{
 			get
 			{
-				if (this.relationData.data[0] == this.relationData.sourceArtifactData.data[0])
+				if (this.artifactData.data[0] == this.relationData.sourceArtifactData.data[0])
 				{
 					return true;
 				}
@@ -64,7 +64,7 @@ namespace CaltaVio
 		{
 			get
 			{
-				if (this.relationData.data[0] == this.relationData.destinationArtifactData.data[0])
+				if (this.artifactData.data[0] == this.relationData.destinationArtifactData.data[0])
 				{
 					return true;
 				}
