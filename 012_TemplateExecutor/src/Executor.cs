@@ -316,7 +316,8 @@ namespace TemplateExecutor
 				case "Closed":
 					// Replaces the first script so it runs only "Use master;" instead of its own
 					// text.
-					files[0]="Use master;";
+					if(files.Length>0)
+						files[0]="Use master;";
 					break;
 				case "NotConnected":
 					break;
@@ -338,6 +339,8 @@ namespace TemplateExecutor
 					string[] file = file0.Split(new Char [] {'Ч'}) ;
 					foreach (string file1 in file)
 					{
+						if(file1.Trim().Length==0)
+							continue;
 						eim=file1;
 						DataSet ds = new DataSet();
 						SqlCommand cmd = new SqlCommand();
