@@ -28,7 +28,16 @@ namespace TemplateExecutor
 			this._level = DiffEngineLevel.FastImperfect;
 			this._level = DiffEngineLevel.Medium;
 			this._level = DiffEngineLevel.SlowPerfect;
-			this.MergeTextDiff(sourceCode, dFile);
+			try
+			{
+				this.MergeTextDiff(sourceCode, dFile);
+			}
+			catch (Exception ex)
+			{
+				CompilationError cerCompiler = new CompilationError();
+				cerCompiler.ErrorText=ex.Message;
+				Temp.Add(cerCompiler);
+			}
 			return Temp;
 		}
 		private void MergeTextDiff(string sFile,string dFile)
@@ -59,6 +68,7 @@ namespace TemplateExecutor
 			catch (Exception ex)
 			{
 				string msg = string.Format("{0}{1}{1}***STACK***{1}{2}", ex.Message, Environment.NewLine, ex.StackTrace);
+				throw new Exception(msg, ex);
 			}
 		}
 
@@ -146,7 +156,7 @@ namespace TemplateExecutor
 						case DiffResultSpanStatus.Replace:
 							for (j = 0; j < drs.Length; j++)
 							{
-								if(sourceArray[i-1] == destination.GetByIndex(drs.DestIndex + j).Line)
+								if((i-1)<sourceArray.Length && sourceArray[i-1] == destination.GetByIndex(drs.DestIndex + j).Line)
 								{
 									
 									x.Append(source.GetByIndex(drs.SourceIndex + j).Line +"\r\n");
@@ -175,6 +185,7 @@ namespace TemplateExecutor
 			} 
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 		private string solutionName="";
@@ -253,7 +264,7 @@ namespace TemplateExecutor
 						executorSettings[1].ToString().ToLower()=="true" && fileName.ToLower()!="database.sql")
 					{
 						string sourceCode = code[i].ToString ();
-						MakeFileComparison(sourceCode, dstPath + "\\" + solutionName + "\\"+fileName);
+						Temp.Add(MakeFileComparison(sourceCode, dstPath + "\\" + solutionName + "\\"+fileName));
 						continue;
 					}
 					using (StreamWriter tempWriter = new StreamWriter (dstPath + "\\" + solutionName + "\\"+fileName ))
