@@ -39,6 +39,8 @@ namespace CaltaVio
 		/// </summary>
 		public SystemDic(SpriteTreeView treeView, ArrayList[] factorySettingsData)
 		{
+			this.factorySettingsData = factorySettingsData;
+
 			// The load happens only when nothing is cached, so a later instance never reloads and
 			// never reports through its progress form.
 			if(sysDic == null)
