@@ -529,8 +529,8 @@ namespace ReportsLibrary
 
         /// <summary>
         /// Export the MDS which is of NormalStyle with No Relations, in the Word Document doc.
-        /// For every table it adds an empty Word table
-        /// of the same size at the end of the document.
+        /// For every table it adds a Word table holding its
+        /// column names and data at the end of the document.
         /// </summary>
         /// <param name="wordApp">ApplicationClass object of word application</param>
         /// <param name="doc">Document of the word object.</param>
@@ -549,9 +549,15 @@ namespace ReportsLibrary
                 int numOfRows = mds.dataset.Tables[t].Rows.Count;
                 int numOfCols = mds.dataset.Tables[t].Columns.Count;
                 Word.Range wordRange = doc.Range(ref start_table_Range, ref end_table_Range);
-                // The Word table gets one row per data row and no header row, and it is left
-                // empty; a DataTable with no rows asks Word for a zero-row table.
-                wordApp.Selection.Tables.Add(wordRange, numOfRows, numOfCols, ref val, ref val);
+                // The Word table gets a header row of column names followed by one row per data
+                // row.
+                Word.Table wordTable = wordApp.Selection.Tables.Add(wordRange, numOfRows + 1, numOfCols, ref val, ref val);
+                for (int j = 0; j < numOfCols; j++)
+                {
+                    wordTable.Cell(1, j + 1).Range.Text = mds.dataset.Tables[t].Columns[j].ColumnName;
+                    for (int i = 0; i < numOfRows; i++)
+                        wordTable.Cell(i + 2, j + 1).Range.Text = mds.dataset.Tables[t].Rows[i].ItemArray.GetValue(j).ToString();
+                }
             }
         }
         #endregion

@@ -117,6 +117,16 @@ namespace Microsoft.Office.Interop.Word
 			get { return tables; }
 		}
 
+		/// <summary>Puts the text in place of Start..End; the tables after Start move with it.</summary>
+		internal void replace(int Start, int End, string Text)
+		{
+			text.Remove(Start, End - Start).Insert(Start, Text);
+			for (int i = 1; i <= tables.Count; i++)
+				if (tables[i].start > Start)
+					tables[i].start += Text.Length - (End - Start);
+			changed();
+		}
+
 		internal void changed()
 		{
 			if (!application.Visible)
@@ -132,12 +142,20 @@ namespace Microsoft.Office.Interop.Word
 		private Document document;
 		private int start;
 		private int end;
+		private bool cell;
 
 		internal Range(Document document, int start, int end)
 		{
 			this.document = document;
 			this.start = start;
 			this.end = end;
+		}
+
+		/// <summary>A cell's range: its text and its end mark ("\r\a"), which setting Text keeps.</summary>
+		internal Range(Document document, int start, int end, bool cell)
+			: this(document, start, end)
+		{
+			this.cell = cell;
 		}
 
 		public int Start
@@ -162,6 +180,13 @@ namespace Microsoft.Office.Interop.Word
 				string all = document.text.ToString() + "\r";
 				int s = Math.Min(start, all.Length);
 				return all.Substring(s, Math.Min(end, all.Length) - s);
+			}
+			set
+			{
+				int length = document.text.Length;
+				int s = Math.Min(start, length);
+				document.replace(s, Math.Max(s, Math.Min(cell ? end - 2 : end, length)), value);
+				end = s + value.Length + (cell ? 2 : 0);
 			}
 		}
 	}
@@ -216,13 +241,30 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Table
 	{
+		private Document document;
+		internal int start;
 		private Rows rows;
 		private Columns columns;
 
-		internal Table(int rows, int columns)
+		internal Table(Document document, int start, int rows, int columns)
 		{
+			this.document = document;
+			this.start = start;
 			this.rows = new Rows(rows);
 			this.columns = new Columns(columns);
+		}
+
+		/// <summary>The cell at Row and Column, both counted from 1 as in Word; each row ends with one more mark.</summary>
+		public Cell Cell(int Row, int Column)
+		{
+			if (Row < 1 || Row > rows.Count || Column < 1 || Column > columns.Count)
+				throw new ArgumentOutOfRangeException("Row", "The requested member of the collection does not exist.");
+			string text = document.text.ToString();
+			int cellStart = start;
+			for (int i = (Row - 1) * (columns.Count + 1) + Column - 1; i > 0; i--)
+				cellStart = text.IndexOf("\r\a", cellStart, StringComparison.Ordinal) + 2;
+			int cellEnd = text.IndexOf("\r\a", cellStart, StringComparison.Ordinal) + 2;
+			return new Cell(new Range(document, cellStart, cellEnd, true));
 		}
 
 		public Rows Rows
@@ -233,6 +275,21 @@ namespace Microsoft.Office.Interop.Word
 		public Columns Columns
 		{
 			get { return columns; }
+		}
+	}
+
+	public class Cell
+	{
+		private Range range;
+
+		internal Cell(Range range)
+		{
+			this.range = range;
+		}
+
+		public Range Range
+		{
+			get { return range; }
 		}
 	}
 
@@ -289,7 +346,7 @@ namespace Microsoft.Office.Interop.Word
 			int start = Math.Min(Range.Start, text.Length);
 			int end = Math.Min(Range.End, text.Length);
 			text.Remove(start, end - start).Insert(start, marks.ToString());
-			Table table = new Table(NumRows, NumColumns);
+			Table table = new Table(Range.Document, start, NumRows, NumColumns);
 			list.Add(table);
 			Range.Document.changed();
 			return table;

@@ -164,8 +164,8 @@ namespace Tests.ReportsLibrary
 			Word.Document doc = word.Documents[1];
 			Assert.StartsWith("Hello\n\nHiOrders of the month", doc.Content.Text);
 			Assert.Equal(2, doc.Tables.Count);
-			Assert.Equal(new[] { 2, 2 }, new[] { doc.Tables[1].Rows.Count, doc.Tables[1].Columns.Count });
-			Assert.Equal(new[] { 3, 3 }, new[] { doc.Tables[2].Rows.Count, doc.Tables[2].Columns.Count });
+			Assert.Equal(new[] { 3, 2 }, new[] { doc.Tables[1].Rows.Count, doc.Tables[1].Columns.Count });
+			Assert.Equal(new[] { 4, 3 }, new[] { doc.Tables[2].Rows.Count, doc.Tables[2].Columns.Count });
 		}
 
 		// ---- rules the printing rests on ----
