@@ -77,7 +77,10 @@ namespace ReportsLibrary
                 // If fewer than two lines of the item's font are left on the page, the next item
                 // starts on a new page.
                 if (currentPosition + (2 * (int)data1.FontHeight) >= pageHeight)
+                {
+                    currentPosition = 0;
                     return true;
+                }
             }
             //finish the data	
             firstTime = true;
