@@ -192,14 +192,17 @@ namespace ReportsLibrary
         {
             // The positions are read before they are zeroed, since zeroing first would lose the
             // offset to undo.
-            int deltaX = hScrollBar.Value;
-            int deltaY = vScrollBar.Value;
+            int deltaX = hScrollBar.Value * 51;
+            int deltaY = vScrollBar.Value * 100;
 
             foreach (Data d in report.data) d.Move(deltaX, deltaY);
+            this.pageWidth = this.pageWidth + deltaX;
             // Setting Value in code does not raise Scroll, so the handlers do not move the data a
             // second time.
             vScrollBar.Value = 0;
             hScrollBar.Value = 0;
+            x1 = 0;
+            y1 = 0;
 
             Refresh();
             vScrollBar.Refresh();
