@@ -417,10 +417,12 @@ namespace ReportsLibrary
 		private ColumnsCollection getColumnsRecords()
 		{		
 			ColumnsCollection c = new ColumnsCollection();
+			this.savedColumns = c;
 			string dataSetName  = "";
 			string tableName    = "";
-			// The file sits beside the executable. A missing file throws on the first Read, and
-			// nothing here catches it.
+			// The file sits beside the executable. A missing file gives an empty collection.
+			if(!File.Exists(System.Windows.Forms.Application.StartupPath + @"\Columns.xml"))
+				return c;
 			XmlTextReader reader = new XmlTextReader(System.Windows.Forms.Application.StartupPath + @"\Columns.xml");
 			// A file carrying a DTD throws instead of having it processed.
 			reader.DtdProcessing = DtdProcessing.Prohibit;
@@ -477,22 +479,19 @@ namespace ReportsLibrary
 										if(reader.Name.Equals("savedColumn"))
 										{
 											MyColumn col = new MyColumn();
-											// dsName and tableName come from the last dataSet and
-											// table elements read before this section, not from
-											// the savedColumn's own dataSet and table attributes.
-											col.dsName = dataSetName;
-											col.tableName = tableName;
+											// dsName and tableName come from the savedColumn's own
+											// dataSet and table attributes.
+											col.dsName = reader.GetAttribute("dataSet");
+											col.tableName = reader.GetAttribute("table");
 											col.name = reader.GetAttribute("name"); 
 											col.Width = Convert.ToInt32(reader.GetAttribute("width"));
 											col.font = getFont(reader.GetAttribute("fontFamily"), reader.GetAttribute("fontSize"), reader.GetAttribute("fontStyle"));
 											col.color = getColor(reader.GetAttribute("RColor"),reader.GetAttribute("GColor"),reader.GetAttribute("BColor"));
 											// notExist returns true when savedColumns already
 											// holds a column with the same data set, table and
-											// name. During viewReports the field still holds the
-											// collection from before this read, which is empty on
-											// the first call, because it is assigned only after
-											// this method returns.
-											if(notExist(col))
+											// name. The field refers to the collection built
+											// here, so each column is added only once.
+											if(!notExist(col))
 												c.Add(col);
 										}
 										reader.Read();
@@ -735,7 +734,9 @@ namespace ReportsLibrary
 		private void setAlignment(StringAlignment alignment)
 		{
 			// Alignment, like the print style, changes only the focused report, while font and
-			// colour change every report. A focused document is required.
+			// colour change every report. Without a focused document nothing changes.
+			if(this.documentManager.FocusedDocument == null)
+				return;
 			Report report = ((Page)this.documentManager.FocusedDocument.Control).report;
 			foreach(Data data in report.data)
 				data.alignment = alignment;
@@ -918,6 +919,8 @@ namespace ReportsLibrary
 
 		private void TablesStylesComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if(this.documentManager.FocusedDocument == null)
+				return;
 			Report report = ((Page)this.documentManager.FocusedDocument.Control).report;
 			
 			switch(this.tablesPrintingStylesComboBox.SelectedItem.ToString())
