@@ -158,6 +158,8 @@ namespace SpritesLibrary
                         {
                             DateTimePicker time = new DateTimePicker();
                             artifactControls.Add(time);
+                            time.Format = DateTimePickerFormat.Custom;
+                            time.ShowUpDown = true;
                             time.CustomFormat = "HH:mm:ss tt";
                             try
                             {
@@ -452,7 +454,7 @@ namespace SpritesLibrary
                         {
                             try
                             {
-                                data[i] = Convert.ToInt32(((TextBox)artifactControls[i]).Text);
+                                data[i] = Convert.ToInt64(((TextBox)artifactControls[i]).Text);
 
                             }
                             catch (Exception)
