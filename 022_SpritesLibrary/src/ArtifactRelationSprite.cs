@@ -211,7 +211,7 @@ namespace SpritesLibrary
 				}
 				else 
 				{
-					type = relationData.data[i].ToString();
+					type = Convert.ToString(relationData.data[i]);
 				}
 
 				switch(relationData.relation.relationProps.Rows[i]["Visibility"].ToString())
