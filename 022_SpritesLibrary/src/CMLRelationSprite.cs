@@ -99,14 +99,14 @@ namespace SpritesLibrary
 		/// </summary>
 		public TableSprite getSource()
 		{
-			if (this.ps2.conSprite.GetType().Equals(typeof(TableSprite)))
+			if (this.ps2.conSprite != null && this.ps2.conSprite.GetType().Equals(typeof(TableSprite)))
 				return (TableSprite)ps2.conSprite;
 			return null;
 		}
 
 		public TableSprite getDest()
 		{
-			if (this.ps3.conSprite.GetType().Equals(typeof(TableSprite)))
+			if (this.ps3.conSprite != null && this.ps3.conSprite.GetType().Equals(typeof(TableSprite)))
 				return (TableSprite)ps3.conSprite;
 			return null;
 
