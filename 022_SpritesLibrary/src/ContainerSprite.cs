@@ -1355,13 +1355,13 @@ namespace SpritesLibrary
                 if (sprite.getGarbedSprite().GetType().Equals(typeof(RelationSprite)))
                 {
                     RelationSprite rSp = (RelationSprite)sprite.getGarbedSprite();
-                    // A relation with an unattached end has a null conSprite here, and Equals then
-                    // throws.
-                    if (rSp.ps2.conSprite.Equals(oldTable))
+                    // A relation with an unattached end has a null conSprite here, and that end
+                    // is skipped.
+                    if (rSp.ps2.conSprite != null && rSp.ps2.conSprite.Equals(oldTable))
                     {
                         rSp.ps2.conSprite = newTable;
                     }
-                    if (rSp.ps3.conSprite.Equals(oldTable))
+                    if (rSp.ps3.conSprite != null && rSp.ps3.conSprite.Equals(oldTable))
                     {
                         rSp.ps3.conSprite = newTable;
                     }
