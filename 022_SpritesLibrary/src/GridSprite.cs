@@ -48,8 +48,8 @@ namespace SpritesLibrary
 
         public GridSprite(FactoryArtifact arti, GridSpriteData data)
         {
-            this.gridData.artifact = arti;
             this.gridData = data;
+            this.gridData.artifact = arti;
             this.headerFont = new Font("Courier New", 8f);
             this.gridFont = new Font("Courier New", 8f);
         }
