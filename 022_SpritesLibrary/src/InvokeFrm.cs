@@ -1490,7 +1490,7 @@ private static void Main()
             }
             else if (this.tableIndex == 4)
             {
-                if (this.processesComboBox.SelectedItem.ToString() != string.Empty)
+                if (this.processesComboBox.SelectedItem != null && this.processesComboBox.SelectedItem.ToString() != string.Empty)
                 {
                     // An empty name in column 0 means the row has no parameter to take a value.
                     if (this.processParamsGrid[this.currentRow, 0].ToString() == "")                    
@@ -2061,8 +2061,9 @@ private static void Main()
                     rowValues = new object[] { this.txtVariable.Text, this.cmbDataType.SelectedItem.ToString(), this.txtSize.Text, this.txtValue.Text };
                     // The old type must be read before ItemArray overwrites the row; otherwise the
                     // type change below cannot be detected.
-                    String oldDataType = invokeSprite.varDatatable.Rows[varGrid.CurrentRowIndex][1].ToString();
-                    invokeSprite.varDatatable.Rows[varGrid.CurrentRowIndex].ItemArray = rowValues;
+                    DataRow editedRow = ((DataView)this.varGrid.DataSource)[varGrid.CurrentRowIndex].Row;
+                    String oldDataType = editedRow[1].ToString();
+                    editedRow.ItemArray = rowValues;
                     varGrid.Refresh();
                     if (oldDataType != cmbDataType.SelectedItem.ToString())
                     {
@@ -2098,7 +2099,7 @@ private static void Main()
             for (int i = 0; i < rows; i++)
             {
                 if (!this.varGrid.IsSelected(i))
-                    if (((DataView)this.varGrid.DataSource).Table.Rows[i][0].ToString() == this.txtVariable.Text)
+                    if (((DataView)this.varGrid.DataSource)[i][0].ToString() == this.txtVariable.Text)
                     {
                         MessageBox.Show("Already Used Variable Name");
                         return false;
@@ -2172,10 +2173,11 @@ private static void Main()
         {
             if (this.varGrid.CurrentRowIndex != -1 && this.varGrid.IsSelected(this.varGrid.CurrentRowIndex))
             {
-                // The name is read before RemoveAt because VariableDeleted needs it after the row
-                // is gone.
-                string varName = this.invokeSprite.varDatatable.Rows[varGrid.CurrentRowIndex][0].ToString();
-                this.invokeSprite.varDatatable.Rows.RemoveAt(this.varGrid.CurrentRowIndex);
+                // The name is read before the row is removed because VariableDeleted needs it after
+                // the row is gone.
+                DataRow deletedRow = ((DataView)this.varGrid.DataSource)[varGrid.CurrentRowIndex].Row;
+                string varName = deletedRow[0].ToString();
+                this.invokeSprite.varDatatable.Rows.Remove(deletedRow);
                 invokeSprite.VariableDeleted(invokeSprite.invokeName, varName);
                 this.txtValue.Text = "";
             }
