@@ -315,7 +315,8 @@ namespace SpritesLibrary
                 linkFrm.txtDestDisplayName.Text = destlanguageTable.Rows[0][Languages.DefaultLanguage].ToString();
             }
 
-            linkFrm.ShowDialog();
+            if (linkFrm.ShowDialog() == DialogResult.Cancel)
+                return;
 
             // The Name setter runs here, so a clashing name typed in the dialog comes back with a
             // numeric suffix.
@@ -510,10 +511,22 @@ namespace SpritesLibrary
 
         private void LanguagesDataTable_RowChanged(object sender, DataRowChangeEventArgs e)
         {
-            // RowChanged also fires when a row is modified, not only when it is added. Adding a
-            // column whose name already exists throws.
-            sourcelanguageTable.Columns.Add(e.Row.ItemArray[0].ToString());
-            destlanguageTable.Columns.Add(e.Row.ItemArray[0].ToString());
+            // RowChanged also fires when a row is modified, not only when it is added. Added rows
+            // get a new column; a modified row renames its existing column.
+            if (e.Action == DataRowAction.Add)
+            {
+                sourcelanguageTable.Columns.Add(e.Row.ItemArray[0].ToString());
+                destlanguageTable.Columns.Add(e.Row.ItemArray[0].ToString());
+            }
+            else if (e.Action == DataRowAction.Change && e.Row.HasVersion(DataRowVersion.Original))
+            {
+                string oldName = e.Row[0, DataRowVersion.Original].ToString();
+                string newName = e.Row[0].ToString();
+                if (sourcelanguageTable.Columns.Contains(oldName))
+                    sourcelanguageTable.Columns[oldName].ColumnName = newName;
+                if (destlanguageTable.Columns.Contains(oldName))
+                    destlanguageTable.Columns[oldName].ColumnName = newName;
+            }
         }
 
         public override bool checkConnection()
@@ -701,9 +714,6 @@ namespace SpritesLibrary
                     if (masterDatatable.Rows[i][0].Equals(entityName + "." + oldField))
                     {
                         masterDatatable.Rows[i][0] = entityName + "." + newField;
-                        // Returns after the first matching mapping row, so later duplicates keep
-                        // the old name.
-                        return;
                     }
                 }
 
@@ -715,7 +725,6 @@ namespace SpritesLibrary
                     if (masterDatatable.Rows[i][1].Equals(oldField))
                     {
                         masterDatatable.Rows[i][1] = newField;
-                        return;
                     }
                 }
             }
