@@ -187,8 +187,10 @@ namespace SpritesLibrary
             this.style.PreferredColumnWidth = 85;
             
             
-            // The change handlers are wired here, and repair calls this method again, so each
-            // repair adds another subscription and each change then runs the handlers once more.
+            // The change handlers are wired here; repair calls this method again, so any earlier
+            // subscription is removed first and each change runs the handlers once.
+            datatable.RowChanged -= new DataRowChangeEventHandler(datatable_RowChanged);
+            datatable.RowDeleting -= new DataRowChangeEventHandler(datatable_RowDeleting);
             datatable.RowChanged += new DataRowChangeEventHandler(datatable_RowChanged);
             datatable.RowDeleting += new DataRowChangeEventHandler(datatable_RowDeleting);
         }
@@ -458,9 +460,9 @@ namespace SpritesLibrary
                     viewSpData.replaceProcess(oldProcessName, newProcessName);
                 }
             }
-            // Runs even when no view matched above, so diagram must already be set; the
-            // parameterless constructor leaves it null and the first name assignment in
-            // constructing reaches this line.
+            // Runs even when no view matched above; it is skipped while diagram is not yet set,
+            // as with the parameterless constructor during constructing.
+            if (diagram != null)
             foreach (ViewSprite viewSp in diagram.tree.getAllViews())
             {
                 for (int j = 0; j < viewSp.processesDataTable.Rows.Count; j++)
