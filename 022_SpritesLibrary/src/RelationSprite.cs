@@ -244,14 +244,13 @@ namespace SpritesLibrary
 		
 		public void handle_salveFields(object sender, EventArgs e)
 		{
-			// Looks at every relation on every active surface, not only this one, and may show a
-			// dialog for each.
+			// Looks through the active surfaces for this relation and shows the dialog for it only.
 			foreach (object o in area.diagram.activeControls)
 			{
 				foreach(Sprite sprite in ((DrawingSurface)((Control)o)).diagram.sprites)
 				{
 					Sprite gsprite = getGarbedSprite(sprite);
-					if(gsprite.GetType().Equals(typeof(RelationSprite)))
+					if(gsprite.GetType().Equals(typeof(RelationSprite)) && (gsprite == this || sprite == this))
 					{					
 						RelationSprite relationsprite=(RelationSprite)gsprite;
 						string fieldName="";
@@ -309,11 +308,10 @@ namespace SpritesLibrary
 		/// </summary>
 		private bool checkConnections(RelationSprite relation, ref string fieldName, ref TableSprite relatedBE)
 		{
-			// The first test reads this sprite's ends while the body reads the relation passed in;
-			// the two match only when the relation is this sprite.
-			if((this.ps2.connection.Equals(PointSprite.Connection.WFCON)) || (this.ps2.connection.Equals(PointSprite.Connection.EFCON)))
+			// Both tests and bodies read the ends of the relation passed in.
+			if((relation.ps2.connection.Equals(PointSprite.Connection.WFCON)) || (relation.ps2.connection.Equals(PointSprite.Connection.EFCON)))
 			{
-				if((!this.ps3.connection.Equals(PointSprite.Connection.WFCON)) && (!this.ps3.connection.Equals(PointSprite.Connection.EFCON)))
+				if((!relation.ps3.connection.Equals(PointSprite.Connection.WFCON)) && (!relation.ps3.connection.Equals(PointSprite.Connection.EFCON)))
 				{
 					relatedFieldBEName=((TableSprite)relation.ps2.conSprite).Name;
 					fieldName = ((TableSprite)relation.ps2.conSprite).datatable.Rows[relation.ps2.confieldindex][0].ToString();
