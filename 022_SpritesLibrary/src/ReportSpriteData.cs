@@ -72,6 +72,7 @@ namespace SpritesLibrary
 
                 // myRTreeNodes is not serialized, so after deserialization this list is null
                 // unless it is rebuilt.
+                if (myRTreeNodes != null)
                 foreach (MyTreeNode node in myRTreeNodes)
                 {
                     // change the treecombolist if required
@@ -204,8 +205,8 @@ namespace SpritesLibrary
 
         public void deleteParam(string processName, string deletedParam)
         {
-            // Throws if this.processName is null.
-            if (this.processName.Equals(processName))
+            // this.processName may be null when no process is assigned.
+            if (string.Equals(this.processName, processName))
             {
                 ArrayList toDelete = new ArrayList();
                 foreach (DataRow row in toDelete)
@@ -217,10 +218,10 @@ namespace SpritesLibrary
 
         public void deleteProcess(string processName)
         {
-            if (this.processName.Equals(processName))
+            if (string.Equals(this.processName, processName))
             {
-                // This assigns the parameter, not the field, so this.processName keeps its value.
-                processName = "";
+                // The report no longer refers to the deleted process.
+                this.processName = "";
 
 				ArrayList toDelete = new ArrayList();
 			}
@@ -233,7 +234,7 @@ namespace SpritesLibrary
 
         public void addParam(string processName, string newParam)
         {
-            if (this.processName.Equals(processName))
+            if (string.Equals(this.processName, processName))
             {
                 ContainerSprite processSprite = instances[0].area.diagram.tree.getFile(processName);
                 if (processSprite != null)
