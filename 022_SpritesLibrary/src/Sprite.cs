@@ -590,6 +590,7 @@ namespace SpritesLibrary
 
 			for(int i=0;i<maxRects;i++)
 			{
+				sb.Dispose();
 				Rectangle tempRect = new Rectangle(position.X, position.Y+(i*xSpace), position.Width, xSpace);
 				
 				if (tempRect.Bottom>position.Bottom)
@@ -612,6 +613,7 @@ namespace SpritesLibrary
 				// The alpha step uses integer division. For example, maxAlpha 240, minAlpha 120
 				// and maxRects 10 give 12 per band, so lightness falls from 240 to 132.
 				alpha = alpha - ((maxAlpha - minAlpha)/(maxRects));
+				sb.Dispose();
 
 				// Stops once a band has been clipped to the bottom edge, so nothing is painted
 				// below the bounds.
@@ -632,6 +634,7 @@ namespace SpritesLibrary
 
 			for(int i=0;i<maxRects;i++)
 			{
+				sb.Dispose();
 				Rectangle tempRect = new Rectangle(posi.X, posi.Y+(i*xSpace), posi.Width, xSpace);
 				
 				if (tempRect.Bottom>posi.Bottom)
@@ -650,6 +653,7 @@ namespace SpritesLibrary
 				graphics.FillRectangle(sb, tempRect);
 				
 				alpha = alpha - ((maxAlpha - minAlpha)/(maxRects));
+				sb.Dispose();
 
 				if(more)return;
 			}
