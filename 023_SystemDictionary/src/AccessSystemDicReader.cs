@@ -678,10 +678,12 @@ namespace SystemDictionary
                 progressFrm.Refresh();
                 DS = this.GetSourceBizEntitiesLinks(SysDic.BizEntities[i].ID);
                 int linkCount = DS.Tables["Links"].Rows.Count;
+                DataSet linksDS = DS;
                 SysDic.BizEntities[i].SourceLinks = new SourceLinksCollection();
                 //Source Links
                 for (j = 0; j < linkCount; j++)
                 {
+                    DS = linksDS;
                     // The source and destination entities are resolved from the loaded collection,
                     // so both IDs on every link must belong to loaded entities.
                     Link tempLink = new Link((long)DS.Tables["Links"].Rows[j]["ID"], DS.Tables["Links"].Rows[j]["Name"].ToString(), this.GetBizEntityWhereID((long)DS.Tables["Links"].Rows[j]["SourceBizEntityID"]), this.GetBizEntityWhereID((long)DS.Tables["Links"].Rows[j]["DestinationBizEntityID"]), DS.Tables["Links"].Rows[j]["LinkType"].ToString(), DS.Tables["Links"].Rows[j]["Ordinal"].ToString(), DS.Tables["Links"].Rows[j]["Direction"].ToString(), DS.Tables["Links"].Rows[j]["SourceCondition"].ToString(), DS.Tables["Links"].Rows[j]["RemainingTypeStrategy"].ToString());
@@ -709,9 +711,11 @@ namespace SystemDictionary
                 //Destination Links
                 DS = this.GetDestinationBizEntitiesLinks(SysDic.BizEntities[i].ID);
                 linkCount = DS.Tables["Links"].Rows.Count;
+                linksDS = DS;
                 SysDic.BizEntities[i].DestinationLinks = new DestinationLinksCollection();
                 for (j = 0; j < linkCount; j++)
                 {
+                    DS = linksDS;
                     Link tempLink = new Link((long)DS.Tables["Links"].Rows[j]["ID"], DS.Tables["Links"].Rows[j]["Name"].ToString(), this.GetBizEntityWhereID((long)DS.Tables["Links"].Rows[j]["SourceBizEntityID"]), this.GetBizEntityWhereID((long)DS.Tables["Links"].Rows[j]["DestinationBizEntityID"]), DS.Tables["Links"].Rows[j]["LinkType"].ToString(), DS.Tables["Links"].Rows[j]["Ordinal"].ToString(), DS.Tables["Links"].Rows[j]["Direction"].ToString(), DS.Tables["Links"].Rows[j]["SourceCondition"].ToString(), DS.Tables["Links"].Rows[j]["RemainingTypeStrategy"].ToString());
                     SysDic.BizEntities[i].DestinationLinks.Add(tempLink);
 
