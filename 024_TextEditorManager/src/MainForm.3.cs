@@ -487,7 +487,7 @@ namespace TextEditorManager{
 			string languagePath = folderPath + @"Languages\";
 			
 			// Create the "host" language
-			SyntaxLanguage host = SyntaxLanguage.LoadFromXml(languagePath + @"\ActiproSoftware.CSharp.xml", 0);
+			SyntaxLanguage host = SyntaxLanguage.LoadFromXml(languagePath + @"\ActiproSoftware.XML.xml", 0);
 			SyntaxLanguage cs = SyntaxLanguage.LoadFromXml(languagePath + @"\ActiproSoftware.CSharp.xml", 0);
 			host.ExampleText = 
 				"<tagblock>\r\n" +
@@ -518,8 +518,8 @@ namespace TextEditorManager{
 			host.LexicalStates["DefaultState"].ChildLexicalStates.Insert(0, state);
 			LexicalScope scope = new LexicalScope();
 			state.LexicalScopes.Add(new LexicalScope());
-			state.LexicalScopes[0].StartLexicalPatternGroup = new LexicalPatternGroup(LexicalPatternType.Explicit, "ASPDirectiveStartToken", host.HighlightingStyles["ASPDirectiveDelimiterStyle"], "<*");
-			state.LexicalScopes[0].EndLexicalPatternGroup = new LexicalPatternGroup(LexicalPatternType.Explicit, "ASPDirectiveEndToken", host.HighlightingStyles["ASPDirectiveDelimiterStyle"], "*>");
+			state.LexicalScopes[0].StartLexicalPatternGroup = new LexicalPatternGroup(LexicalPatternType.Explicit, "ASPDirectiveStartToken", host.HighlightingStyles["ASPDirectiveDelimiterStyle"], "<%");
+			state.LexicalScopes[0].EndLexicalPatternGroup = new LexicalPatternGroup(LexicalPatternType.Explicit, "ASPDirectiveEndToken", host.HighlightingStyles["ASPDirectiveDelimiterStyle"], "%>");
 
 			host.IsUpdating = false;
 			
