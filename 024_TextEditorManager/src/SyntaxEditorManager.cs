@@ -49,7 +49,7 @@ namespace TextEditorManager
             // application's base directory.
             string res2 = res + @"Languages\";
 
-            SyntaxLanguage htmlLanguage = SyntaxLanguage.LoadFromXml(res2 + @"\ActiproSoftware.CSharp.xml", 0);
+            SyntaxLanguage htmlLanguage = SyntaxLanguage.LoadFromXml(res2 + @"\ActiproSoftware.HTML.xml", 0);
 
             // This is a separate instance, so the states and styles added to the host language do
             // not change the embedded one.
@@ -89,8 +89,8 @@ namespace TextEditorManager
             aspDirectiveLexicalState.LexicalScopes.Add(new LexicalScope());
             // Both delimiters use the style added above, so that Add must run before these lookups
             // by key.
-            aspDirectiveLexicalState.LexicalScopes[0].StartLexicalPatternGroup = new LexicalPatternGroup(LexicalPatternType.Explicit, "ASPDirectiveStartToken", htmlLanguage.HighlightingStyles["ASPDirectiveDelimiterStyle"], "<*");
-            aspDirectiveLexicalState.LexicalScopes[0].EndLexicalPatternGroup = new LexicalPatternGroup(LexicalPatternType.Explicit, "ASPDirectiveEndToken", htmlLanguage.HighlightingStyles["ASPDirectiveDelimiterStyle"], "*>");
+            aspDirectiveLexicalState.LexicalScopes[0].StartLexicalPatternGroup = new LexicalPatternGroup(LexicalPatternType.Explicit, "ASPDirectiveStartToken", htmlLanguage.HighlightingStyles["ASPDirectiveDelimiterStyle"], "<%");
+            aspDirectiveLexicalState.LexicalScopes[0].EndLexicalPatternGroup = new LexicalPatternGroup(LexicalPatternType.Explicit, "ASPDirectiveEndToken", htmlLanguage.HighlightingStyles["ASPDirectiveDelimiterStyle"], "%>");
 
             // Indicate we're done making changes
             htmlLanguage.IsUpdating = false;
