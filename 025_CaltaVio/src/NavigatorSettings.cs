@@ -57,7 +57,7 @@ namespace CaltaVio
             setting_row_1[1] = "Enum";
             setting_row_1[2] = "cause";
 	        setting_row_1[3] = "Right;Center;Left";
-            setting_row_1[4] = "Property";
+            setting_row_1[4] = "Left";
             this.settingDetails.Rows.Add(setting_row_1);
 
         }
