@@ -39,6 +39,8 @@ namespace WorkFlowDefinition
             // Clearing the resolver stops the reader from fetching external entities or DTDs named
             // in the file.
             reader.XmlResolver = null;
+            try
+            {
             while (reader.Read())
             {
                 //只关心element等于process时的process节点
@@ -52,6 +54,11 @@ namespace WorkFlowDefinition
                             break;
                     }
                 }
+            }
+            }
+            finally
+            {
+                reader.Close();
             }
             return WFDTree;
         }
