@@ -20,7 +20,10 @@ namespace WorkFlowEngine
 		}
 		public StreamWriter(string path,bool append,bool writeToDisk)
 		{
-			sr = new System.IO.StreamWriter(path,append);
+			if(writeToDisk)
+			{
+				sr = new System.IO.StreamWriter(path,append);
+			}
 			this.writeToDisk = writeToDisk;
 		}
 		public void WriteLine(string str)
