@@ -191,9 +191,9 @@ namespace WorkFlowEngine
 			}
 
 			// The replacement is plain substring replacement, so "int" also matches inside
-			// "bigint" and any other word that contains it. This happens before bigint is
+			// any other word that contains it, except "bigint". This happens before bigint is
 			// replaced.
-			i = i.Replace("int",codeSyntax["int"].ToString()).Replace("bigint",codeSyntax["bigint"].ToString()).Replace("float",codeSyntax["float"].ToString());
+			i = Regex.Replace(i,"(?<!big)int",codeSyntax["int"].ToString().Replace("$","$$")).Replace("bigint",codeSyntax["bigint"].ToString()).Replace("float",codeSyntax["float"].ToString());
 			string temp = i.Replace("@",codeSyntax["at"].ToString());
 
 			return temp;
