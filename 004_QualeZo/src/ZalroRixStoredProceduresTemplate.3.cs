@@ -1917,7 +1917,7 @@ As
 														}
 														WorkSpace.Write(@" ");
 														WorkSpace.EvaluateWrite(SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Fields[j].RelatedBizEntity.Name);
-														WorkSpace.EvaluateWrite(kk);
+														WorkSpace.EvaluateWrite(j);
 														WorkSpace.Write(".[");
 														WorkSpace.EvaluateWrite(SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Fields[j].RelatedBizEntity.MainField.Name);
 														WorkSpace.Write("] As [");
@@ -1934,7 +1934,7 @@ As
 														}
 														WorkSpace.Write(@" ");
 														WorkSpace.EvaluateWrite(SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Fields[j].RelatedBizEntity.Name);
-														WorkSpace.EvaluateWrite(kk);
+														WorkSpace.EvaluateWrite(j);
 														WorkSpace.Write(".[ID] As [");
 														WorkSpace.EvaluateWrite(SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Fields[j].Name);
 														WorkSpace.EvaluateWrite(kk);
@@ -1942,7 +1942,7 @@ As
 ");
 													}
 												}
-												if (j != 0)
+												if (j != 0 || SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Fields[j].IsRelational)
 												{
 												WorkSpace.Write(@" , ");
 												}
@@ -1968,10 +1968,10 @@ From [");
 													WorkSpace.EvaluateWrite(SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Fields[j].RelatedBizEntity.Name);
 													WorkSpace.Write("] ");
 													WorkSpace.EvaluateWrite(SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Fields[j].RelatedBizEntity.Name);
-													WorkSpace.EvaluateWrite(kk);
+													WorkSpace.EvaluateWrite(j);
 													WorkSpace.Write(" on ");
 													WorkSpace.EvaluateWrite(SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Fields[j].RelatedBizEntity.Name);
-													WorkSpace.EvaluateWrite(kk);
+													WorkSpace.EvaluateWrite(j);
 													WorkSpace.Write(".[ID] = [");
 													WorkSpace.EvaluateWrite(SysDic.Forms[q].Views[p].Fields[kk].RelatedView.ViewBizEntity.Name);
 													WorkSpace.Write(@"].[");
@@ -2633,7 +2633,7 @@ Return
 											WorkSpace.EvaluateWrite(GetFieldType(SysDic.BizEntities[i].DestinationLinks[j].SourceBizEntity.Fields[SysDic.BizEntities[i].DestinationLinks[j].LinkPoints[k].SourceFieldName].DataType,SysDic.BizEntities[i].DestinationLinks[j].SourceBizEntity.Fields[SysDic.BizEntities[i].DestinationLinks[j].LinkPoints[k].SourceFieldName].Size)); 
 										}
 										WorkSpace.Write(@"
-
+As
 ");
 										WorkSpace.Write(@"Select
 ");
