@@ -1670,7 +1670,7 @@ namespace QualeZo
 														}
 														workspace.Write(" ");
 														workspace.EvaluateWrite(SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Fields[h].RelatedBizEntity.Name);
-                                                        workspace.EvaluateWrite(y);
+                                                        workspace.EvaluateWrite(h);
 														workspace.Write(".[");
 														workspace.EvaluateWrite(SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Fields[h].RelatedBizEntity.MainField.Name);
 														workspace.Write("] As [");
@@ -1686,7 +1686,7 @@ namespace QualeZo
 														}
 														workspace.Write(" ");
 														workspace.EvaluateWrite(SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Fields[h].RelatedBizEntity.Name);
-                                                        workspace.EvaluateWrite(y);
+                                                        workspace.EvaluateWrite(h);
 														workspace.Write(".[ID] As [");
 														workspace.EvaluateWrite(SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Fields[h].Name);
                                                         workspace.EvaluateWrite(y);
@@ -1694,7 +1694,7 @@ namespace QualeZo
 													}
 												}
 
-												if (h != 0)
+												if (h != 0 || SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Fields[h].IsRelational)
 												{
 													workspace.Write(" , ");
 												}
@@ -1719,10 +1719,10 @@ namespace QualeZo
 													workspace.EvaluateWrite(SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Fields[h].RelatedBizEntity.Name);
 													workspace.Write("] ");
 													workspace.EvaluateWrite(SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Fields[h].RelatedBizEntity.Name);
-                                                    workspace.EvaluateWrite(y);
+                                                    workspace.EvaluateWrite(h);
 													workspace.Write(" on ");
 													workspace.EvaluateWrite(SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Fields[h].RelatedBizEntity.Name);
-                                                    workspace.EvaluateWrite(y);
+                                                    workspace.EvaluateWrite(h);
 													workspace.Write(".[ID] = [");
 													workspace.EvaluateWrite(SysDic.Forms[j].Views[k].Fields[y].RelatedView.ViewBizEntity.Name);
 													workspace.Write("].[");
