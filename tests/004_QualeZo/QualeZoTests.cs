@@ -1,3 +1,8 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.CSharp;
 using Tests.SystemDictionary;
 using Xunit;
 
@@ -47,6 +52,29 @@ namespace Tests.Templates
             Assert.Contains(" cmbName.SelectedValue.ToString()\r\n ,  ((System.Data.DataRowView)(cmbDiscount.SelectedItem)).Row.ItemArray[0].ToString()", output);
             foreach (string ran in new[] { "ZalroRixStoredProceduresTemplate", "ZalroRixStoredProcedures4Template", "ZalroRixStoredProcedures5Template" })
                 Assert.Contains("ran " + ran + " 1 errors 0", output);
+            // A related view whose entity's first two fields both point to Customer: a comma after each lookup column and
+            // an alias of its own for each join; a bi-directional link with a point: As before the populate procedure's body.
+            Assert.Contains(" Customer0.[Name] As [FromID0]\n ,  [Transfer].[FromID]\n ,  Customer1.[Name] As [ToID0]", output);
+            Assert.Contains("[Customer] Customer1 on Customer1.[ID] = [Transfer].[ToID]", output);
+            Assert.Contains("CREATE PROCEDURE GetPopulateCustomerTransfers @Name nvarchar(50)\nAs\nSelect", output);
+            // The selection form (written last) of a form with two Selection views and a Search view compiles.
+            CompilerParameters cp = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Drawing.dll", "System.Windows.Forms.dll", "System.Xml.dll" });
+            cp.GenerateInMemory = true;
+            CompilerResults cr = new CSharpCodeProvider().CompileAssemblyFromSource(cp, output.Substring(output.LastIndexOf("using System;")),
+                "namespace BLProvider { public class BLProductCategories { public System.Data.DataSet GetAllContractsAndDetailsByCustomerIdPickView(long id) { System.Data.DataSet ds = new System.Data.DataSet();"
+                + " ds.Tables.Add(\"عقود البيع\").Columns.Add(\"ID\", typeof(long)); ds.Tables[0].Columns.Add(\"Name\"); ds.Tables.Add().Columns.Add(\"ID\", typeof(long)); ds.Tables[1].Columns.Add(\"FromID\", typeof(long)); return ds; } } }");
+            Assert.False(cr.Errors.HasErrors, cr.Errors.Count > 0 ? cr.Errors[0].ToString() : "");
+            Form pick = (Form)Activator.CreateInstance(cr.CompiledAssembly.GetType("WinUI.PickForm"));
+            pick.Show();
+            // Its Load relates master and detail rows before renaming their columns, then gives the picked list the detail
+            // columns, once; deleting two selected items removes both.
+            ListView to = (ListView)pick.GetType().GetField("listVewTo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pick);
+            Assert.Equal(2, to.Columns.Count);
+            to.Items.Add("1").Selected = true;
+            to.Items.Add("2").Selected = true;
+            pick.GetType().GetMethod("btnDelete_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pick, new object[] { null, EventArgs.Empty });
+            Assert.Equal(0, to.Items.Count);
+            pick.Dispose();
         }
     }
 }
