@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
+using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using FactoriesCommon;
+using SpritesLibrary;
 using Tests.CompileAndDeploy;
 using Tests.Executors;
 using Tests.Factories;
@@ -127,6 +130,52 @@ namespace Tests.Templates
                 // The designer's tests list the factories in this folder.
                 Directory.Delete(genPath, true);
             }
+        }
+
+        // Quotes and backslashes in property and setting values, a relation property of type Color
+        // and an artifact both contained and containing: the source compiles and keeps the values.
+        static string QuotedGenPath { get { return Path.Combine(TemplateRun.BaseDir, "cml-quoted") + Path.DirectorySeparatorChar; } }
+
+        [Fact]
+        public void CompilesQuotedValuesAColorPropertyAndAContainmentChain()
+        {
+            try
+            {
+                DesignerDomain.Run(CompilesQuotedValuesJob);
+                Assembly factory = Assembly.Load(File.ReadAllBytes(QuotedGenPath + "factory.dll"));
+                Func<string, object> create = name => Activator.CreateInstance(factory.GetType("CaltaVio." + name));
+                Assert.Equal(@"C:\new ""shop""", ((FactoryArtifact)create("Customer")).artifactProps.Rows[1][4]);
+                Assert.Equal(@"C:\tmp", ((FactoryRelation)create("Places")).relationProps.Rows[1][4]);
+                Assert.Equal(@"C:\shop", ((FactorySetting)create("Colors")).settingDetails.Rows[0][4]);
+                ArtifactRelationSpriteData data = new ArtifactRelationSpriteData();
+                data.data = new ArrayList { Color.Red };
+                object places = Activator.CreateInstance(factory.GetType("CaltaVio.PlacesInterface"), data);
+                Assert.Equal(Color.Red, places.GetType().GetProperty("Tint").GetValue(places, null));
+            }
+            finally
+            {
+                if (Directory.Exists(QuotedGenPath))
+                    Directory.Delete(QuotedGenPath, true);
+            }
+        }
+
+        static void CompilesQuotedValuesJob()
+        {
+            DrawnModel m = new DrawnModel("CML");
+            Sprite customer = m.Draw("Artifact", "Customer");
+            ((ArtifactAggregatorSprite)customer).aggsprite.gridData.dataTable.Rows.Add("Folder", "String", "Ordinary", "50", @"C:\new ""shop""");
+            Sprite order = m.Draw("Artifact", "Order");
+            Assert.Equal("Containment", m.Link("Containment", customer, order));
+            Assert.Equal("Containment", m.Link("Containment", order, m.Draw("Artifact", "Invoice")));
+            DataTable props = ((ArtifactAggregatorSprite)m.Draw("Relation", "Places")).aggsprite.gridData.dataTable;
+            props.Rows.Add("Tint", "Color", "Ordinary", "20", "Red", "SL");
+            props.Rows.Add("Folder", "FolderPath", "Ordinary", "20", @"C:\tmp", "SL");
+            ((ArtifactAggregatorSprite)m.Draw("Setting", "Colors")).aggsprite.gridData.dataTable.Rows.Add("Root", "FolderPath", "Ordinary", "20", @"C:\shop");
+            TemplateRun run = Run(m, "factory", TemplateRun.CreateExecutor("CompileAndDeploy"));
+            ArrayList code = new ArrayList();
+            foreach (Type t in Assembly.LoadFile(run.TemplatesPath + "CMLTemplates.dll").GetExportedTypes().Where(t => t.GetMethod("RunExe", Type.EmptyTypes) != null && t.Name != "CMLCopyImagesTemplate"))
+                code.AddRange(run.RunExe(run.Create(t, m.Tree)));
+            Assert.Empty(CompileAndDeployTests.RunInDesignerFolder(QuotedGenPath, code, Path.Combine(ExecutorHost.Root, "out", "Factories", "CML", "Templates")));
         }
     }
 }
