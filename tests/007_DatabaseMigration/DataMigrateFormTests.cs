@@ -29,5 +29,13 @@ namespace Tests.DatabaseMigration
                 Assert.Throws<SqlException>(() => form.CheckToMigrateDatabase(Connection, "Shop"));
             }
         }
+
+        [Fact]
+        public void MigrationScriptThatFailsGivesItsError()
+        {
+            BLManual bl = new BLManual();
+            bl.Connection = Connection;
+            Assert.Throws<SqlException>(() => bl.MigrateDatabase("ALTER TABLE dbo.Customer ADD Note nvarchar(50) NULL"));
+        }
     }
 }

@@ -21,23 +21,7 @@ namespace Tests.SystemDictionary
         /// </summary>
         public static string Build()
         {
-            string db = Path.Combine(Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.fdb");
-            string cs = "ServerType=1;User=DBUSER;Password=YOUR_PASSWORD;Dialect=3;Pooling=false;Database=" + db
-                + ";ClientLibrary=" + ConfigurationManager.AppSettings["FirebirdClientLibrary"];
-            FbConnection.CreateDatabase(cs);
-            using (FbConnection c = new FbConnection(cs))
-            {
-                c.Open();
-                foreach (string f in new string[] { Path.Combine(Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.sql"), Path.Combine(Application.StartupPath, "DictionaryData.sql") })
-                {
-                    FbScript script = new FbScript(File.ReadAllText(f));
-                    script.Parse();
-                    FbBatchExecution batch = new FbBatchExecution(c);
-                    batch.AppendSqlStatements(script);
-                    batch.Execute();
-                }
-            }
-
+            MakeDatabase();
             ProgressFrm2 frm = new ProgressFrm2();
             SystemDic dic = new AccessSystemDicReader().SysDicHierarchyBuilder(frm);
 
@@ -121,6 +105,59 @@ namespace Tests.SystemDictionary
             o.Add("language " + Internationalization.Language + " " + Internationalization.RightToLeft);
             o.Add("database " + DatabaseInfo.ServerName + " " + DatabaseInfo.DBName + " " + DatabaseInfo.IntegratedSecurity);
             return string.Join("\n", o.ToArray());
+        }
+
+        /// <summary>
+        /// The same dictionary with a second link from Customer to Order: each side reads both.
+        /// </summary>
+        public static string BuildWithTwoLinks()
+        {
+            MakeDatabase("INSERT INTO Links VALUES (2, 'CustomerInvoices', 1, 2, 1, 1, 1, NULL, NULL)");
+            SystemDic dic = new AccessSystemDicReader().SysDicHierarchyBuilder(new ProgressFrm2());
+            List<string> o = new List<string>();
+            foreach (BizEntity e in dic.BizEntities)
+            {
+                string links = e.Name + " out";
+                foreach (Link l in e.SourceLinks)
+                {
+                    links += " " + l.Name;
+                }
+                links += " in";
+                foreach (Link l in e.DestinationLinks)
+                {
+                    links += " " + l.Name;
+                }
+                o.Add(links);
+            }
+            return string.Join("\n", o.ToArray());
+        }
+
+        /// <summary>
+        /// Makes Resources\SystemDictionary.fdb from the shipped schema and DictionaryData.sql,
+        /// then adds the given rows.
+        /// </summary>
+        static void MakeDatabase(params string[] rows)
+        {
+            string db = Path.Combine(Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.fdb");
+            string cs = "ServerType=1;User=DBUSER;Password=YOUR_PASSWORD;Dialect=3;Pooling=false;Database=" + db
+                + ";ClientLibrary=" + ConfigurationManager.AppSettings["FirebirdClientLibrary"];
+            FbConnection.CreateDatabase(cs);
+            using (FbConnection c = new FbConnection(cs))
+            {
+                c.Open();
+                foreach (string f in new string[] { Path.Combine(Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.sql"), Path.Combine(Application.StartupPath, "DictionaryData.sql") })
+                {
+                    FbScript script = new FbScript(File.ReadAllText(f));
+                    script.Parse();
+                    FbBatchExecution batch = new FbBatchExecution(c);
+                    batch.AppendSqlStatements(script);
+                    batch.Execute();
+                }
+                foreach (string row in rows)
+                {
+                    new FbCommand(row, c).ExecuteNonQuery();
+                }
+            }
         }
 
         static string Name(Variant v)

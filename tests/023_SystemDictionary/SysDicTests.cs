@@ -53,5 +53,14 @@ database localhost Shop True";
             Assert.Equal(Expected, dic);
             Assert.Equal(0, rc);
         }
+
+        [Fact]
+        public void EntityWithTwoLinksReadsBoth()
+        {
+            string dic;
+            int rc = AppHost.Run("023_SystemDictionary", "Tests.SystemDictionary.DictionaryJobs", "BuildWithTwoLinks", out dic);
+            Assert.Equal("Customer out CustomerOrders CustomerInvoices in\nOrder out in CustomerOrders CustomerInvoices", dic);
+            Assert.Equal(0, rc);
+        }
     }
 }
