@@ -25,6 +25,30 @@ namespace Tests.Deserialize
     }
 
     [Serializable]
+    public class SavedShapeBase
+    {
+        public readonly string kind;
+        public SavedShapeBase(string kind) { this.kind = kind; }
+    }
+
+    [Serializable]
+    public class SavedShapeV1 : SavedShapeBase
+    {
+        int w = 4;
+        public SavedShapeV1() : base("circle") { }
+    }
+
+    // The same class in a later version: a field renamed and one added with a default.
+    [Serializable]
+    public class SavedShapeV2 : SavedShapeBase
+    {
+        [DeserializationOldName("w")] int width;
+        [DeserializationDefaultValue("solid")] public string border;
+        public SavedShapeV2() : base("") { }
+        public int Width { get { return width; } }
+    }
+
+    [Serializable]
     public class DocHolder
     {
         public object content;
@@ -65,6 +89,21 @@ namespace Tests.Deserialize
                 SaveAs(new DocHolder { content = new SavedDocV1() }, "SavedDocV1", "SavedDocXX"));
             DocHolder holder = Assert.IsType<DocHolder>(loaded);
             Assert.IsType<OldTypesSubstitute>(holder.content);
+        }
+
+        [Fact]
+        public void ObjectLoadsWithItsBaseClassFieldsARenamedFieldAndTheDefaultOfANewOne()
+        {
+            object loaded;
+            using (ModalDriver driver = new ModalDriver())
+            {
+                loaded = new VersionSupportingBinaryFormatter().Deserialize(SaveAs(new SavedShapeV1(), "SavedShapeV1", "SavedShapeV2"));
+                Assert.Empty(driver.Messages);
+            }
+            SavedShapeV2 shape = Assert.IsType<SavedShapeV2>(loaded);
+            Assert.Equal("circle", shape.kind);
+            Assert.Equal(4, shape.Width);
+            Assert.Equal("solid", shape.border);
         }
 
         // A saved diagram is full of such cycles (a connection and the shapes it joins).
