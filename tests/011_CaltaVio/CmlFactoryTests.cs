@@ -112,6 +112,9 @@ namespace Tests.CML
             Assert.Equal(new object[] { "You cannot use (BiSupport) with (Support)" }, m.Loader.GetReport().ToArray());
             Assert.Equal("BiSupport", m.Link("BiSupport", order, m.Draw("Relation", "Pays")));
             Assert.Empty(m.Loader.GetReport());
+
+            // UserRelation has no check of its own: FactoryRelation's allows it.
+            Assert.Equal("UserRelation", m.Link("UserRelation", order, invoice));
         }
 
         [Fact]
