@@ -61,5 +61,22 @@ namespace Tests.Vs2003SolutionGeneration
             string csproj = File.ReadAllText(Path.Combine(dir, "Shop", "Shop", "Shop.csproj"));
             Assert.Single(Regex.Matches(csproj, "RelPath=\"Form1.cs\""));
         }
+
+        [Fact]
+        public void SecondRunMergesWhenTheUserAddedLinesAndTheModelChangedTheLastLine()
+        {
+            string dir = ExecutorHost.NewFolder();
+            Assert.Empty(Host(dir).Execute(Code(), Templates));
+            string form1 = Path.Combine(dir, "Shop", "Shop", "Form1.cs");
+            string edited = File.ReadAllText(form1).Replace("\t{\r\n", "\t{\r\n\t\tint userField;\r\n\t\tint userCount;\r\n");
+            File.WriteAllText(form1, edited);
+
+            ExecutorHost host = Host(dir);
+            host.Settings[1] = "true";
+            Assert.Empty(host.Execute(Code(Form1.Replace("int a;\r\n", "int a;\r\n\t\tint b;\r\n").Replace("\r\n}\r\n", "\r\n} // Shop\r\n")), Templates));
+
+            string merged = File.ReadAllText(form1);
+            Assert.Contains("\t\tint userCount;\r\n\t\tint a;\r\n\t\tint b;\r\n", merged);
+        }
     }
 }
