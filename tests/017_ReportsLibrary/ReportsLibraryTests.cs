@@ -166,9 +166,71 @@ namespace Tests.ReportsLibrary
 			Assert.Equal(2, doc.Tables.Count);
 			Assert.Equal(new[] { 3, 2 }, new[] { doc.Tables[1].Rows.Count, doc.Tables[1].Columns.Count });
 			Assert.Equal(new[] { 4, 3 }, new[] { doc.Tables[2].Rows.Count, doc.Tables[2].Columns.Count });
+			// Each table holds its column names, then its rows.
+			Assert.Contains(" Id\r\aName\r\a\r\a1\r\aAda\r\a\r\a2\r\aBlaise\r\a\r\a OrderId\r\aCustomerId\r\aProduct\r\a\r\a10\r\a1\r\aNotebook\r\a", doc.Content.Text);
+		}
+
+		[Fact]
+		public void FirstRun_WithoutColumnsXml_ViewsReports_AndKeepsSettingsOfDataSetsNotViewed()
+		{
+			File.Delete(columnsXml);
+			Report report = new Report("Orders");
+			report.append(Shop());
+			ReportsForm form = View(report);
+			((ColumnsCollection)report.getMyDataSet("Shop").tabelsColumns[1])["Product"].Width = 150;
+			form.Close();
+			waitUntilWritten(columnsXml, "end_Data");
+
+			// A session with another data set only keeps Shop's settings among the saved columns.
+			Report stock = new Report("Stock");
+			stock.append(Stock());
+			View(stock).Close();
+			waitUntilWritten(columnsXml, "end_Data");
+
+			Report again = new Report("Orders");
+			again.append(Shop());
+			View(again);
+			Assert.Equal(150, ((ColumnsCollection)again.getMyDataSet("Shop").tabelsColumns[1])["Product"].Width);
+		}
+
+		[Fact]
+		public void Refresh_AfterScrolling_PutsTheDataBack_AndTheNextScrollStartsFromThere()
+		{
+			Report report = new Report("Orders");
+			report.append(Shop());
+			ReportsForm form = View(report);
+			scroll(report, "hScrollBar", 2);
+			scroll(report, "vScrollBar", 3);
+			Assert.Equal(new Point(15 - 102, 15 - 300), report.data[0].position);
+
+			Call(form, "dotNetToolbar1_ButtonClick", null, new DotNetWidgets.DotNetToolbarItemClickEventArgs(Get<DotNetWidgets.DotNetToolbarButtonItem>(form, "RefreshButton")));
+			Assert.Equal(new Point(15, 15), report.data[0].position);
+			Assert.Equal(827, report.Surface.pageWidth);
+			scroll(report, "vScrollBar", 1);
+			Assert.Equal(new Point(15, 15 - 100), report.data[0].position);
 		}
 
 		// ---- rules the printing rests on ----
+
+		[Fact]
+		public void Printing_AnItemThatEndsNearThePageFoot_StartsTheNextItemAtTheTopOfTheNextPage()
+		{
+			// Some of these lengths end the data set near the page foot; the text after it then
+			// starts the second page, and no page stays empty.
+			for (int rows = 30; rows < 50; rows++)
+			{
+				DataSet ds = new DataSet("Notes");
+				DataTable lines = ds.Tables.Add("Lines");
+				lines.Columns.Add("Text", typeof(string));
+				for (int i = 0; i < rows; i++)
+					lines.Rows.Add("Line " + i);
+				Report report = new Report("Notes");
+				report.append("Title");
+				report.append(ds);
+				report.append("After");
+				Assert.True(printedPages(report) <= 2, rows + " rows");
+			}
+		}
 
 		[Fact]
 		public void TablePerPage_WithARelation_ContinuesLongChildTablesOnNextPages_AndPrintsAgainTheSame()
@@ -351,6 +413,13 @@ namespace Tests.ReportsLibrary
 				while (report.print(g, report.Surface.DisplayRectangle) && pages < 100);
 			}
 			return pages;
+		}
+
+		/// <summary>As the user drags a scrollbar of the report's surface to the value.</summary>
+		private static void scroll(Report report, string scrollBar, int value)
+		{
+			Get<ScrollBar>(report.Surface, scrollBar).Value = value;
+			Call(report.Surface, scrollBar + "_Scroll", report.Surface, new ScrollEventArgs(ScrollEventType.ThumbPosition, value));
 		}
 
 		private static void waitUntilWritten(string path, string end)
