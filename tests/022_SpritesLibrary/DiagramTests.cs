@@ -95,6 +95,30 @@ namespace Tests.Sprites
             Assert.Same(rect, surface.diagram.sprites[0].getGarbedSprite());
         }
 
+        // A factory relation with an image property, whose value is empty until one is picked.
+        class PicturedRelation : FactoriesCommon.FactoryRelation
+        {
+            public PicturedRelation() { type = "CaltaVio.Link"; name = "Link"; relationProps.Rows.Add("Icon", "Image", "GIF", 20, null, "M"); }
+            public override FactoriesCommon.FactoryRelation GetRelation(string type) { return this; }
+        }
+
+        [Fact]
+        public void DrawsARelationWithAnEmptyImageProperty()
+        {
+            DrawingSurface surface = new DrawingSurface();
+            Create(surface, new ArtifactSpriteCreator(FactoryModeTests.Artifact("Folder")), 20, 20);
+            Create(surface, new ArtifactSpriteCreator(FactoryModeTests.Artifact("File")), 300, 200);
+            surface.SetSpriteCreator(new ArtifactRelationSpriteCreator(new PicturedRelation()));
+            surface.DrawingSurface_MouseDown(surface, Left(30, 30));
+            surface.DrawingSurface_MouseUp(surface, Left(320, 220));
+            ArtifactRelationSprite line = (ArtifactRelationSprite)surface.diagram.sprites[2];
+
+            using (Bitmap bitmap = new Bitmap(400, 300))
+            using (Graphics g = Graphics.FromImage(bitmap))
+                surface.diagram.Draw(g);
+            Assert.True(line.relationData.isConfirmed);
+        }
+
         [Fact]
         public void ClonesASpriteAsADeepCopy()
         {

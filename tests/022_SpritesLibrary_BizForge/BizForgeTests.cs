@@ -333,6 +333,28 @@ namespace Tests.SpritesBizForge
             Assert.NotEmpty(init.getErrors());
         }
 
+        // The variables of an Initialize step, sorted by a click on the name header: Delete
+        // deletes the highlighted variable.
+        [Fact]
+        public void DeletesTheHighlightedVariableOfASortedGrid()
+        {
+            Project project = new Project();
+            DrawingSurface p1 = project.Page("P1", true);
+            InvokeSprite init = (InvokeSprite)Place(p1, new InvokeSpriteCreator(), 10, 10);
+            foreach (string name in new[] { "gamma", "alpha", "beta" })
+                init.varDatatable.Rows.Add(new object[] { name, "Integer", "0", "1" });
+            using (InvokeFrm frm = init.prepareForm())
+            {
+                frm.PortTypeComboBox.SelectedItem = "Initialize";
+                frm.Show();
+                Rectangle cell = frm.varGrid.GetCellBounds(0, 0);
+                Click(frm.varGrid, cell.X + 5, cell.Y - 5);   // the header: alpha, beta, gamma
+                Click(frm.varGrid, cell.X - 5, cell.Y + 5);   // the first row: alpha
+                ((Button)frm.Controls.Find("cmdDelete", true)[0]).PerformClick();
+                Assert.Equal(new object[] { "gamma", "beta" }, init.varDatatable.Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
+            }
+        }
+
         [Fact]
         public void DesignsAJoinInJoinFrmAndGetsItsFromClause()
         {
