@@ -115,6 +115,12 @@ namespace Tests.CML
 
             // UserRelation has no check of its own: FactoryRelation's allows it.
             Assert.Equal("UserRelation", m.Link("UserRelation", order, invoice));
+            // In the templates' model, Pays is the destination of that BiSupport.
+            ArrayList details = new ArrayList { "Shop", "shop.gif", new[] { "Enable" }, false };
+            object sysDic = m.SysDic(new[] { details }, new ArrayList(), null, new ArrayList { "/tmp/p", "/tmp/p/res", "Shop" }, new ArrayList());
+            object pays = DrawnModel.Get(sysDic, "Relations", 1);
+            Assert.Equal("Pays", DrawnModel.Get(pays, "Name"));
+            Assert.True((bool)DrawnModel.Get(DrawnModel.Get(pays, "BiSupports", 0), "IsDestination"));
         }
 
         [Fact]

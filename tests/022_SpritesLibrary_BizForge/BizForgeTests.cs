@@ -14,6 +14,7 @@ using SpritesLibrary.DrawingSurfaceControl;
 using SpritesLibrary.FormulaEditor;
 using SpritesLibrary.SpriteCreators;
 using Tests.Factories;
+using Tests.TextEditor;
 using Xunit;
 
 namespace Tests.SpritesBizForge
@@ -131,6 +132,37 @@ namespace Tests.SpritesBizForge
             Paint(model);
         }
 
+        // Two lookup relations on a page; "add Slave Fields..." of one asks for that one only.
+        [Fact]
+        public void AddsSlaveFieldsToTheRelationWhoseMenuIsUsed()
+        {
+            Project project = new Project();
+            DrawingSurface model = project.Page("Model", false);
+            TableSprite customer = Entity(model, "Customer", "Name:String");
+            TableSprite order = Entity(model, "Order", "Qty:Integer", "CustomerId:Integer");
+            TableSprite region = Entity(model, "Region", "Code:String");
+            RelationSprite byCustomer = (RelationSprite)Place(model, new RelationSpriteCreator(), 0, 0);
+            Attach(byCustomer.ps2, order, PointSprite.Connection.EFCON, 1);
+            Attach(byCustomer.ps3, customer, PointSprite.Connection.NCON, 0);
+            RelationSprite byRegion = (RelationSprite)Place(model, new RelationSpriteCreator(), 0, 0);
+            Attach(byRegion.ps2, customer, PointSprite.Connection.EFCON, 0);
+            Attach(byRegion.ps3, region, PointSprite.Connection.NCON, 0);
+
+            int shown = 0;
+            Func<Form, bool> tickFirstAndOk = f =>
+            {
+                shown++;
+                ((SlaveFieldsFrm)f).slaveFieldsCLB.SetItemChecked(0, true);
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            using (new ModalDriver().Step(tickFirstAndOk).Step(tickFirstAndOk))
+                byCustomer.handle_salveFields(null, EventArgs.Empty);
+            Assert.Equal(1, shown);
+            Assert.Equal("Customer", byCustomer.relatedBEName);
+            Assert.Equal(new ArrayList { "Name" }, byCustomer.slaveFields);
+        }
+
         // The designer's window in BizForge mode, shown, so that clicks and keys reach its controls
         // as Mono's X11 driver hands them on: a message to the control's window procedure.
         static MainForm Designer()
@@ -222,6 +254,28 @@ namespace Tests.SpritesBizForge
                     Draw(form, "Table", 30, 30);
                     form.NewProject("BizForge");
                     Assert.Empty(form.ActiveSurface.diagram.sprites);
+                }
+            });
+        }
+
+        // A report of a saved project is deleted once the project is opened again.
+        [Fact]
+        public void DeletesAReportOfAnOpenedProject()
+        {
+            DesignerDomain.Run(() =>
+            {
+                string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dpr");
+                using (MainForm form = Designer())
+                {
+                    Draw(form, "Report", 30, 30);
+                    form.SaveProject(path);
+                }
+                using (MainForm opened = new MainForm())
+                {
+                    opened.OpenProject(path);
+                    Sprite report = opened.ActiveSurface.diagram.sprites[0];
+                    report.Delete();
+                    Assert.Empty(opened.ActiveSurface.diagram.sprites);
                 }
             });
         }
