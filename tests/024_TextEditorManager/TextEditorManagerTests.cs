@@ -294,12 +294,12 @@ namespace Tests.TextEditor
 		{
 			SyntaxEditorManager manager = new SyntaxEditorManager();
 			Assert.NotNull(manager.toolBar);
-			Assert.Equal("C#", manager.editor.Document.Language.Key);
-			manager.editor.Text = "x <* int y; *> z";
+			Assert.Equal("HTML", manager.editor.Document.Language.Key);
+			manager.editor.Text = "<b><% int y; %></b>";
 			string[] keys = manager.editor.Document.Tokens.Select(t => t.Key).ToArray();
-			Assert.Equal(new[] { "IdentifierToken", "DefaultToken", "ASPDirectiveStartToken", "ASPDirectiveDefaultToken", "NativeTypeToken" }, keys.Take(5).ToArray());
+			Assert.Equal(new[] { "TagStartToken", "TagEndToken", "ASPDirectiveStartToken", "ASPDirectiveDefaultToken", "NativeTypeToken" }, keys.Take(5).ToArray());
 			Assert.Contains("ASPDirectiveEndToken", keys);
-			Assert.Equal("IdentifierToken", keys.Last());
+			Assert.Equal("TagEndToken", keys.Last());
 			manager.editor.FindForm().Dispose();
 		}
 	}
