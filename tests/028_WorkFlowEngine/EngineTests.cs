@@ -114,6 +114,14 @@ COMMIT TRANSACTION
         }
 
         [Fact]
+        public void AReadWorkflowFileCanBeSavedAgain()
+        {
+            string result;
+            Assert.Equal("0", Run("RewriteAfterHandle", out result));
+            Assert.Equal("rewritten", result);
+        }
+
+        [Fact]
         public void AMissingWorkflowFileGivesTheReadersError()
         {
             string error;

@@ -45,6 +45,14 @@ namespace Tests.WorkFlowEngine
             return string.Join(",", e.GetWorkFlowActNames());
         }
 
+        public static string RewriteAfterHandle()
+        {
+            new Engine().Handle("CloseOrder");
+            string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Processes", "CloseOrder.xml");
+            System.IO.File.WriteAllText(path, System.IO.File.ReadAllText(path));
+            return "rewritten";
+        }
+
         public static string HandleMissingProcess()
         {
             new Engine().Handle("NoSuchProcess");
