@@ -42,7 +42,7 @@ namespace AutoUpdator
         public static long GetSameNameProcess(bool sameUser)
         {
             Process myself = Process.GetCurrentProcess();
-            string myCommandLine = "";
+            string myUserName = "";
             string query = "select * from Win32_Process where Name=\"" + myself.ProcessName + ".exe\" and ProcessID=" + myself.Id;
             ObjectQuery objQuery = new ObjectQuery(query);
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(objQuery);
@@ -53,7 +53,7 @@ namespace AutoUpdator
                 // GetOwner fills the user name then the domain; only the user name is compared, so
                 // equal names on different domains count as one user.
                 o.InvokeMethod("GetOwner", s);
-                myCommandLine = s[0];
+                myUserName = s[0];
             }
             query = "select * from Win32_Process where Name=\"" + myself.ProcessName + ".exe\" and ProcessID<>" + myself.Id;
             objQuery = new ObjectQuery(query);
@@ -65,7 +65,7 @@ namespace AutoUpdator
                 o.InvokeMethod("GetOwner", s);
                 // ProcessID arrives boxed as uint and must be unboxed as uint before widening to
                 // long.
-                if ((s[0] == myCommandLine && sameUser == true) || (s[0] != myCommandLine && sameUser == false))
+                if ((s[0] == myUserName && sameUser == true) || (s[0] != myUserName && sameUser == false))
                     return (uint)o["ProcessID"];
             }
             return 0;
@@ -87,7 +87,7 @@ namespace AutoUpdator
         /// </summary>
         public static long GetProductNameProcess(bool sameUser, string productname)
         {
-            string myCommandLine = "";
+            string myUserName = "";
             string safeName = EscapeWql(productname);
             ObjectQuery objQuery = new ObjectQuery("select * from Win32_Process where Name=\"" + safeName + ".exe\"");
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(objQuery);
@@ -96,7 +96,7 @@ namespace AutoUpdator
             {
                 string[] s = new string[2];
                 o.InvokeMethod("GetOwner", s);
-                myCommandLine = s[0];
+                myUserName = s[0];
             }
             objQuery = new ObjectQuery("select * from Win32_Process where Name=\"" + safeName + ".exe\"");
             searcher = new ManagementObjectSearcher(objQuery);
@@ -105,7 +105,7 @@ namespace AutoUpdator
             {
                 string[] s = new string[2];
                 o.InvokeMethod("GetOwner", s);
-                if ((s[0] == myCommandLine && sameUser == true) || (s[0] != myCommandLine && sameUser == false))
+                if ((s[0] == myUserName && sameUser == true) || (s[0] != myUserName && sameUser == false))
                     return (uint)o["ProcessID"];
             }
             return 0;
