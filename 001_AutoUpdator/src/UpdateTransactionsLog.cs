@@ -48,7 +48,7 @@ namespace AutoUpdator
             return _instance;
         }
 
-        public long GetNumberOfTrnsaction()
+        public long GetNumberOfTransaction()
         {
             if (Updates == null)
                 return 0;

@@ -722,7 +722,7 @@ namespace AutoUpdator
 		}
 		public string SaveUpdateFile(string path,byte[] data)
 		{
-			string FileName = path + this.ProductName +"_" +SelectedUpdateLog.GetNumberOfTrnsaction() + ".zhakup";
+			string FileName = path + this.ProductName +"_" +SelectedUpdateLog.GetNumberOfTransaction() + ".zhakup";
 			FileStream myFileStream = new FileStream(FileName,FileMode.Create);
 			BinaryWriter myBianaryWritter = new BinaryWriter(myFileStream);
 			myBianaryWritter.Write(data);
