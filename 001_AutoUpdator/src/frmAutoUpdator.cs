@@ -724,11 +724,11 @@ namespace AutoUpdator
 		{
 			string FileName = path + this.ProductName +"_" +SelectedUpdateLog.GetNumberOfTransaction() + ".zhakup";
 			FileStream myFileStream = new FileStream(FileName,FileMode.Create);
-			BinaryWriter myBianaryWritter = new BinaryWriter(myFileStream);
-			myBianaryWritter.Write(data);
-			myBianaryWritter.Flush();
+			BinaryWriter myBinaryWriter = new BinaryWriter(myFileStream);
+			myBinaryWriter.Write(data);
+			myBinaryWriter.Flush();
 			myFileStream.Flush();
-			myBianaryWritter.Close();
+			myBinaryWriter.Close();
 			myFileStream.Close();
 			return FileName;
 		}
