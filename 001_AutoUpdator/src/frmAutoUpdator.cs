@@ -486,12 +486,12 @@ namespace AutoUpdator
                     p.StartInfo.FileName = p.StartInfo.WorkingDirectory + "appFiles.bat"; // Mono looks for a bare name in its own folder, not the working one
 
 
-                    StringBuilder longpath1 = new StringBuilder(1024);
-                    int result1 = Interop.GetShortPathName(AutoExecNamePath, longpath1, 1024);
-                    StringBuilder longpath2 = new StringBuilder(1024);
-                    result1 = Interop.GetShortPathName(AppDir, longpath2, 1024);
+                    StringBuilder shortPath1 = new StringBuilder(1024);
+                    int result1 = Interop.GetShortPathName(AutoExecNamePath, shortPath1, 1024);
+                    StringBuilder shortPath2 = new StringBuilder(1024);
+                    result1 = Interop.GetShortPathName(AppDir, shortPath2, 1024);
 
-                    p.StartInfo.Arguments = longpath1 + "," + longpath2;
+                    p.StartInfo.Arguments = shortPath1 + "," + shortPath2;
 
 
                     p.StartInfo.CreateNoWindow = true;  //If the application not a console application then please make this property false;
