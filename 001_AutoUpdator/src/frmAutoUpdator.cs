@@ -893,7 +893,7 @@ namespace AutoUpdator
 
 		private string CheckLocalUpdateFolder()
 		{
-			string selUpdateFile=SelectedProductUpdateInfo.LastVer;
+			string selUpdateVer=SelectedProductUpdateInfo.LastVer;
 			string fileName=null;
 			string toVer="0.0.0.0";
 			if (Directory.Exists(this.UpdatesPath))
@@ -904,9 +904,9 @@ namespace AutoUpdator
 					toVer="0.0.0.0";
 					if (ValidateSelectedUpdate(file,ref toVer))
 					{
-						if (CompareVersions(selUpdateFile,toVer)>0)
+						if (CompareVersions(selUpdateVer,toVer)>0)
 						{
-							selUpdateFile=toVer;
+							selUpdateVer=toVer;
 							fileName=file;
 
 
