@@ -20,8 +20,7 @@ namespace CodeModifierLib
 
         public EXEWorkSpace()
         {
-            string str1 = "";
-            sws.Add(str1);
+            sws.Add("");
         }
 
         public void StartNewWorkSpace(string ws)
@@ -60,8 +59,7 @@ namespace CodeModifierLib
             // Write, WriteLine, EvaluateWrite and Close throw if StartNewWorkSpace was not called
             // since the last Close, because sb is then null.
             sws[activeSw] = sb.ToString();
-            string str1 = "";
-            sws.Add(str1);
+            sws.Add("");
             sb = null;
             activeSw++;
         }
