@@ -11,13 +11,10 @@ namespace DeserializeClassLibrary
 		public DeserializationDefaultValueAttributeForTypes(Type type)
 		{
 			if(type == typeof(string)){
-				string str = "done";
-				object obj = str;
-				defaultValue = obj;
+				defaultValue = "done";
 			}
 			if(type == typeof(ArrayList)){
-				ArrayList ar = new ArrayList();
-				defaultValue = ar;
+				defaultValue = new ArrayList();
 			}
 		}
 

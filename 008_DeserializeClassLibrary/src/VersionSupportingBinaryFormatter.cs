@@ -18,8 +18,7 @@ namespace DeserializeClassLibrary
 			formatter = new BinaryFormatter();
 			SurrogateSelector ss = new SurrogateSelector();
 			formatter.SurrogateSelector = ss; 
-			VersionSupportingSurrogateConnectingBinder vss = new VersionSupportingSurrogateConnectingBinder(ss);
-			formatter.Binder = vss;
+			formatter.Binder = new VersionSupportingSurrogateConnectingBinder(ss);
 			
 
 		}

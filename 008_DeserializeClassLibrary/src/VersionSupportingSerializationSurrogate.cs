@@ -33,8 +33,7 @@ namespace DeserializeClassLibrary
 			FieldInfo[] fis = t.GetFields(BindingFlags.DeclaredOnly |BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 			foreach(FieldInfo fi in fis){
 				try{
-					object tmp = info.GetValue(fi.Name,fi.FieldType);
-					fi.SetValue(obj,tmp);
+					fi.SetValue(obj,info.GetValue(fi.Name,fi.FieldType));
 				}catch(SerializationException ex){
 					newhandleSerializationException(ex, fi, obj, info, t);
 					handleSerializationException(ex, fi, obj, info, t);
