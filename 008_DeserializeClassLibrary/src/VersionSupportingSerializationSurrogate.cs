@@ -14,7 +14,7 @@ namespace DeserializeClassLibrary
 		
 
 		#region ISerializationSurrogate Members
-		static int v =0;
+		static int setObjectDataCalls =0;
 
 		public void GetObjectData(object obj, SerializationInfo info, StreamingContext context)
 		{
@@ -28,7 +28,7 @@ namespace DeserializeClassLibrary
 		public object SetObjectData(object obj, SerializationInfo info, StreamingContext context, ISurrogateSelector selector)
 		{
 			Type t = obj.GetType();
-			v++;
+			setObjectDataCalls++;
 
 			FieldInfo[] fis = t.GetFields(BindingFlags.DeclaredOnly |BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 			foreach(FieldInfo fi in fis){
