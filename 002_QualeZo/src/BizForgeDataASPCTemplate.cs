@@ -62,7 +62,7 @@ namespace QualeZo
             FactorySystemDictionary sysDic = new FactorySystemDictionary();
             // The progress form is handed straight to GetSysDic, so any progress shown while the
             // dictionary is built comes from there; this constructor does no reporting of its own.
-            SysDic = sysDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressForms.ProgressFrm2)progreesFrm);
+            SysDic = sysDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace QualeZo
             // GetSysDic receives the same tree, factory and template settings as the progress
             // overload, plus these two lists, so the data template sees every source the suite
             // gathers.
-            SysDic = sysDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressForms.ProgressFrm2)progreesFrm,
+            SysDic = sysDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm,
                                       ProjectInfo, executorSettingsData);
         }
     }

@@ -34,7 +34,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary factorySystemDictionary = new FactorySystemDictionary();
-            this.SysDic = factorySystemDictionary.GetSysDic((SpriteTreeView)this.treeView, this.factorySettingsData);
+            this.SysDic = factorySystemDictionary.GetSysDic(this.treeView, this.factorySettingsData);
         }
         /// <summary>
         /// Adds template settings and a progress form to what GetSysDic receives.
@@ -44,7 +44,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary FactorySystemDictionary = new FactorySystemDictionary();
-            this.SysDic = FactorySystemDictionary.GetSysDic((SpriteTreeView)this.treeView, this.factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
+            this.SysDic = FactorySystemDictionary.GetSysDic(this.treeView, this.factorySettingsData, templateSettingsData, progreesFrm);
         }
         /// <summary>
         /// Adds project info and executor settings on top of the previous overload.
@@ -54,7 +54,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary FactorySystemDictionary = new FactorySystemDictionary();
-            this.SysDic = FactorySystemDictionary.GetSysDic((SpriteTreeView)this.treeView, this.factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            this.SysDic = FactorySystemDictionary.GetSysDic(this.treeView, this.factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
         }
         /// <summary>
         /// Writes ReportSettings.cs into the given folder. Every label and layout branch depends on

@@ -33,7 +33,7 @@ namespace QualeZo
 			// A fresh factory dictionary builder is made per constructor call; only the dictionary
 			// it returns is kept.
 			CaltaVio.FactorySystemDictionary FNWS = new CaltaVio.FactorySystemDictionary();
-			SysDic = FNWS.GetSysDic((SpriteTreeView)treeView, factorySettingsData);
+			SysDic = FNWS.GetSysDic(treeView, factorySettingsData);
 		}
 
 		public BizForgeSearchTemplateTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm)
@@ -44,7 +44,7 @@ namespace QualeZo
 			CaltaVio.FactorySystemDictionary FNWS = new CaltaVio.FactorySystemDictionary();
 			// The template settings and progress form go straight through to the builder; this
 			// constructor does not check them for null.
-			SysDic = FNWS.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2) progreesFrm);
+			SysDic = FNWS.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
 		}
 
 		public BizForgeSearchTemplateTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
@@ -55,7 +55,7 @@ namespace QualeZo
 			CaltaVio.FactorySystemDictionary FNWS = new CaltaVio.FactorySystemDictionary();
 			// Project information and executor settings are not stored on the template, only
 			// handed to the builder.
-			SysDic = FNWS.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2) progreesFrm, ProjectInfo, executorSettingsData);
+			SysDic = FNWS.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
 		}
 		#endregion
 	}

@@ -40,7 +40,7 @@ namespace QualeZo
             FactorySystemDictionary Factory = new FactorySystemDictionary();
             // All layout input comes from the dictionary built here. The overloads differ only in
             // how much context they pass to GetSysDic.
-            SysDic = Factory.GetSysDic((SpriteTreeView)treeView, factorySettingsData);
+            SysDic = Factory.GetSysDic(treeView, factorySettingsData);
 
 
         }
@@ -57,8 +57,8 @@ namespace QualeZo
             FactorySystemDictionary Factory = new FactorySystemDictionary();
             // This overload also passes template settings and the progress form on to the
             // dictionary factory.
-            SysDic = Factory.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData,
-                (ProgressFrm2)progreesFrm);
+            SysDic = Factory.GetSysDic(treeView, factorySettingsData, templateSettingsData,
+                progreesFrm);
 
     
        }
@@ -72,8 +72,8 @@ namespace QualeZo
             FactorySystemDictionary Factory = new FactorySystemDictionary();
             // This overload additionally passes project info and executor settings.
             // SysDic.Executor later selects the save location.
-            SysDic = Factory.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData,
-                (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            SysDic = Factory.GetSysDic(treeView, factorySettingsData, templateSettingsData,
+                progreesFrm, ProjectInfo, executorSettingsData);
 
     
        }

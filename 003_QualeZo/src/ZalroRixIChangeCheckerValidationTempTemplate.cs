@@ -29,7 +29,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary fstmDic = new FactorySystemDictionary();
-            SysDic = (CaltaVio.SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData);
+            SysDic = fstmDic.GetSysDic(treeView, factorySettingsData);
         }
 
         public ZalroRixIChangeCheckerValidationTempTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm)
@@ -37,7 +37,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary fstmDic = new FactorySystemDictionary();
-            SysDic = (CaltaVio.SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
+            SysDic = fstmDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
         public ZalroRixIChangeCheckerValidationTempTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
@@ -45,7 +45,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary fstmDic = new FactorySystemDictionary();
-            SysDic = (CaltaVio.SystemDic)fstmDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            SysDic = fstmDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
         }
 
         /// <summary>

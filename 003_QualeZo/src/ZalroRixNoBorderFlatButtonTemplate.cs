@@ -30,7 +30,7 @@ namespace QualeZo
 			this.factorySettingsData = factorySettingsData;
 			
 			CaltaVio.FactorySystemDictionary op=new CaltaVio.FactorySystemDictionary();
-			SysDic = op.GetSysDic((SpritesLibrary.DrawingSurfaceControl.SpriteTreeView)this.treeView,this.factorySettingsData);
+			SysDic = op.GetSysDic(this.treeView,this.factorySettingsData);
 		}
 		/// <summary>
 		/// Overload that also passes the template settings and the progress form to GetSysDic.
@@ -43,7 +43,7 @@ namespace QualeZo
 			this.treeView=treeView;
 			this.factorySettingsData = factorySettingsData;
 			CaltaVio.FactorySystemDictionary op=new CaltaVio.FactorySystemDictionary();
-			SysDic = op.GetSysDic((SpritesLibrary.DrawingSurfaceControl.SpriteTreeView)this.treeView,this.factorySettingsData,templateSettingsData,(ProgressForms.ProgressFrm2)progreesFrm);
+			SysDic = op.GetSysDic(this.treeView,this.factorySettingsData,templateSettingsData,progreesFrm);
 		}
 		/// <summary>
 		/// Overload that also passes the project info and the executor settings to GetSysDic.
@@ -58,7 +58,7 @@ namespace QualeZo
 			this.treeView=treeView;
 			this.factorySettingsData = factorySettingsData;
 			CaltaVio.FactorySystemDictionary op=new CaltaVio.FactorySystemDictionary();
-			SysDic = op.GetSysDic((SpritesLibrary.DrawingSurfaceControl.SpriteTreeView)this.treeView,this.factorySettingsData,templateSettingsData,(ProgressForms.ProgressFrm2)progreesFrm,ProjectInfo,executorSettingsData);
+			SysDic = op.GetSysDic(this.treeView,this.factorySettingsData,templateSettingsData,progreesFrm,ProjectInfo,executorSettingsData);
 		}
 		/// <summary>
 		/// This method generates the UI object.

@@ -1258,7 +1258,7 @@ namespace QualeZo
 								if(sType == "Image")
 									FieldSize = 1.6;
 
-								txtParam.ClientRectangle = new RectangleD(top, top1, 4.5, (double)FieldSize);
+								txtParam.ClientRectangle = new RectangleD(top, top1, 4.5, FieldSize);
 								
 								if(SystemDictionary.Internationalization.RightToLeft == 1)
 								{
@@ -1314,7 +1314,7 @@ namespace QualeZo
 								else
 								{
 									StiText txtValue = new StiText();
-									txtValue.ClientRectangle = new RectangleD(top, top1, 4.5, (double)FieldSize);
+									txtValue.ClientRectangle = new RectangleD(top, top1, 4.5, FieldSize);
 									txtValue.LinesOfUnderline = StiPenStyle.None;
 									txtValue.Name = "txtValue" + ii;
 							

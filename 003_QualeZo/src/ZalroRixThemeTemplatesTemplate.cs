@@ -26,8 +26,7 @@ namespace QualeZo
             CaltaVio.FactorySystemDictionary FactorySysDic = new CaltaVio.FactorySystemDictionary();
 
 
-            // The cast only picks the GetSysDic overload; treeView is already a SpriteTreeView.
-            SysDic = FactorySysDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData);
+            SysDic = FactorySysDic.GetSysDic(treeView, factorySettingsData);
 
 
         }
@@ -43,7 +42,7 @@ namespace QualeZo
 
 
             // The arguments are passed straight through; this class does not check them for null.
-            SysDic = FactorySysDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
+            SysDic = FactorySysDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
 
 
         }
@@ -58,7 +57,7 @@ namespace QualeZo
 
             // Project details and executor settings go only to the factory and are not kept as
             // fields.
-            SysDic = FactorySysDic.GetSysDic((SpriteTreeView)treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            SysDic = FactorySysDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
 
 
         }
