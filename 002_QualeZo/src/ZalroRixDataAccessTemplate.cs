@@ -54,8 +54,7 @@ namespace QualeZo
 				workSpace = new CodeModifierLib.WorkSpace(generation_path_to_go + "BL" + SysDic.BizEntities[entityIndex].Name + ".cs");
 				// The open workspace is passed to the two writer delegates that WriteBusinessClass
 				// uses.
-				CodeModifierLib.WorkSpace target = workSpace;
-				WriteBusinessClass(entityIndex, text => target.Write(text), value => target.EvaluateWrite(value));
+				WriteBusinessClass(entityIndex, text => workSpace.Write(text), value => workSpace.EvaluateWrite(value));
 				workSpace.Close();
 			}
 		}
