@@ -92,29 +92,29 @@ namespace QualeZo
             int DataViewPosition;
             int DataFieldPosition;
             string MRTHeader = "Test";
-            int istiahrDataview;
+            int hasSearchView;
             FormPosition = 0;
             while (FormPosition < SysDic.Forms.Count)
             {
-                istiahrDataview = 0;
+                hasSearchView = 0;
                 // A form is skipped when it is ATTACHED_VIEWS_FORM or has no views. The
                 // Views.Count check must come first, because Views[0] is read below.
                 if (SysDic.Forms[FormPosition].Name != "ATTACHED_VIEWS_FORM" && SysDic.Forms[FormPosition].Views.Count > 0)
                 {
-                    istiahrDataview = 0;
+                    hasSearchView = 0;
                     DataViewPosition = 0;
                     while (DataViewPosition < SysDic.Forms[FormPosition].Views.Count)
                     {
                         if (SysDic.Forms[FormPosition].Views[DataViewPosition].Type == "Search")
                         {
                             // One Search view anywhere in the form is enough to exclude it.
-                            istiahrDataview = 1;
+                            hasSearchView = 1;
                         }
                         DataViewPosition++;
                     }
                     // A report is built only when the first view is a Data view and no view of the
                     // form is a Search view. Forms that fail either test produce no file.
-                    if (SysDic.Forms[FormPosition].Views[0].Type == "Data" && istiahrDataview != 1)
+                    if (SysDic.Forms[FormPosition].Views[0].Type == "Data" && hasSearchView != 1)
                     {
                         // The form's display name serves as report alias, report name and title
                         // text. It carries over to the next form only through reassignment here.
@@ -566,28 +566,28 @@ namespace QualeZo
                 int DataViewPosition;
                 int DataFieldPosition;
                 string MRTHeader = "Test";
-                int istiahrDataview;
+                int hasSearchView;
                 FormPosition = 0;
                 while (FormPosition < SysDic.Forms.Count)
                 {
-                    istiahrDataview = 0;
+                    hasSearchView = 0;
                     // A form is skipped when it is ATTACHED_VIEWS_FORM or has no views. The
                     // Views.Count check guards the Views[0] read below.
                     if (SysDic.Forms[FormPosition].Name != "ATTACHED_VIEWS_FORM" && SysDic.Forms[FormPosition].Views.Count > 0)
                     {
-                        istiahrDataview = 0;
+                        hasSearchView = 0;
                         DataViewPosition = 0;
                         while (DataViewPosition < SysDic.Forms[FormPosition].Views.Count)
                         {
                             if (SysDic.Forms[FormPosition].Views[DataViewPosition].Type == "Search")
                             {
-                                istiahrDataview = 1;
+                                hasSearchView = 1;
                             }
                             DataViewPosition++;
                         }
                         // A report is built only when the first view is a Data view and no view is
                         // a Search view.
-                        if (SysDic.Forms[FormPosition].Views[0].Type == "Data" && istiahrDataview != 1)
+                        if (SysDic.Forms[FormPosition].Views[0].Type == "Data" && hasSearchView != 1)
                         {
                             MRTHeader = SysDic.Forms[FormPosition].DisplayName;
 
