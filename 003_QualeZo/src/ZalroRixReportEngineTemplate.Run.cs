@@ -231,7 +231,7 @@ namespace QualeZo
 							StimulsoftReport.Dictionary.Variables.Add(SysDic.Reports[i].Filters[ii].Parameter,"");
 
 							StiText txtParam = new StiText();
-							txtParam.ClientRectangle = new RectangleD(top, top1, 4.5, (double)1);
+							txtParam.ClientRectangle = new RectangleD(top, top1, 4.5, 1);
 
 							if(SystemDictionary.Internationalization.RightToLeft == 1)
 							{
@@ -274,7 +274,7 @@ namespace QualeZo
 							}
 							
 							StiText txtValue = new StiText();
-							txtValue.ClientRectangle = new RectangleD(top, top1, 4.5, (double)1);
+							txtValue.ClientRectangle = new RectangleD(top, top1, 4.5, 1);
 							
 							if(SystemDictionary.Internationalization.RightToLeft == 1)
 							{
@@ -1301,7 +1301,7 @@ namespace QualeZo
 								if(sType == "Image")
 								{
 									StiImage imgCol = new StiImage();
-									imgCol.ClientRectangle = new RectangleD(top, top1, 4.5, (double)1.6);
+									imgCol.ClientRectangle = new RectangleD(top, top1, 4.5, 1.6);
 									imgCol.ImageData = new StiImageDataExpression("{" + SysDic.Reports[i].Name + "." + SysDic.Reports[i].Columns[ii].Name + "}");
 									imgCol.Name = "Img" + ii;
 									imgCol.Restrictions = StiRestrictions.All;
