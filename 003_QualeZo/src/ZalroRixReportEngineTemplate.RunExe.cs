@@ -86,7 +86,7 @@ namespace QualeZo
 						PageFooterBand1.Name = "PageFooterBand1";
 						
 						// Every component uses the same restrictions flag value, 31.
-						PageFooterBand1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+						PageFooterBand1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 						
 						PageFooterBand1.Border = new Stimulsoft.Base.Drawing.StiBorder(
 							Stimulsoft.Base.Drawing.StiBorderSides.None, System.Drawing.Color.Black, 1,
@@ -107,7 +107,7 @@ namespace QualeZo
 							txtDate.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 0, 5.2, 0.8);
 							txtDate.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							txtDate.Name = "txtDate";
-							txtDate.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							txtDate.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							txtDate.Text = "{Today}";
 							txtDate.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Left;
 							txtDate.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
@@ -133,7 +133,7 @@ namespace QualeZo
 							txtPage.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
 							txtPage.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							txtPage.Name = "txtPage";
-							txtPage.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							txtPage.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							txtPage.Text = "{PageNofM}";
 							txtPage.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
 							txtPage.Border = new Stimulsoft.Base.Drawing.StiBorder(
@@ -195,7 +195,7 @@ namespace QualeZo
 						//ReportTitleBand1 Sec Tan?mlayal?m
 						ReportTitleBand1.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 0.4, 19, 2.8);
 						ReportTitleBand1.Name = "ReportTitleBand1";
-						ReportTitleBand1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+						ReportTitleBand1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 						ReportTitleBand1.Border = new Stimulsoft.Base.Drawing.StiBorder(
 							Stimulsoft.Base.Drawing.StiBorderSides.None, System.Drawing.Color.Black, 1,
 							Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Black));
@@ -211,7 +211,7 @@ namespace QualeZo
 							txtTitle.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
 							txtTitle.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							txtTitle.Name = "txtTitle";
-							txtTitle.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							txtTitle.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							txtTitle.Text = Title;
 							txtTitle.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 							txtTitle.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
@@ -237,7 +237,7 @@ namespace QualeZo
 							Image1.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{MyHeader}");
 							Image1.Name = "Image1";
 							Image1.Stretch = true;
-							Image1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							Image1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							Image1.Border = new Stimulsoft.Base.Drawing.StiBorder(
 																					Stimulsoft.Base.Drawing.StiBorderSides.None, 
 																					System.Drawing.Color.Black, 1,
@@ -255,7 +255,7 @@ namespace QualeZo
 							Image2.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{MyFooter}");
 							Image2.Name = "Image2";
 							Image2.Stretch = true;
-							Image2.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							Image2.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							Image2.Border = new Stimulsoft.Base.Drawing.StiBorder(
 																				  Stimulsoft.Base.Drawing.StiBorderSides.None, 
 																				  System.Drawing.Color.Black, 1,
@@ -301,7 +301,7 @@ namespace QualeZo
 							}
 							txtParam[j].LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							txtParam[j].Name = "txtParam"+j;
-							txtParam[j].Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							txtParam[j].Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							txtParam[j].Text = SysDic.Reports[i].Filters[j].DisplayName;
 							txtParam[j].Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 							txtParam[j].VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
@@ -345,7 +345,7 @@ namespace QualeZo
 							
 							txtValue[j].LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							txtValue[j].Name = "txtValue"+j;
-							txtValue[j].Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							txtValue[j].Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							txtValue[j].Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 							txtValue[j].Text = "{"+ SysDic.Reports[i].Filters[j].Parameter+"}";
 							txtValue[j].VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
@@ -592,7 +592,7 @@ namespace QualeZo
 							DataBand1.OddStyle = "Odd";
 							DataBand1.EvenStyle = "Even";
 
-							DataBand1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							DataBand1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							
 							DataBand1.Sort = new String[]{};
 							DataBand1.Border = new Stimulsoft.Base.Drawing.StiBorder(
@@ -619,7 +619,7 @@ namespace QualeZo
 								HeaderBand1.Name = "HeaderBand1";
 								HeaderBand1.PrintIfEmpty = true;
 						
-								HeaderBand1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+								HeaderBand1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 								HeaderBand1.Border = new Stimulsoft.Base.Drawing.StiBorder(
 									Stimulsoft.Base.Drawing.StiBorderSides.None, System.Drawing.Color.Black, 1,
 									Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Black));
@@ -638,7 +638,7 @@ namespace QualeZo
 							lblHeader.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
 							lblHeader.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							lblHeader.Name = "lblHeader";
-							lblHeader.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							lblHeader.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							lblHeader.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 							lblHeader.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
 							lblHeader.Border = new Stimulsoft.Base.Drawing.StiBorder(
@@ -727,7 +727,7 @@ namespace QualeZo
 									txtHdr.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 									txtHdr.Name = "txtHdr"+j;
 									txtHdr.Text = SysDic.Reports[i].Columns[j].DisplayName; 
-									txtHdr.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+									txtHdr.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtHdr.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 									txtHdr.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
 									txtHdr.Border = new Stimulsoft.Base.Drawing.StiBorder(
@@ -824,7 +824,7 @@ namespace QualeZo
 									txtCol.GrowToHeight=true;
 									txtCol.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 									txtCol.Name = "txtCol"+j;
-									txtCol.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+									txtCol.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtCol.Text = "{"+SysDic.Reports[i].Name+"."+SysDic.Reports[i].Columns[j].Name+"}";
 									txtCol.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 							
@@ -886,7 +886,7 @@ namespace QualeZo
 							FooterBand1.PrintIfEmpty = true;
 							FooterBand1.PrintOnAllPages = true;
 						
-							FooterBand1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							FooterBand1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							FooterBand1.Border = new Stimulsoft.Base.Drawing.StiBorder(
 								Stimulsoft.Base.Drawing.StiBorderSides.None, System.Drawing.Color.Black, 1,
 								Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Black));
@@ -945,7 +945,7 @@ namespace QualeZo
 									}
 									txtParam2.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 									txtParam2.Name = "txtFParam"+j;
-									txtParam2.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+									txtParam2.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtParam2.Text = SysDic.Reports[i].Columns[j].DisplayName;
 									txtParam2.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 									txtParam2.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
@@ -1033,7 +1033,7 @@ namespace QualeZo
 									}
 									txtFValue.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 									txtFValue.Name = "txtFValue"+j;
-									txtFValue.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+									txtFValue.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtFValue.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 							
 									txtFValue.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
@@ -1220,7 +1220,7 @@ namespace QualeZo
 						
 						PageFooterBand1.Name = "PageFooterBand1";
 						
-						PageFooterBand1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+						PageFooterBand1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 						
 						PageFooterBand1.Border = new Stimulsoft.Base.Drawing.StiBorder(
 							Stimulsoft.Base.Drawing.StiBorderSides.None, System.Drawing.Color.Black, 1,
@@ -1239,7 +1239,7 @@ namespace QualeZo
 							txtDate.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 0, 5.2, 0.8);
 							txtDate.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							txtDate.Name = "txtDate";
-							txtDate.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							txtDate.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							txtDate.Text = "{Today}";
 							txtDate.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 							txtDate.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
@@ -1264,7 +1264,7 @@ namespace QualeZo
 							txtPage.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
 							txtPage.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							txtPage.Name = "txtPage";
-							txtPage.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							txtPage.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							txtPage.Text = "{PageNofM}";
 							txtPage.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
 							txtPage.Border = new Stimulsoft.Base.Drawing.StiBorder(
@@ -1310,7 +1310,7 @@ namespace QualeZo
 						//ReportTitleBand1 Sec Tan?mlayal?m
 						ReportTitleBand1.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 0.4, 19, 2.8);
 						ReportTitleBand1.Name = "ReportTitleBand1";
-						ReportTitleBand1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+						ReportTitleBand1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 						ReportTitleBand1.Border = new Stimulsoft.Base.Drawing.StiBorder(
 							Stimulsoft.Base.Drawing.StiBorderSides.None, System.Drawing.Color.Black, 1,
 							Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Black));
@@ -1326,7 +1326,7 @@ namespace QualeZo
 							txtTitle.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
 							txtTitle.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 							txtTitle.Name = "txtTitle";
-							txtTitle.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							txtTitle.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							txtTitle.Text = Title;
 							txtTitle.Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 							txtTitle.VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Center;
@@ -1352,7 +1352,7 @@ namespace QualeZo
 							Image1.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{MyHeader}");
 							Image1.Name = "Image1";
 							Image1.Stretch = true;
-							Image1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							Image1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							Image1.Border = new Stimulsoft.Base.Drawing.StiBorder(
 																					Stimulsoft.Base.Drawing.StiBorderSides.None, 
 																					System.Drawing.Color.Black, 1,
@@ -1370,7 +1370,7 @@ namespace QualeZo
 							Image2.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{MyFooter}");
 							Image2.Name = "Image2";
 							Image2.Stretch = true;
-							Image2.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+							Image2.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							Image2.Border = new Stimulsoft.Base.Drawing.StiBorder(
 																				  Stimulsoft.Base.Drawing.StiBorderSides.None, 
 																				  System.Drawing.Color.Black, 1,
@@ -1492,7 +1492,7 @@ namespace QualeZo
 								}
 								txtGrp[j].LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 								txtGrp[j].Name = "txtParam"+j;
-								txtGrp[j].Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+								txtGrp[j].Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 								txtGrp[j].Text = SysDic.Reports[i].Columns[j].DisplayName; 
 								txtGrp[j].Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 								txtGrp[j].VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Top;
@@ -1529,7 +1529,7 @@ namespace QualeZo
 									imgValue.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, y, 4.5, 1.6);
 									imgValue.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{"+SysDic.Reports[i].Name+"."+SysDic.Reports[i].Columns[j].Name+"}");
 									imgValue.Name = "Img"+j;
-									imgValue.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+									imgValue.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									imgValue.Border = new Stimulsoft.Base.Drawing.StiBorder(
 										Stimulsoft.Base.Drawing.StiBorderSides.None, 
 										System.Drawing.Color.Black, 1,
@@ -1555,7 +1555,7 @@ namespace QualeZo
 									}
 									txtValue[j].LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
 									txtValue[j].Name = "txtValue"+j;
-									txtValue[j].Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+									txtValue[j].Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtValue[j].Type = Stimulsoft.Report.Components.StiSystemTextType.Text;
 									txtValue[j].Text="{"+SysDic.Reports[i].Name+"."+SysDic.Reports[i].Columns[j].Name+"}"; 
 									txtValue[j].VertAlignment = Stimulsoft.Base.Drawing.StiVertAlignment.Top;
@@ -1621,7 +1621,7 @@ namespace QualeZo
 						DataBand1.DataSourceName = SysDic.Reports[i].Name;
 						DataBand1.Name = "DataBand1";
 
-						DataBand1.Restrictions = (Stimulsoft.Report.Components.StiRestrictions)31;
+						DataBand1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 							
 						DataBand1.Sort = new String[]{};
 						DataBand1.Border = new Stimulsoft.Base.Drawing.StiBorder(
