@@ -40,11 +40,11 @@ namespace QualeZo
 
             // A new FactorySystemDictionary is made per template and used only to produce SysDic;
             // it is not kept.
-            FactorySystemDictionary sysDic = new FactorySystemDictionary();
+            FactorySystemDictionary factory = new FactorySystemDictionary();
             // SysDic is filled once, here, from the tree and factory settings only; nothing in
             // this class rebuilds it, so later changes to the tree are not seen by this template
             // instance.
-            SysDic = sysDic.GetSysDic(treeView, factorySettingsData);
+            SysDic = factory.GetSysDic(treeView, factorySettingsData);
         }
 
         /// <summary>
@@ -59,10 +59,10 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
 
-            FactorySystemDictionary sysDic = new FactorySystemDictionary();
+            FactorySystemDictionary factory = new FactorySystemDictionary();
             // The progress form is handed straight to GetSysDic, so any progress shown while the
             // dictionary is built comes from there; this constructor does no reporting of its own.
-            SysDic = sysDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
+            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
         /// <summary>
@@ -85,12 +85,12 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
 
-            FactorySystemDictionary sysDic = new FactorySystemDictionary();
+            FactorySystemDictionary factory = new FactorySystemDictionary();
             // Only this overload passes project details and runner settings into the dictionary;
             // GetSysDic receives the same tree, factory and template settings as the progress
             // overload, plus these two lists, so the data template sees every source the suite
             // gathers.
-            SysDic = sysDic.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm,
+            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm,
                                       ProjectInfo, executorSettingsData);
         }
     }

@@ -19,8 +19,8 @@ namespace QualeZo
 		{
 			this.treeView = treeView;
 			this.factorySettingsData = factorySettingsData;
-			CaltaVio.FactorySystemDictionary obj2 = new CaltaVio.FactorySystemDictionary();
-			SysDic = obj2.GetSysDic(treeView, factorySettingsData);
+			CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
+			SysDic = factory.GetSysDic(treeView, factorySettingsData);
 
 		}
 
@@ -32,8 +32,8 @@ namespace QualeZo
 		{
 			this.treeView = treeView;
 			this.factorySettingsData = factorySettingsData;
-			CaltaVio.FactorySystemDictionary obj2 = new CaltaVio.FactorySystemDictionary();
-			SysDic = obj2.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
+			CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
+			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
 
 		}
 		/// <summary>
@@ -44,8 +44,8 @@ namespace QualeZo
 		{
 			this.treeView = treeView;
 			this.factorySettingsData = factorySettingsData;
-			CaltaVio.FactorySystemDictionary obj2 = new CaltaVio.FactorySystemDictionary();
-			SysDic = obj2.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
+			CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
+			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
 		}
 	}
 }
