@@ -26,9 +26,8 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary fsd = new FactorySystemDictionary();
-            // The cast is a no-op since progreesFrm is already a ProgressFrm2; the overload taking
-            // template settings and a progress form is chosen here.
-            SysDic = fsd.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressForms.ProgressFrm2)progreesFrm);
+            // The overload taking template settings and a progress form is chosen here.
+            SysDic = fsd.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
         /// <summary>
@@ -40,7 +39,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary fsd = new FactorySystemDictionary();
-            SysDic = fsd.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressForms.ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            SysDic = fsd.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
         }
 
     }

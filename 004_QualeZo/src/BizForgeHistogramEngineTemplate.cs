@@ -71,7 +71,7 @@ namespace QualeZo
                 treeView, 
                 factorySettingsData, 
                 templateSettingsData, 
-                (ProgressFrm2)progreesFrm);
+                progreesFrm);
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace QualeZo
                 treeView, 
                 factorySettingsData, 
                 templateSettingsData, 
-                (ProgressFrm2)progreesFrm,
+                progreesFrm,
                 ProjectInfo,
                 executorSettingsData);
         }

@@ -106,8 +106,8 @@ namespace QualeZo
       // The first estimate assumes 96 units per column, and rows is derived from it. Example: size
       // 300 gives 4 columns and 75 rows. Columns are then recounted by simulating the layout with
       // that row size.
-      int cols = Convert.ToInt32(System.Math.Ceiling((((double)controlsSizes) / oldRowSize)));
-      int rows = Convert.ToInt32(System.Math.Ceiling((double)controlsSizes / (double)cols));
+      int cols = Convert.ToInt32(System.Math.Ceiling(controlsSizes / oldRowSize));
+      int rows = Convert.ToInt32(System.Math.Ceiling(controlsSizes / (double)cols));
       cols = GetColumnsNumber(view, rows);
       int[] colRowNum = new int[2];
       colRowNum[0] = rows;

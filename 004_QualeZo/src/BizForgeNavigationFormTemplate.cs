@@ -37,14 +37,14 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             CaltaVio.FactorySystemDictionary fsd = new CaltaVio.FactorySystemDictionary();
-            SysDic = fsd.GetSysDic(treeView,factorySettingsData,templateSettingsData,(ProgressFrm2)progreesFrm);
+            SysDic = fsd.GetSysDic(treeView,factorySettingsData,templateSettingsData,progreesFrm);
         }
         public BizForgeNavigationFormTemplate(SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData,System.Collections.ArrayList templateSettingsData, ProgressFrm2 progreesFrm,System.Collections.ArrayList ProjectInfo,System.Collections.ArrayList executorSettingsData)
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             CaltaVio.FactorySystemDictionary fsd = new CaltaVio.FactorySystemDictionary();
-            SysDic = fsd.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            SysDic = fsd.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
         }
 
         /// <summary>

@@ -33,9 +33,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary factory = new FactorySystemDictionary();
-            // progreesFrm is already typed ProgressFrm2, so this cast changes nothing and a null
-            // still passes through.
-            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
+            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
         public BizForgePermissionsFormsTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm,ArrayList ProjectInfo, ArrayList executorSettingsData)
@@ -45,7 +43,7 @@ namespace QualeZo
             FactorySystemDictionary factory = new FactorySystemDictionary();
             // ProjectInfo and executorSettingsData reach the dictionary factory only; this class
             // keeps no reference to them.
-            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm,ProjectInfo,executorSettingsData);
+            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm,ProjectInfo,executorSettingsData);
         }
     }
 }

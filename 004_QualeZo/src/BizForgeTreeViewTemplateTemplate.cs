@@ -37,9 +37,7 @@ namespace QualeZo
             this.factorySettingsData = factorySettingsData;
 
             CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
-            // The cast is redundant here, since progreesFrm is already a ProgressFrm2; the
-            // argument goes through as given.
-            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressForms.ProgressFrm2)progreesFrm);
+            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
 
         }
         /// <summary>
@@ -52,7 +50,7 @@ namespace QualeZo
             this.factorySettingsData = factorySettingsData;
 
             CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
-            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressForms.ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
 
         }
 

@@ -44,12 +44,12 @@ namespace QualeZo
 			this.factorySettingsData=factorySettingsData;
 
 			CaltaVio.FactorySystemDictionary Fact=new CaltaVio.FactorySystemDictionary();
-			this.SysDic=Fact.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
+			this.SysDic=Fact.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
 
 		}
         /// <summary>
         /// This overload also forwards the project information and executor settings, and passes
-        /// the progress form through the same cast as the overload above.
+        /// the progress form as the overload above does.
         /// </summary>
         public ZalroRixLanguageTemplate(SpritesLibrary.DrawingSurfaceControl.SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData, System.Collections.ArrayList templateSettingsData, ProgressFrm2 progreesFrm, System.Collections.ArrayList ProjectInfo, System.Collections.ArrayList executorSettingsData)
         {
@@ -57,7 +57,7 @@ namespace QualeZo
             this.factorySettingsData = factorySettingsData;
 
             CaltaVio.FactorySystemDictionary Fact = new CaltaVio.FactorySystemDictionary();
-            this.SysDic = Fact.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            this.SysDic = Fact.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
 
         }
 		#region Language file

@@ -31,7 +31,7 @@ namespace QualeZo
 			this.treeView = treeView;
 			this.factorySettingsData = factorySettingsData;
 			CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
-			SysDic = factory.GetSysDic(treeView,factorySettingsData,templateSettingsData,(ProgressForms.ProgressFrm2)progreesFrm);
+			SysDic = factory.GetSysDic(treeView,factorySettingsData,templateSettingsData,progreesFrm);
 		}
 
 	    /// <summary>
@@ -42,7 +42,7 @@ namespace QualeZo
 			this.treeView = treeView;
 			this.factorySettingsData = factorySettingsData;
 			CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
-			SysDic = factory.GetSysDic(treeView,factorySettingsData,templateSettingsData,(ProgressForms.ProgressFrm2)progreesFrm,ProjectInfo,executorSettingsData);
+			SysDic = factory.GetSysDic(treeView,factorySettingsData,templateSettingsData,progreesFrm,ProjectInfo,executorSettingsData);
 		}
 		
 		/// <summary>

@@ -46,7 +46,7 @@ namespace QualeZo
 			this.factorySettingsData = factorySettingsData;
 						
 			FactorySystemDictionary factory = new FactorySystemDictionary();
-			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);									
+			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);									
 		}
 		
 		/// <summary>
@@ -59,7 +59,7 @@ namespace QualeZo
 			this.factorySettingsData = factorySettingsData;
 						
 			FactorySystemDictionary factory = new FactorySystemDictionary();
-			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
 		}
 		
 		/// <summary>

@@ -27,7 +27,7 @@ namespace QualeZo
 																													
 			// populate the System Dictionary
 			FactorySystemDictionary factoryDic = new FactorySystemDictionary();
-			this.SysDic = factoryDic.GetSysDic((SpriteTreeView)this.treeView,factorySettingsData);
+			this.SysDic = factoryDic.GetSysDic(this.treeView,factorySettingsData);
 		}
 
 		public ZalroRixPanelButtonTemplate(SpriteTreeView treeView,ArrayList[] factorySettingsData,
@@ -38,9 +38,9 @@ namespace QualeZo
 																													
 			// populate the System Dictionary
 			FactorySystemDictionary factoryDic = new FactorySystemDictionary();
-			this.SysDic = factoryDic.GetSysDic((SpriteTreeView)this.treeView,
+			this.SysDic = factoryDic.GetSysDic(this.treeView,
 				factorySettingsData,
-				templateSettingsData,(ProgressFrm2)progreesFrm);
+				templateSettingsData,progreesFrm);
 		}
 
 		public ZalroRixPanelButtonTemplate(SpriteTreeView treeView,
@@ -53,9 +53,9 @@ namespace QualeZo
 			
 			// populate the System Dictionary
 			FactorySystemDictionary factoryDic = new FactorySystemDictionary();
-			this.SysDic = factoryDic.GetSysDic((SpriteTreeView)this.treeView,
+			this.SysDic = factoryDic.GetSysDic(this.treeView,
 				factorySettingsData,templateSettingsData,
-				(ProgressFrm2)progreesFrm,ProjectInfo,executorSettingsData);
+				progreesFrm,ProjectInfo,executorSettingsData);
 		}
 
 		public void Run(string generation_path_to_go)

@@ -33,7 +33,7 @@ namespace QualeZo
 			FactorySystemDictionary factory = new FactorySystemDictionary();
 			// The progress window is passed through so the factory can report on it while
 			// building.
-			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
+			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
 		}
 
 		public ZalroRixReportFormTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
@@ -42,7 +42,7 @@ namespace QualeZo
 			this.factorySettingsData = factorySettingsData;
 			FactorySystemDictionary factory = new FactorySystemDictionary();
 			// Project and executor settings are forwarded unchanged.
-			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+			SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
 		}
 	}
 }

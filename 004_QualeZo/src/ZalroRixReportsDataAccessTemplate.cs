@@ -62,7 +62,7 @@ namespace QualeZo
       this.treeView = treeView;
       this.factorySettingsData = factorySettingsData;
       FactorySystemDictionary fsd = new FactorySystemDictionary();
-      SysDic = fsd.GetSysDic( treeView, factorySettingsData, templateSettingsData, (ProgressFrm2) progreesFrm );
+      SysDic = fsd.GetSysDic( treeView, factorySettingsData, templateSettingsData, progreesFrm );
     }
     public ZalroRixReportsDataAccessTemplate( SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData, System.Collections.ArrayList templateSettingsData, ProgressFrm2 progreesFrm ,System.Collections.ArrayList ProjectInfo, System.Collections.ArrayList executorSettingsData)
     {
@@ -71,7 +71,7 @@ namespace QualeZo
       this.treeView = treeView;
       this.factorySettingsData = factorySettingsData;
       FactorySystemDictionary fsd = new FactorySystemDictionary();
-      SysDic = fsd.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm,ProjectInfo , executorSettingsData);
+      SysDic = fsd.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm,ProjectInfo , executorSettingsData);
     }
 
 

@@ -37,7 +37,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary factory = new FactorySystemDictionary();
-            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressForms.ProgressFrm2)progreesFrm);
+            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
 
@@ -50,7 +50,7 @@ namespace QualeZo
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
             FactorySystemDictionary factory = new FactorySystemDictionary();
-            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressForms.ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
         }
 
 
