@@ -43,10 +43,10 @@ namespace QualeZo
 						// The page taken from Pages[0] is replaced below, and Pages is cleared
 						// before the new page is added, so only page_v ends up in the saved
 						// report.
-						Stimulsoft.Report.StiReport report_5i135en2 = new Stimulsoft.Report.StiReport() ;
-						Stimulsoft.Report.Components.StiPage page_v = report_5i135en2 .Pages[0] ;
-						report_5i135en2 .NeedsCompiling = false ;
-						report_5i135en2 .ReferencedAssemblies = new string[] {
+						Stimulsoft.Report.StiReport report = new Stimulsoft.Report.StiReport() ;
+						Stimulsoft.Report.Components.StiPage page_v = report .Pages[0] ;
+						report .NeedsCompiling = false ;
+						report .ReferencedAssemblies = new string[] {
 								"System.Dll",
 								"System.Drawing.Dll",
 								"System.Windows.Forms.Dll",
@@ -55,10 +55,10 @@ namespace QualeZo
 								"Stimulsoft.Base.Dll",
 								"Stimulsoft.Controls.Dll",
 								"Stimulsoft.Report.Dll"} ;
-						report_5i135en2 .ReportAlias = SysDic.Reports[i].Name ;
-						report_5i135en2 .ReportName = SysDic.Reports[i].Name ;
-						report_5i135en2 .ReportUnit = Stimulsoft.Report.StiReportUnitType.Centimeters ;
-						report_5i135en2 .ScriptLanguage = Stimulsoft.Report.StiReportLanguageType.CSharp ;
+						report .ReportAlias = SysDic.Reports[i].Name ;
+						report .ReportName = SysDic.Reports[i].Name ;
+						report .ReportUnit = Stimulsoft.Report.StiReportUnitType.Centimeters ;
+						report .ScriptLanguage = Stimulsoft.Report.StiReportLanguageType.CSharp ;
 						// All coordinates below are in centimetres on an A4 portrait page, 21 by
 						// 29.7. With 1 cm margins on each side the usable width is 19, which is
 						// why every band is 19 wide.
@@ -253,7 +253,7 @@ namespace QualeZo
 							// The variable name comes straight from Filter.Parameter, and the
 							// value text below refers to it as {Parameter}. Two filters with the
 							// same Parameter would add the same variable twice.
-							report_5i135en2.Dictionary.Variables.Add(SysDic.Reports[i].Filters[b].Parameter, "");
+							report.Dictionary.Variables.Add(SysDic.Reports[i].Filters[b].Parameter, "");
 
 							Stimulsoft.Report.Components.StiText componentText_7 = new Stimulsoft.Report.Components.StiText() ;
 							componentText_7.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(Left ,Top ,4.5 ,0.6) ;
@@ -1001,24 +1001,24 @@ namespace QualeZo
 						styleOdd .Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.PapayaWhip) ;
 						styleOdd .Font = new Font("Tahoma" ,8) ;
 						styleOdd .TextBrush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black) ;
-						report_5i135en2.PrinterSettings = componentprinterSettings_1 ;
+						report.PrinterSettings = componentprinterSettings_1 ;
 						page_v.Page = page_v ;
-						report_5i135en2.Pages.Clear() ;
-						report_5i135en2.Pages.AddRange(new Stimulsoft.Report.Components.StiPage[] {
+						report.Pages.Clear() ;
+						report.Pages.AddRange(new Stimulsoft.Report.Components.StiPage[] {
 								page_v}) ;
-						report_5i135en2.Styles.Clear() ;
-						report_5i135en2.Styles.AddRange(new Stimulsoft.Report.StiStyle[] {
+						report.Styles.Clear() ;
+						report.Styles.AddRange(new Stimulsoft.Report.StiStyle[] {
 								styleOdd}) ;
 						// Solution-generation modes save into the generated project's bin\Debug
 						// folder. Other modes save directly under SysDic.Path. The file name is
 						// the report name with .mrt.
 						if(SysDic.Executor == "Vs2005SolutionGeneration" || SysDic.Executor == "Vs2003SolutionGeneration")
 						{
-							report_5i135en2 .Save(SysDic.Path + "\\" + SysDic.ProjectName + "\\" + SysDic.ProjectName + "\\bin\\Debug\\" + SysDic.Reports[i].Name + ".mrt");
+							report .Save(SysDic.Path + "\\" + SysDic.ProjectName + "\\" + SysDic.ProjectName + "\\bin\\Debug\\" + SysDic.Reports[i].Name + ".mrt");
 						}
 						else
 						{
-							report_5i135en2 .Save(SysDic.Path + "\\" + SysDic.Reports[i].Name + ".mrt") ;
+							report .Save(SysDic.Path + "\\" + SysDic.Reports[i].Name + ".mrt") ;
 						}
 
 					}
@@ -1027,10 +1027,10 @@ namespace QualeZo
 					{
 						ReportTitle = SysDic.Reports[i].DisplayName;					
 
-						Stimulsoft.Report.StiReport report_5i135en1 = new Stimulsoft.Report.StiReport() ;
-						Stimulsoft.Report.Components.StiPage page_4i135en0 = report_5i135en1 .Pages[0] ;
-						report_5i135en1 .NeedsCompiling = false ;
-						report_5i135en1 .ReferencedAssemblies = new string[] {
+						Stimulsoft.Report.StiReport report = new Stimulsoft.Report.StiReport() ;
+						Stimulsoft.Report.Components.StiPage page = report .Pages[0] ;
+						report .NeedsCompiling = false ;
+						report .ReferencedAssemblies = new string[] {
 								"System.Dll",
 								"System.Drawing.Dll",
 								"System.Windows.Forms.Dll",
@@ -1041,16 +1041,16 @@ namespace QualeZo
 								"Stimulsoft.Report.Dll"} ;
 						// The card report uses the display name for its alias and name, while the
 						// tabular report uses Name.
-						report_5i135en1 .ReportAlias = ReportTitle ;
-						report_5i135en1 .ReportName = ReportTitle ;
-						report_5i135en1 .ReportUnit = Stimulsoft.Report.StiReportUnitType.Centimeters ;
-						report_5i135en1 .ScriptLanguage = Stimulsoft.Report.StiReportLanguageType.CSharp ;
-						page_4i135en0 = new Stimulsoft.Report.Components.StiPage() ;
-						page_4i135en0 .Name = "Page1" ;
-						page_4i135en0 .PageHeight = 29.7 ;
-						page_4i135en0 .PageWidth = 21 ;
-						page_4i135en0 .Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None ,Color.Black ,2 ,Stimulsoft.Base.Drawing.StiPenStyle.Solid ,false ,4 ,new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black)) ;
-						page_4i135en0 .Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Transparent) ;
+						report .ReportAlias = ReportTitle ;
+						report .ReportName = ReportTitle ;
+						report .ReportUnit = Stimulsoft.Report.StiReportUnitType.Centimeters ;
+						report .ScriptLanguage = Stimulsoft.Report.StiReportLanguageType.CSharp ;
+						page = new Stimulsoft.Report.Components.StiPage() ;
+						page .Name = "Page1" ;
+						page .PageHeight = 29.7 ;
+						page .PageWidth = 21 ;
+						page .Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None ,Color.Black ,2 ,Stimulsoft.Base.Drawing.StiPenStyle.Solid ,false ,4 ,new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black)) ;
+						page .Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Transparent) ;
 						Stimulsoft.Report.Components.StiPageFooterBand componentPageFooterBand_0 = new Stimulsoft.Report.Components.StiPageFooterBand() ;
 						componentPageFooterBand_0.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0 ,26.9 ,19 ,0.8) ;
 						componentPageFooterBand_0.Name = "PageFooterBand1" ;
@@ -1101,13 +1101,13 @@ namespace QualeZo
 						componentText_17 .TextBrush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black) ;
 						componentText_17 .TextFormat = new Stimulsoft.Report.Components.TextFormats.StiGeneralFormatService() ;
 						componentText_17 .TextOptions = new Stimulsoft.Base.Drawing.StiTextOptions(false ,false ,false ,0 ,System.Drawing.Text.HotkeyPrefix.None ,System.Drawing.StringTrimming.None) ;
-						componentPageFooterBand_0.Page = page_4i135en0 ;
-						componentPageFooterBand_0.Parent = page_4i135en0 ;
-						componentText_14.Page = page_4i135en0 ;
+						componentPageFooterBand_0.Page = page ;
+						componentPageFooterBand_0.Parent = page ;
+						componentText_14.Page = page ;
 						componentText_14.Parent = componentPageFooterBand_0 ;
-						componentText_15.Page = page_4i135en0 ;
+						componentText_15.Page = page ;
 						componentText_15.Parent = componentPageFooterBand_0 ;
-						componentText_17.Page = page_4i135en0 ;
+						componentText_17.Page = page ;
 						if( SystemDictionary.Internationalization.RightToLeft == 1)
 						{
 							componentText_14.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(14.2 ,0 ,4.8 ,0.8) ;
@@ -1187,7 +1187,7 @@ namespace QualeZo
 						componentHorizontalLinePrimitive_1.Name = "HorizontalLine1" ;
 						componentHorizontalLinePrimitive_1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All ;
 						componentHorizontalLinePrimitive_1 .Size = 6 ;
-						componentHorizontalLinePrimitive_1.Page = page_4i135en0 ;
+						componentHorizontalLinePrimitive_1.Page = page ;
 						componentHorizontalLinePrimitive_1.Parent = componentReportTitleBand_0 ;
 						if( SystemDictionary.Internationalization.RightToLeft == 1)
 						{
@@ -1236,9 +1236,9 @@ namespace QualeZo
 									componentGroupHeaderBandForGroup_1.NewPageBefore = true ;
 								}
 
-								componentGroupHeaderBandForGroup_1.Page = page_4i135en0 ;
-								componentGroupHeaderBandForGroup_1.Parent = page_4i135en0 ;
-								page_4i135en0.Components.Add(componentGroupHeaderBandForGroup_1) ;
+								componentGroupHeaderBandForGroup_1.Page = page ;
+								componentGroupHeaderBandForGroup_1.Parent = page ;
+								page.Components.Add(componentGroupHeaderBandForGroup_1) ;
 							}
 						}
 
@@ -1309,7 +1309,7 @@ namespace QualeZo
 								componentText_GrpHeader_1 .TextBrush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.SaddleBrown) ;
 								componentText_GrpHeader_1 .TextFormat = new Stimulsoft.Report.Components.TextFormats.StiGeneralFormatService() ;
 								componentText_GrpHeader_1 .TextOptions = new Stimulsoft.Base.Drawing.StiTextOptions(false ,false ,true ,0 ,System.Drawing.Text.HotkeyPrefix.None ,System.Drawing.StringTrimming.None) ;
-								componentText_GrpHeader_1.Page = page_4i135en0 ;
+								componentText_GrpHeader_1.Page = page ;
 								componentText_GrpHeader_1.Parent = componentGroupHeaderBandForGroup_1 ;
 								componentGroupHeaderBandForGroup_1.Components.Add(componentText_GrpHeader_1) ;
 								if( SystemDictionary.Internationalization.RightToLeft == 1)
@@ -1332,7 +1332,7 @@ namespace QualeZo
 									componentImage_GrpHeader_1.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All ;
 									componentImage_GrpHeader_1 .Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None ,Color.Black ,1 ,Stimulsoft.Base.Drawing.StiPenStyle.Solid ,false ,4 ,new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black)) ;
 									componentImage_GrpHeader_1 .Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Transparent) ;
-									componentImage_GrpHeader_1.Page = page_4i135en0 ;
+									componentImage_GrpHeader_1.Page = page ;
 									componentImage_GrpHeader_1.Parent = componentGroupHeaderBandForGroup_1 ;
 									componentGroupHeaderBandForGroup_1.Components.Add(componentImage_GrpHeader_1) ;
 								}
@@ -1363,7 +1363,7 @@ namespace QualeZo
 									componentText_GrpValue_1 .TextBrush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black) ;
 									componentText_GrpValue_1 .TextFormat = new Stimulsoft.Report.Components.TextFormats.StiGeneralFormatService() ;
 									componentText_GrpValue_1 .TextOptions = new Stimulsoft.Base.Drawing.StiTextOptions(false ,false ,true ,0 ,System.Drawing.Text.HotkeyPrefix.None ,System.Drawing.StringTrimming.None) ;
-									componentText_GrpValue_1.Page = page_4i135en0 ;
+									componentText_GrpValue_1.Page = page ;
 									componentText_GrpValue_1.Parent = componentGroupHeaderBandForGroup_1 ;
 									componentGroupHeaderBandForGroup_1.Components.Add(componentText_GrpValue_1) ;
 								}
@@ -1418,24 +1418,24 @@ namespace QualeZo
 						componentDataBandForData_0 .Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None ,Color.Black ,1 ,Stimulsoft.Base.Drawing.StiPenStyle.Solid ,false ,4 ,new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Black)) ;
 						componentDataBandForData_0 .Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(Color.Transparent) ;
 						componentDataBandForData_0.MasterComponent = null ;
-						componentDataBandForData_0.Page = page_4i135en0 ;
-						componentDataBandForData_0.Parent = page_4i135en0 ;
-						componentReportTitleBand_0.Page = page_4i135en0 ;
-						componentReportTitleBand_0.Parent = page_4i135en0 ;
-						componentGroupHeaderBandForGroup_1.Page = page_4i135en0 ;
-						componentGroupHeaderBandForGroup_1.Parent = page_4i135en0 ;
-						componentText_18.Page = page_4i135en0 ;
+						componentDataBandForData_0.Page = page ;
+						componentDataBandForData_0.Parent = page ;
+						componentReportTitleBand_0.Page = page ;
+						componentReportTitleBand_0.Parent = page ;
+						componentGroupHeaderBandForGroup_1.Page = page ;
+						componentGroupHeaderBandForGroup_1.Parent = page ;
+						componentText_18.Page = page ;
 						componentText_18.Parent = componentReportTitleBand_0 ;
-						componentImage_0.Page = page_4i135en0 ;
+						componentImage_0.Page = page ;
 						componentImage_0.Parent = componentReportTitleBand_0 ;
-						componentText_19.Page = page_4i135en0 ;
+						componentText_19.Page = page ;
 						componentText_19.Parent = componentReportTitleBand_0 ;
-						page_4i135en0 .ExcelSheetValue = null ;
-						page_4i135en0 .Margins = new Stimulsoft.Report.Components.StiMargins(1 ,1 ,1 ,1) ;
-						page_4i135en0 .ReportUnit = new Stimulsoft.Report.Units.StiCentimetersUnit() ;
+						page .ExcelSheetValue = null ;
+						page .Margins = new Stimulsoft.Report.Components.StiMargins(1 ,1 ,1 ,1) ;
+						page .ReportUnit = new Stimulsoft.Report.Units.StiCentimetersUnit() ;
 						Stimulsoft.Report.Print.StiPrinterSettings componentprinterSettings_0 = new Stimulsoft.Report.Print.StiPrinterSettings() ;
-						report_5i135en1.PrinterSettings = componentprinterSettings_0 ;
-						page_4i135en0.Page = page_4i135en0 ;
+						report.PrinterSettings = componentprinterSettings_0 ;
+						page.Page = page ;
 						componentPageFooterBand_0.Components.Clear() ;
 						componentPageFooterBand_0.Components.AddRange(new Stimulsoft.Report.Components.StiComponent[] {
 								componentText_14 ,
@@ -1443,22 +1443,22 @@ namespace QualeZo
 						// The page's components are rebuilt here in print order: footer, title,
 						// group header, data. This drops anything that was added to the page
 						// earlier in this block.
-						page_4i135en0.Components.Clear() ;
-						page_4i135en0.Components.AddRange(new Stimulsoft.Report.Components.StiComponent[] {
+						page.Components.Clear() ;
+						page.Components.AddRange(new Stimulsoft.Report.Components.StiComponent[] {
 								componentPageFooterBand_0,
 								componentReportTitleBand_0,
 								componentGroupHeaderBandForGroup_1,
 								componentDataBandForData_0}) ;
-						report_5i135en1.Pages.Clear() ;
-						report_5i135en1.Pages.AddRange(new Stimulsoft.Report.Components.StiPage[] {
-								page_4i135en0}) ;
+						report.Pages.Clear() ;
+						report.Pages.AddRange(new Stimulsoft.Report.Components.StiPage[] {
+								page}) ;
 						if(SysDic.Executor == "Vs2005SolutionGeneration" || SysDic.Executor == "Vs2003SolutionGeneration")
 						{
-							report_5i135en1 .Save(SysDic.Path + "\\" + SysDic.ProjectName + "\\" + SysDic.ProjectName + "\\bin\\Debug\\" + SysDic.Reports[i].Name + "_Card.mrt");
+							report .Save(SysDic.Path + "\\" + SysDic.ProjectName + "\\" + SysDic.ProjectName + "\\bin\\Debug\\" + SysDic.Reports[i].Name + "_Card.mrt");
 						}
 						else
 						{
-							report_5i135en1 .Save(SysDic.Path + "\\" + SysDic.Reports[i].Name + "_Card.mrt") ;
+							report .Save(SysDic.Path + "\\" + SysDic.Reports[i].Name + "_Card.mrt") ;
 						}
 
 					}
