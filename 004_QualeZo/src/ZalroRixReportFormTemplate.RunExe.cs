@@ -227,16 +227,16 @@ namespace QualeZo
                     int NumCol = colrow[0];
                     int NumRow = colrow[1];
 
-                    // Horizontal offsets for left-to-right layouts. nnnn shifts inputs right and
-                    // nnn shifts labels left. For example, in the first left-to-right column an
+                    // Horizontal offsets for left-to-right layouts. inputShift shifts inputs right and
+                    // labelShift shifts labels left. For example, in the first left-to-right column an
                     // input lands at X = 40 + 88 = 128 and its label at X = 168 - 128 = 40.
-                    int nnnn = 0;
-                    int nnn = 0;
+                    int inputShift = 0;
+                    int labelShift = 0;
                     // RightToLeft == 1 is the only value treated as right-to-left. Any other value
                     // produces the left-to-right form.
                     if (SystemDictionary.Internationalization.RightToLeft == 1)
                     {
-                        nnnn = 0; nnn = 0;
+                        inputShift = 0; labelShift = 0;
                         // Right-to-left starts in the last column and moves leftwards by
                         // decrementing. With NumRow = 2, the first input sits at X = 40 + 224 =
                         // 264 and its label at X = 168 + 224 = 392.
@@ -244,7 +244,7 @@ namespace QualeZo
                     }
                     else
                     {
-                        nnnn = 88; nnn = 128;
+                        inputShift = 88; labelShift = 128;
                         rowCounter = 1;
                     }
                     // The declaration pass left controlCounter at the total number of controls. It
@@ -479,14 +479,14 @@ namespace QualeZo
                                                     ws.Write("\t\tthis.cmb");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Location = new System.Drawing.Point(");
-                                                    // X = 40 + nnnn + (rowCounter - 1) * 224 and Y = 48
+                                                    // X = 40 + inputShift + (rowCounter - 1) * 224 and Y = 48
                                                     // + (controlCounter + 1) * 32. For left-to-right,
                                                     // the first filter gets (128, 80), the second (128,
                                                     // 112), and after wrapping to the second column
                                                     // (352, 80). These locations are written but the
                                                     // controls are also docked inside the table panel,
                                                     // which then decides their final position.
-                                                    ws.EvaluateWrite(40 + nnnn + ((rowCounter - 1) * 224));
+                                                    ws.EvaluateWrite(40 + inputShift + ((rowCounter - 1) * 224));
                                                     ws.Write(",");
                                                     ws.EvaluateWrite(48 + ((controlCounter + 1) * 32));
                                                     ws.Write(");\r\n");
@@ -566,10 +566,10 @@ namespace QualeZo
                                                     ws.Write("\t\tthis.");
                                                     ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Location = new System.Drawing.Point(");
-                                                    // Label X = 168 - nnn + (rowCounter - 1) * 224, at
+                                                    // Label X = 168 - labelShift + (rowCounter - 1) * 224, at
                                                     // the same Y as its input. For left-to-right this is
                                                     // 40, i.e. 88 pixels left of the input at 128.
-                                                    ws.EvaluateWrite(168 - nnn + ((rowCounter - 1) * 224));
+                                                    ws.EvaluateWrite(168 - labelShift + ((rowCounter - 1) * 224));
                                                     ws.Write(",");
                                                     ws.EvaluateWrite(48 + ((controlCounter + 1) * 32));
                                                     ws.Write(");\r\n");
@@ -629,9 +629,9 @@ namespace QualeZo
                                                     // attached. The handler written near the end of the
                                                     // file uses the same condition, so the two must stay
                                                     // in step.
-                                                    for (int harya = 0; harya < SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views.Count; harya++)
+                                                    for (int viewIndex = 0; viewIndex < SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views.Count; viewIndex++)
                                                     {
-                                                        if (SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Type == "Search" || SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Type == "Structure")
+                                                        if (SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Type == "Search" || SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Type == "Structure")
                                                         {
                                                             ws.Write("\r\n\t     this.");
                                                             ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
@@ -708,7 +708,7 @@ namespace QualeZo
                                                     ws.Write("\t\tthis.cmb");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Location = new System.Drawing.Point(");
-                                                    ws.EvaluateWrite(40 + nnnn + ((rowCounter - 1) * 224));
+                                                    ws.EvaluateWrite(40 + inputShift + ((rowCounter - 1) * 224));
                                                     ws.Write(",");
                                                     ws.EvaluateWrite(48 + ((controlCounter + 1) * 32));
                                                     ws.Write(");\r\n");
@@ -802,7 +802,7 @@ namespace QualeZo
                                                     ws.Write("\t\tthis.");
                                                     ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Location = new System.Drawing.Point(");
-                                                    ws.EvaluateWrite(168 - nnn + ((rowCounter - 1) * 224));
+                                                    ws.EvaluateWrite(168 - labelShift + ((rowCounter - 1) * 224));
                                                     ws.Write(",");
                                                     ws.EvaluateWrite(48 + ((controlCounter + 1) * 32));
                                                     ws.Write(");\r\n");
@@ -837,9 +837,9 @@ namespace QualeZo
                                                     // compile.
                                                     if (SysDic.BizEntities[k].MainField != null && SysDic.BizEntities[k].MainField.Name == SysDic.Reports[i].Filters[j].BizField)
                                                     {
-                                                        for (int harya = 0; harya < SysDic.BizEntities[k].Views.Count; harya++)
+                                                        for (int viewIndex = 0; viewIndex < SysDic.BizEntities[k].Views.Count; viewIndex++)
                                                         {
-                                                            if (SysDic.BizEntities[k].Views[harya].Type == "Search" || SysDic.BizEntities[k].Views[harya].Type == "Structure")
+                                                            if (SysDic.BizEntities[k].Views[viewIndex].Type == "Search" || SysDic.BizEntities[k].Views[viewIndex].Type == "Structure")
                                                             {
                                                                 ws.Write("\r\n\t     this.");
                                                                 ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
@@ -914,7 +914,7 @@ namespace QualeZo
                                                     ws.Write("\t\tthis.chk");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Location = new System.Drawing.Point(");
-                                                    ws.EvaluateWrite(40 + nnnn + ((rowCounter - 1) * 224));
+                                                    ws.EvaluateWrite(40 + inputShift + ((rowCounter - 1) * 224));
                                                     ws.Write(",");
                                                     ws.EvaluateWrite(48 + ((controlCounter + 1) * 32));
                                                     ws.Write(");\r\n");
@@ -964,7 +964,7 @@ namespace QualeZo
                                                     ws.Write("\t\tthis.dt");
                                                     ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Location = new System.Drawing.Point(");
-                                                    ws.EvaluateWrite(40 + nnnn + ((rowCounter - 1) * 224));
+                                                    ws.EvaluateWrite(40 + inputShift + ((rowCounter - 1) * 224));
                                                     ws.Write(",");
                                                     ws.EvaluateWrite(48 + ((controlCounter + 1) * 32));
                                                     ws.Write(");\r\n");
@@ -1069,7 +1069,7 @@ namespace QualeZo
                                                     ws.Write("\t\tthis.");
                                                     ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write(".Location = new System.Drawing.Point(");
-                                                    ws.EvaluateWrite(168 - nnn + ((rowCounter - 1) * 224));
+                                                    ws.EvaluateWrite(168 - labelShift + ((rowCounter - 1) * 224));
                                                     ws.Write(",");
                                                     ws.EvaluateWrite(48 + ((controlCounter + 1) * 32));
                                                     ws.Write(");\r\n");
@@ -2257,9 +2257,9 @@ namespace QualeZo
                                         // "Search".
                                         if (SysDic.BizEntities[k].MainField != null && SysDic.BizEntities[k].MainField.Name == SysDic.Reports[i].Filters[j].BizField)
                                         {
-                                            for (int harya = 0; harya < SysDic.BizEntities[k].Views.Count; harya++)
+                                            for (int viewIndex = 0; viewIndex < SysDic.BizEntities[k].Views.Count; viewIndex++)
                                             {
-                                                if (SysDic.BizEntities[k].Views[harya].Type == "Search" || SysDic.BizEntities[k].Views[harya].Type == "Structure")
+                                                if (SysDic.BizEntities[k].Views[viewIndex].Type == "Search" || SysDic.BizEntities[k].Views[viewIndex].Type == "Structure")
                                                 {
                                                     ws.Write("\r\n\tprivate void ");
                                                     ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
@@ -2267,13 +2267,13 @@ namespace QualeZo
                                                     ws.Write("\t{\r\n");
 
                                                     ws.Write("\r\n\t\t");
-                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[harya].Form.Name);
+                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[viewIndex].Form.Name);
                                                     ws.Write("Search frm = new ");
-                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[harya].Form.Name);
+                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[viewIndex].Form.Name);
                                                     ws.Write("Search();\r\n");
                                                     ws.Write("\t\tfrm.Closed += new EventHandler(frm_FormClosed);\r\n");
                                                     ws.Write("\t\t((");
-                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[harya].Form.Name);
+                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[viewIndex].Form.Name);
                                                     ws.Write("Search) frm).Flag = \"SelectMode\";\r\n");
                                                     ws.Write("\t\tfrm.MdiParent = this.MdiParent;\r\n");
                                                     // The combo box is handed to the opened form through
@@ -2287,20 +2287,20 @@ namespace QualeZo
                                                     ws.Write("\t}\r\n");
                                                     break;
                                                 }
-                                                else if (SysDic.BizEntities[k].Views[harya].Type == "Structure")
+                                                else if (SysDic.BizEntities[k].Views[viewIndex].Type == "Structure")
                                                 {
                                                     ws.Write("\r\n\tprivate void ");
                                                     ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
                                                     ws.Write("_Click(object sender, System.EventArgs e)\r\n");
                                                     ws.Write("\t{\r\n");
                                                     ws.Write("\t\t");
-                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[harya].Form.Name);
+                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[viewIndex].Form.Name);
                                                     ws.Write(" frm = new ");
-                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[harya].Form.Name);
+                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[viewIndex].Form.Name);
                                                     ws.Write("();\r\n");
                                                     ws.Write("\t\tfrm.Closed += new EventHandler(frm_FormClosed);\r\n");
                                                     ws.Write("\t\t((");
-                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[harya].Form.Name);
+                                                    ws.EvaluateWrite(SysDic.BizEntities[k].Views[viewIndex].Form.Name);
                                                     ws.Write(") frm).Flag = \"SelectMode\";\r\n");
                                                     ws.Write("\t\tfrm.MdiParent = this.MdiParent;\r\n");
                                                     ws.Write("\t\tfrm.Tag = this.cmb");
@@ -2321,9 +2321,9 @@ namespace QualeZo
                                             switch (SysDic.BizEntities[k].Fields[l].RelationType)
                                             {
                                                 case "LookUp":
-                                                    for (int harya = 0; harya < SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views.Count; harya++)
+                                                    for (int viewIndex = 0; viewIndex < SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views.Count; viewIndex++)
                                                     {
-                                                        if (SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Type == "Search" || SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Type == "Structure")
+                                                        if (SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Type == "Search" || SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Type == "Structure")
                                                         {
                                                             ws.Write("\r\n\tprivate void ");
                                                             ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
@@ -2331,13 +2331,13 @@ namespace QualeZo
                                                             ws.Write("\t{\r\n");
                                                             
                                                             ws.Write("\r\n\t\t");
-                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Form.Name);
+                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Form.Name);
                                                             ws.Write("Search frm = new ");
-                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Form.Name);
+                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Form.Name);
                                                             ws.Write("Search();\r\n");
                                                             ws.Write("\t\tfrm.Closed += new EventHandler(frm_FormClosed);\r\n");
                                                             ws.Write("\t\t((");
-                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Form.Name);
+                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Form.Name);
                                                             ws.Write("Search) frm).Flag = \"SelectMode\";\r\n");
                                                             ws.Write("\t\tfrm.MdiParent = this.MdiParent;\r\n");
                                                             ws.Write("\t\tfrm.Tag = this.cmb");
@@ -2347,23 +2347,23 @@ namespace QualeZo
                                                             ws.Write("\t}\r\n");
                                                             break;
                                                         }
-                                                        else  if (SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Type == "Structure")
+                                                        else  if (SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Type == "Structure")
                                                         {
                                                             ws.Write("\r\n    // View tree form for ");
-                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Form.Name);
+                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Form.Name);
                                                             ws.Write(" to select value\r\n");
                                                             ws.Write("\tprivate void ");
                                                             ws.EvaluateWrite("lbl" + SysDic.BizEntities[k].Fields[l].Name);
                                                             ws.Write("_Click(object sender, System.EventArgs e)\r\n");
                                                             ws.Write("\t{\r\n");
                                                             ws.Write("\t\t");
-                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Form.Name);
+                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Form.Name);
                                                             ws.Write(" frm = new ");
-                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Form.Name);
+                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Form.Name);
                                                             ws.Write("();\r\n");
                                                             ws.Write("\t\tfrm.Closed += new EventHandler(frm_FormClosed);\r\n");
                                                             ws.Write("\t\t((");
-                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[harya].Form.Name);
+                                                            ws.EvaluateWrite(SysDic.BizEntities[k].Fields[l].RelatedBizEntity.Views[viewIndex].Form.Name);
                                                             ws.Write(") frm).Flag = \"SelectMode\";\r\n");
                                                             ws.Write("\t\tfrm.MdiParent = this.MdiParent;\r\n");
                                                             ws.Write("\t\tfrm.Tag = this.cmb");

@@ -194,26 +194,25 @@ namespace QualeZo
                 int[] var = GetColRowNum(countFields);
                 int Row = var[0];
                 int Col = var[1];
-                int row;
+                int labelShift;
                 int offset;
                 int col;
 
                 // For right-to-left layouts, columns are filled from the last column (col = Col)
-                // down to 1, and labels get no shift (row = 0). For left-to-right layouts, columns
+                // down to 1, and labels get no shift (labelShift = 0). For left-to-right layouts, columns
                 // go up from 1, and combo boxes are shifted right by 88. Example: in
                 // left-to-right, the first combo box x is 40 + 88 + 0 = 128 and its label x is 168
                 // - 128 + 0 = 40.
                 if (SystemDictionary.Internationalization.RightToLeft == 1)
                 {
-                    row = 0;
+                    labelShift = 0;
                     offset = 0;
                     col = Col;
                 }
                 else
                 {
-                    // row here is a horizontal pixel shift for labels, not a row index. With 128
-                    // the left-to-right label sits at 40, to the left of its control at 128.
-                    row = 128;
+                    // With 128 the left-to-right label sits at 40, to the left of its control at 128.
+                    labelShift = 128;
                     offset = 88;
                     col = 1;
                 }
@@ -548,11 +547,11 @@ namespace QualeZo
                                                 ws.Write("\t\tthis.");
                                                 ws.EvaluateWrite("lbl" + SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write(".Location = new System.Drawing.Point(");
-                                                // Label x is 168 - row + (col - 1) * 224. In
-                                                // right-to-left, row is 0, so the first label is at
+                                                // Label x is 168 - labelShift + (col - 1) * 224. In
+                                                // right-to-left, labelShift is 0, so the first label is at
                                                 // 168 + (Col - 1) * 224, to the right of its combo
                                                 // box.
-                                                ws.EvaluateWrite(168 - (row) + ((col - 1) * 224));
+                                                ws.EvaluateWrite(168 - (labelShift) + ((col - 1) * 224));
                                                 ws.Write(",");
                                                 ws.EvaluateWrite(48 + ((countLookUpFields + 1) * 32));
                                                 ws.Write(");\r\n");
@@ -784,7 +783,7 @@ namespace QualeZo
                                                 ws.Write("\t\tthis.");
                                                 ws.EvaluateWrite("lbl" + SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write(".Location = new System.Drawing.Point(");
-                                                ws.EvaluateWrite(168 - (row) + ((col - 1) * 224));
+                                                ws.EvaluateWrite(168 - (labelShift) + ((col - 1) * 224));
                                                 ws.Write(",");
                                                 ws.EvaluateWrite(48 + ((countLookUpFields + 1) * 32));
                                                 ws.Write(");\r\n");
@@ -1046,7 +1045,7 @@ namespace QualeZo
                                                 ws.Write("\t\tthis.");
                                                 ws.EvaluateWrite("lbl" + SysDic.BizEntities[i2].Fields[i3].Name);
                                                 ws.Write(".Location = new System.Drawing.Point(");
-                                                ws.EvaluateWrite(168 - (row) + ((col - 1) * 224));
+                                                ws.EvaluateWrite(168 - (labelShift) + ((col - 1) * 224));
                                                 ws.Write(",");
                                                 ws.EvaluateWrite(48 + ((countLookUpFields + 1) * 32));
                                                 ws.Write(");\r\n");
