@@ -100,14 +100,14 @@ namespace QualeZo
 		/// </summary>
 		private int CalculateStringControlHieght (long stringSize)
 		{
-			int hieght = Convert.ToInt32(System.Math.Ceiling (stringSize/20.0));
-			if (hieght * 20 > 192)
+			int height = Convert.ToInt32(System.Math.Ceiling (stringSize/20.0));
+			if (height * 20 > 192)
 			{
 				return 192;
 			}
 			else
 			{
-				return hieght * 20;
+				return height * 20;
 			}
 		}
 		/// <summary>

@@ -349,7 +349,7 @@ namespace QualeZo
     {
       char[] formulaDelimiters = new char[] { ' ', '\t', '\n', '+', '-', '*', '/', '%', '>', '<', '=', '&', '|', '!', '(', ')', ',' };
 
-      int prameterCountActual = 0;
+      int parameterCountActual = 0;
       string[] membersActual = null;
       char[] objectsBounderies = new char[1]{'.'};
 
@@ -357,12 +357,12 @@ namespace QualeZo
       {
         if (Array.IndexOf(formulaDelimiters, formulaString[counter]) != -1)
         {
-          prameterCountActual++;
+          parameterCountActual++;
         }
       }
       // The split limit is the delimiter count plus one, so Split never merges trailing pieces.
       // Empty pieces from adjacent delimiters are dropped by the dot test below.
-      membersActual = formulaString.Split(formulaDelimiters, prameterCountActual + 1);
+      membersActual = formulaString.Split(formulaDelimiters, parameterCountActual + 1);
       for (int counter = 0; counter < membersActual.Length; counter++)
       {
         // Only dotted tokens that are not numbers count as members, so "1.5" is skipped while
@@ -445,17 +445,17 @@ namespace QualeZo
       // without a duplicate check.
       if (conditionText != string.Empty)
       {
-        char[] les = new char[] { ',' };
-        int prameterCount = 0;
+        char[] splitter = new char[] { ',' };
+        int parameterCount = 0;
         string[] members = null;
         for (int counter = 0; counter < conditionText.Length; counter++)
         {
-          if (Array.IndexOf(les, conditionText[counter]) != -1)
+          if (Array.IndexOf(splitter, conditionText[counter]) != -1)
           {
-            prameterCount++;
+            parameterCount++;
           }
         }
-        members = conditionText.Split(les, prameterCount + 1);
+        members = conditionText.Split(splitter, parameterCount + 1);
 
         for (int counter = 0; counter < members.Length; counter++)
         {
@@ -929,16 +929,16 @@ namespace QualeZo
     {
       char[] formulaDelimiters = new char[] { ' ', '\t', '\n', '+', '-', '*', '/', '%', '>', '<', '=', '&', '|', '!', '(', ')', ',' };
 
-      int prameterCount = 0;
+      int parameterCount = 0;
       string[] members = null;
       for (int counter = 0; counter < formulaString.Length; counter++)
       {
         if (Array.IndexOf(formulaDelimiters, formulaString[counter]) != -1)
         {
-          prameterCount++;
+          parameterCount++;
         }
       }
-      members = formulaString.Split(formulaDelimiters, prameterCount + 1);
+      members = formulaString.Split(formulaDelimiters, parameterCount + 1);
 
       for (int counter = 0; counter < members.Length; counter++)
       {

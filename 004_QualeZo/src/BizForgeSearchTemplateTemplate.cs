@@ -24,10 +24,10 @@ namespace QualeZo
             controlsRowsCount = Convert.ToInt32(Math.Ceiling(searchCriteriasNum / RadControlNumberInRow));
             // Convert.ToInt32 rounds to nearest rather than truncating, so a fractional count like
             // 2.5 becomes 2 and 3.5 becomes 4.
-            int avappRadControlsNumber = Convert.ToInt32(searchCriteriasNum);
+            int radControlsNumber = Convert.ToInt32(searchCriteriasNum);
             int[] rowsAndControlsNum = new int[2];
             rowsAndControlsNum[0] = controlsRowsCount;
-            rowsAndControlsNum[1] = avappRadControlsNumber;
+            rowsAndControlsNum[1] = radControlsNumber;
             return rowsAndControlsNum;
         }
 
@@ -174,7 +174,7 @@ namespace QualeZo
             }
         }
 
-        private void CalculateControlPosition(ref int ltrLC, ref int ltrFC, ref int controlsRowsCoun)
+        private void CalculateControlPosition(ref int ltrLC, ref int ltrFC, ref int controlsRowsCount)
         {
         }
     }

@@ -10,9 +10,9 @@ namespace QualeZo
         /// </summary>
         private int[] GetColRowNum(double controlsNum)
         {
-            double NumOfCoulumns = 6;
+            double NumOfColumns = 6;
 
-            int result1 = Convert.ToInt32(Math.Ceiling(controlsNum / NumOfCoulumns));
+            int result1 = Convert.ToInt32(Math.Ceiling(controlsNum / NumOfColumns));
 
             // The row count is recomputed from the column count so the controls spread evenly. For
             // 14 controls, 3 columns give 5 rows, and the result is {5, 3}. With 0 controls this

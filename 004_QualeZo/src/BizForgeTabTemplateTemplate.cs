@@ -27,8 +27,8 @@ namespace QualeZo
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
-            FactorySystemDictionary SysDicngFactory = new FactorySystemDictionary();
-            this.SysDic = SysDicngFactory.GetSysDic(treeView, factorySettingsData);
+            FactorySystemDictionary factory = new FactorySystemDictionary();
+            this.SysDic = factory.GetSysDic(treeView, factorySettingsData);
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace QualeZo
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
-            FactorySystemDictionary SysDicngFactory = new FactorySystemDictionary();
-            this.SysDic = SysDicngFactory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
+            FactorySystemDictionary factory = new FactorySystemDictionary();
+            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
         /// <summary>
@@ -50,8 +50,8 @@ namespace QualeZo
         {
             this.treeView = treeView;
             this.factorySettingsData = factorySettingsData;
-            FactorySystemDictionary SysDicngFactory = new FactorySystemDictionary();
-            this.SysDic = SysDicngFactory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
+            FactorySystemDictionary factory = new FactorySystemDictionary();
+            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
         }
 
 

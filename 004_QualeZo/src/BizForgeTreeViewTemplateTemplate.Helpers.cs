@@ -28,7 +28,7 @@ namespace QualeZo
             if(conditionText != String.Empty)
             {
                 // we use ',' as delimitator
-                char[]      palet = new char[1] { ','};
+                char[]      splitter = new char[1] { ','};
                 int         idx   = 0;
                 string[]	sb    = null;
 
@@ -37,12 +37,12 @@ namespace QualeZo
                 // strings.
                 for(int i = 0; i < conditionText.Length; i++)
                 {
-                    if(Array.IndexOf<char>(palet, conditionText[i]) != -1)
+                    if(Array.IndexOf<char>(splitter, conditionText[i]) != -1)
                     {
                         idx++;
                     }
                 }
-                sb = conditionText.Split(palet, idx + 1);
+                sb = conditionText.Split(splitter, idx + 1);
                 
                 for(int i = 0; i < sb.Length; i++)
                 {

@@ -25,7 +25,7 @@ namespace QualeZo
 			double W = 0;
 			bool IsBlock = false;
 			string[] HoldArray ;
-			char[] Seperator = {'_' };
+			char[] Separator = {'_' };
 			long Size = 0 ;
 			string Type = "" ;
 
@@ -1251,7 +1251,7 @@ namespace QualeZo
 								// The column name is expected to have at least three
 								// underscore-separated parts. Part 1 is matched to an entity name
 								// and part 2 to a field name. A shorter name matches no entity.
-								HoldArray = SysDic.Reports[i].Columns[b].Name.ToString().Split(Seperator);
+								HoldArray = SysDic.Reports[i].Columns[b].Name.ToString().Split(Separator);
 								for(a=0;a<SysDic.BizEntities.Count;a++)
 								{
 									if(HoldArray.Length > 2 && SysDic.BizEntities[a].Name == HoldArray[1])
