@@ -15,7 +15,7 @@ namespace QualeZo
 		/// "(MySpecialFuncANDOperators)" marker. Formula is rewritten in place and its length grows
 		/// by two per wrapped call.
 		/// </summary>
-		private void ParametersParantheses(ref string Formula)
+		private void ParametersParentheses(ref string Formula)
 		{
 			string[] SpecialFuncs = { "SUM(", "AVG(", "COUNT(", "MIN(", "MAX(", "VAR(", "STDEV(" };
 
@@ -30,7 +30,7 @@ namespace QualeZo
 					if (i + SpecialFuncs[j].Length < Formula.Length)
 						if (Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) != -1)
 						{
-							c = CloseParantheseIndex(Formula, Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length);
+							c = CloseParenthesisIndex(Formula, Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length);
 							if (Formula.IndexOf("(MySpecialFuncANDOperators)", Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length, c - (Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length)) != -1)
 							{
 								// The opening quote goes in first, so the closing quote is placed
@@ -58,7 +58,7 @@ namespace QualeZo
 					if ((i + SpecialFuncs[j].Length < Formula.Length) &&
 						(Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) != -1) &&
 						(index > Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length - 1) &&
-							(index < CloseParantheseIndex(Formula, Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length)))
+							(index < CloseParenthesisIndex(Formula, Formula.IndexOf(SpecialFuncs[j], i, SpecialFuncs[j].Length) + SpecialFuncs[j].Length)))
 						return true;
 
 				}
@@ -69,21 +69,21 @@ namespace QualeZo
 		/// <summary>
 		/// Scanning starts just after an opening parenthesis, with the depth already at 1.
 		/// </summary>
-		private int CloseParantheseIndex(string Formula, int OpenParantheseIndex)
+		private int CloseParenthesisIndex(string Formula, int OpenParenthesisIndex)
 		{
-			int PacketCounter = 1;
-			for (int i = OpenParantheseIndex; i < Formula.Length; i++)
+			int BracketCounter = 1;
+			for (int i = OpenParenthesisIndex; i < Formula.Length; i++)
 			{
-				if (Formula[i] == '(') PacketCounter += 1;
+				if (Formula[i] == '(') BracketCounter += 1;
 				else if (Formula[i] == ')')
 				{
-					PacketCounter -= 1;
-					if (PacketCounter == 0)
+					BracketCounter -= 1;
+					if (BracketCounter == 0)
 						return i;
 				}
 			}
 			// With no matching close, the start index is returned, so callers see an empty range.
-			return OpenParantheseIndex;
+			return OpenParenthesisIndex;
 		}
 		private void AttachViewFormulaMemberFieldsMod(View masterview, View detailview, ref System.Collections.ArrayList formulaList)
 		{

@@ -751,7 +751,7 @@ namespace QualeZo
     /// <summary>
     /// Rewrites each master member into a text-box read and each detail member into a read of the
     /// current grid row. All master members are handled before any detail member, and
-    /// ParametersParantheses runs only on the fully rewritten text.
+    /// ParametersParentheses runs only on the fully rewritten text.
     /// </summary>
     private string PrepareFormula(string formulaBeforeProcessing, ArrayList MasterFormulaMembers, ArrayList DetailFormulaMembers)
     {
@@ -811,7 +811,7 @@ namespace QualeZo
 
         }
       }
-      ParametersParantheses(ref temp);
+      ParametersParentheses(ref temp);
       return temp;
     }
 
@@ -915,7 +915,7 @@ namespace QualeZo
           }
         }
       }
-      ParametersParantheses(ref temp);
+      ParametersParentheses(ref temp);
       return temp;
     }
 
