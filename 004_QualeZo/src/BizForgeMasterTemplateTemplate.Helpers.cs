@@ -7,7 +7,7 @@ using SystemDictionary;
 namespace QualeZo
 {
 	/// <summary>
-	/// Summary description for ZalroRixMasterTemplateTemplate.
+	/// Summary description for BizForgeMasterTemplateTemplate.
 	/// </summary>
 	public partial class BizForgeMasterTemplateTemplate
 	{
