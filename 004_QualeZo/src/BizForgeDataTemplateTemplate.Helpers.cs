@@ -58,7 +58,7 @@ namespace QualeZo
 			
 		}
 		/// <summary>
-		/// Returns {x, y} for the next control. This uses the same overflow rule as InvistigateCol,
+		/// Returns {x, y} for the next control. This uses the same overflow rule as InvestigateCol,
 		/// so the two must change together or the counted columns will not match the placed ones.
 		/// </summary>
 		private int[] CalculateControlPosition (int[] previousControlPosition, int previousControlHieght, int rowSize, int ControlHieght)
@@ -122,24 +122,24 @@ namespace QualeZo
 			int PreviousControlHieight = 20;
 			// The first step starts from y = 23 with no previous height, which places the first
 			// control at 35 unless rowSize is very small.
-			oldY = InvistigateCol (oldY, 0, rowSize, 20, ref colCounter);
+			oldY = InvestigateCol (oldY, 0, rowSize, 20, ref colCounter);
 			for (int fieldsLoop = 0; fieldsLoop < view.Fields.Count; fieldsLoop++)
 			{
 				if (view.Fields[fieldsLoop].DataType == "String")
 				{
 					// String heights depend on the field size. Images take 76 px, and all other
 					// types take 20 px.
-					oldY = InvistigateCol (oldY, PreviousControlHieight, rowSize, CalculateStringControlHieght (view.Fields[fieldsLoop].Size ), ref colCounter);
+					oldY = InvestigateCol (oldY, PreviousControlHieight, rowSize, CalculateStringControlHieght (view.Fields[fieldsLoop].Size ), ref colCounter);
 					PreviousControlHieight= CalculateStringControlHieght (view.Fields[fieldsLoop].Size );
 				}
 				else if (view.Fields[fieldsLoop].DataType == "Image")
 				{
-					oldY = InvistigateCol (oldY, PreviousControlHieight, rowSize, 76, ref colCounter);
+					oldY = InvestigateCol (oldY, PreviousControlHieight, rowSize, 76, ref colCounter);
 					PreviousControlHieight = 76;
 				}
 				else
 				{
-					oldY = InvistigateCol (oldY, PreviousControlHieight, rowSize, 20, ref colCounter);
+					oldY = InvestigateCol (oldY, PreviousControlHieight, rowSize, 20, ref colCounter);
 					PreviousControlHieight = 20;
 				}
 			}
@@ -151,17 +151,17 @@ namespace QualeZo
 					{
 						if (view.Fields[fieldsLoop].RelatedView.Fields[RelViewFieldsLoop].DataType == "String")
 						{
-							oldY = InvistigateCol (oldY, PreviousControlHieight, rowSize, CalculateStringControlHieght (view.Fields[fieldsLoop].RelatedView.Fields[RelViewFieldsLoop].Size ), ref colCounter);
+							oldY = InvestigateCol (oldY, PreviousControlHieight, rowSize, CalculateStringControlHieght (view.Fields[fieldsLoop].RelatedView.Fields[RelViewFieldsLoop].Size ), ref colCounter);
 							PreviousControlHieight = CalculateStringControlHieght (view.Fields[fieldsLoop].RelatedView.Fields[RelViewFieldsLoop].Size );
 						}
 						else if (view.Fields[fieldsLoop].RelatedView.Fields[RelViewFieldsLoop].DataType == "Image")
 						{
-							oldY = InvistigateCol (oldY, PreviousControlHieight, rowSize, 76, ref colCounter);
+							oldY = InvestigateCol (oldY, PreviousControlHieight, rowSize, 76, ref colCounter);
 							PreviousControlHieight = 76;
 						}
 						else
 						{
-							oldY = InvistigateCol (oldY, PreviousControlHieight, rowSize, 20, ref colCounter);
+							oldY = InvestigateCol (oldY, PreviousControlHieight, rowSize, 20, ref colCounter);
 							PreviousControlHieight = 20;
 						}
 					}
@@ -173,7 +173,7 @@ namespace QualeZo
 		/// Returns the next y position and increments colCounter whenever the control spills into a
 		/// new column.
 		/// </summary>
-		private int InvistigateCol (int oldY, int previousControlHieght, int rowSize, int ControlHieght, ref int colCounter)
+		private int InvestigateCol (int oldY, int previousControlHieght, int rowSize, int ControlHieght, ref int colCounter)
 		{
 			if (oldY + previousControlHieght + 12 + ControlHieght-35 > rowSize)
 			{

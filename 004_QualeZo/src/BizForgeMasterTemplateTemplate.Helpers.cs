@@ -123,24 +123,24 @@ namespace QualeZo
       // The first control is sized 20 with no previous height, starting from y 68. Fields are then
       // walked in the order the form lays them out: own fields first, then related-view fields.
       // Changing either order changes the column count.
-      y = InvistigateCol(y, 0, rowSize, 20, ref colCounter);
+      y = InvestigateCol(y, 0, rowSize, 20, ref colCounter);
 
       //for view fields
       for (int counter = 0; counter < view.Fields.Count; counter++)
       {
         if (view.Fields[counter].DataType == "String")
         {
-          y = InvistigateCol(y, previousControlHieght, rowSize, CalculateStringControlHieght(view.Fields[counter].Size), ref colCounter);
+          y = InvestigateCol(y, previousControlHieght, rowSize, CalculateStringControlHieght(view.Fields[counter].Size), ref colCounter);
           previousControlHieght = CalculateStringControlHieght(view.Fields[counter].Size);
         }
         else if (view.Fields[counter].DataType == "Image")
         {
-          y = InvistigateCol(y, previousControlHieght, rowSize, 76, ref colCounter);
+          y = InvestigateCol(y, previousControlHieght, rowSize, 76, ref colCounter);
           previousControlHieght = 76;
         }
         else
         {
-          y = InvistigateCol(y, previousControlHieght, rowSize, 20, ref colCounter);
+          y = InvestigateCol(y, previousControlHieght, rowSize, 20, ref colCounter);
           previousControlHieght = 20;
         }
       }
@@ -153,17 +153,17 @@ namespace QualeZo
           {
             if (view.Fields[counter].RelatedView.Fields[counter2].DataType == "String")
             {
-              y = InvistigateCol(y, previousControlHieght, rowSize, CalculateStringControlHieght(view.Fields[counter].RelatedView.Fields[counter2].Size), ref colCounter);
+              y = InvestigateCol(y, previousControlHieght, rowSize, CalculateStringControlHieght(view.Fields[counter].RelatedView.Fields[counter2].Size), ref colCounter);
               previousControlHieght = CalculateStringControlHieght(view.Fields[counter].RelatedView.Fields[counter2].Size);
             }
             else if (view.Fields[counter].RelatedView.Fields[counter2].DataType == "Image")
             {
-              y = InvistigateCol(y, previousControlHieght, rowSize, 76, ref colCounter);
+              y = InvestigateCol(y, previousControlHieght, rowSize, 76, ref colCounter);
               previousControlHieght = 76;
             }
             else
             {
-              y = InvistigateCol(y, previousControlHieght, rowSize, 20, ref colCounter);
+              y = InvestigateCol(y, previousControlHieght, rowSize, 20, ref colCounter);
               previousControlHieght = 20;
             }
           }
@@ -179,7 +179,7 @@ namespace QualeZo
       int oldY = previousControlPosition[1];
       int oldX = previousControlPosition[0];
 
-      // Uses the same fit test as InvistigateCol. Columns are 224 wide, and right-to-left layouts
+      // Uses the same fit test as InvestigateCol. Columns are 224 wide, and right-to-left layouts
       // move left instead of right. A new column restarts at y 20.
       if ((oldY + previousControlHieght + 12 + ControlHieght - 80) > rowSize)
       {
@@ -270,7 +270,7 @@ namespace QualeZo
     /// offset, stays within rowSize. Otherwise a new column starts at 80. Example: rowSize 200,
     /// oldY 200, previous 20, control 20 gives 172 ≤ 200, so the next top is 232.
     /// </summary>
-    private int InvistigateCol(int oldY, int previousControlHieght, int rowSize, int ControlHieght, ref int colCounter)
+    private int InvestigateCol(int oldY, int previousControlHieght, int rowSize, int ControlHieght, ref int colCounter)
     {
       if ((oldY + previousControlHieght + 12 + ControlHieght - 80) > rowSize)
       {
