@@ -12,17 +12,17 @@ namespace QualeZo
         {
             double NumOfColumns = 6;
 
-            int result1 = Convert.ToInt32(Math.Ceiling(controlsNum / NumOfColumns));
+            int columns = Convert.ToInt32(Math.Ceiling(controlsNum / NumOfColumns));
 
             // The row count is recomputed from the column count so the controls spread evenly. For
             // 14 controls, 3 columns give 5 rows, and the result is {5, 3}. With 0 controls this
             // divides 0 by 0, and converting NaN throws OverflowException.
-            int result = Convert.ToInt32(Math.Ceiling(controlsNum / result1));
+            int rows = Convert.ToInt32(Math.Ceiling(controlsNum / columns));
 
             int[] rowscolumns;
             rowscolumns = new int[2];
-            rowscolumns[0] = result;
-            rowscolumns[1] = result1;
+            rowscolumns[0] = rows;
+            rowscolumns[1] = columns;
 
             return rowscolumns;
         }
@@ -62,11 +62,11 @@ namespace QualeZo
             int rowsNum = Convert.ToInt32(Math.Ceiling(searchCriteriasNum / columnsNum));
             // Only the rows come from the 3-per-row layout. The second slot holds the criteria
             // count itself, so 7 gives {3, 7}.
-            int columnsNum1 = Convert.ToInt32(searchCriteriasNum);
+            int radControlsNumber = Convert.ToInt32(searchCriteriasNum);
             int[] rowscolumns;
             rowscolumns = new int[2];
             rowscolumns[0] = rowsNum;
-            rowscolumns[1] = columnsNum1;
+            rowscolumns[1] = radControlsNumber;
             return rowscolumns;
         }
 
