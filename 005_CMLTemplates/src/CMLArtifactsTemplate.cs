@@ -191,7 +191,7 @@ int j=0;
 		classcode.Write("] = \"");
 		// Cell values are escaped and written between quotes, so the generated literal holds
 		// whatever text the cell has.
-		classcode.EvaluateWrite(Convert.ToString(row[(int)i]).Replace("\\", "\\\\").Replace("\"", "\\\""));
+		classcode.EvaluateWrite(Convert.ToString(row[i]).Replace("\\", "\\\\").Replace("\"", "\\\""));
 		classcode.Write("\";\r\n");
 		i = i + 1;
 		};
@@ -359,7 +359,7 @@ int j=0;
 						classcode.Write("		dr[");
 						classcode.EvaluateWrite(i);
 						classcode.Write("] = \"");
-						classcode.EvaluateWrite(Convert.ToString(row[(int)i]).Replace("\\", "\\\\").Replace("\"", "\\\""));
+						classcode.EvaluateWrite(Convert.ToString(row[i]).Replace("\\", "\\\\").Replace("\"", "\\\""));
 						classcode.Write("\";\r\n");
 						i = i + 1;
 						};
