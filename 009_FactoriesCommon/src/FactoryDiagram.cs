@@ -15,8 +15,7 @@ namespace FactoriesCommon
 			{
 				get 
 					{ 
-						string t="FactoryDiagram";
-						return t; 
+						return "FactoryDiagram"; 
 					}
 		} 
 

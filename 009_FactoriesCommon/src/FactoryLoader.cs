@@ -63,8 +63,7 @@ namespace FactoriesCommon
 				Type t = factoryAssembly.GetType("CaltaVio.FactorySystemDictionary");
 				object o = Activator.CreateInstance(t);			
 				MethodInfo method = t.GetMethod("isLicenseRequired");
-				bool isRequired = (bool)method.Invoke(o , null );
-				return isRequired;
+				return (bool)method.Invoke(o , null );
 			}
 			
 		
@@ -73,8 +72,7 @@ namespace FactoriesCommon
 				Type t = factoryAssembly.GetType("CaltaVio.FactorySystemDictionary");
 				object o = Activator.CreateInstance(t);			
 				MethodInfo method = t.GetMethod("TemplateCompilation");
-				string template = (string)method.Invoke(o , null );
-				return template;
+				return (string)method.Invoke(o , null );
 			}
 			
 		public string GetFactoryName()
@@ -82,16 +80,14 @@ namespace FactoriesCommon
 				Type t = factoryAssembly.GetType("CaltaVio.FactorySystemDictionary");
 				object o = Activator.CreateInstance(t);			
 				MethodInfo method = t.GetMethod("GetFactoryInformation");
-				string factoryName = (string)method.Invoke(o , null );
-				return factoryName;
+				return (string)method.Invoke(o , null );
 			}
 		public SystemDictionaryElement[] GetFactoryElements()
 			{
 				Type t = factoryAssembly.GetType("CaltaVio.FactorySystemDictionary");
 				object o = Activator.CreateInstance(t);			
 				MethodInfo method = t.GetMethod("GetFactoryElements");
-				SystemDictionaryElement[] factory = (SystemDictionaryElement[])method.Invoke(o , null );
-				return factory;
+				return (SystemDictionaryElement[])method.Invoke(o , null );
 			}
 			
 		public SystemDictionaryElement[] GetFactoryArtifacts()
@@ -99,8 +95,7 @@ namespace FactoriesCommon
 				Type t = factoryAssembly.GetType("CaltaVio.FactorySystemDictionary");
 				object o = Activator.CreateInstance(t);			
 				MethodInfo method = t.GetMethod("GetFactoryArtifacts");
-				SystemDictionaryElement[] factory = (SystemDictionaryElement[])method.Invoke(o , null );
-				return factory;
+				return (SystemDictionaryElement[])method.Invoke(o , null );
 			}
 			
 		public FactorySetting[] GetFactorySettings()
@@ -108,24 +103,21 @@ namespace FactoriesCommon
 				Type t = factoryAssembly.GetType("CaltaVio.FactorySystemDictionary");
 				object o = Activator.CreateInstance(t);			
 				MethodInfo method = t.GetMethod("GetFactorySettings");
-				FactorySetting[] factory = (FactorySetting[])method.Invoke(o , null );
-				return factory;
+				return (FactorySetting[])method.Invoke(o , null );
 			}
 		public SystemDictionaryElement[] GetFactoryDiagrams()
 			{
 				Type t = factoryAssembly.GetType("CaltaVio.FactorySystemDictionary");
 				object o = Activator.CreateInstance(t);			
 				MethodInfo method = t.GetMethod("GetFactoryDiagrams");
-				SystemDictionaryElement[] factory = (SystemDictionaryElement[])method.Invoke(o , null );
-				return factory;
+				return (SystemDictionaryElement[])method.Invoke(o , null );
 			}
 		public SystemDictionaryElement[] GetFactoryCategorys()
 			{	
 				Type t = factoryAssembly.GetType("CaltaVio.FactorySystemDictionary");
 				object o = Activator.CreateInstance(t);			
 				MethodInfo method = t.GetMethod("GetFactoryCategorys");
-				SystemDictionaryElement[] factory = (SystemDictionaryElement[])method.Invoke(o , null );
-				return factory;
+				return (SystemDictionaryElement[])method.Invoke(o , null );
 			}
 		
 		public FactoryArtifact GetFactoryArtifact(String type)

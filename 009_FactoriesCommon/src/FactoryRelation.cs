@@ -52,8 +52,7 @@ namespace FactoriesCommon
 			{
 				// For example "CaltaVio.Link" becomes "Link"; this throws while type is
 				// null.
-				string type1 = type.Replace("CaltaVio.","");
-				return type1;
+				return type.Replace("CaltaVio.","");
 			}
 		}
 

@@ -17,8 +17,7 @@ namespace FactoriesCommon
 			{
 				get
 				{
-					string t="FactorySetting";
-					return t; 
+					return "FactorySetting"; 
 				}
 			} 
 		public DataTable settingDetails = new DataTable();
