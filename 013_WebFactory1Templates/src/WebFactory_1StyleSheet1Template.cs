@@ -169,14 +169,14 @@ public class WebFactory_1StyleSheet1Template
 .black {	font-size: 11px;	color: "); /*14*/exews.EvaluateWrite( System.Drawing.ColorTranslator.ToHtml((Color)SysDic.FactorySettings[4][4]) );exews.Write(@"; padding-right:5 px; padding-bottom:4 px;}
 ");
 
-                // The output is finished here, before OutputCode is read at 154.
+                // The output is finished here, before OutputCode is read below.
                 exews.Close();
             }catch( Exception exp){
                 // The list holds the marker, then the message, then the stack trace, always in
                 // that order.
                 ArrayList retlst=new ArrayList();
                 // This marker must stay first and unchanged, because it is what separates an error
-                // result from the sheet returned at 154.
+                // result from the sheet returned below.
                 retlst.Add("#$* Exception Occured *$#");
                 retlst.Add(exp.Message);
                 retlst.Add(exp.StackTrace);
