@@ -250,8 +250,7 @@ namespace CMLTemplates
 		/// </summary>
 		void  ReplaceOurTypeWithCSharpType(String ourType, TemplateWorkSpace ws)
 		{
-			String ourTypeT = ourType;
-			switch(ourTypeT)
+			switch(ourType)
 			{
 				case "String":
 					ws.Write("string");			//Write to ws
