@@ -181,13 +181,13 @@ namespace CMLTemplates
 				ws.Write("\r\n\r\n");
 
 
-				bool Ordinal_add_to_ReletionProps=false;
+				bool Ordinal_add_to_RelationProps=false;
 
 				// A relation with an ordinal gets an extra "Ordinal" enum row whose default is
 				// OneToOne.
 				if(SysDic.Relations[k].HasOrdinal == true)
 				{
-					Ordinal_add_to_ReletionProps=true;
+					Ordinal_add_to_RelationProps=true;
 
 					if ( SysDic.Relations[k].RelationUserProps.Rows.Count == 0)
 					{
@@ -233,7 +233,7 @@ namespace CMLTemplates
 					
 					default:
 					{
-						if ( (SysDic.Relations[k].RelationUserProps.Rows.Count == 0) && (Ordinal_add_to_ReletionProps==false))
+						if ( (SysDic.Relations[k].RelationUserProps.Rows.Count == 0) && (Ordinal_add_to_RelationProps==false))
 						{
 							ws.Write("\r\n			DataRow dr;\r\n");
 						}
@@ -642,11 +642,11 @@ namespace CMLTemplates
 				ws.Write("\r\n\r\n");
 
 
-				bool Ordinal_add_to_ReletionProps=false;
+				bool Ordinal_add_to_RelationProps=false;
 
 				if(SysDic.Relations[k].HasOrdinal == true)
 				{
-					Ordinal_add_to_ReletionProps=true;
+					Ordinal_add_to_RelationProps=true;
 
 					if ( SysDic.Relations[k].RelationUserProps.Rows.Count == 0)
 					{
@@ -688,7 +688,7 @@ namespace CMLTemplates
 					
 					default:
 					{
-						if ( (SysDic.Relations[k].RelationUserProps.Rows.Count == 0) && (Ordinal_add_to_ReletionProps==false))
+						if ( (SysDic.Relations[k].RelationUserProps.Rows.Count == 0) && (Ordinal_add_to_RelationProps==false))
 						{
 							ws.Write("\r\n			DataRow dr;\r\n");
 						}
