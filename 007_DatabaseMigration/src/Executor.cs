@@ -22,7 +22,7 @@ namespace DatabaseMigration
 		{
 			dsNew = _dsNew;
 			dsOld = _dsOld;
-			SystemDictionary.SystemDic objsytemDic = new SystemDictionary.SystemDic();
+			SystemDictionary.SystemDic objSystemDic = new SystemDictionary.SystemDic();
 		}
 		public void MigrateData()
 		{
