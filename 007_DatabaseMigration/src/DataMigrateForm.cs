@@ -750,9 +750,9 @@ namespace DatabaseMigration
             else action();
         }
 
-        private bool CheckRename(string oldO, string newN)
+        private bool CheckRename(string oldName, string newName)
         {
-            if (oldO == newN) return false;
+            if (oldName == newName) return false;
             else
                 return true;
         }
