@@ -12,7 +12,7 @@ namespace FactoriesCommon
 		/// <summary>
 		/// This struct is not used by any of the code in this file.
 		/// </summary>
-		private struct RelationSummery
+		private struct RelationSummary
 			{
 				public string artifactType;
 				public bool isSource;
