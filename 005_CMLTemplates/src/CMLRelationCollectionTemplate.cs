@@ -36,7 +36,7 @@ namespace CMLTemplates
             this.factorySettingsData = factorySettingsData;
 
             CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
-            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm);
+            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
         public CMLRelationCollectionTemplate(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
@@ -45,7 +45,7 @@ namespace CMLTemplates
             this.factorySettingsData = factorySettingsData;
 
             CaltaVio.FactorySystemDictionary factory = new CaltaVio.FactorySystemDictionary();
-            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, (ProgressFrm2)progreesFrm, ProjectInfo, executorSettingsData);
+            this.SysDic = factory.GetSysDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingsData);
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace CMLTemplates
 			this.factorySettingsData = factorySettingsData;
 			CaltaVio.FactorySystemDictionary fsd = new FactorySystemDictionary();
 			
-			this.SysDic = fsd.GetSysDic(treeView,factorySettingsData,templateSettingsData,(ProgressFrm2)progreesFrm);
+			this.SysDic = fsd.GetSysDic(treeView,factorySettingsData,templateSettingsData,progreesFrm);
 			
 
 		}
@@ -46,7 +46,7 @@ namespace CMLTemplates
 			CaltaVio.FactorySystemDictionary fsd = new FactorySystemDictionary();
 			
 			
-			this.SysDic = fsd.GetSysDic(treeView,factorySettingsData,templateSettingsData,(ProgressFrm2)progreesFrm,ProjectInfo,executorSettingsData);
+			this.SysDic = fsd.GetSysDic(treeView,factorySettingsData,templateSettingsData,progreesFrm,ProjectInfo,executorSettingsData);
 			
 
 		}
