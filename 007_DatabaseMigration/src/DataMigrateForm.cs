@@ -600,7 +600,7 @@ namespace DatabaseMigration
                                         DataRow ocol = oldTable.Rows.Find(bizEntity.Fields[x].GUID);
                                         if (GetNodeSubItem(bizEntity.Name, bizEntity.Fields[x].Name) != "Convert To Default" || bizEntity.Fields[x].DefaultValue == "")
                                         {
-                                            NewScript = NewScript + "\n\r BEGIN TRY set @" + bizEntity.Fields[x].Name + bizEntity.Fields.IndexOf(bizField.Name) + "_N = CONVERT(" + GetFieldType(GetSqlType(bizEntity.Fields[x].DataType), bizEntity.Fields[x].Size.ToString().ToString()) + ", @" + ocol["Column_Name"].ToString() + bizEntity.Fields.IndexOf(bizField.Name) + ")";
+                                            NewScript = NewScript + "\n\r BEGIN TRY set @" + bizEntity.Fields[x].Name + bizEntity.Fields.IndexOf(bizField.Name) + "_N = CONVERT(" + GetFieldType(GetSqlType(bizEntity.Fields[x].DataType), bizEntity.Fields[x].Size.ToString()) + ", @" + ocol["Column_Name"].ToString() + bizEntity.Fields.IndexOf(bizField.Name) + ")";
                                             NewScript = NewScript + " \n\r END TRY BEGIN CATCH set @row_Delete" + bizEntity.Fields.IndexOf(bizField.Name) + " = 0 " + " END CATCH;";
 
                                         }
