@@ -54,7 +54,7 @@ namespace TemplateExecutor
 				finally 
 				{
 					if (writer != null)
-						((IDisposable)writer).Dispose();
+						writer.Dispose();
 				}
 			}
 

@@ -315,7 +315,7 @@ namespace WorkFlowEngine.ActivityInstances
                     ParamPart Errparam = (ParamPart)((InvokeActivity)myActivity).inputParams[0];                    
                     // The activity name decides the template; names other than "True" or "False"
                     // write nothing.
-                    switch (((Activity)((InvokeActivity)myActivity)).Name)
+                    switch (myActivity.Name)
                     {
                         case "True":
                             // In these templates the parameter name is used as the message text,
