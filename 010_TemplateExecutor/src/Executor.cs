@@ -37,8 +37,6 @@ namespace TemplateExecutor
 		{
 			CompilationErrorCollection result = new CompilationErrorCollection();
 
-			string destinationFileName = dstName;
-
 			// Only the last assignment takes effect; the level used is always SlowPerfect.
 			_level = DifferenceEngine.DiffEngineLevel.FastImperfect;
 			_level = DifferenceEngine.DiffEngineLevel.Medium;
@@ -46,7 +44,7 @@ namespace TemplateExecutor
 
 			try
 			{
-				this.MergeTextDiff(sourceCode, destinationFileName);
+				this.MergeTextDiff(sourceCode, dstName);
 			}
 			catch (Exception exc)
 			{

@@ -24,13 +24,12 @@ namespace TemplateExecutor
 		private CompilationErrorCollection MakeFileComparison(string sourceCode,string dstName)
 		{
 			CompilationErrorCollection Temp = new CompilationErrorCollection();
-			string dFile = dstName;
 			this._level = DiffEngineLevel.FastImperfect;
 			this._level = DiffEngineLevel.Medium;
 			this._level = DiffEngineLevel.SlowPerfect;
 			try
 			{
-				this.MergeTextDiff(sourceCode, dFile);
+				this.MergeTextDiff(sourceCode, dstName);
 			}
 			catch (Exception ex)
 			{

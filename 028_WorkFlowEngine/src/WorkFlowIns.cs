@@ -194,9 +194,7 @@ namespace WorkFlowEngine
 			// any other word that contains it, except "bigint". This happens before bigint is
 			// replaced.
 			i = Regex.Replace(i,"(?<!big)int",codeSyntax["int"].ToString().Replace("$","$$")).Replace("bigint",codeSyntax["bigint"].ToString()).Replace("float",codeSyntax["float"].ToString());
-			string temp = i.Replace("@",codeSyntax["at"].ToString());
-
-			return temp;
+			return i.Replace("@",codeSyntax["at"].ToString());
 		}
 
 		public string ASCIItoString(string i)
