@@ -156,12 +156,12 @@ namespace TemplateExecutor
 			string[] refsFilesNames=Directory.GetFiles(refPath);
 			
 			//Copying Template Files
-			string templatePath2=templatePath+@"\Factory.txd";
-			string templatePath3="";
-			StreamReader sr = File.OpenText (templatePath2);
+			string txdPath=templatePath+@"\Factory.txd";
+			string txdText="";
+			StreamReader sr = File.OpenText (txdPath);
 			try
 			{
-				templatePath3 = sr.ReadToEnd ();
+				txdText = sr.ReadToEnd ();
 			}
 			finally 
 			{
@@ -178,8 +178,8 @@ namespace TemplateExecutor
 				File.Copy(xres,genPath+Path.GetFileName(xres),true);
 			
 			//Factory coding
-			string[] templatePath4 = templatePath3.Split (new Char [] {'#'});
-			foreach (string xxt in templatePath4)
+			string[] txdEntries = txdText.Split (new Char [] {'#'});
+			foreach (string entry in txdEntries)
 			{
 				// Two passes: the first counts matches to size code1, the second fills it.
 				int code1Count=0;
@@ -194,7 +194,7 @@ namespace TemplateExecutor
 					string x1=x.Substring(ind1+1,ind2-ind1-1);
 					int ind3=x1.IndexOf(".",0);
 					string x2=x1.Substring(ind3+1,x1.Length-ind3-1);
-					if(x2.ToLower()==xxt.Split(',')[0].ToLower())
+					if(x2.ToLower()==entry.Split(',')[0].ToLower())
 						code1Count++;
 				}
 				code1=new string[code1Count];
@@ -207,33 +207,33 @@ namespace TemplateExecutor
 					string x1=x.Substring(ind1+1,ind2-ind1-1);
 					int ind3=x1.IndexOf(".",0);
 					string x2=x1.Substring(ind3+1,x1.Length-ind3-1);
-					if(x2.ToLower()==xxt.Split(',')[0].ToLower())
+					if(x2.ToLower()==entry.Split(',')[0].ToLower())
 					{
 						code1[code1Counter]=(string)code[i];
 						code1Counter++;
 					}
 				}
-				switch (xxt.Split(',')[1].ToLower().Trim())
+				switch (entry.Split(',')[1].ToLower().Trim())
 				{
 					case "exe":
-						cec.Add(GenerateFactoryExe(code1,genPath,xxt.Split(',')[2].ToLower().Trim(),true,refsFilesNames));
+						cec.Add(GenerateFactoryExe(code1,genPath,entry.Split(',')[2].ToLower().Trim(),true,refsFilesNames));
 						break;
 					
 					case "dll":
-						cec.Add(GenerateFactoryExe(code1,genPath,xxt.Split(',')[2].ToLower().Trim(),false,refsFilesNames));
+						cec.Add(GenerateFactoryExe(code1,genPath,entry.Split(',')[2].ToLower().Trim(),false,refsFilesNames));
 						break;
 					case "":
 						break;
 					default:
 						break;
 				}
-				switch (xxt.Split(',')[3].ToLower().Trim())
+				switch (entry.Split(',')[3].ToLower().Trim())
 				{
 					case "copy":
 						break;
 					
 					case "mssql":
-						cec.Add(DeployToMsSqlServer(code1,genPath,xxt.Split(',')[2].ToLower().Trim()));
+						cec.Add(DeployToMsSqlServer(code1,genPath,entry.Split(',')[2].ToLower().Trim()));
 						break;
 					case "":
 						break;
