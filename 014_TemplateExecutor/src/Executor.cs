@@ -76,19 +76,19 @@ namespace TemplateExecutor
 			int j;
 			int i = 1;
 			StringBuilder x= new StringBuilder();
-			string TargetFile = "";
+			string mergeText = "";
 			using (StreamReader sr = new StreamReader(this.masterFile))
 			{
-				TargetFile = sr.ReadToEnd();
+				mergeText = sr.ReadToEnd();
 			}
-			string[] sourceArray = TargetFile.Split(new char[]{'\n'});
-			for(int k=0;k<sourceArray.Length;k++)
+			string[] mergeLines = mergeText.Split(new char[]{'\n'});
+			for(int k=0;k<mergeLines.Length;k++)
 			{
-				if(sourceArray[k]!="")
+				if(mergeLines[k]!="")
 				{
 					// Splitting on '\n' leaves a trailing '\r' on CRLF lines, so the last
 					// character of each non-empty line is removed before lines are compared.
-					sourceArray[k]=sourceArray[k].Remove(sourceArray[k].Length - 1, 1);
+					mergeLines[k]=mergeLines[k].Remove(mergeLines[k].Length - 1, 1);
 				}
 			}
 			try
@@ -104,12 +104,12 @@ namespace TemplateExecutor
 								// i counts lines of the merge copy already consumed. A generated line
 								// the file lacks becomes a blank line when the merge copy has it (the
 								// user deleted it); otherwise, and past its end, it is new and kept.
-								if((i-1)>=sourceArray.Length)
+								if((i-1)>=mergeLines.Length)
 								{
 									x.Append(source.GetByIndex(drs.SourceIndex + j).Line+ "\r\n");
 								}
 									
-								else if(sourceArray[i-1] == source.GetByIndex(drs.SourceIndex + j).Line)
+								else if(mergeLines[i-1] == source.GetByIndex(drs.SourceIndex + j).Line)
 								{
 									x.Append("\r\n");
 								}
@@ -137,11 +137,11 @@ namespace TemplateExecutor
 						case DiffResultSpanStatus.AddDestination:
 							for (j = 0; j < drs.Length; j++)
 							{
-								if((i-1)>=sourceArray.Length)
+								if((i-1)>=mergeLines.Length)
 								{
 									x.Append(destination.GetByIndex(drs.DestIndex + j).Line + "\r\n");
 								}
-								else if(sourceArray[i-1] == destination.GetByIndex(drs.DestIndex + j).Line)
+								else if(mergeLines[i-1] == destination.GetByIndex(drs.DestIndex + j).Line)
 								{
 									x.Append("\r\n");
 								}
@@ -155,7 +155,7 @@ namespace TemplateExecutor
 						case DiffResultSpanStatus.Replace:
 							for (j = 0; j < drs.Length; j++)
 							{
-								if((i-1)<sourceArray.Length && sourceArray[i-1] == destination.GetByIndex(drs.DestIndex + j).Line)
+								if((i-1)<mergeLines.Length && mergeLines[i-1] == destination.GetByIndex(drs.DestIndex + j).Line)
 								{
 									
 									x.Append(source.GetByIndex(drs.SourceIndex + j).Line +"\r\n");
@@ -280,13 +280,13 @@ namespace TemplateExecutor
 
 				XmlDocument doc = new XmlDocument ();
 				doc.Load (dstPath + "\\" + solutionName + "\\"+solutionName+".csproj");
-				XmlNodeList Filees = doc.GetElementsByTagName ("Files");
+				XmlNodeList filesNodes = doc.GetElementsByTagName ("Files");
 				// When not overriding, files already listed in the project are dropped from the
 				// list so they are not added twice. Only the first match is removed for each
 				// project entry.
 				if(((executorSettings[3].ToString().ToLower() != "true")))
 				{
-					foreach(XmlNode tempNode in Filees[0].FirstChild.ChildNodes)
+					foreach(XmlNode tempNode in filesNodes[0].FirstChild.ChildNodes)
 					{
 						for(int i=0;i<Files.Count;i++)
 						{
@@ -310,11 +310,11 @@ namespace TemplateExecutor
 						// The new entry is cloned from the last existing one to keep its element
 						// and attribute layout. Its attributes are then set by position: name,
 						// subtype, build action.
-						XmlNode newNode = Filees[0].FirstChild.LastChild.Clone ();
+						XmlNode newNode = filesNodes[0].FirstChild.LastChild.Clone ();
 						newNode.Attributes[0].Value = tempFile;
 						newNode.Attributes[1].Value = "Code";
 						newNode.Attributes[2].Value = "Compile";
-						Filees[0].FirstChild.InsertAfter (newNode,Filees[0].FirstChild.LastChild);
+						filesNodes[0].FirstChild.InsertAfter (newNode,filesNodes[0].FirstChild.LastChild);
 					}
 				}
 				doc.Save (dstPath + "\\" + solutionName + "\\"+solutionName+".csproj");
