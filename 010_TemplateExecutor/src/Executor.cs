@@ -459,9 +459,9 @@ namespace TemplateExecutor
 					// The extension is everything after the first '.', so "a.b.cs" gives "b.cs"
 					// and is not added.
 					firstPosition = fn.ToString().IndexOf(".", 0);
-					string lastExtention = fn.ToString().Substring(firstPosition + 1, fn.ToString().Length - firstPosition - 1);
+					string extension = fn.ToString().Substring(firstPosition + 1, fn.ToString().Length - firstPosition - 1);
 
-					if (lastExtention == "cs")
+					if (extension == "cs")
 					{
 						// New Compile entries are cloned from the first child of the second
 						// ItemGroup and added to the fourth ItemGroup. Names shorter than two
