@@ -37,6 +37,6 @@ namespace WorkFlowEngine
 					cursorAct.Execute();
 					break;
 			}
-		 }//LaucnehChildActivity
+		 }//LaunchChildActivity
     }
 }

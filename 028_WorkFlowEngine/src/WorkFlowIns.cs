@@ -117,7 +117,7 @@ namespace WorkFlowEngine
 					break;
 			}
 
-		}//LaucnehChildActivity
+		}//LaunchChildActivity
 
 
 		/// <summary>
