@@ -212,9 +212,8 @@ namespace WorkFlowEngine
 			for(int j=0;j<(i.Length/2);j++)
 			{
 				int ascii = int.Parse(i.Substring(j*2,2));
-				byte[] b,a = new byte[1]; a[0]=(byte)ascii;
-				b = a;
-				temp = temp + System.Text.Encoding.ASCII.GetString(b);
+				byte[] a = new byte[1]; a[0]=(byte)ascii;
+				temp = temp + System.Text.Encoding.ASCII.GetString(a);
 			}
 			return temp;
 		}
