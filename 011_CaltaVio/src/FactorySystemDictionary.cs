@@ -248,19 +248,19 @@ namespace CaltaVio {
           // doesn't, GetMethod returns null and Invoke throws NullReferenceException. If the
           // method returns null, the copy below throws.
           MethodInfo mi = t.GetMethod("GetAggregatedArtifact");
-          FactoryArtifact fart = (FactoryArtifact) mi.Invoke(b, null);
+          FactoryArtifact aggregated = (FactoryArtifact) mi.Invoke(b, null);
           
-          agg.name = fart .name; 
-          agg.artifactProps = fart.artifactProps; 
-          agg.aggregationType = fart.aggregationType; 
-          agg.aggregationLayout = fart.aggregationLayout; 
-          agg.scalingType = fart.scalingType; 
-          agg.imageFileName = fart.imageFileName; 
-          agg.ImageName = fart.ImageName; 
-          agg.isRelation = fart.isRelation;
-          agg.TreeImageName = fart.TreeImageName ; 
-          agg.aggregatedArtifact = fart.aggregatedArtifact; 
-          agg.rules = fart.rules; 
+          agg.name = aggregated .name; 
+          agg.artifactProps = aggregated.artifactProps; 
+          agg.aggregationType = aggregated.aggregationType; 
+          agg.aggregationLayout = aggregated.aggregationLayout; 
+          agg.scalingType = aggregated.scalingType; 
+          agg.imageFileName = aggregated.imageFileName; 
+          agg.ImageName = aggregated.ImageName; 
+          agg.isRelation = aggregated.isRelation;
+          agg.TreeImageName = aggregated.TreeImageName ; 
+          agg.aggregatedArtifact = aggregated.aggregatedArtifact; 
+          agg.rules = aggregated.rules; 
           // This is the outer type name that was passed in, not the aggregated artifact's own
           // type.
           agg.type = type;
