@@ -79,7 +79,7 @@ namespace CaltaVio
 			// stored field with a fresh one.
 			if(aggregationType == AggregationType.AllowContainAndAreContained)
 			{
-                aggregatedArtifact = (FactoryArtifact) new EntityField();
+                aggregatedArtifact = new EntityField();
 				return aggregatedArtifact;
 			}			
 			else

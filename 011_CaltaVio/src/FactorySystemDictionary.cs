@@ -149,7 +149,7 @@ namespace CaltaVio {
 
           // The settings type is found by its fixed name in this assembly. If it is renamed or
           // moved, GetType returns null and CreateInstance throws.
-          Type t = (Type) Assembly.GetAssembly(this.GetType()).GetType("CaltaVio.FactoryDetails");
+          Type t = Assembly.GetAssembly(this.GetType()).GetType("CaltaVio.FactoryDetails");
           object b = Activator.CreateInstance(t);
           fs[0] = new FactorySetting();
           // Only settingDetails is carried over from the created instance.
@@ -199,7 +199,7 @@ namespace CaltaVio {
           // The type must be a namespace-qualified name in this assembly, with a public
           // parameterless constructor, and must derive from FactoryArtifact. An unknown name makes
           // GetType return null, so CreateInstance throws. Any other type fails the cast.
-          Type t = (Type) Assembly.GetAssembly(this.GetType()).GetType(type);
+          Type t = Assembly.GetAssembly(this.GetType()).GetType(type);
           object b = Activator.CreateInstance(t);
           // The fields are copied onto a plain FactoryArtifact, so the caller gets the base type
           // rather than the named subclass.
@@ -223,7 +223,7 @@ namespace CaltaVio {
       {
           // This has the same lookup rules as GetFactoryArtifact, except the type must derive from
           // FactoryRelation.
-          Type t = (Type) Assembly.GetAssembly(this.GetType()).GetType(type);
+          Type t = Assembly.GetAssembly(this.GetType()).GetType(type);
           object b = Activator.CreateInstance(t);
           FactoriesCommon.FactoryRelation fr = new FactoriesCommon.FactoryRelation();
           fr.name = ((FactoriesCommon.FactoryRelation) b).name ; 
@@ -242,7 +242,7 @@ namespace CaltaVio {
       public FactoryArtifact GetAggregatedArtifact(string type)
       {
           FactoryArtifact agg = new FactoryArtifact();
-          Type t = (Type) Assembly.GetAssembly(this.GetType()).GetType(type);
+          Type t = Assembly.GetAssembly(this.GetType()).GetType(type);
           object b = Activator.CreateInstance(t);
           // The named type must declare a public parameterless GetAggregatedArtifact method. If it
           // doesn't, GetMethod returns null and Invoke throws NullReferenceException. If the
