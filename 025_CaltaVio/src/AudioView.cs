@@ -26,29 +26,29 @@ namespace CaltaVio
 			DataRow propRow;
 			//PropDescription Name
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Name";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "Ordinary";
-			propRow[3] = (object) "20";
-			propRow[4] = (object) "AudioView";
+			propRow[0] = "Name";
+			propRow[1] = "String";
+			propRow[2] = "Ordinary";
+			propRow[3] = "20";
+			propRow[4] = "AudioView";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Title";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "Audio View";
+			propRow[0] = "Title";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "Audio View";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Audio";
-			propRow[1] = (object) "Media";
+			propRow[0] = "Audio";
+			propRow[1] = "Media";
 			// For "Media" rows the third column lists the allowed file extensions, separated by
 			// semicolons.
-			propRow[2] = (object) "mp3;wma;wav;rm;ram";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "";
+			propRow[2] = "mp3;wma;wav;rm;ram";
+			propRow[3] = "50";
+			propRow[4] = "";
 			artifactProps.Rows.Add(propRow);
 		}
 

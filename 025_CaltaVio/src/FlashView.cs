@@ -24,28 +24,28 @@ namespace CaltaVio
 			DataRow propRow;
 			//PropDescription Name
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Name";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "Ordinary";
-			propRow[3] = (object) "20";
-			propRow[4] = (object) "FlashView";
+			propRow[0] = "Name";
+			propRow[1] = "String";
+			propRow[2] = "Ordinary";
+			propRow[3] = "20";
+			propRow[4] = "FlashView";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Title";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "Flash View";
+			propRow[0] = "Title";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "Flash View";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Flash";
-			propRow[1] = (object) "Media";
+			propRow[0] = "Flash";
+			propRow[1] = "Media";
 			// Only the swf extension is offered for this media property.
-			propRow[2] = (object) "swf";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "";
+			propRow[2] = "swf";
+			propRow[3] = "50";
+			propRow[4] = "";
 			artifactProps.Rows.Add(propRow);
 		}
 

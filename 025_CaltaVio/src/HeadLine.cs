@@ -28,46 +28,46 @@ namespace CaltaVio
 			DataRow propRow;
 			//PropDescription Name
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Name";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "Ordinary";
-			propRow[3] = (object) "20";
-			propRow[4] = (object) "HeadLine";
+			propRow[0] = "Name";
+			propRow[1] = "String";
+			propRow[2] = "Ordinary";
+			propRow[3] = "20";
+			propRow[4] = "HeadLine";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Title";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "HeadLine";
+			propRow[0] = "Title";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "HeadLine";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Description";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "Write here your description";
+			propRow[0] = "Description";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "Write here your description";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Link";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
+			propRow[0] = "Link";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
 			// "#" as the default link gives a placeholder target until the user sets one.
-			propRow[4] = (object) "#";
+			propRow[4] = "#";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Image";
-			propRow[1] = (object) "Image";
+			propRow[0] = "Image";
+			propRow[1] = "Image";
 			// For "Image" rows the third column is a semicolon-separated list of allowed
 			// extensions; this list is narrower than ImageView's.
-			propRow[2] = (object) "gif;png;jpg;jpeg";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "";
+			propRow[2] = "gif;png;jpg;jpeg";
+			propRow[3] = "50";
+			propRow[4] = "";
 			artifactProps.Rows.Add(propRow);
 		}
 

@@ -24,29 +24,29 @@ namespace CaltaVio
 			DataRow propRow;
 			//PropDescription Name
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Name";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "Ordinary";
-			propRow[3] = (object) "20";
-			propRow[4] = (object) "ImageView";
+			propRow[0] = "Name";
+			propRow[1] = "String";
+			propRow[2] = "Ordinary";
+			propRow[3] = "20";
+			propRow[4] = "ImageView";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Title";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "Image View";
+			propRow[0] = "Title";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "Image View";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Image";
-			propRow[1] = (object) "Image";
+			propRow[0] = "Image";
+			propRow[1] = "Image";
 			// Allowed extensions, separated by semicolons; ico and bmp are accepted here but not
 			// in HeadLine.
-			propRow[2] = (object) "gif;jpg;jpeg;png;ico;bmp";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "";
+			propRow[2] = "gif;jpg;jpeg;png;ico;bmp";
+			propRow[3] = "50";
+			propRow[4] = "";
 			artifactProps.Rows.Add(propRow);
 		}
 

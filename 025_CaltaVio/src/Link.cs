@@ -24,28 +24,28 @@ namespace CaltaVio
 			DataRow propRow;
 			//PropDescription Name
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Name";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "Ordinary";
-			propRow[3] = (object) "20";
-			propRow[4] = (object) "Link";
+			propRow[0] = "Name";
+			propRow[1] = "String";
+			propRow[2] = "Ordinary";
+			propRow[3] = "20";
+			propRow[4] = "Link";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "DisplayName";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "Link";
+			propRow[0] = "DisplayName";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "Link";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Url";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
+			propRow[0] = "Url";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
 			// "#" as the default URL gives a placeholder target until the user sets one.
-			propRow[4] = (object) "#";
+			propRow[4] = "#";
 			artifactProps.Rows.Add(propRow);
 		}
 

@@ -23,28 +23,28 @@ namespace CaltaVio
 			DataRow propRow;
 			//PropDescription Name
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Name";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "Ordinary";
-			propRow[3] = (object) "20";
-			propRow[4] = (object) "Page";
+			propRow[0] = "Name";
+			propRow[1] = "String";
+			propRow[2] = "Ordinary";
+			propRow[3] = "20";
+			propRow[4] = "Page";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Description";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "My Page";
+			propRow[0] = "Description";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "My Page";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Backcolor";
-			propRow[1] = (object) "Color";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
+			propRow[0] = "Backcolor";
+			propRow[1] = "Color";
+			propRow[2] = "cause";
+			propRow[3] = "50";
 			// The default colour is stored as a hex string, matching the "Color" kind in column 1.
-			propRow[4] = (object) "#F7A93C";
+			propRow[4] = "#F7A93C";
 			artifactProps.Rows.Add(propRow);
 		}
 

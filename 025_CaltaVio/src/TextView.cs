@@ -23,28 +23,28 @@ namespace CaltaVio
 			DataRow propRow;
 			//PropDescription Name
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Name";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "Ordinary";
-			propRow[3] = (object) "20";
-			propRow[4] = (object) "TextView";
+			propRow[0] = "Name";
+			propRow[1] = "String";
+			propRow[2] = "Ordinary";
+			propRow[3] = "20";
+			propRow[4] = "TextView";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Title";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "Text View";
+			propRow[0] = "Title";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "Text View";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Text";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
+			propRow[0] = "Text";
+			propRow[1] = "String";
+			propRow[2] = "cause";
 			// 300 here, against 50 for the other string fields, leaves room for body text.
-			propRow[3] = (object) "300";
-			propRow[4] = (object) "Write here your text";
+			propRow[3] = "300";
+			propRow[4] = "Write here your text";
 			artifactProps.Rows.Add(propRow);
 		}
 

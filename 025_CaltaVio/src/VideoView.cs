@@ -24,28 +24,28 @@ namespace CaltaVio
 			DataRow propRow;
 			//PropDescription Name
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Name";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "Ordinary";
-			propRow[3] = (object) "20";
-			propRow[4] = (object) "VideoView";
+			propRow[0] = "Name";
+			propRow[1] = "String";
+			propRow[2] = "Ordinary";
+			propRow[3] = "20";
+			propRow[4] = "VideoView";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Title";
-			propRow[1] = (object) "String";
-			propRow[2] = (object) "cause";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "Video View";
+			propRow[0] = "Title";
+			propRow[1] = "String";
+			propRow[2] = "cause";
+			propRow[3] = "50";
+			propRow[4] = "Video View";
 			artifactProps.Rows.Add(propRow);
 
 			propRow = artifactProps.NewRow();
-			propRow[0] = (object) "Video";
-			propRow[1] = (object) "Media";
+			propRow[0] = "Video";
+			propRow[1] = "Media";
 			// Allowed extensions for the video file, separated by semicolons.
-			propRow[2] = (object) "wmv;avi;dat;mpeg";
-			propRow[3] = (object) "50";
-			propRow[4] = (object) "";
+			propRow[2] = "wmv;avi;dat;mpeg";
+			propRow[3] = "50";
+			propRow[4] = "";
 			artifactProps.Rows.Add(propRow);
 		}
 
