@@ -36,8 +36,8 @@ namespace CaltaVio
         /// </summary>
         public override string IsCreationLegal(FactoriesCommon.IArtifactData relationData, FactoriesCommon.IArtifactData sourceData, FactoriesCommon.IArtifactData destData)
         {
-            string rr1 = "";
-            string rr2 = "";
+            string sourceOrdinal = "";
+            string destOrdinal = "";
             string result = "";
             // This is a reference comparison, so a link from an artifact to itself is refused.
             if (sourceData == destData) return null; //Cannot draw a relation to the same artifact.
@@ -48,7 +48,7 @@ namespace CaltaVio
             {
                 case "Usecase":
                     this.sourceArtifactType = "CaltaVio.Usecase";
-                    rr1 = "Many";
+                    sourceOrdinal = "Many";
                     break;
 
                 default:
@@ -59,7 +59,7 @@ namespace CaltaVio
             {
                 case "Actor":
                     this.destArtifactType = "CaltaVio.Actor";
-                    rr2 = "Many";
+                    destOrdinal = "Many";
                     break;
 
                 default:
@@ -117,7 +117,7 @@ namespace CaltaVio
 
             // Builds the cardinality key from both ends, for example "Many" + "To" + "Many" gives
             // "ManyToMany".
-            result = rr1 + "To" + rr2;
+            result = sourceOrdinal + "To" + destOrdinal;
             switch (result)
             {
                 case "ManyToMany":
@@ -186,8 +186,8 @@ namespace CaltaVio
 
         public override string IsCreationLegal(FactoriesCommon.IArtifactData relationData, FactoriesCommon.IArtifactData sourceData, FactoriesCommon.IArtifactData destData)
         {
-            string rr1 = "";
-            string rr2 = "";
+            string sourceOrdinal = "";
+            string destOrdinal = "";
             string result = "";
             if (sourceData == destData) return null; //Cannot draw a relation to the same artifact.
 
@@ -195,7 +195,7 @@ namespace CaltaVio
             {
                 case "Requirement":
                     this.sourceArtifactType = "CaltaVio.Requirement";
-                    rr1 = "Many";
+                    sourceOrdinal = "Many";
                     break;
 
                 default:
@@ -208,7 +208,7 @@ namespace CaltaVio
                     this.destArtifactType = "CaltaVio.SubRequirement";
                     // "One" at the destination gives "ManyToOne", so each SubRequirement may have
                     // at most one confirmed SubRelation coming in.
-                    rr2 = "One";
+                    destOrdinal = "One";
                     break;
 
                 default:
@@ -259,7 +259,7 @@ namespace CaltaVio
                 }
             }
 
-            result = rr1 + "To" + rr2;
+            result = sourceOrdinal + "To" + destOrdinal;
             switch (result)
             {
                 case "ManyToMany":
