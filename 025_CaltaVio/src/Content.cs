@@ -53,7 +53,7 @@ namespace CaltaVio
 
             string sourceordinal = "";
             string destordinal = "";
-            string st = "";
+            string multiplicity = "";
 
             // Linking an artifact to itself is refused.
             if (sourceData == destData)
@@ -105,8 +105,8 @@ namespace CaltaVio
             }
 
 
-            int un_sourceordinal = 0;
-            int un_destordinal = 0;
+            int sourceCount = 0;
+            int destCount = 0;
             // Counts confirmed Content relations already leaving the source. An existing link to
             // the same destination is a duplicate and is refused.
             foreach (ArtifactRelationSprite rel_sprite in ((ArtifactSpriteData)sourceData).relations)
@@ -124,10 +124,10 @@ namespace CaltaVio
                     {
                         if (((ArtifactSpriteData)destData).artifact.Type
                             == rel_sprite.relationData.destinationArtifactData.artifact.Type)
-                            un_sourceordinal++;
+                            sourceCount++;
                     }
                     else
-                        un_sourceordinal++;
+                        sourceCount++;
                 }
             }
             // Same count taken from the destination's side. An existing link from the same source
@@ -147,28 +147,28 @@ namespace CaltaVio
                     {
                         if (((ArtifactSpriteData)sourceData).artifact.Type
                             == rel_sprite.relationData.sourceArtifactData.artifact.Type)
-                            un_destordinal++;
+                            destCount++;
                     }
                     else
-                        un_destordinal++;
+                        destCount++;
                 }
             }
-            st = sourceordinal + "To" + destordinal;
-            // With the ordinals fixed above, st is always "ManyToOne". A view that already has one
-            // confirmed Content relation is refused; for example, un_destordinal = 1 gives null.
-            switch (st)
+            multiplicity = sourceordinal + "To" + destordinal;
+            // With the ordinals fixed above, multiplicity is always "ManyToOne". A view that already
+            // has one confirmed Content relation is refused; for example, destCount = 1 gives null.
+            switch (multiplicity)
             {
 
                 case "ManyToMany":
                     break;
                 case "OneToOne":
-                    if ((un_sourceordinal >= 1) || (un_destordinal >= 1)) return null;
+                    if ((sourceCount >= 1) || (destCount >= 1)) return null;
                     break;
                 case "OneToMany":
-                    if (un_sourceordinal < 1) break;
+                    if (sourceCount < 1) break;
                     return null;
                 case "ManyToOne":
-                    if (un_destordinal < 1) break;
+                    if (destCount < 1) break;
                     return null;
             }
             if (this.rules != null)
