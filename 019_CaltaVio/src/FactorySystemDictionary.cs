@@ -128,12 +128,12 @@ public class FactorySystemDictionary
 	public FactorySetting[] GetFactorySettings()
 	{
 		FactorySetting[] temp = new FactorySetting[1];
-		Type demoType = Assembly.GetAssembly(GetType()).GetType("CaltaVio.ProjectSettings");
-		Object testObj = Activator.CreateInstance(demoType);
+		Type settingsType = Assembly.GetAssembly(GetType()).GetType("CaltaVio.ProjectSettings");
+		Object settings = Activator.CreateInstance(settingsType);
 
 		temp[0] = new FactorySetting();
-		temp[0].settingDetails = ((FactorySetting)testObj).settingDetails;
-		temp[0].type = ((FactorySetting)testObj).Type;
+		temp[0].settingDetails = ((FactorySetting)settings).settingDetails;
+		temp[0].type = ((FactorySetting)settings).Type;
 		
 		return temp;
 	}
