@@ -26,8 +26,7 @@ namespace CaltaVio
             int Tg = Convert.ToInt32(@"0x00", 16);
             int Tb = Convert.ToInt32(@"0xff", 16);
             int alpha = Convert.ToInt32(@"0x00", 16);
-            System.Drawing.Color temp = System.Drawing.Color.FromArgb(Tr, Tg, Tb, alpha);
-            artifactRelationBackColor = temp;
+            artifactRelationBackColor = System.Drawing.Color.FromArgb(Tr, Tg, Tb, alpha);
         }
 
         /// <summary>
@@ -180,8 +179,7 @@ namespace CaltaVio
             int Tg = Convert.ToInt32(@"0xff", 16);
             int Tb = Convert.ToInt32(@"0x00", 16);
             int alpha = Convert.ToInt32(@"0x00", 16);
-            System.Drawing.Color temp = System.Drawing.Color.FromArgb(Tr, Tg, Tb, alpha);
-            artifactRelationBackColor = temp;
+            artifactRelationBackColor = System.Drawing.Color.FromArgb(Tr, Tg, Tb, alpha);
         }
 
         public override string IsCreationLegal(FactoriesCommon.IArtifactData relationData, FactoriesCommon.IArtifactData sourceData, FactoriesCommon.IArtifactData destData)
