@@ -25,8 +25,7 @@ namespace CaltaVio
         {
             get
             {
-                RelationInterface relationInterface = new RelationInterface(relationData.destinationArtifactData);
-                return relationInterface;
+                return new RelationInterface(relationData.destinationArtifactData);
             }
         }
 
@@ -34,8 +33,7 @@ namespace CaltaVio
         {
             get
             {
-                ArtifactInterface artifactInterface = new ArtifactInterface(relationData.sourceArtifactData);
-                return artifactInterface;
+                return new ArtifactInterface(relationData.sourceArtifactData);
             }
         }
     }

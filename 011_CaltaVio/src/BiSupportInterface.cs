@@ -85,8 +85,7 @@ namespace CaltaVio
         {
             get
             {
-                RelationInterface relationInterface = new RelationInterface(relationData.destinationArtifactData);
-                return relationInterface;
+                return new RelationInterface(relationData.destinationArtifactData);
             }
         }
 
@@ -97,8 +96,7 @@ namespace CaltaVio
         {
             get
             {
-                ArtifactInterface artifactInterface = new ArtifactInterface(relationData.sourceArtifactData);
-                return artifactInterface;
+                return new ArtifactInterface(relationData.sourceArtifactData);
             }
         }
     }

@@ -49,15 +49,13 @@ namespace CaltaVio{
 		/// </summary>
 		public  ArtifactInterface DestinationArtifact{
 			get{
-				ArtifactInterface artifact = new ArtifactInterface(this.relationData.destinationArtifactData);
-				return artifact;
+				return new ArtifactInterface(this.relationData.destinationArtifactData);
 			}
 		}
 
 		public  ArtifactInterface SourceArtifact{
 			get{
-				ArtifactInterface artifact = new ArtifactInterface(this.relationData.sourceArtifactData);
-				return artifact;
+				return new ArtifactInterface(this.relationData.sourceArtifactData);
 			}
 		}
 		#endregion

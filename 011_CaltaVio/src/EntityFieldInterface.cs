@@ -28,9 +28,7 @@ namespace CaltaVio
 		/// </summary>
 		public FactoryRelationCollection Relations{
 			get{
-				FactoryRelationCollection relations = new FactoryRelationCollection();
-				
-				return relations;
+				return new FactoryRelationCollection();
 			}
 		}
 		#endregion

@@ -179,20 +179,17 @@ namespace CaltaVio {
       public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData)
       {
           // This overload has no template settings, so it passes null for them.
-          SystemDic sysDic = new SystemDic(treeView, factorySettingsData,null);     
-          return sysDic;
+          return new SystemDic(treeView, factorySettingsData,null);
       }
 
       public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm)
       {
-          SystemDic sysDic = new SystemDic(treeView, factorySettingsData, templateSettingsData);     
-          return sysDic;
+          return new SystemDic(treeView, factorySettingsData, templateSettingsData);
       }
 
       public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingsData)
       {
-          SystemDic sysDic = new SystemDic(treeView, factorySettingsData, templateSettingsData, ProjectInfo, executorSettingsData);     
-          return sysDic;
+          return new SystemDic(treeView, factorySettingsData, templateSettingsData, ProjectInfo, executorSettingsData);
       }
       public FactoryArtifact GetFactoryArtifact(string type)
       {

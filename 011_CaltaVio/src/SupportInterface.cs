@@ -79,16 +79,14 @@ namespace CaltaVio
 		{
 			get
 			{
-				RelationInterface relation = new RelationInterface (this.relationData.destinationArtifactData);
-				return relation;
+				return new RelationInterface (this.relationData.destinationArtifactData);
 			}
 		}
 		public ArtifactInterface SourceArtifact
 		{
 			get
 			{
-				ArtifactInterface sourceArtifact = new ArtifactInterface (this.relationData.sourceArtifactData);
-				return sourceArtifact;
+				return new ArtifactInterface (this.relationData.sourceArtifactData);
 			}
 		}
 		#endregion //Properties

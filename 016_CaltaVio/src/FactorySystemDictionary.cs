@@ -279,26 +279,22 @@ namespace CaltaVio
 		/// </summary>
 		public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData)
 		{
-			SystemDic systemDic = new SystemDic(treeView, factorySettingsData);
-			return systemDic;
+			return new SystemDic(treeView, factorySettingsData);
 		}
 
 		public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm)
 		{
-			SystemDic systemDic = new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
-			return systemDic;
+			return new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
 		}
 		
 		public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList projectInfo)
 		{
-			SystemDic systemDic = new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, projectInfo);
-			return systemDic;
+			return new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, projectInfo);
 		}
 		
 		public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressFrm2 progreesFrm, ArrayList projectInfo, ArrayList executorSettings)
 		{
-			SystemDic systemDic = new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, projectInfo, executorSettings);
-			return systemDic;
+			return new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, projectInfo, executorSettings);
 		}
 
 		public bool isLicenseRequired() 

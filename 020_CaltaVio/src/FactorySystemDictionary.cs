@@ -183,17 +183,13 @@ namespace CaltaVio
         // To return the Factory's system dictionary for the template.
         public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm)
         {
-            SystemDic sysDic = new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
-
-            return sysDic;
+            return new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
         }
 
         // To return the Factory's system dictionary for the template.
         public SystemDic GetSysDic(SpriteTreeView treeView, ArrayList[] factorySettingsData, ArrayList templateSettingsData, ProgressForms.ProgressFrm2 progreesFrm, ArrayList ProjectInfo, ArrayList executorSettingData)
         {
-            SystemDic sysDic = new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingData);
-
-            return sysDic;
+            return new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingData);
         }
 
         //To return if license is required or not.

@@ -210,9 +210,7 @@ namespace CaltaVio
 		/// </summary>
 		public SystemDictionaryElement[] GetFactoryDiagrams()	{
 
-			SystemDictionaryElement[] diagramElms = new SystemDictionaryElement[0];
-
-			return diagramElms;
+			return new SystemDictionaryElement[0];
 		}
 
 		/// <summary>
@@ -239,9 +237,7 @@ namespace CaltaVio
 		/// </summary>
 		public SystemDic GetSysDic(SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData, System.Collections.ArrayList templateSettingsData, ProgressFrm2 progreesFrm) {
 
-				SystemDic sysDic = new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm) ;
-
-			return sysDic;
+			return new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm);
 		}
 
 		/// <summary>
@@ -249,9 +245,7 @@ namespace CaltaVio
 		/// </summary>
 		public SystemDic GetSysDic(SpriteTreeView treeView, System.Collections.ArrayList[] factorySettingsData, System.Collections.ArrayList templateSettingsData, ProgressFrm2 progreesFrm, System.Collections.ArrayList  ProjectInfo, System.Collections.ArrayList executorSettingData) {
 
-			SystemDic sysDic = new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingData) ;
-
-			return sysDic;
+			return new SystemDic(treeView, factorySettingsData, templateSettingsData, progreesFrm, ProjectInfo, executorSettingData);
 		}
 		public bool  isLicenseRequired (){return false;}
 		/// <summary>
