@@ -51,7 +51,7 @@ namespace CaltaVio
 		//properties
 		public string Name
 		{
-			get{ return (this.containerData as Sprite).Name; }
+			get{ return this.containerData.Name; }
 		}
 
 		public ArtifactCollection Artifacts

@@ -124,8 +124,7 @@ namespace CaltaVio
         {
             get
             {
-                // The name is read from the container through its Sprite base type.
-                return ((SpritesLibrary.Sprite)containerData).Name;
+                return containerData.Name;
             }
         }
 
