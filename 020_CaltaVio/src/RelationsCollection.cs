@@ -128,19 +128,19 @@ namespace CaltaVio
         {
             get
             {
-                FactoriesCommon.IFactoryArtifactInterface DA = null;
+                FactoriesCommon.IFactoryArtifactInterface destinationArtifact = null;
 
                 switch (relationData.destinationArtifactData.artifact.Type)
                 {
                     case "Usecase":
-                        DA = new UsecaseInterface(relationData.destinationArtifactData);
+                        destinationArtifact = new UsecaseInterface(relationData.destinationArtifactData);
                         break;
 
                     case "Actor":
-                        DA = new ActorInterface(relationData.destinationArtifactData);
+                        destinationArtifact = new ActorInterface(relationData.destinationArtifactData);
                         break;
                 }
-                return DA;
+                return destinationArtifact;
             }
         }
 
@@ -202,19 +202,19 @@ namespace CaltaVio
         {
             get
             {
-                FactoriesCommon.IFactoryArtifactInterface DA = null;
+                FactoriesCommon.IFactoryArtifactInterface destinationArtifact = null;
 
                 switch (relationData.destinationArtifactData.artifact.Type)
                 {
                     case "SubRequirement":
-                        DA = new SubRequirementInterface(relationData.destinationArtifactData);
+                        destinationArtifact = new SubRequirementInterface(relationData.destinationArtifactData);
                         break;
 
                     case "Requirement":
-                        DA = new RequirementInterface(relationData.destinationArtifactData);
+                        destinationArtifact = new RequirementInterface(relationData.destinationArtifactData);
                         break;
                 }
-                return DA;
+                return destinationArtifact;
             }
         }
 
