@@ -72,18 +72,18 @@ namespace CaltaVio
 					{
 						// Only links that start at this source are counted; incoming links are
 						// skipped.
-						if(sourceData==((ArtifactSpriteData)artifactRelation.relationData.sourceArtifactData))
+						if(sourceData==artifactRelation.relationData.sourceArtifactData)
 						{
 							// An existing confirmed link to the same group makes this one a
 							// duplicate.
-							if(destData==((ArtifactSpriteData)artifactRelation.relationData.destinationArtifactData))
+							if(destData==artifactRelation.relationData.destinationArtifactData)
 							{
 								return null;
 							}
 							if(typedOrdinal)
 							{
 								// in case of typed ordianl only commit if both end up of the same type
-								if(((ArtifactSpriteData)destData).artifact.Type == ((ArtifactSpriteData)artifactRelation.relationData.destinationArtifactData).artifact.Type)
+								if(((ArtifactSpriteData)destData).artifact.Type == artifactRelation.relationData.destinationArtifactData.artifact.Type)
 								{
 									sourceMultiplicityCount++;
 								}
@@ -105,16 +105,16 @@ namespace CaltaVio
 					if(artifactRelation.relationData.isConfirmed)
 					{
 						// The destination count is gathered but has no effect under "OneToMany".
-						if(destData==((ArtifactSpriteData)artifactRelation.relationData.destinationArtifactData))
+						if(destData==artifactRelation.relationData.destinationArtifactData)
 						{
-							if(sourceData==((ArtifactSpriteData)artifactRelation.relationData.sourceArtifactData))
+							if(sourceData==artifactRelation.relationData.sourceArtifactData)
 							{
 								return null;
 							}
 							if(typedOrdinal)
 							{
 								// in case of typed ordianl only commit if both end up of the same type
-								if(((ArtifactSpriteData)sourceData).artifact.Type == ((ArtifactSpriteData)artifactRelation.relationData.sourceArtifactData).artifact.Type)
+								if(((ArtifactSpriteData)sourceData).artifact.Type == artifactRelation.relationData.sourceArtifactData.artifact.Type)
 								{
 									destMultiplicityCount++;
 								}

@@ -67,18 +67,18 @@ namespace CaltaVio
 				{
 					if(artifactRelation.relationData.isConfirmed)
 					{
-						if(sourceData==((ArtifactSpriteData)artifactRelation.relationData.sourceArtifactData))
+						if(sourceData==artifactRelation.relationData.sourceArtifactData)
 						{
 							// The same source and destination already linked by this type is a
 							// duplicate and is refused.
-							if(destData==((ArtifactSpriteData)artifactRelation.relationData.destinationArtifactData))
+							if(destData==artifactRelation.relationData.destinationArtifactData)
 							{
 								return null;
 							}
 							if(typedOrdinal)
 							{
 								// in case of typed ordianl only commit if both end up of the same type
-								if(((ArtifactSpriteData)destData).artifact.Type == ((ArtifactSpriteData)artifactRelation.relationData.destinationArtifactData).artifact.Type)
+								if(((ArtifactSpriteData)destData).artifact.Type == artifactRelation.relationData.destinationArtifactData.artifact.Type)
 								{
 									sourceMultiplicityCount++;
 								}
@@ -99,16 +99,16 @@ namespace CaltaVio
 				{
 					if(artifactRelation.relationData.isConfirmed)
 					{
-						if(destData==((ArtifactSpriteData)artifactRelation.relationData.destinationArtifactData))
+						if(destData==artifactRelation.relationData.destinationArtifactData)
 						{
-							if(sourceData==((ArtifactSpriteData)artifactRelation.relationData.sourceArtifactData))
+							if(sourceData==artifactRelation.relationData.sourceArtifactData)
 							{
 								return null;
 							}
 							if(typedOrdinal)
 							{
 								// in case of typed ordianl only commit if both end up of the same type
-								if(((ArtifactSpriteData)sourceData).artifact.Type == ((ArtifactSpriteData)artifactRelation.relationData.sourceArtifactData).artifact.Type)
+								if(((ArtifactSpriteData)sourceData).artifact.Type == artifactRelation.relationData.sourceArtifactData.artifact.Type)
 								{
 									destMultiplicityCount++;
 								}
