@@ -86,9 +86,9 @@ namespace CaltaVio
             this.artifactData = artifactData;
         }
 
-        public FlowInterface(ArtifactRelationSpriteData artifactData)
+        public FlowInterface(ArtifactRelationSpriteData relationData)
         {
-            relationData = artifactData;
+            this.relationData = relationData;
         }
 
         public string RelationType
@@ -162,9 +162,9 @@ namespace CaltaVio
             this.artifactData = artifactData;
         }
 
-        public SubRelationInterface(ArtifactRelationSpriteData artifactData)
+        public SubRelationInterface(ArtifactRelationSpriteData relationData)
         {
-            relationData = artifactData;
+            this.relationData = relationData;
         }
 
         public string RelationType

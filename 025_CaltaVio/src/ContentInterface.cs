@@ -23,9 +23,9 @@ namespace CaltaVio
         /// <summary>
         /// IsSource and IsDestination read artifactData, so they need the two-argument constructor.
         /// </summary>
-        public ContentInterface(ArtifactRelationSpriteData artifactData)
+        public ContentInterface(ArtifactRelationSpriteData relationData)
         {
-            this.relationData = artifactData;
+            this.relationData = relationData;
         }
         public int Rank
         {
