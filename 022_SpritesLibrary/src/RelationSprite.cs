@@ -32,7 +32,7 @@ namespace SpritesLibrary
 		[NonSerialized]
 		public MenuItem masterdetail_item;
 		[NonSerialized]
-		public MenuItem salveFields_item;
+		public MenuItem slaveFields_item;
 
 		/// <summary>
 		/// Holds slave field names as strings, filled from the checked items of the slave fields
@@ -60,10 +60,10 @@ namespace SpritesLibrary
 			masterdetail_item = new MenuItem("Master-Detail", new EventHandler(handle_MasterDetail));
 			reltype.MenuItems.Add(lookup_item);
 			reltype.MenuItems.Add(masterdetail_item);
-			salveFields_item = new MenuItem ("add Slave Fields...", new EventHandler(handle_salveFields));
-			salveFields_item.Enabled = relationtype == RelationType.Lookup;
+			slaveFields_item = new MenuItem ("add Slave Fields...", new EventHandler(handle_slaveFields));
+			slaveFields_item.Enabled = relationtype == RelationType.Lookup;
 			menu.MenuItems.Add(reltype);
-			menu.MenuItems.Add(salveFields_item);
+			menu.MenuItems.Add(slaveFields_item);
 			// A new relation starts as lookup, since relationtype defaults to the first enum
 			// value; an opened one checks its own type.
 			lookup_item.Checked = relationtype == RelationType.Lookup;
@@ -177,7 +177,7 @@ namespace SpritesLibrary
 			lookup_item.Checked = true;
 			masterdetail_item.Checked = false;
 			relationtype = RelationType.Lookup;
-			salveFields_item.Enabled = true;
+			slaveFields_item.Enabled = true;
 		}
 
 		public void handle_MasterDetail(object sender ,EventArgs e)
@@ -198,7 +198,7 @@ namespace SpritesLibrary
 						relationtype = RelationType.MasterDetail;
 						// Slave fields apply to lookup relations only, so the menu item is turned
 						// off for master-detail.
-						salveFields_item.Enabled = false;
+						slaveFields_item.Enabled = false;
 						foreach (VariantSprite vs  in ((TableSprite)ps2.conSprite).variants)
 						{
 							vs.Condition = "";
@@ -210,7 +210,7 @@ namespace SpritesLibrary
 					lookup_item.Checked = false;
 					masterdetail_item.Checked = true;
 					relationtype = RelationType.MasterDetail;
-					salveFields_item.Enabled = false;
+					slaveFields_item.Enabled = false;
 				}
 
 			}
@@ -224,7 +224,7 @@ namespace SpritesLibrary
 						lookup_item.Checked = false;
 						masterdetail_item.Checked = true;
 						relationtype = RelationType.MasterDetail;
-						salveFields_item.Enabled = false;
+						slaveFields_item.Enabled = false;
 						foreach (VariantSprite vs  in ((TableSprite)ps3.conSprite).variants)
 						{
 							vs.Condition = "";
@@ -236,13 +236,13 @@ namespace SpritesLibrary
 					lookup_item.Checked = false;
 					masterdetail_item.Checked = true;
 					relationtype = RelationType.MasterDetail;
-					salveFields_item.Enabled = false;
+					slaveFields_item.Enabled = false;
 				}
 
 			}
 		}
 		
-		public void handle_salveFields(object sender, EventArgs e)
+		public void handle_slaveFields(object sender, EventArgs e)
 		{
 			// Looks through the active surfaces for this relation and shows the dialog for it only.
 			foreach (object o in area.diagram.activeControls)

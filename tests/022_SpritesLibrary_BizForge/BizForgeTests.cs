@@ -157,7 +157,7 @@ namespace Tests.SpritesBizForge
                 return true;
             };
             using (new ModalDriver().Step(tickFirstAndOk).Step(tickFirstAndOk))
-                byCustomer.handle_salveFields(null, EventArgs.Empty);
+                byCustomer.handle_slaveFields(null, EventArgs.Empty);
             Assert.Equal(1, shown);
             Assert.Equal("Customer", byCustomer.relatedBEName);
             Assert.Equal(new ArrayList { "Name" }, byCustomer.slaveFields);
