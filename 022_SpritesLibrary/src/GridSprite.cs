@@ -241,7 +241,7 @@ namespace SpritesLibrary
             {
                 for (int i = this.firstvisibleCol; i <= this.lastvisibleCol; i++)
                 {
-                    graphics.DrawLine(this.white_somkePen, (int)((this.position.X + deltaX) + this.leftHeaderWidth), (int)(this.position.Y + 2), (int)((this.position.X + deltaX) + this.leftHeaderWidth), (int)(this.position.Y + (height * (this.gridData.dataTable.Rows.Count + 1))));
+                    graphics.DrawLine(this.white_somkePen, (this.position.X + deltaX) + this.leftHeaderWidth, this.position.Y + 2, (this.position.X + deltaX) + this.leftHeaderWidth, this.position.Y + (height * (this.gridData.dataTable.Rows.Count + 1)));
                     this.topVSpliteLinesList.Add(this.position.X + deltaX + this.leftHeaderWidth);
                     graphics.DrawString(this.TruncatedString(this.gridData.artifact.artifactProps.Rows[i][0].ToString(), this.colLength, 0, graphics), this.headerFont, this.dark_blueBrush, (float)(((this.position.X + deltaX) + this.leftHeaderWidth) + 4), (float)(this.position.Y + 2));
                     deltaX += this.colLength;
@@ -299,21 +299,21 @@ namespace SpritesLibrary
                                 int num5 = deltaY;
                                 for (int k = 0; k < strArray.Length; k++)
                                 {
-                                    graphics.DrawString(strArray[k], this.gridFont, this.blackBrush, new Rectangle(this.position.X + deltaX + 4, (int)((this.position.Y + num5) + 1), this.colLength - 4, this.gridFont.Height));
+                                    graphics.DrawString(strArray[k], this.gridFont, this.blackBrush, new Rectangle(this.position.X + deltaX + 4, (this.position.Y + num5) + 1, this.colLength - 4, this.gridFont.Height));
                                     num5 += this.gridFont.Height + 4;
-                                    graphics.DrawLine(this.white_somkePen, (int)(this.position.X + deltaX), (int)(this.position.Y + num5), (int)((this.position.X + this.colLength) + deltaX), (int)(this.position.Y + num5));
+                                    graphics.DrawLine(this.white_somkePen, this.position.X + deltaX, this.position.Y + num5, (this.position.X + this.colLength) + deltaX, this.position.Y + num5);
                                 }
                             }
                             else
                             {
-                                graphics.DrawString(str, this.gridFont, this.blackBrush, new Rectangle(this.position.X + deltaX + 4, (int)((this.position.Y + deltaY) + 1), this.colLength, this.gridFont.Height));
+                                graphics.DrawString(str, this.gridFont, this.blackBrush, new Rectangle(this.position.X + deltaX + 4, (this.position.Y + deltaY) + 1, this.colLength, this.gridFont.Height));
                             }
                         }
                         deltaX += this.colLength;
                     }
                     deltaY += this.gridFont.Height + 4;
                     // Separator across the full item width under each row.
-                    graphics.DrawLine(this.white_somkePen, (int)this.position.X, (int)(this.position.Y + deltaY), (int)(this.position.X + this.position.Width), (int)(this.position.Y + deltaY));
+                    graphics.DrawLine(this.white_somkePen, this.position.X, this.position.Y + deltaY, this.position.X + this.position.Width, this.position.Y + deltaY);
                 }
             }
         }

@@ -239,7 +239,7 @@ namespace SpritesLibrary
                 ContainerSprite processSprite = instances[0].area.diagram.tree.getFile(processName);
                 if (processSprite != null)
                 {
-                    object[] temp1 = new object[2] { (object)newParam, "" };
+                    object[] temp1 = new object[2] { newParam, "" };
                 }
             }
         }

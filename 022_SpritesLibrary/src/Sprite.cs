@@ -775,7 +775,7 @@ namespace SpritesLibrary
 
 			}
 
-			return Color.FromArgb((int)r, (int)g, (int)b);
+			return Color.FromArgb(r, g, b);
 		}
 
 		private byte ToRGB1(float rm1, float rm2, float rh)

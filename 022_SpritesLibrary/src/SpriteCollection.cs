@@ -83,7 +83,7 @@ namespace SpritesLibrary
             // An out-of-range index returns false instead of throwing. When the list is empty,
             // Count - 1 is -1, so every index is rejected.
             if (
-    ((index > ((Int32)(Count - 1)))
+    ((index > (Count - 1))
                 || (index < 0)))
             {
                 return false;
