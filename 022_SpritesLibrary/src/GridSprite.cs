@@ -41,7 +41,7 @@ namespace SpritesLibrary
         [NonSerialized]
         private SolidBrush blackBrush = new SolidBrush(Color.Black);
         [NonSerialized]
-        private Pen white_somkePen = new Pen(Color.WhiteSmoke, 2f);
+        private Pen white_smokePen = new Pen(Color.WhiteSmoke, 2f);
         private System.Collections.ArrayList topVSpliteLinesList = new System.Collections.ArrayList();
 
         public GridSprite() { }
@@ -111,7 +111,7 @@ namespace SpritesLibrary
                 (p.X < this.position.Right)) && (p.Y > (this.position.Y + this.topHeaderHeight))) &&
                 (p.Y < (this.position.Y + (height * (this.gridData.dataTable.Rows.Count + 1))))))
             {
-                int num3 = (p.X - (this.position.X + this.leftHeaderWidth)) / this.colLength;
+                int column = (p.X - (this.position.X + this.leftHeaderWidth)) / this.colLength;
                 return ((p.Y - (this.position.Y + this.topHeaderHeight)) / height);
             }
             return -1;
@@ -168,12 +168,12 @@ namespace SpritesLibrary
                 string str = "";
                 try
                 {
-                    int num = (int)g.MeasureString(s, this.headerFont).Width;
+                    int textWidth = (int)g.MeasureString(s, this.headerFont).Width;
                     int index = s.Length;
                     index = s.Length;
-                    while ((index > 0) && (num > (width - offset)))
+                    while ((index > 0) && (textWidth > (width - offset)))
                     {
-                        num = (int)g.MeasureString(s.Substring(0, index), this.gridFont).Width;
+                        textWidth = (int)g.MeasureString(s.Substring(0, index), this.gridFont).Width;
                         index--;
                     }
                     if (index < s.Length)
@@ -241,7 +241,7 @@ namespace SpritesLibrary
             {
                 for (int i = this.firstvisibleCol; i <= this.lastvisibleCol; i++)
                 {
-                    graphics.DrawLine(this.white_somkePen, (this.position.X + deltaX) + this.leftHeaderWidth, this.position.Y + 2, (this.position.X + deltaX) + this.leftHeaderWidth, this.position.Y + (height * (this.gridData.dataTable.Rows.Count + 1)));
+                    graphics.DrawLine(this.white_smokePen, (this.position.X + deltaX) + this.leftHeaderWidth, this.position.Y + 2, (this.position.X + deltaX) + this.leftHeaderWidth, this.position.Y + (height * (this.gridData.dataTable.Rows.Count + 1)));
                     this.topVSpliteLinesList.Add(this.position.X + deltaX + this.leftHeaderWidth);
                     graphics.DrawString(this.TruncatedString(this.gridData.artifact.artifactProps.Rows[i][0].ToString(), this.colLength, 0, graphics), this.headerFont, this.dark_blueBrush, (float)(((this.position.X + deltaX) + this.leftHeaderWidth) + 4), (float)(this.position.Y + 2));
                     deltaX += this.colLength;
@@ -296,12 +296,12 @@ namespace SpritesLibrary
                             // The row position still advances by only one line.
                             if (strArray.Length > 1)
                             {
-                                int num5 = deltaY;
+                                int lineY = deltaY;
                                 for (int k = 0; k < strArray.Length; k++)
                                 {
-                                    graphics.DrawString(strArray[k], this.gridFont, this.blackBrush, new Rectangle(this.position.X + deltaX + 4, (this.position.Y + num5) + 1, this.colLength - 4, this.gridFont.Height));
-                                    num5 += this.gridFont.Height + 4;
-                                    graphics.DrawLine(this.white_somkePen, this.position.X + deltaX, this.position.Y + num5, (this.position.X + this.colLength) + deltaX, this.position.Y + num5);
+                                    graphics.DrawString(strArray[k], this.gridFont, this.blackBrush, new Rectangle(this.position.X + deltaX + 4, (this.position.Y + lineY) + 1, this.colLength - 4, this.gridFont.Height));
+                                    lineY += this.gridFont.Height + 4;
+                                    graphics.DrawLine(this.white_smokePen, this.position.X + deltaX, this.position.Y + lineY, (this.position.X + this.colLength) + deltaX, this.position.Y + lineY);
                                 }
                             }
                             else
@@ -313,7 +313,7 @@ namespace SpritesLibrary
                     }
                     deltaY += this.gridFont.Height + 4;
                     // Separator across the full item width under each row.
-                    graphics.DrawLine(this.white_somkePen, this.position.X, this.position.Y + deltaY, this.position.X + this.position.Width, this.position.Y + deltaY);
+                    graphics.DrawLine(this.white_smokePen, this.position.X, this.position.Y + deltaY, this.position.X + this.position.Width, this.position.Y + deltaY);
                 }
             }
         }
@@ -442,7 +442,7 @@ namespace SpritesLibrary
             base.repair ();
             dark_blueBrush = new SolidBrush(Color.DarkBlue);
             blackBrush = new SolidBrush(Color.Black);
-            white_somkePen = new Pen(Color.WhiteSmoke,2);
+            white_smokePen = new Pen(Color.WhiteSmoke,2);
         }
 
         public override void DoubleClick(Point point)
