@@ -34,8 +34,7 @@ namespace SpritesLibrary {
         /// Every field is left at its language default. Callers set the ids and names afterwards.
         /// </summary>
         public static Field newField() {
-            Field field = new Field();
-            return field;
+            return new Field();
         }
 
         public string getTypeString() {

@@ -89,13 +89,12 @@ namespace SpritesLibrary
         public Rectangle GetCellBounds(int row, int column)
         {
             int height = this.gridFont.Height + 4;
-            Rectangle rectangle = new Rectangle {
+            return new Rectangle {
                 X = ((this.position.X + this.leftHeaderWidth) + (column * this.colLength)),
                 Y = ((this.position.Y + this.topHeaderHeight) + (row * height)),
                 Width = this.colLength,
                 Height = height
             };
-            return rectangle;
         }
 
         /// <summary>
@@ -105,7 +104,6 @@ namespace SpritesLibrary
         /// </summary>
         public int GetCellAtPoint(Point p)
         {
-            int num = 0;
             int height = this.gridFont.Height + 4;
             if (((((p.X > (this.position.X + this.leftHeaderWidth)) &&
                 (p.X < this.position.Right)) && (p.Y > (this.position.Y + this.topHeaderHeight))) &&

@@ -844,8 +844,7 @@ namespace SpritesLibrary
             // Dots are not delimiters, so a qualified name such as Ents.Table.Field stays one
             // token.
             char[] delimiters = new char[] { ' ', '\t', '\n', '+', '-', '*', '/', '%', '>', '<', '=', '&', '|', '!', '(', ')', ',' };
-            String[] strArr = expression.Split(delimiters);
-            return strArr;
+            return expression.Split(delimiters);
         }
 
         public String replaceFieldInExpression(String expression, String entityName, String oldField, String newField)

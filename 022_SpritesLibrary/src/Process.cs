@@ -1150,9 +1150,7 @@ namespace SpritesLibrary
 
             PrepareAllVarsTypes(nodesNames, nodesTypes);
 
-            ErrorsInfoCollection res = FormulaManipulator.getErrorsInFormulas(texts, "WorkFlow", returnedDataTypes, nodesNames,nodesTypes, objectsNames, fieldsNames);
-
-            return res;
+            return FormulaManipulator.getErrorsInFormulas(texts, "WorkFlow", returnedDataTypes, nodesNames,nodesTypes, objectsNames, fieldsNames);
         }
 
         //to get the type of a certain output name of an Invoke
@@ -1213,9 +1211,7 @@ namespace SpritesLibrary
                                 {
                                     // Types the expression against only the names gathered here,
                                     // so a name from elsewhere in the process is unknown to it.
-                                    string retType = FormulaManipulator.getReturnedType(exp, "WorkFlow", allVarsList, typesList);
-
-                                    return retType;
+                                    return FormulaManipulator.getReturnedType(exp, "WorkFlow", allVarsList, typesList);
                                 }
                             }
                         }

@@ -736,9 +736,7 @@ namespace SpritesLibrary
 			int green = (int)g;
 			int blue = (int)b;
 
-			Color returned = Color.FromArgb(red, green, blue);
-
-			return returned;
+			return Color.FromArgb(red, green, blue);
 		}
 		
 		private Color ToRGB(float hue, float saturation, float luminance)

@@ -15,8 +15,7 @@ namespace SpritesLibrary.CML
 
 		public static ArrayList getAllEntities()
 		{
-			ArrayList entities = new ArrayList();
-			return entities;
+			return new ArrayList();
 		}
 	}
 }

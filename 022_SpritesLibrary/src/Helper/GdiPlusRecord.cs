@@ -18,8 +18,7 @@ namespace SpritesLibrary.Helper
 			// The count is a single byte, so only texts up to 255 characters are read correctly.
 			int length=dataArray[8];
 			int byteCount=length*2;
-			string text=Encoding.Unicode.GetString(dataArray,28,byteCount);
-			return text;
+			return Encoding.Unicode.GetString(dataArray,28,byteCount);
 		}
 
 		/// <summary>
