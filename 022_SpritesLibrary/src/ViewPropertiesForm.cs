@@ -506,8 +506,8 @@ namespace SpritesLibrary
 		{
 			DataGrid.HitTestInfo hitTest = ((DataGrid)sender).HitTest(new Point(e.X, e.Y));
 			// Row is -1 over headers, so only data cells in the formula column show the hint.
-			bool showToop = (hitTest.Column == 2 && hitTest.Row > -1);
-			if(showToop)
+			bool showToolTip = (hitTest.Column == 2 && hitTest.Row > -1);
+			if(showToolTip)
 				RightClickToGetFormula.SetToolTip((DataGrid)sender,"Right Click ..");
 			
 			else

@@ -12,7 +12,7 @@ namespace SpritesLibrary.SpriteCreators
 		public CircleSpriteCreator(Color color,int thick)
 		{
 			this.color=color;
-			this.thinkness=thick;
+			this.thickness=thick;
 		}
 		#endregion
 
@@ -21,7 +21,7 @@ namespace SpritesLibrary.SpriteCreators
 		{
 			// Only color and thickness reach the circle; the inherited dash, mode and fill fields
 			// are never set here.
-			CircleSprite cs=new CircleSprite(color,thinkness);
+			CircleSprite cs=new CircleSprite(color,thickness);
 			cs.area=drawingSurface;
 			cs.initComponents();
 			// The circle starts at the origin in a 35 by 50 box.

@@ -9,7 +9,7 @@ namespace SpritesLibrary.SpriteCreators
 		public OvalSpriteCreator(DashStyle ds,Color color,int thick,string mode,Color fillColor)
 		{
 			this.color=color;
-			this.thinkness=thick;
+			this.thickness=thick;
 			this.mode=mode;
 			this.fillColor = fillColor;
 			this.dashStyle = ds;
@@ -19,7 +19,7 @@ namespace SpritesLibrary.SpriteCreators
 		public override Sprite CreateSprite(DrawingSurfaceControl.DrawingSurface drawingSurface)
 		{
 			// Dash style, mode and fill color pass straight through to the new oval.
-			OvalSprite os=new OvalSprite(dashStyle,color,thinkness,mode,fillColor);
+			OvalSprite os=new OvalSprite(dashStyle,color,thickness,mode,fillColor);
 			os.area=drawingSurface;
 			os.initComponents();
 			// Every new oval starts at the surface's top-left corner, 35 wide and 50 tall.

@@ -45,7 +45,7 @@ namespace SpritesLibrary.SpriteCreators
 	{
 		protected Color color = Color.Black;
 		protected Color fillColor = Color.White;
-		protected int thinkness = 1;
+		protected int thickness = 1;
 		protected string mode = "Border";
 		protected DashStyle dashStyle = DashStyle.Solid;
 

@@ -52,14 +52,14 @@ namespace SpritesLibrary.SpriteCreators
         public StraightLineSpriteCreator(System.Drawing.Color color, int thick)
         {
             this.color = color;
-            this.thinkness = thick;
+            this.thickness = thick;
         }
 
         public override Sprite CreateSprite(DrawingSurfaceControl.DrawingSurface drawingSurface)
         {
             // Unlike the other sprites, the line gets no surface in its constructor; area is its
             // only link.
-            StraightLineSprite s = new StraightLineSprite(color, thinkness);
+            StraightLineSprite s = new StraightLineSprite(color, thickness);
             s.area = drawingSurface;
             s.initComponents();
             // Default bounds are 60 by 60 at the origin.
