@@ -183,7 +183,7 @@ namespace SpritesLibrary
 
 		public override SpriteData getData()
         {
-            return (this.relationData as SpriteData);
+            return this.relationData;
         }
 	}
 }

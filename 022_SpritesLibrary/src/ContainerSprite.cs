@@ -171,7 +171,7 @@ namespace SpritesLibrary
                                     consprite.ps2.conSprite = another;
                                     consprite.ps2.connection =
                                     suitable(consprite.ps2, another,
-                                    (Sprite) consprite);
+                                    consprite);
 
                                 }
                             }
@@ -192,7 +192,7 @@ namespace SpritesLibrary
                                         consprite.ps3.conSprite = another;
                                         consprite.ps3.connection =
                                         suitable(consprite.ps3, another,
-                                        (Sprite) consprite);
+                                        consprite);
                                     }
                                 }
                                 else
@@ -209,7 +209,7 @@ namespace SpritesLibrary
 
                                             consprite.ps3.connection =
                                             suitable(consprite.ps3, another,
-                                            (Sprite)consprite);
+                                            consprite);
                                         }
                                     }
 
@@ -367,7 +367,7 @@ namespace SpritesLibrary
                                     ((VariationSprite)sprite).ps2.conSprite = another;
                                     ((VariationSprite)sprite).ps2.connection =
                                     suitable(((VariationSprite)sprite).ps2, another,
-                                    (Sprite)(VariationSprite)sprite, true);
+                                    (VariationSprite)sprite, true);
 
                                 }
                             }
@@ -388,7 +388,7 @@ namespace SpritesLibrary
                                         ((VariationSprite)sprite).ps3.connection =
                                              suitable(
                                                     ((VariationSprite)sprite).ps3,
-                                                    another, (Sprite)
+                                                    another,
                                                     (VariationSprite)sprite, true);
                                     }
                                 }

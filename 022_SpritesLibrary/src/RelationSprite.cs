@@ -247,7 +247,7 @@ namespace SpritesLibrary
 			// Looks through the active surfaces for this relation and shows the dialog for it only.
 			foreach (object o in area.diagram.activeControls)
 			{
-				foreach(Sprite sprite in ((DrawingSurface)((Control)o)).diagram.sprites)
+				foreach(Sprite sprite in ((DrawingSurface)o).diagram.sprites)
 				{
 					Sprite gsprite = getGarbedSprite(sprite);
 					if(gsprite.GetType().Equals(typeof(RelationSprite)) && (gsprite == this || sprite == this))

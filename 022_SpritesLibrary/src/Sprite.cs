@@ -482,7 +482,7 @@ namespace SpritesLibrary
 				
 				for(int i=1;i<chars.Length;i++)
 				{
-					char c = (char)chars[i];
+					char c = chars[i];
 					if (!isNumber(c) && !isAlpha(c)) return false;
 				}
 			}

@@ -487,7 +487,7 @@ namespace SpritesLibrary
                 ArrayList varsList = new ArrayList();
                 ArrayList typesList = new ArrayList();
 
-                PrepareNodes((VariationSprite)this, ref BE_Node, ref varsList, ref typesList);
+                PrepareNodes(this, ref BE_Node, ref varsList, ref typesList);
             
                 SpritesLibrary.FormulaEditor.FormulaEditorFrm formula = new SpritesLibrary.FormulaEditor.FormulaEditorFrm(null, BE_Node, null, null, varsList, typesList, "VariationLinks","bool");
                 string expression = this.condition;
@@ -612,9 +612,9 @@ namespace SpritesLibrary
         {
             for (int j = 0; j < ts.variants.Count; j++)
             {
-                for (int i = 0; i < ((VariantSprite)ts.variants[j]).largetable.Rows.Count; i++)
+                for (int i = 0; i < ts.variants[j].largetable.Rows.Count; i++)
                 {
-                    if (((VariantSprite)ts.variants[j]).largetable.Rows[i][0].ToString() == fieldName)
+                    if (ts.variants[j].largetable.Rows[i][0].ToString() == fieldName)
                     {
                         return true;
                     }
