@@ -737,34 +737,34 @@ namespace SpritesLibrary
             // Squared distances to the midpoints of the top, bottom, right and left edges. Ties
             // resolve in that order: top gives SCON, bottom NCON, right WCON and left ECON. The
             // last None branch cannot be reached, since min always equals one of the four.
-            int p1sp2 = sqrdest(p1, new Point(sprite.position.X +
+            int toTop = sqrdest(p1, new Point(sprite.position.X +
                 sprite.position.Width / 2,
                 sprite.position.Y));
-            int p1sp3 = sqrdest(p1, new Point(sprite.position.X +
+            int toBottom = sqrdest(p1, new Point(sprite.position.X +
                 sprite.position.Width / 2,
                 sprite.position.Y + sprite.position.Height));
-            int p2p3 = sqrdest(p1, new Point(sprite.position.X +
+            int toRight = sqrdest(p1, new Point(sprite.position.X +
                 sprite.position.Width,
                 sprite.position.Y + sprite.position.Height / 2));
-            int p4p1 = sqrdest(p1, new Point(sprite.position.X,
+            int toLeft = sqrdest(p1, new Point(sprite.position.X,
                 sprite.position.Y + sprite.position.Height / 2));
 
-            int aSP2 = minimum(p1sp2, p1sp3);
-            int oSP3 = minimum(p2p3, p4p1);
-            int min = minimum(aSP2, oSP3);
-            if (min == p1sp2)
+            int minTopBottom = minimum(toTop, toBottom);
+            int minRightLeft = minimum(toRight, toLeft);
+            int min = minimum(minTopBottom, minRightLeft);
+            if (min == toTop)
             {
                 return PointSprite.Connection.SCON;
             }
-            else if (min == p1sp3)
+            else if (min == toBottom)
             {
                 return PointSprite.Connection.NCON;
             }
-            else if (min == p2p3)
+            else if (min == toRight)
             {
                 return PointSprite.Connection.WCON;
             }
-            else if (min == p4p1)
+            else if (min == toLeft)
             {
                 return PointSprite.Connection.ECON;
             }
@@ -849,34 +849,34 @@ namespace SpritesLibrary
                         }
                     }
                 }
-            int p1sp2 = sqrdest(p1, new Point(sprite.position.X +
+            int toTop = sqrdest(p1, new Point(sprite.position.X +
                 sprite.position.Width / 2,
                 sprite.position.Y));
-            int p1sp3 = sqrdest(p1, new Point(sprite.position.X +
+            int toBottom = sqrdest(p1, new Point(sprite.position.X +
                 sprite.position.Width / 2,
                 sprite.position.Y + sprite.position.Height));
-            int p2p3 = sqrdest(p1, new Point(sprite.position.X +
+            int toRight = sqrdest(p1, new Point(sprite.position.X +
                 sprite.position.Width,
                 sprite.position.Y + sprite.position.Height / 2));
-            int p4p1 = sqrdest(p1, new Point(sprite.position.X,
+            int toLeft = sqrdest(p1, new Point(sprite.position.X,
                 sprite.position.Y + sprite.position.Height / 2));
 
-            int aSP2 = minimum(p1sp2, p1sp3);
-            int oSP3 = minimum(p2p3, p4p1);
-            int min = minimum(aSP2, oSP3);
-            if (min == p1sp2)
+            int minTopBottom = minimum(toTop, toBottom);
+            int minRightLeft = minimum(toRight, toLeft);
+            int min = minimum(minTopBottom, minRightLeft);
+            if (min == toTop)
             {
                 return PointSprite.Connection.SCON;
             }
-            else if (min == p1sp3)
+            else if (min == toBottom)
             {
                 return PointSprite.Connection.NCON;
             }
-            else if (min == p2p3)
+            else if (min == toRight)
             {
                 return PointSprite.Connection.WCON;
             }
-            else if (min == p4p1)
+            else if (min == toLeft)
             {
                 return PointSprite.Connection.ECON;
             }
