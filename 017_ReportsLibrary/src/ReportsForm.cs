@@ -487,11 +487,11 @@ namespace ReportsLibrary
 											col.Width = Convert.ToInt32(reader.GetAttribute("width"));
 											col.font = getFont(reader.GetAttribute("fontFamily"), reader.GetAttribute("fontSize"), reader.GetAttribute("fontStyle"));
 											col.color = getColor(reader.GetAttribute("RColor"),reader.GetAttribute("GColor"),reader.GetAttribute("BColor"));
-											// notExist returns true when savedColumns already
+											// exists returns true when savedColumns already
 											// holds a column with the same data set, table and
 											// name. The field refers to the collection built
 											// here, so each column is added only once.
-											if(!notExist(col))
+											if(!exists(col))
 												c.Add(col);
 										}
 										reader.Read();
@@ -551,7 +551,7 @@ namespace ReportsLibrary
 		}
 		
 		// this method checks if a column exists in the saved columns collection.
-		private bool notExist(MyColumn col)
+		private bool exists(MyColumn col)
 		{
 			string dsName  = col.dsName;
 			string tableName = col.tableName;
