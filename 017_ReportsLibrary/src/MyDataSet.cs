@@ -462,7 +462,7 @@ namespace ReportsLibrary
 		public System.Collections.ArrayList tempChildPos ;
 
 		private int A4_width = 827 ;
-		private int LiftMargin = 15 ;
+		private int LeftMargin = 15 ;
 		private int RightMargin = 15 ;
 
 
@@ -500,7 +500,7 @@ namespace ReportsLibrary
 					col = new MyColumn { name = t.Columns[i].ColumnName } ;
 					// Splits the 797 units left after both margins evenly. 4 columns get 199 each,
 					// and the remainder is dropped.
-					col.Width = ( A4_width - (LiftMargin + RightMargin ) ) / countCols ;
+					col.Width = ( A4_width - (LeftMargin + RightMargin ) ) / countCols ;
 					col.Format = new StringFormat( format ) ;
 					col.brush = new SolidBrush( brush.Color ) ;
 					// Each column gets its own font copy and brush here. The font setter below
@@ -682,8 +682,8 @@ namespace ReportsLibrary
 						for( i = 0 ; i < countCols ; i++ )
 							{
 							col = cols[i] ;
-							if( col.Width == ( A4_width - (LiftMargin + RightMargin ) ) / (countCols - 1)  )
-								col.Width = ( A4_width - (LiftMargin + RightMargin ) ) / countCols ;
+							if( col.Width == ( A4_width - (LeftMargin + RightMargin ) ) / (countCols - 1)  )
+								col.Width = ( A4_width - (LeftMargin + RightMargin ) ) / countCols ;
 							}
 					}
 				}
@@ -698,8 +698,8 @@ namespace ReportsLibrary
 					for( i = 0 ; i < countCols ; i++ )
 						{
 						col = tCols[i] ;
-						if( col.Width == ( A4_width - (LiftMargin + RightMargin ) ) / countCols  )
-							col.Width = ( A4_width - (LiftMargin + RightMargin ) ) / (countCols - 1) ;
+						if( col.Width == ( A4_width - (LeftMargin + RightMargin ) ) / countCols  )
+							col.Width = ( A4_width - (LeftMargin + RightMargin ) ) / (countCols - 1) ;
 						}
 				
 				}
