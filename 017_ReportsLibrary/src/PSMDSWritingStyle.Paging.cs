@@ -96,17 +96,17 @@ namespace ReportsLibrary {
 			} else {
 				currentPos = new Point(mds.position.X, 0);
 			}
-			c = currentPos.Y / LineHeight;
+			lineCount = currentPos.Y / LineHeight;
 			titleRect = new Rectangle(currentPos.X, currentPos.Y, pageWidth, LineHeight * 2);
 			drawDSName(graphics, mds.dataset.DataSetName, mds.font, new SolidBrush(mds.color), mds.Format);
 		}
 
 		/// <summary>
-		/// True while one more line fits on the page (c counts the lines written, plus the margin
+		/// True while one more line fits on the page (lineCount counts the lines written, plus the margin
 		/// drawDSName reserves).
 		/// </summary>
 		private bool fits(int pageHeight) {
-			return (c + 1) * LineHeight < pageHeight;
+			return (lineCount + 1) * LineHeight < pageHeight;
 		}
 	}
 }

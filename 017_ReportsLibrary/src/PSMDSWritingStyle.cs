@@ -8,7 +8,7 @@ namespace ReportsLibrary {
 
 	public partial class PSMDSWritingStyle : NormalMDSWritingStyle {
 		private int currentChildRow = 0;
-		private int c = 0;
+		private int lineCount = 0;
 		private bool drawingParentTableHeaderDone = false;
 
 		public PSMDSWritingStyle() {
@@ -58,7 +58,7 @@ namespace ReportsLibrary {
 			firstTime = true;
 			currentPart = 0;
 			currentChildRow = 0;
-			c = 0;
+			lineCount = 0;
 			drawingParentTableHeaderDone = false;
             // False after the reset means this dataset has nothing left to write, and the next
             // print starts again from the first part and child row.
@@ -116,7 +116,7 @@ namespace ReportsLibrary {
 
 			currentPos.X = mdsX;
 			LineDown();
-			c++;
+			lineCount++;
 			// The width is summed again for the separator, with the same exclusion and the same
 			// 200 fallback.
 			titleWidth = 0;
@@ -135,7 +135,7 @@ namespace ReportsLibrary {
 				graphics.DrawLine(pen, new Point(currentPos.X, currentPos.Y + LineHeight/2), new Point(currentPos.X + titleRect.Width, currentPos.Y + LineHeight/2));
 				graphics.DrawString("\n", font, brush, currentPos, format);
 				LineDown();
-				c++;
+				lineCount++;
 			}
 		}
 
@@ -153,12 +153,12 @@ namespace ReportsLibrary {
 			LineDown();
 			LineDown();
 			titleRect.Height = LineHeight*2;
-			c += 2;
+			lineCount += 2;
 			graphics.DrawString("\n", font, brush, currentPos, format);
 			LineDown();
-			c++;
+			lineCount++;
 
-			c += 6; // Margen entre relaciones
+			lineCount += 6; // Margen entre relaciones
 		}
 
 		private void drawTableName(Graphics graphics, String tableName, int titleWidth,Font font, Pen pen, SolidBrush brush, StringFormat format, bool isParent) {
@@ -178,10 +178,10 @@ namespace ReportsLibrary {
 			}
 			graphics.DrawString(tableName, tmp, brush, titleRect, tmpFormat);
 			LineDown();
-			c++;
+			lineCount++;
 			graphics.DrawString("\n", font, brush, currentPos, format);
 			LineDown();
-			c++;
+			lineCount++;
 		}
 
 		/// <param name="row">Fila actualmente dibujada</param>
@@ -203,7 +203,7 @@ namespace ReportsLibrary {
 			currentPos.Y+= LineHeight;
 			titleRect.Y+= LineHeight;
 			row = row + 1;
-			c++;
+			lineCount++;
 		}
 
 		/// <summary>
@@ -226,7 +226,7 @@ namespace ReportsLibrary {
 			currentPos.X = mdsX;
 			currentPos.Y+= LineHeight;
 			titleRect.Y+= LineHeight;
-			c++;
+			lineCount++;
 		}
 
 		/// <summary>
