@@ -167,7 +167,7 @@ namespace ReportsLibrary
 		public MyColumn this [int index]
 			{
 			get { return (MyColumn)List[index] ; }
-			set { List[index] = (MyColumn)value ; }
+			set { List[index] = value ; }
 			}
 
 		/// <summary>
@@ -188,7 +188,7 @@ namespace ReportsLibrary
 				{
 				for( int	i = 0 ; i < List.Count ; i++ )
 					if( ((MyColumn)List[i]).name.Equals( val ) )
-						List[i] = (MyColumn) value ;
+						List[i] = value ;
 				}
 			}
 
@@ -324,7 +324,7 @@ namespace ReportsLibrary
 		public Data this [int index]
 			{
 			get { return (Data)List[index] ; }
-			set { List[index] = (Data)value ; }
+			set { List[index] = value ; }
 			}
 
 		public int Add( Data data )
