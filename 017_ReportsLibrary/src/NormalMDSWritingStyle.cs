@@ -419,8 +419,7 @@ namespace ReportsLibrary
 
         protected Rectangle getCellBounds(Point pos, int ColumnWidth, int LineHeight)
         {
-            Rectangle rect = new Rectangle(pos.X, pos.Y, ColumnWidth ,LineHeight);
-            return rect;
+            return new Rectangle(pos.X, pos.Y, ColumnWidth ,LineHeight);
         }
 
         /// <summary>

@@ -902,8 +902,7 @@ namespace ReportsLibrary
 				case "Bold"   : style = FontStyle.Bold; break;
 				default       : style = FontStyle.Regular; break;
 			}
-			Font f = new Font(familyName,size,style);
-			return f;
+			return new Font(familyName,size,style);
 		}
 
 		private Color getColor(string RColor,string GColor,string BColor)
@@ -913,8 +912,7 @@ namespace ReportsLibrary
 			int red   = Convert.ToInt32(RColor);
 			int green = Convert.ToInt32(GColor);
 			int blue  = Convert.ToInt32(BColor);
-			Color color = Color.FromArgb(red,green,blue);
-			return color;
+			return Color.FromArgb(red,green,blue);
 		}
 
 		private void TablesStylesComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
