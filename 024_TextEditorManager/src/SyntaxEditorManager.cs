@@ -47,13 +47,13 @@ namespace TextEditorManager
 
             // The language definition files are expected under Resources\Languages in the
             // application's base directory.
-            string res2 = res + @"Languages\";
+            string languagePath = res + @"Languages\";
 
-            SyntaxLanguage htmlLanguage = SyntaxLanguage.LoadFromXml(res2 + @"\ActiproSoftware.HTML.xml", 0);
+            SyntaxLanguage htmlLanguage = SyntaxLanguage.LoadFromXml(languagePath + @"\ActiproSoftware.HTML.xml", 0);
 
             // This is a separate instance, so the states and styles added to the host language do
             // not change the embedded one.
-            SyntaxLanguage jScriptLanguage = SyntaxLanguage.LoadFromXml(res2 + @"\ActiproSoftware.CSharp.xml", 0);
+            SyntaxLanguage cSharpLanguage = SyntaxLanguage.LoadFromXml(languagePath + @"\ActiproSoftware.CSharp.xml", 0);
             htmlLanguage.ExampleText =
                 "<tagblock>\r\n" +
                 "\t<!-- This ASP-style directive block transitions to C# language -->\r\n" +
@@ -66,7 +66,7 @@ namespace TextEditorManager
 
             // Prepare to make changes
             htmlLanguage.IsUpdating = true;
-            jScriptLanguage.IsUpdating = true;
+            cSharpLanguage.IsUpdating = true;
             
             // Add an Token Style for ASP delimiters
             htmlLanguage.HighlightingStyles.Add(new HighlightingStyle("ASPDirectiveDelimiterStyle", null, Color.Magenta, Color.White, false, false, false));
@@ -79,7 +79,7 @@ namespace TextEditorManager
             aspDirectiveLexicalState.DefaultHighlightingStyle = htmlLanguage.HighlightingStyles["DefaultStyle"];
             // Inside the directive, lexing is handed to the embedded language's DefaultState, so
             // the block body uses its rules.
-            aspDirectiveLexicalState.LexicalStateTransitionLexicalState = jScriptLanguage.LexicalStates["DefaultState"];
+            aspDirectiveLexicalState.LexicalStateTransitionLexicalState = cSharpLanguage.LexicalStates["DefaultState"];
             htmlLanguage.LexicalStates.Add(aspDirectiveLexicalState);
             
             // Add as a child lexical state so it can transition back to its parent when done
