@@ -31,7 +31,7 @@ namespace SystemDictionary
         /// embedded server (libfbclient.so.2 on Linux). Connections are not pooled: under Mono the
         /// client's pool manager could spin at the program's exit.
         /// </summary>
-        private string connectionString2 = "ServerType=1;User=DBUSER;Password=YOUR_PASSWORD;Dialect=3;Pooling=false;Database=" + System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.fdb")
+        private string firebirdConnectionString = "ServerType=1;User=DBUSER;Password=YOUR_PASSWORD;Dialect=3;Pooling=false;Database=" + System.IO.Path.Combine(System.IO.Path.Combine(Application.StartupPath, "Resources"), "SystemDictionary.fdb")
             + (string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["FirebirdClientLibrary"]) ? "" : ";ClientLibrary=" + System.Configuration.ConfigurationManager.AppSettings["FirebirdClientLibrary"]);
 
         /// <summary>
@@ -1525,7 +1525,7 @@ namespace SystemDictionary
                 sqlStatement = sqlStatement.Replace("IsNull", "coalesce");
 
                 //fill the data set using the firebird data adapter.
-                FbDataAdapter adapter = new FbDataAdapter(sqlStatement, connectionString2);
+                FbDataAdapter adapter = new FbDataAdapter(sqlStatement, firebirdConnectionString);
                 // The adapter is built from the statement and the connection string, and it opens
                 // and closes its own connection for the fill.
                 adapter.Fill(DS, tableName);
