@@ -626,22 +626,22 @@ namespace SystemDictionary
             progressFrm.Refresh();
 
             //Fill Workflows
-            string[] pim = System.IO.Directory.GetFiles(Application.StartupPath + "\\Processes", "*.xml");
+            string[] processFiles = System.IO.Directory.GetFiles(Application.StartupPath + "\\Processes", "*.xml");
             progressFrm.actionLabel.Text = "Workflows";
-            progressFrm.progressBar1.Maximum = pim.Length;
+            progressFrm.progressBar1.Maximum = processFiles.Length;
             progressFrm.progressBar1.Value = 0;
             progressFrm.Refresh();
-            for (i = 0; i < pim.Length; i++)
+            for (i = 0; i < processFiles.Length; i++)
             {
-                progressFrm.objectNameLabel.Text = pim[i];
+                progressFrm.objectNameLabel.Text = processFiles[i];
                 progressFrm.Refresh();
                 // "menu" is the menu file that was already read through the menu parser, and it
                 // is skipped here.
-                string temp = System.IO.Path.GetFileNameWithoutExtension(pim[i]);
-                if (temp != "menu")
+                string processName = System.IO.Path.GetFileNameWithoutExtension(processFiles[i]);
+                if (processName != "menu")
                 {
                     // Handle gets the bare process name, the same key the commands use.
-                    WFE.Handle(temp);
+                    WFE.Handle(processName);
                     WFE.FindWorkFlowActs();
                     string[] WFActNames = WFE.GetWorkFlowActNames();
                     string[] WFActBZ = WFE.GetWorkFlowActBizEntities();
