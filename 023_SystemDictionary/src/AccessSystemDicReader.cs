@@ -1007,20 +1007,18 @@ namespace SystemDictionary
                 // and when there is none it stays null.
                 if (reportChartDS.Tables[0].Rows.Count > 0)
                 {
-                    bool dis3d;
+                    bool showLabels;
 
-                    // In the histogram, this local holds ShowLabel and is passed in the
-                    // constructor's fourth position.
                     if (reportChartDS.Tables[0].Rows[0]["ShowLabel"].ToString() == "1")
                     {
-                        dis3d = true;
+                        showLabels = true;
                     }
                     else
                     {
-                        dis3d = false;
+                        showLabels = false;
                     }
 
-                    SysDic.Reports[i].MyHistogram = new Histogram(reportChartDS.Tables[0].Rows[0]["XAxis"].ToString(), reportChartDS.Tables[0].Rows[0]["XLabel"].ToString(), reportChartDS.Tables[0].Rows[0]["Type"].ToString(), dis3d);
+                    SysDic.Reports[i].MyHistogram = new Histogram(reportChartDS.Tables[0].Rows[0]["XAxis"].ToString(), reportChartDS.Tables[0].Rows[0]["XLabel"].ToString(), reportChartDS.Tables[0].Rows[0]["Type"].ToString(), showLabels);
 
                     reportChartDS = GetReportYHistogram(SysDic.Reports[i].ID);
                     SysDic.Reports[i].MyHistogram.YValues = new YHistogramCollection();
