@@ -46,37 +46,37 @@ namespace ReportsLibrary
 
             while (currentData < data.Count)
             {
-                Data data1 = data[currentData];
-                int fpos = data1.position.Y;
+                Data item = data[currentData];
+                int fpos = item.position.Y;
                 // Each item is drawn at the running page position, and its own Y is put back
                 // afterwards so that the stored layout is not changed.
-                data1.position.Y = currentPosition;
+                item.position.Y = currentPosition;
 
                 // This loop runs at most once: if Draw asks for another page, this method returns
                 // right away, and the same item is drawn again on the next page.
-                while (data1.Draw(graphics, mdswritingStyle,
+                while (item.Draw(graphics, mdswritingStyle,
                              pageWidth, pageHeight))
                 {
-                    data1.position.Y = fpos;
+                    item.position.Y = fpos;
                     return true;
                 }
 
-                data1.position.Y = fpos;
+                item.position.Y = fpos;
 
                 //spacing between every two pairs
-                Point p = data1.getLastPoint(new Point(0,currentPosition) ,pageHeight);
+                Point p = item.getLastPoint(new Point(0,currentPosition) ,pageHeight);
                 currentPosition = p.Y;
 
                 currentData++; 
-                graphics.DrawString("\n", data1.font,
-                    new SolidBrush(data1.color), p, data1.Format);                
+                graphics.DrawString("\n", item.font,
+                    new SolidBrush(item.color), p, item.Format);                
                 // One extra line of the item's font is left between items.
-                currentPosition += (int)data1.FontHeight + 1;
+                currentPosition += (int)item.FontHeight + 1;
 
                 
                 // If fewer than two lines of the item's font are left on the page, the next item
                 // starts on a new page.
-                if (currentPosition + (2 * (int)data1.FontHeight) >= pageHeight)
+                if (currentPosition + (2 * (int)item.FontHeight) >= pageHeight)
                 {
                     currentPosition = 0;
                     return true;
