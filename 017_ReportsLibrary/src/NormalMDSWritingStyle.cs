@@ -321,7 +321,7 @@ namespace ReportsLibrary
             for (int t = 0; t < tablesNum; t++)
             {
                 position.X = mds.position.X;
-                DataTable ty = mds.dataset.Tables[t];
+                DataTable table = mds.dataset.Tables[t];
                 ColumnsCollection columns = (ColumnsCollection)mds.tabelsColumns[t];
 
                 int width = 0;
@@ -340,7 +340,7 @@ namespace ReportsLibrary
                 //tables names
                 graphics.FillRectangle(backSolidBrush, titleRect);
                 graphics.DrawRectangle(pen, titleRect);
-                graphics.DrawString(ty.TableName, printFont, solidBrush, titleRect
+                graphics.DrawString(table.TableName, printFont, solidBrush, titleRect
                                                     , titleFormat);
                 position.Y += LineHeight;
                 titleRect.Y += LineHeight;
@@ -351,8 +351,8 @@ namespace ReportsLibrary
                 titleRect.Y += LineHeight;
 
 
-                int rowsNum = ty.Rows.Count;
-                int columnsNum = ty.Columns.Count;
+                int rowsNum = table.Rows.Count;
+                int columnsNum = table.Columns.Count;
 
 
 
@@ -361,7 +361,7 @@ namespace ReportsLibrary
                     columns[j].position.Y = position.Y;
                     columns[j].position.X = position.X;
                     Rectangle cellRect = getCellBounds(position, columns[j].Width, LineHeight);
-                    graphics.DrawString(ty.Columns[j].ColumnName
+                    graphics.DrawString(table.Columns[j].ColumnName
                        , (Font)columnsFonts[j], columns[j].brush, cellRect, format);
                     position.X += columns[j].Width;
                 }
@@ -440,17 +440,17 @@ namespace ReportsLibrary
             for (int t = 0; t < tablesNum; t++)
             {
                 //fill the Table String corresponded with every Table.
-                DataTable ty = mds.dataset.Tables[t];
+                DataTable table = mds.dataset.Tables[t];
                 // This builds a plain-text version of the tables, with each cell padded so that
                 // columns line up when every character is equally wide.
-                output += ty.TableName + "  :\n";
+                output += table.TableName + "  :\n";
 
-                int rowsNum = ty.Rows.Count;
-                int columnsNum = ty.Columns.Count;
+                int rowsNum = table.Rows.Count;
+                int columnsNum = table.Columns.Count;
 
                 for (int j = 0; j < columnsNum; j++)
-                    output += ty.Columns[j].ColumnName
-                             + spaces(columnWidth - ty.Columns[j].ColumnName.Length);
+                    output += table.Columns[j].ColumnName
+                             + spaces(columnWidth - table.Columns[j].ColumnName.Length);
                 output += "\n";
 
                 for (int i = 0; i < rowsNum; i++)
