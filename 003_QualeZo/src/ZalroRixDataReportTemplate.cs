@@ -473,11 +473,11 @@ namespace QualeZo
                             DataViewPosition++;
                         }
 
-                        // The title band is sized from the final row top plus 0.8. FieldsHeight
-                        // has not yet been advanced past the last row, so this 0.8 is the room
-                        // left for it. Example: four String fields of height 1 give rows at 3.2
-                        // and 4.4, so the band height is 5.2.
-                        ReportTitleBand.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 0.4, 19, FieldsHeight + 0.8);
+                        // The title band is sized from the final row top plus that row's height
+                        // (at least 0.8). FieldsHeight has not yet been advanced past the last
+                        // row, so RowHeight is the room left for it. Example: four String fields
+                        // of height 1 give rows at 3.2 and 4.4, so the band height is 5.4.
+                        ReportTitleBand.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 0.4, 19, FieldsHeight + Math.Max(RowHeight, 0.8));
                         ReportTitleBand.Page = MyPage;
                         ReportTitleBand.Parent = MyPage;
                         txtTitle.Page = MyPage;
@@ -894,9 +894,9 @@ namespace QualeZo
                                 }
                                 DataViewPosition++;
                             }
-                            // The final band height is the last row top plus 0.8. For example,
-                            // rows at 3.2 and 4.4 give 5.2.
-                            ReportTitleBand.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 0.4, 19, FieldsHeight + 0.8);
+                            // The final band height is the last row top plus that row's height,
+                            // at least 0.8. For example, rows of height 1 at 3.2 and 4.4 give 5.4.
+                            ReportTitleBand.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(0, 0.4, 19, FieldsHeight + Math.Max(RowHeight, 0.8));
                             ReportTitleBand.Page = MyPage;
                             ReportTitleBand.Parent = MyPage;
                             txtTitle.Page = MyPage;

@@ -489,9 +489,9 @@ namespace QualeZo
                                         left = (SystemDictionary.Internationalization.RightToLeft == 1) ? 14.2 : 0.5;
                                     }
                                 }
-                                // The title band grows to cover the last row's top plus 0.8. Rows
-                                // taller than 0.8 can extend past the band's bottom edge.
-                                reportTitleBand.ClientRectangle = new RectangleD(0, 0.4, 19, top + 0.8);
+                                // The title band grows to cover the last row's top plus that row's
+                                // height, at least 0.8.
+                                reportTitleBand.ClientRectangle = new RectangleD(0, 0.4, 19, top + Math.Max(row_height, 0.8));
 
                                 reportTitleBand.Page = stiPage;
                                 reportTitleBand.Parent = stiPage;
@@ -908,7 +908,7 @@ namespace QualeZo
                                             left = (SystemDictionary.Internationalization.RightToLeft == 1) ? 14.2 : 0.5;
                                         }
                                     }
-                                    reportTitleBand.ClientRectangle = new RectangleD(0, 0.4, 19, top + 0.8);
+                                    reportTitleBand.ClientRectangle = new RectangleD(0, 0.4, 19, top + Math.Max(row_height, 0.8));
 
                                     reportTitleBand.Page = stiPage;
                                     reportTitleBand.Parent = stiPage;

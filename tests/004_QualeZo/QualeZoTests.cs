@@ -46,6 +46,8 @@ namespace Tests.Templates
             // report of a form with two views puts the second view's field on a row of its own.
             Assert.Contains("file Sales_Card.mrt ", output);
             Assert.Contains("Name=\"txtParam1_0\" ClientRectangle=\"0.5,4.4,4.5,2\"", output);
+            // Its title band reaches down to the bottom of that last, 2 cm row.
+            Assert.Contains("Name=\"ReportTitleBand1\" ClientRectangle=\"0,0.4,19,6.4\"", output);
             // The report form: a filter on a field that is not its entity's main field, after one on the main field,
             // gets its combo box filled and its argument in the report call.
             Assert.Contains("BLCustomer bl1 = new BLCustomer();\r\n\t\tds = bl1.GetAllDiscount();", output);
