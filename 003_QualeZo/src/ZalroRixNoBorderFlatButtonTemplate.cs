@@ -224,15 +224,15 @@ namespace QualeZo
 			ws.Write("            this.Invalidate();\r\n");
 			ws.Write("        }\r\n");
 			// Centres the image horizontally and centres the image, a 6 pixel gap and the caption
-			// as one block vertically. The caption is placed 6 pixels below image.Bottom, which is
-			// read before the image is moved in the same call.
+			// as one block vertically. The image is moved first, so the caption is placed 6 pixels
+			// below its new image.Bottom.
 			ws.Write("        protected override void OnLayout(LayoutEventArgs levent)\r\n");
 			ws.Write("        {\r\n");
-			// Worked example with the default sizes: the caption x is (65 - 45) / 2 = 10. The
-			// image x is (65 - 24) / 2 = 20, and the image y is (54 - (24 + 19 + 6)) / 2 = 5 / 2 =
-			// 2 using integer division.
-			ws.Write("            this.text.SetBounds((this.Width - this.text.Width) / 2, this.image.Bottom + 6, this.text.Width, this.text.Height);\r\n");
+			// Worked example with the default sizes: the image x is (65 - 24) / 2 = 20, and the
+			// image y is (54 - (24 + 19 + 6)) / 2 = 5 / 2 = 2 using integer division. The caption
+			// x is (65 - 45) / 2 = 10 and its y is 2 + 24 + 6 = 32.
 			ws.Write("            this.image.SetBounds((this.Width - this.image.Width) / 2, (this.Height - (this.image.Height + this.text.Height + 6)) / 2, this.image.Width, this.image.Height);\r\n");
+			ws.Write("            this.text.SetBounds((this.Width - this.text.Width) / 2, this.image.Bottom + 6, this.text.Width, this.text.Height);\r\n");
 			ws.Write("        }\r\n");
 			// Mouse enter and leave on a child control are raised on that child, not on the
 			// button. These four handlers route them to the button's own overrides so the border
@@ -453,8 +453,8 @@ namespace QualeZo
 				ws.Write("        }\r\n");
 				ws.Write("        protected override void OnLayout(LayoutEventArgs levent)\r\n");
 				ws.Write("        {\r\n");
-				ws.Write("            this.text.SetBounds((this.Width - this.text.Width) / 2, this.image.Bottom + 6, this.text.Width, this.text.Height);\r\n");
 				ws.Write("            this.image.SetBounds((this.Width - this.image.Width) / 2, (this.Height - (this.image.Height + this.text.Height + 6)) / 2, this.image.Width, this.image.Height);\r\n");
+				ws.Write("            this.text.SetBounds((this.Width - this.text.Width) / 2, this.image.Bottom + 6, this.text.Width, this.text.Height);\r\n");
 				ws.Write("        }\r\n");
 				ws.Write("        private void image_MouseEnter(object sender, System.EventArgs e)\r\n");
 				ws.Write("        {\r\n");

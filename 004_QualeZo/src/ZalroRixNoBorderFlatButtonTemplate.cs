@@ -230,17 +230,16 @@ namespace QualeZo
 			ws.Write("\t\t}\r\n");
 			ws.Write("\t\tprotected override void OnLayout(LayoutEventArgs levent)\r\n");
 			ws.Write("\t\t{\r\n");
-			// Worked numbers at the default 60x50 size, after the constructor has widened the
-			// caption to 56: caption x = (60 - 56) / 2 = 2, image x = (60 - 24) / 2 = 18, image y
-			// = (50 - (24 + 16 + 6)) / 2 = 2. The 6 is the gap between picture and caption, and it
-			// appears in both lines, so change both together. The caption's top comes from
-			// image.Bottom as it is when this line runs, which is before the next line moves the
-			// image.
-			ws.Write("\t\t\tthis.text.SetBounds((this.Width-this.text.Width)/2, this.image.Bottom+6, this.text.Width, this.text.Height);\r\n");
 			// The picture and caption are centred as one block: the image height, the caption
 			// height and the 6-pixel gap are summed, then the remainder is split evenly above and
 			// below.
 			ws.Write("\t\t\tthis.image.SetBounds((this.Width-this.image.Width)/2, (this.Height-(this.image.Height+this.text.Height+6))/2, this.image.Width, this.image.Height);\r\n");
+			// Worked numbers at the default 60x50 size, after the constructor has widened the
+			// caption to 56: image x = (60 - 24) / 2 = 18, image y = (50 - (24 + 16 + 6)) / 2 = 2,
+			// caption x = (60 - 56) / 2 = 2 and caption y = 2 + 24 + 6 = 32. The 6 is the gap
+			// between picture and caption, and it appears in both lines, so change both together.
+			// The caption's top comes from image.Bottom after the line above has moved the image.
+			ws.Write("\t\t\tthis.text.SetBounds((this.Width-this.text.Width)/2, this.image.Bottom+6, this.text.Width, this.text.Height);\r\n");
 			ws.Write("\t\t}\r\n");
 			// The picture and caption cover most of the control, so the pointer moving onto them
 			// raises MouseLeave on the UserControl itself. These handlers pass the child enter and
@@ -438,8 +437,8 @@ namespace QualeZo
 			ews.Write("\t\t}\r\n");
 			ews.Write("\t\tprotected override void OnLayout(LayoutEventArgs levent)\r\n");
 			ews.Write("\t\t{\r\n");
-			ews.Write("\t\t\tthis.text.SetBounds((this.Width-this.text.Width)/2, this.image.Bottom+6, this.text.Width, this.text.Height);\r\n");
 			ews.Write("\t\t\tthis.image.SetBounds((this.Width-this.image.Width)/2, (this.Height-(this.image.Height+this.text.Height+6))/2, this.image.Width, this.image.Height);\r\n");
+			ews.Write("\t\t\tthis.text.SetBounds((this.Width-this.text.Width)/2, this.image.Bottom+6, this.text.Width, this.text.Height);\r\n");
 			ews.Write("\t\t}\r\n");
 			ews.Write("\t\tprivate void image_MouseEnter(object sender, System.EventArgs e)\r\n");
 			ews.Write("\t\t{\r\n");

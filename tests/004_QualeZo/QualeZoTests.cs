@@ -77,6 +77,13 @@ namespace Tests.Templates
             pick.GetType().GetMethod("btnDelete_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pick, new object[] { null, EventArgs.Empty });
             Assert.Equal(0, to.Items.Count);
             pick.Dispose();
+            // The flat button (written just before the selection form) lays out its caption 6 pixels under the centred image.
+            int end = output.LastIndexOf("using System;"), start = output.LastIndexOf("using System;", end - 1);
+            cr = new CSharpCodeProvider().CompileAssemblyFromSource(cp, output.Substring(start, end - start), "namespace WinUI { class Theme { public static System.Drawing.Color FrmColor1; } }");
+            Assert.False(cr.Errors.HasErrors, cr.Errors.Count > 0 ? cr.Errors[0].ToString() : "");
+            Control button = (Control)Activator.CreateInstance(cr.CompiledAssembly.GetType("NavigationControls.NoBorderFlatButton"));
+            button.PerformLayout();
+            Assert.Equal(button.Controls["image"].Bottom + 6, button.Controls["text"].Top);
         }
     }
 }
