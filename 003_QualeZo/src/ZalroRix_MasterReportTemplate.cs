@@ -316,7 +316,7 @@ namespace QualeZo
 										txtParam.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
 									}
 									txtParam.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-									txtParam.Name = "txtParam"+k;
+									txtParam.Name = "txtParam"+j+"_"+k;
 									txtParam.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtParam.Text = SysDic.Forms[i].Views[j].Fields[k].DisplayName;
 									txtParam.Type = Stimulsoft.Report.Components.StiSystemTextType.Expression;
@@ -339,7 +339,7 @@ namespace QualeZo
 									{
 										Imgx.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x1, Rows_Y, 4.5, 1.6);
 										Imgx.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Forms[i].Views[j].Fields[k].Name + "}");
-										Imgx.Name = "Img"+k;
+										Imgx.Name = "Img"+j+"_"+k;
 										Imgx.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 										Imgx.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None, System.Drawing.Color.Black, 1, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Black));
 										Imgx.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Transparent);
@@ -350,7 +350,7 @@ namespace QualeZo
 									else
 									{
 										txtValue.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-										txtValue.Name = "txtValue"+k;
+										txtValue.Name = "txtValue"+j+"_"+k;
 										if(SystemDictionary.Internationalization.RightToLeft==1)
 										{
 											txtValue.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
@@ -609,7 +609,7 @@ namespace QualeZo
 									}
 									txtHdr.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
 									txtHdr.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-									txtHdr.Name = "txtHdr"+k;
+									txtHdr.Name = "txtHdr"+j+"_"+k;
 									txtHdr.Text = SysDic.Forms[i].Views[j].Fields[k].DisplayName;
 									txtHdr.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtHdr.Type = Stimulsoft.Report.Components.StiSystemTextType.Expression;
@@ -669,7 +669,7 @@ namespace QualeZo
 									// and every cell in the row stretches to the tallest one.
 									txtHdrBinding.GrowToHeight = true;
 									txtHdrBinding.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-									txtHdrBinding.Name = "txtCol"+k;
+									txtHdrBinding.Name = "txtCol"+j+"_"+k;
 									txtHdrBinding.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									// The binding expression has the form {FormName.FieldName},
 									// which matches the data source name set on dataBand.
@@ -976,7 +976,7 @@ namespace QualeZo
 										txtParam.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
 									}
 									txtParam.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-									txtParam.Name = "txtParam"+k;
+									txtParam.Name = "txtParam"+j+"_"+k;
 									txtParam.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtParam.Text = SysDic.Forms[i].Views[j].Fields[k].DisplayName;
 									txtParam.Type = Stimulsoft.Report.Components.StiSystemTextType.Expression;
@@ -995,7 +995,7 @@ namespace QualeZo
 									{
 										Imgx.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x1, Rows_Y, 4.5, 1.6);
 										Imgx.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Forms[i].Views[j].Fields[k].Name + "}");
-										Imgx.Name = "Img"+k;
+										Imgx.Name = "Img"+j+"_"+k;
 										Imgx.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 										Imgx.Border = new Stimulsoft.Base.Drawing.StiBorder(Stimulsoft.Base.Drawing.StiBorderSides.None, System.Drawing.Color.Black, 1, Stimulsoft.Base.Drawing.StiPenStyle.Solid, false, 4, new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Black));
 										Imgx.Brush = new Stimulsoft.Base.Drawing.StiSolidBrush(System.Drawing.Color.Transparent);
@@ -1006,7 +1006,7 @@ namespace QualeZo
 									else
 									{
 										txtValue.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-										txtValue.Name = "txtValue"+k;
+										txtValue.Name = "txtValue"+j+"_"+k;
 										if(SystemDictionary.Internationalization.RightToLeft==1)
 										{
 											txtValue.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
@@ -1231,7 +1231,7 @@ namespace QualeZo
 									}
 									txtHdr.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
 									txtHdr.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-									txtHdr.Name = "txtHdr"+k;
+									txtHdr.Name = "txtHdr"+j+"_"+k;
 									txtHdr.Text = SysDic.Forms[i].Views[j].Fields[k].DisplayName;
 									txtHdr.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									txtHdr.Type = Stimulsoft.Report.Components.StiSystemTextType.Expression;
@@ -1280,7 +1280,7 @@ namespace QualeZo
 									txtHdrBinding.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
 									txtHdrBinding.GrowToHeight = true;
 									txtHdrBinding.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-									txtHdrBinding.Name = "txtCol"+k;
+									txtHdrBinding.Name = "txtCol"+j+"_"+k;
 									txtHdrBinding.Restrictions = Stimulsoft.Report.Components.StiRestrictions.All;
 									// The binding expression has the form {FormName.FieldName},
 									// matching the data band's source name.

@@ -398,9 +398,9 @@ namespace QualeZo
                                         textComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
                                     }
                                     textComponent.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                    // Names are built from the field index k. k restarts at 0 for
-                                    // each view.
-                                    textComponent.Name = "txtParam" + k;
+                                    // Names are built from the view index j and the field index k,
+                                    // so they stay unique within the report.
+                                    textComponent.Name = "txtParam" + j + "_" + k;
                                     textComponent.Restrictions = ((Stimulsoft.Report.Components.StiRestrictions)((((Stimulsoft.Report.Components.StiRestrictions.AllowMove |
                                                 Stimulsoft.Report.Components.StiRestrictions.AllowResize)
                                                 | Stimulsoft.Report.Components.StiRestrictions.AllowSelect)
@@ -429,7 +429,7 @@ namespace QualeZo
                                         // current row top y2, 4.5 cm wide.
                                         imageComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, y2, 4.5, 1.6);
                                         imageComponent.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Forms[i].Views[j].Fields[k].Name + "}");
-                                        imageComponent.Name = "Img" + k;
+                                        imageComponent.Name = "Img" + j + "_" + k;
                                         imageComponent.Restrictions = ((Stimulsoft.Report.Components.StiRestrictions)((((Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize)
                                                     | Stimulsoft.Report.Components.StiRestrictions.AllowSelect)
                                                     | Stimulsoft.Report.Components.StiRestrictions.AllowChange) | Stimulsoft.Report.Components.StiRestrictions.AllowDelete));
@@ -444,7 +444,7 @@ namespace QualeZo
                                     else
                                     {
                                         valueComponent.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                        valueComponent.Name = "txtValue" + k;
+                                        valueComponent.Name = "txtValue" + j + "_" + k;
                                         if (SystemDictionary.Internationalization.RightToLeft == 1)
                                         {
                                             valueComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
@@ -717,7 +717,7 @@ namespace QualeZo
                                     }
                                     hdrComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                     hdrComponent.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                    hdrComponent.Name = "txtHdr" + k;
+                                    hdrComponent.Name = "txtHdr" + j + "_" + k;
                                     // The caption is the raw field name, used as an expression.
                                     hdrComponent.Text = SysDic.Forms[i].Views[j].Fields[k].Name;
                                     hdrComponent.Restrictions = ((Stimulsoft.Report.Components.StiRestrictions)((((Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize)
@@ -782,7 +782,7 @@ namespace QualeZo
                                     // one.
                                     componentComponent.GrowToHeight = true;
                                     componentComponent.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                    componentComponent.Name = "txtCol" + k;
+                                    componentComponent.Name = "txtCol" + j + "_" + k;
                                     componentComponent.Restrictions = ((Stimulsoft.Report.Components.StiRestrictions)((((Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize)
                                                 | Stimulsoft.Report.Components.StiRestrictions.AllowSelect)
                                                 | Stimulsoft.Report.Components.StiRestrictions.AllowChange) | Stimulsoft.Report.Components.StiRestrictions.AllowDelete));
@@ -1151,7 +1151,7 @@ namespace QualeZo
                                             textComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
                                         }
                                         textComponent.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                        textComponent.Name = "txtParam" + k;
+                                        textComponent.Name = "txtParam" + j + "_" + k;
                                         textComponent.Restrictions = ((Stimulsoft.Report.Components.StiRestrictions)((((Stimulsoft.Report.Components.StiRestrictions.AllowMove |
                                                     Stimulsoft.Report.Components.StiRestrictions.AllowResize)
                                                     | Stimulsoft.Report.Components.StiRestrictions.AllowSelect)
@@ -1173,7 +1173,7 @@ namespace QualeZo
                                         {
                                             imageComponent.ClientRectangle = new Stimulsoft.Base.Drawing.RectangleD(x, y2, 4.5, 1.6);
                                             imageComponent.ImageData = new Stimulsoft.Report.Components.StiImageDataExpression("{" + SysDic.Forms[i].Views[j].Fields[k].Name + "}");
-                                            imageComponent.Name = "Img" + k;
+                                            imageComponent.Name = "Img" + j + "_" + k;
                                             imageComponent.Restrictions = ((Stimulsoft.Report.Components.StiRestrictions)((((Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize)
                                                         | Stimulsoft.Report.Components.StiRestrictions.AllowSelect)
                                                         | Stimulsoft.Report.Components.StiRestrictions.AllowChange) | Stimulsoft.Report.Components.StiRestrictions.AllowDelete));
@@ -1186,7 +1186,7 @@ namespace QualeZo
                                         else
                                         {
                                             valueComponent.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                            valueComponent.Name = "txtValue" + k;
+                                            valueComponent.Name = "txtValue" + j + "_" + k;
                                             if (SystemDictionary.Internationalization.RightToLeft == 1)
                                             {
                                                 valueComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Right;
@@ -1414,7 +1414,7 @@ namespace QualeZo
                                         }
                                         hdrComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                         hdrComponent.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                        hdrComponent.Name = "txtHdr" + k;
+                                        hdrComponent.Name = "txtHdr" + j + "_" + k;
                                         hdrComponent.Text = SysDic.Forms[i].Views[j].Fields[k].Name;
                                         hdrComponent.Restrictions = ((Stimulsoft.Report.Components.StiRestrictions)((((Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize)
                                                     | Stimulsoft.Report.Components.StiRestrictions.AllowSelect)
@@ -1465,7 +1465,7 @@ namespace QualeZo
                                         componentComponent.HorAlignment = Stimulsoft.Base.Drawing.StiTextHorAlignment.Center;
                                         componentComponent.GrowToHeight = true;
                                         componentComponent.LinesOfUnderline = Stimulsoft.Base.Drawing.StiPenStyle.None;
-                                        componentComponent.Name = "txtCol" + k;
+                                        componentComponent.Name = "txtCol" + j + "_" + k;
                                         componentComponent.Restrictions = ((Stimulsoft.Report.Components.StiRestrictions)((((Stimulsoft.Report.Components.StiRestrictions.AllowMove | Stimulsoft.Report.Components.StiRestrictions.AllowResize)
                                                     | Stimulsoft.Report.Components.StiRestrictions.AllowSelect)
                                                     | Stimulsoft.Report.Components.StiRestrictions.AllowChange) | Stimulsoft.Report.Components.StiRestrictions.AllowDelete));

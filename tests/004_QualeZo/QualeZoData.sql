@@ -23,3 +23,10 @@ INSERT INTO ViewsRelations VALUES (4, 7);
 INSERT INTO Links VALUES (2, 'CustomerTransfers', 1, 3, 1, 1, 2, NULL, NULL);
 INSERT INTO LinksPoints VALUES (2, 2, 'Name');
 INSERT INTO LinksMapping VALUES (2, 2, 'ID', 'FromID', 2);
+/* A form of two Master views, each with a field. */
+INSERT INTO ViewTypes VALUES (7, 'Master');
+INSERT INTO Forms VALUES (6, 'CardForm', 'Card');
+INSERT INTO Views VALUES (11, 'CardView', 7, 1, 6);
+INSERT INTO Views VALUES (12, 'CardMoreView', 7, 1, 6);
+INSERT INTO ViewFields VALUES (9, 11, 'Name', NULL, 1, NULL, 1);
+INSERT INTO ViewFields VALUES (10, 12, 'Discount', NULL, 3, NULL, 1);

@@ -48,6 +48,8 @@ namespace Tests.Templates
             Assert.Contains("Name=\"txtParam1_0\" ClientRectangle=\"0.5,4.4,4.5,2\"", output);
             // Its title band reaches down to the bottom of that last, 2 cm row.
             Assert.Contains("Name=\"ReportTitleBand1\" ClientRectangle=\"0,0.4,19,6.4\"", output);
+            // The master report of a form with two Master views names the second view's boxes apart from the first's.
+            Assert.Contains("Name=\"txtParam1_0\" ClientRectangle=\"9.8,0.2,4.5,2\"", output);
             // The report form: a filter on a field that is not its entity's main field, after one on the main field,
             // gets its combo box filled and its argument in the report call.
             Assert.Contains("BLCustomer bl1 = new BLCustomer();\r\n\t\tds = bl1.GetAllDiscount();", output);
