@@ -196,11 +196,12 @@ namespace QualeZo
                                                                 // view of form i. Changing data in form i then
                                                                 // refreshes every other open form that offers that
                                                                 // data as a lookup. Each matching field emits its
-                                                                // own pair of checks, so one form can be tested
-                                                                // several times inside the same case.
+                                                                // own check (a form whose name FormExsist finds
+                                                                // twice gets the Search one instead), so one form
+                                                                // can be tested several times inside the same case.
                                                                 if (SysDic.Forms[m].Views[h].Fields[l].RelatedBizEntity.ID == SysDic.Forms[i].Views[j].ViewBizEntity.ID && SysDic.Forms[m].Name != "ATTACHED_VIEWS_FORM" && SysDic.Forms[m].Views.Count > 0)
                                         {
-                                                                    if (this.FormExsist(SysDic, SysDic.Forms[m]))
+                                                                    if (!this.FormExsist(SysDic, SysDic.Forms[m]))
                                         {
                                                                         THIS.Write("                                if (child is ");
                                                                         THIS.EvaluateWrite(SysDic.Forms[m].Name);
@@ -210,7 +211,7 @@ namespace QualeZo
                                                                         THIS.Write("                                    ");
                                                                         THIS.Write("                                }\r\n");
                                     }
-                                                                    // This writes a second check for the search window
+                                                                    // This writes the check for the search window
                                                                     // of form m. The leading line break keeps it from
                                                                     // running onto the end of the previous block.
                                                                     if (this.FormExsist(SysDic, SysDic.Forms[m]))
@@ -264,8 +265,8 @@ namespace QualeZo
         /// <summary>
         /// Reports whether another entry in sysDic.Forms, one that is not Equal to frm, has the
         /// same Name. A form that is the only one with its name gives false, and so does an empty
-        /// Forms list. The generator uses a true result as the condition for emitting the "is
-        /// &lt;Name&gt;" and "is &lt;Name&gt;Search" checks.
+        /// Forms list. The generator emits the "is &lt;Name&gt;Search" checks on a true result and
+        /// a dependent form's "is &lt;Name&gt;" check on a false one.
         /// </summary>
         private bool FormExsist(CaltaVio.SystemDic sysDic, Form frm)
         {
@@ -393,7 +394,7 @@ namespace QualeZo
                                                                     // attached-views form.
                                                                     if (SysDic.Forms[m].Views[h].Fields[l].RelatedBizEntity.ID == SysDic.Forms[i].Views[j].ViewBizEntity.ID && SysDic.Forms[m].Name != "ATTACHED_VIEWS_FORM" && SysDic.Forms[m].Views.Count > 0)
                                                                     {
-                                                                        if (this.FormExsist(SysDic, SysDic.Forms[m]))
+                                                                        if (!this.FormExsist(SysDic, SysDic.Forms[m]))
                                                                         {
                                                                             THIS.Write("                                if (child is ");
                                                                             THIS.EvaluateWrite(SysDic.Forms[m].Name);

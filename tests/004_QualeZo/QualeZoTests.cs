@@ -61,6 +61,10 @@ namespace Tests.Templates
             Assert.Contains(" Customer0.[Name] As [FromID0]\n ,  [Transfer].[FromID]\n ,  Customer1.[Name] As [ToID0]", output);
             Assert.Contains("[Customer] Customer1 on Customer1.[ID] = [Transfer].[ToID]", output);
             Assert.Contains("CREATE PROCEDURE GetPopulateCustomerTransfers @Name nvarchar(50)\nAs\nSelect", output);
+            // Saving on OrderForm refreshes an open TransferTree, whose lookup points to OrderForm's Customer view; deleting a
+            // root node of the tree removes that node, not every root.
+            Assert.Contains("if (child is TransferTree)", output);
+            Assert.Contains("{trvData.Nodes.Remove(SelectedTreeNode);}", output);
             // The selection form (written last) of a form with two Selection views and a Search view compiles.
             CompilerParameters cp = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Drawing.dll", "System.Windows.Forms.dll", "System.Xml.dll" });
             cp.GenerateInMemory = true;
