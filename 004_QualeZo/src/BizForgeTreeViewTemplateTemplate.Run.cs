@@ -870,13 +870,13 @@ else
 ");
 			
 						// After deletion, only the node is removed locally and the tree is not
-						// reloaded. Removing a root clears the whole tree, including other roots.
+						// reloaded. A root is removed from the tree's own nodes.
 						ws.Write(@"
 						TreeNode parent = SelectedTreeNode.Parent;
 						if(parent != null)
 							{parent.Nodes.Remove(SelectedTreeNode);}
 						else
-							{trvData.Nodes.Clear();}
+							{trvData.Nodes.Remove(SelectedTreeNode);}
 						this.Refresh();
 					}
 				}

@@ -664,13 +664,13 @@ namespace QualeZo
                         write("\r\n\t\t\t\t\tMessageBox.Show(\"تم الحذف بنجاح\");\r\n");
                     else
                         write("\r\n\t\t\t\t\tMessageBox.Show(\"Deleted Successfully...\");\r\n");
-                    // A deleted root has no Parent, and the generated code then clears every node
-                    // rather than removing just that one.
+                    // A deleted root has no Parent, so the generated code removes it from the
+                    // tree's own nodes.
                     write("\r\n\t\t\t\t\t\tTreeNode parent = SelectedTreeNode.Parent;\r\n" +
                           "\t\t\t\t\t\tif(parent != null)\r\n" +
                           "\t\t\t\t\t\t\t{parent.Nodes.Remove(SelectedTreeNode);}\r\n" +
                           "\t\t\t\t\t\telse\r\n" +
-                          "\t\t\t\t\t\t\t{trvData.Nodes.Clear();}\r\n" +
+                          "\t\t\t\t\t\t\t{trvData.Nodes.Remove(SelectedTreeNode);}\r\n" +
                           "\t\t\t\t\t\tthis.Refresh();\r\n" +
                           "\t\t\t\t\t}\r\n" +
                           "\t\t\t\t}\r\n" +
