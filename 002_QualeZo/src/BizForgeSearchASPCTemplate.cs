@@ -397,7 +397,7 @@ namespace QualeZo
 								wspc.Write("         string searchCriteriaString = \"\";\r\n");
 								wspc.Write("         searchCriteriaString = Build");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("String();\r\n");
 								wspc.Write("         ds = bl.Get");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("(searchCriteriaString);\r\n");						
-								wspc.Write("         Cache.Insert(\"grdResult_DataSet\" + UserID.ToString(), ds, null, DateTime.Now.AddMinutes(3), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High, null);\r\n");
+								wspc.Write("         Session[\"grdResult_DataSet\"] = ds;\r\n");
 								wspc.Write("        grdResults.DataSource = ds.Tables[0].DefaultView;\r\n");
 								wspc.Write("        grdResults.DataBind();\r\n");
 								wspc.Write("       ");
@@ -447,16 +447,16 @@ namespace QualeZo
 							if(SysDic.Forms[i].Views[counter].Type=="SearchCriteria")
 							{
 								wspc.Write("\r\n             BL");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].ViewBizEntity.Name);wspc.Write(" bl = new BL");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].ViewBizEntity.Name);wspc.Write("();\r\n");
-								wspc.Write("           if (Cache[\"grdResult_DataSet\" + UserID.ToString()] != null)\r\n");
+								wspc.Write("           if (Session[\"grdResult_DataSet\"] != null)\r\n");
 								wspc.Write("           {\r\n");
-								wspc.Write("                    ds = (DataSet)Cache[\"grdResult_DataSet\" + UserID.ToString()];\r\n");
+								wspc.Write("                    ds = (DataSet)Session[\"grdResult_DataSet\"];\r\n");
 								wspc.Write("           }\r\n");
 								wspc.Write("           else\r\n");
 								wspc.Write("           {\r\n");
 								wspc.Write("                  string searchCriteriaString = \"\";\r\n");
 								wspc.Write("                  searchCriteriaString = Build");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("String();\r\n");
 								wspc.Write("                  ds = bl.Get");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("(searchCriteriaString);\r\n");						
-								wspc.Write("                  Cache.Insert(\"grdResult_DataSet\" + UserID.ToString(), ds, null, DateTime.Now.AddMinutes(3), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High, null);\r\n");
+								wspc.Write("                  Session[\"grdResult_DataSet\"] = ds;\r\n");
 								wspc.Write("                 ");
 								wspc.Write("            }\r\n");
 								wspc.Write("        grdResults.DataSource = ds.Tables[0].DefaultView;\r\n");
@@ -1051,16 +1051,16 @@ namespace QualeZo
 								wspc.Write("            int intRow = 0;\r\n");
 								wspc.Write("                if (flag == \"SelectMode\")\r\n");
 								wspc.Write("                {\r\n");
-								wspc.Write("                    if (Cache[\"grdResult_DataSet\" + UserID.ToString()] != null)\r\n");
+								wspc.Write("                    if (Session[\"grdResult_DataSet\"] != null)\r\n");
 								wspc.Write("                    {\r\n");
-								wspc.Write("                        ds = (DataSet)Cache[\"grdResult_DataSet\" + UserID.ToString()];\r\n");
+								wspc.Write("                        ds = (DataSet)Session[\"grdResult_DataSet\"];\r\n");
 								wspc.Write("                    }\r\n");
 								wspc.Write("                    else\r\n");
 								wspc.Write("                    {\r\n");
 								wspc.Write("                        string searchCriteriaString = \"\";\r\n");
 								wspc.Write("                        searchCriteriaString = Build");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("String();\r\n");
 								wspc.Write("                        ds = bl.Get");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("(searchCriteriaString);\r\n");						
-								wspc.Write("                        Cache.Insert(\"grdResult_DataSet\" + UserID.ToString(), ds, null, DateTime.Now.AddMinutes(3), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High, null);\r\n");
+								wspc.Write("                        Session[\"grdResult_DataSet\"] = ds;\r\n");
 								wspc.Write("                    }\r\n");
 								wspc.Write("                    foreach (GridViewRow dgi in this.grdResults.Rows)\r\n");
 								wspc.Write("                    {\r\n");
@@ -1499,7 +1499,7 @@ namespace QualeZo
 									wspc.Write("         string searchCriteriaString = \"\";\r\n");
 									wspc.Write("         searchCriteriaString = Build");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("String();\r\n");
 									wspc.Write("         ds = bl.Get");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("(searchCriteriaString);\r\n");						
-									wspc.Write("         Cache.Insert(\"grdResult_DataSet\" + UserID.ToString(), ds, null, DateTime.Now.AddMinutes(3), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High, null);\r\n");
+									wspc.Write("         Session[\"grdResult_DataSet\"] = ds;\r\n");
 									wspc.Write("        grdResults.DataSource = ds.Tables[0].DefaultView;\r\n");
 									wspc.Write("        grdResults.DataBind();\r\n");
 									wspc.Write("       ");
@@ -1549,16 +1549,16 @@ namespace QualeZo
 								if(SysDic.Forms[i].Views[counter].Type=="SearchCriteria")
 								{
 									wspc.Write("\r\n             BL");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].ViewBizEntity.Name);wspc.Write(" bl = new BL");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].ViewBizEntity.Name);wspc.Write("();\r\n");
-									wspc.Write("           if (Cache[\"grdResult_DataSet\" + UserID.ToString()] != null)\r\n");
+									wspc.Write("           if (Session[\"grdResult_DataSet\"] != null)\r\n");
 									wspc.Write("           {\r\n");
-									wspc.Write("                    ds = (DataSet)Cache[\"grdResult_DataSet\" + UserID.ToString()];\r\n");
+									wspc.Write("                    ds = (DataSet)Session[\"grdResult_DataSet\"];\r\n");
 									wspc.Write("           }\r\n");
 									wspc.Write("           else\r\n");
 									wspc.Write("           {\r\n");
 									wspc.Write("                  string searchCriteriaString = \"\";\r\n");
 									wspc.Write("                  searchCriteriaString = Build");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("String();\r\n");
 									wspc.Write("                  ds = bl.Get");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("(searchCriteriaString);\r\n");						
-									wspc.Write("                  Cache.Insert(\"grdResult_DataSet\" + UserID.ToString(), ds, null, DateTime.Now.AddMinutes(3), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High, null);\r\n");
+									wspc.Write("                  Session[\"grdResult_DataSet\"] = ds;\r\n");
 									wspc.Write("                 ");
 									wspc.Write("            }\r\n");
 									wspc.Write("        grdResults.DataSource = ds.Tables[0].DefaultView;\r\n");
@@ -2153,16 +2153,16 @@ namespace QualeZo
 									wspc.Write("            int intRow = 0;\r\n");
 									wspc.Write("                if (flag == \"SelectMode\")\r\n");
 									wspc.Write("                {\r\n");
-									wspc.Write("                    if (Cache[\"grdResult_DataSet\" + UserID.ToString()] != null)\r\n");
+									wspc.Write("                    if (Session[\"grdResult_DataSet\"] != null)\r\n");
 									wspc.Write("                    {\r\n");
-									wspc.Write("                        ds = (DataSet)Cache[\"grdResult_DataSet\" + UserID.ToString()];\r\n");
+									wspc.Write("                        ds = (DataSet)Session[\"grdResult_DataSet\"];\r\n");
 									wspc.Write("                    }\r\n");
 									wspc.Write("                    else\r\n");
 									wspc.Write("                    {\r\n");
 									wspc.Write("                        string searchCriteriaString = \"\";\r\n");
 									wspc.Write("                        searchCriteriaString = Build");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("String();\r\n");
 									wspc.Write("                        ds = bl.Get");wspc.EvaluateWrite(SysDic.Forms[i].Views[counter].Name);wspc.Write("(searchCriteriaString);\r\n");						
-									wspc.Write("                        Cache.Insert(\"grdResult_DataSet\" + UserID.ToString(), ds, null, DateTime.Now.AddMinutes(3), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High, null);\r\n");
+									wspc.Write("                        Session[\"grdResult_DataSet\"] = ds;\r\n");
 									wspc.Write("                    }\r\n");
 									wspc.Write("                    foreach (GridViewRow dgi in this.grdResults.Rows)\r\n");
 									wspc.Write("                    {\r\n");

@@ -1,7 +1,7 @@
 /* Beside 023's data, for the QualeZo job only: a form with two Selection views and a Search view; a related view whose
    entity's first two fields both point to Customer (the first as its master, picked in the Selection view); a
    bi-directional link with a point and a Home mapping; a tree form on Transfer showing its
-   Ordinary lookup ToID. */
+   Ordinary lookup ToID; a search form. */
 INSERT INTO Relations VALUES (2, 'MasterDetail');
 INSERT INTO ViewTypes VALUES (3, 'Selection');
 INSERT INTO ViewTypes VALUES (4, 'Search');
@@ -38,3 +38,7 @@ INSERT INTO Views VALUES (11, 'CardView', 7, 1, 6);
 INSERT INTO Views VALUES (12, 'CardMoreView', 7, 1, 6);
 INSERT INTO ViewFields VALUES (9, 11, 'Name', NULL, 1, NULL, 1);
 INSERT INTO ViewFields VALUES (10, 12, 'Discount', NULL, 3, NULL, 1);
+INSERT INTO ViewTypes VALUES (6, 'SearchCriteria');
+INSERT INTO Forms VALUES (5, 'FindForm', 'Find');
+INSERT INTO Views VALUES (9, 'FindCriteria', 6, 1, 5);
+INSERT INTO ViewFields VALUES (7, 9, 'Name', NULL, 1, NULL, 1);

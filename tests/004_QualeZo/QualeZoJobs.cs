@@ -88,7 +88,7 @@ namespace Tests.Templates
             o.AppendLine(string.Join("", (string[])((ArrayList)dp.GetMethod("RunExe").Invoke(named, null)).ToArray(typeof(string))));
             foreach (string f in Directory.GetFiles(Out, "*", SearchOption.AllDirectories))
                 o.AppendLine("file " + f.Substring(Out.Length) + " " + new FileInfo(f).Length);
-            foreach (string f in new[] { "DataBase.sql", "DataBase.Sql", "Sales.mrt", "DataProvider.cs", "PermissionsDataBase.sql", "OrderForm.aspx", "OrderForm.mrt", "CardForm.mrt", "Sales.cs", "Updator.cs", "TransferTree.cs", "NoBorderFlatButton.cs", "PickForm.cs" })
+            foreach (string f in new[] { "DataBase.sql", "DataBase.Sql", "Sales.mrt", "DataProvider.cs", "PermissionsDataBase.sql", "OrderForm.aspx", "OrderForm.mrt", "CardForm.mrt", "Sales.cs", "Updator.cs", "TransferTree.cs", "FindFormSearch.aspx.cs", "NoBorderFlatButton.cs", "PickForm.cs" })
                 o.AppendLine(File.ReadAllText(Out + f));
             return o.ToString();
         }

@@ -54,6 +54,8 @@ namespace Tests.Templates
             // gets its combo box filled and its argument in the report call.
             Assert.Contains("BLCustomer bl1 = new BLCustomer();\r\n\t\tds = bl1.GetAllDiscount();", output);
             Assert.Contains(" cmbName.SelectedValue.ToString()\r\n ,  ((System.Data.DataRowView)(cmbDiscount.SelectedItem)).Row.ItemArray[0].ToString()", output);
+            // The search page keeps each visitor's results in the visitor's session, not under one shared key.
+            Assert.Contains("ds = (DataSet)Session[\"grdResult_DataSet\"];", output);
             foreach (string ran in new[] { "ZalroRixStoredProceduresTemplate", "ZalroRixStoredProcedures4Template", "ZalroRixStoredProcedures5Template" })
                 Assert.Contains("ran " + ran + " 1 errors 0", output);
             // A related view whose entity's first two fields both point to Customer: a comma after each lookup column and
