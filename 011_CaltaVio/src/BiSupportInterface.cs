@@ -40,10 +40,10 @@ namespace CaltaVio
         {
             get
             {
-                // With object operands, == compares references. This is true only when the same
-                // object sits in all three slots; equal values alone do not count.
-                if (relationData.data[0] == relationData.sourceArtifactData.data[0] &&
-                    relationData.data[0] == relationData.destinationArtifactData.data[0])
+                // True only when this artifact is both source and destination. With object operands,
+                // == compares references, so equal values alone do not count.
+                if (artifactData.data[0] == relationData.sourceArtifactData.data[0] &&
+                    artifactData.data[0] == relationData.destinationArtifactData.data[0])
                 {
                     return true;
                 }

@@ -39,10 +39,10 @@ namespace CaltaVio
 		{
 			get
 			{
-				// The result is true only when the relation's slot 0 equals slot 0 of both its
-				// source and its destination.
-				if ((this.relationData.data[0] == this.relationData.sourceArtifactData.data[0]) &&
-					(this.relationData.data[0] == this.relationData.destinationArtifactData.data[0]))
+				// The result is true only when this artifact's slot 0 equals slot 0 of both the
+				// relation's source and its destination.
+				if ((this.artifactData.data[0] == this.relationData.sourceArtifactData.data[0]) &&
+					(this.artifactData.data[0] == this.relationData.destinationArtifactData.data[0]))
 					{
 						return true;
 					}
