@@ -96,6 +96,8 @@ namespace DeserializeClassLibrary
 		{
 			Type t = null;
 			t = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
+			if(t != null && !IsSavedType(t))
+				t = null;
 			if(t == null)
 				t = Type.GetType("DeserializeClassLibrary.OldTypesSubstitute");
 			try{
@@ -103,6 +105,21 @@ namespace DeserializeClassLibrary
 					surrogateSelector.AddSurrogate(t, new StreamingContext(StreamingContextStates.All), FormatterServices.GetSurrogateForCyclicalReference(new VersionSupportingSerializationSurrogate()));
 			}catch{}
 			return t;
+		}
+
+		// The framework types that saved projects hold; the rest of theirs come from the program's and
+		// its factories' own assemblies in the application folder.
+		static readonly Type[] savedFrameworkTypes = { typeof(System.Collections.ArrayList), typeof(System.Collections.Hashtable), typeof(Version),
+			typeof(System.Data.DataTable), typeof(System.Drawing.Color), typeof(System.Drawing.Point), typeof(System.Drawing.Rectangle),
+			typeof(System.Drawing.Font), typeof(System.Drawing.FontStyle), typeof(System.Drawing.GraphicsUnit), typeof(System.Drawing.Drawing2D.DashStyle) };
+
+		static bool IsSavedType(Type t)
+		{
+			while(t.HasElementType)
+				t = t.GetElementType();
+			if(Array.IndexOf(savedFrameworkTypes, t) >= 0)
+				return true;
+			return !t.Assembly.IsDynamic && new Uri(t.Assembly.CodeBase).LocalPath.StartsWith(AppDomain.CurrentDomain.BaseDirectory);
 		}
 
 	}

@@ -91,6 +91,17 @@ namespace Tests.Deserialize
             Assert.IsType<OldTypesSubstitute>(holder.content);
         }
 
+        // A saved project holds the types of the program's own assemblies and a few framework ones; any other loads as the substitute.
+        [Fact]
+        public void AFrameworkTypeNoProjectHoldsLoadsAsOldTypesSubstitute()
+        {
+            MemoryStream saved = new MemoryStream();
+            new BinaryFormatter().Serialize(saved, new DocHolder { content = new System.Collections.Stack() });
+            saved.Position = 0;
+            DocHolder holder = Assert.IsType<DocHolder>(new VersionSupportingBinaryFormatter().Deserialize(saved));
+            Assert.IsType<OldTypesSubstitute>(holder.content);
+        }
+
         [Fact]
         public void ObjectLoadsWithItsBaseClassFieldsARenamedFieldAndTheDefaultOfANewOne()
         {
