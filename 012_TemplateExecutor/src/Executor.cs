@@ -374,7 +374,7 @@ namespace TemplateExecutor
 			// Sorting runs scripts in name order, so their keys control execution order.
 			Array.Sort(files);
 			int n;
-			string conString="Provider=Microsoft.Jet.OLEDB.4.0; Data Source=c:\\test.mdb";
+			string conString="Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + genPath + dbname + ".mdb";
 			OleDbConnection oleConn=new OleDbConnection(conString);
 			string eim="";
 			try
