@@ -1097,7 +1097,7 @@ namespace AutoUpdator
 			{  
 				result=false;
 				ShowStatus("This application is  running .\n\rClose to continue.", Color.Red);
-				if (MessageBox.Show("This application is  running .\n\r you should close the application to resume update process. \n\r Did you want to resume update?",ProductName,MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation).Equals(DialogResult.Yes))
+				if (this.Invoke((Func<DialogResult>)delegate { return MessageBox.Show("This application is  running .\n\r you should close the application to resume update process. \n\r Did you want to resume update?",ProductName,MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation); }).Equals(DialogResult.Yes))
 				{
 					existProcess=AlreadyRunningChecker.GetProductNameProcess(true, this.ProductName);
 					if (!existProcess.Equals(0L))
@@ -1121,7 +1121,7 @@ namespace AutoUpdator
 				{  
 					ShowStatus("This application is  running by another user .\n\r Close to continue.", Color.Black);
 					result=false;
-				    if (MessageBox.Show("This application is  running by another user.\n\r All users should close the application.\n\r Did you want to resume update?",ProductName,MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation).Equals(DialogResult.Yes))
+				    if (this.Invoke((Func<DialogResult>)delegate { return MessageBox.Show("This application is  running by another user.\n\r All users should close the application.\n\r Did you want to resume update?",ProductName,MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation); }).Equals(DialogResult.Yes))
 					{
 						existProcess=AlreadyRunningChecker.GetProductNameProcess(false, this.ProductName);
 						if (!existProcess.Equals(0L))
