@@ -86,6 +86,14 @@ COMMIT TRANSACTION
         }
 
         [Fact]
+        public void ACrudCallDeclaresItsNewOutputFirst()
+        {
+            string sql;
+            Assert.Equal("0", Run("WriteCloseOrder", out sql));
+            Assert.Contains("declare @Count int\r\nEXEC CountOrders @Count output;", sql);
+        }
+
+        [Fact]
         public void QueriesAnswerTheProcessParametersAndInvokes()
         {
             string answers;

@@ -16,6 +16,15 @@ namespace Tests.WorkFlowEngine
             return (string)ws.OutputCode[0];
         }
 
+        public static string WriteCloseOrder()
+        {
+            EXEWorkSpace ws = new EXEWorkSpace();
+            ws.StartNewWorkSpace("DataBase.Sql");
+            new Engine().Write(ws, "CloseOrder", "SQLcommonFile.xml");
+            ws.Close();
+            return (string)ws.OutputCode[0];
+        }
+
         public static string QuerySaveOrder()
         {
             Engine e = new Engine();

@@ -47,8 +47,8 @@ namespace WorkFlowEngine.ActivityInstances
                         if (!myWFIns.paramList.Contains(param.Name.Trim()))
                         {
                             myWFIns.paramList.Add(param.Name.Trim());
-                            // variablesDeclarcrud is built up but never written out, so new CRUD
-                            // output variables are only recorded in paramList.
+                            // New output variables are declared before the call, as in the
+                            // WorkFlow case.
                             variablesDeclarcrud = variablesDeclarcrud + "declare " + param.Name + " " + param.Type + "\r\n";
                         }
                     }
@@ -59,6 +59,7 @@ namespace WorkFlowEngine.ActivityInstances
                         // first output.
                         inputParamscrud = inputParamscrud.Remove(0, 1);
                     }
+                    myWFIns.sr.Write(myWFIns.interpreter(variablesDeclarcrud));
                     myWFIns.sr.WriteLine(sp_Insert1 + " " + inputParamscrud + myWFIns.codeSyntax["crud3"]);
                     break;
                 case "WorkFlow":
