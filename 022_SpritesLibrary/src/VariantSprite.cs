@@ -961,8 +961,8 @@ namespace SpritesLibrary
 			
 			bli.SetAttribute("class",largetable.Rows[i].ItemArray.GetValue(2).ToString());
 			bli.SetAttribute("size",largetable.Rows[i].ItemArray.GetValue(3).ToString());
-			bli.SetAttribute("description",largetable.Rows[i].ItemArray.GetValue(4).ToString());
-			bli.SetAttribute("IsMain",largetable.Rows[i].ItemArray.GetValue(5).ToString());
+			bli.SetAttribute("description",largetable.Rows[i].ItemArray.GetValue(5).ToString());
+			bli.SetAttribute("IsMain",largetable.Rows[i].ItemArray.GetValue(6).ToString());
 
 			ble.AppendChild(bli);
 		}

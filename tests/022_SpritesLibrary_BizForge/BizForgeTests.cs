@@ -107,8 +107,13 @@ namespace Tests.SpritesBizForge
             // a variant's new field goes to its entity
             VariantSprite variant = (VariantSprite)new VariantSpriteCreator(order, order).CreateSprite(model);
             Assert.True(order.variants.Count == 1 && ((TableSpriteData)order.getData()).variantSprites.contains(variant));
-            variant.largetable.Rows.Add(new object[] { "Discount", "Float", "Ordinary", 0, null, null, false });
+            variant.largetable.Rows.Add(new object[] { "Discount", "Float", "Ordinary", 0, "0", "off", true });
             Assert.NotNull(order.datatable.Rows.Find("Discount"));
+            variant.datatable.Rows.Add("Discount");   // as the field dialog's OK leaves it
+            XmlElement field;
+            using (new ModalDriver().Step(f => { f.DialogResult = DialogResult.Cancel; return true; }))   // its field dialog
+                field = (XmlElement)variant.getXMLNode(new XmlDocument()).SelectSingleNode("largetable/field");
+            Assert.Equal(new[] { "off", "True" }, new[] { field.GetAttribute("description"), field.GetAttribute("IsMain") });
 
             // a view of the entity on a form, and a report
             ViewSprite view = (ViewSprite)Place(model, new ViewSpriteCreator(ViewSprite.ViewType.MasterView), 10, 200);
