@@ -940,8 +940,8 @@ namespace SpritesLibrary
 
         private void updatePropertiesPanel()
         {
-            // Updates are disabled while the grid is swapped into the panel. Nothing shown here
-            // turns them back on.
+            // Updates are disabled while the grid is swapped into the panel; the grid's first
+            // visibility change then skips its refresh and turns them back on.
             Sprite.allowApdate = false;
             if (propertiesPanel != null)
             {

@@ -200,7 +200,7 @@ namespace SpritesLibrary
 		//***************************************************************
 		public virtual void repair()
 		{
-			propertiesGrid = new PropertyGrid();
+			preparePropertiesGrid();
 		}
 
 		public virtual void repair(int nodeIndex, TreeNode parentNode)
@@ -442,6 +442,8 @@ namespace SpritesLibrary
 		protected void preparePropertiesGrid()
 		{
 			propertiesGrid = new PropertyGrid();
+			propertiesGrid.SelectedGridItemChanged += new SelectedGridItemChangedEventHandler(propertiesGrid_SelectedGridItemChanged);
+			propertiesGrid.VisibleChanged += new EventHandler(propertiesGrid_VisibleChanged);
 		}
 
 		public void showInstances()

@@ -166,6 +166,10 @@ namespace Tests.SpritesBizForge
             Assert.Equal(1, shown);
             Assert.Equal("Customer", byCustomer.relatedBEName);
             Assert.Equal(new ArrayList { "Name" }, byCustomer.slaveFields);
+
+            Sprite.allowApdate = false;   // as the properties panel leaves it; the grid's next showing turns it on
+            byCustomer.propertiesGrid.Visible = false;
+            Assert.True(Sprite.allowApdate);
         }
 
         // The designer's window in BizForge mode, shown, so that clicks and keys reach its controls
