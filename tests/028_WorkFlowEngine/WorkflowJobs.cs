@@ -9,18 +9,19 @@ namespace Tests.WorkFlowEngine
     {
         public static string WriteSaveOrder()
         {
-            EXEWorkSpace ws = new EXEWorkSpace();
-            ws.StartNewWorkSpace("DataBase.Sql");
-            new Engine().Write(ws, "SaveOrder", "SQLcommonFile.xml");
-            ws.Close();
-            return (string)ws.OutputCode[0];
+            return Write("SaveOrder");
         }
 
         public static string WriteCloseOrder()
         {
+            return Write("CloseOrder");
+        }
+
+        static string Write(string process)
+        {
             EXEWorkSpace ws = new EXEWorkSpace();
             ws.StartNewWorkSpace("DataBase.Sql");
-            new Engine().Write(ws, "CloseOrder", "SQLcommonFile.xml");
+            new Engine().Write(ws, process, "SQLcommonFile.xml");
             ws.Close();
             return (string)ws.OutputCode[0];
         }
